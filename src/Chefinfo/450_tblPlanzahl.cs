@@ -22,21 +22,21 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Handled = true;
 			if ( (SalBoolean)bPar_Planzahlen ) /* Planungszahlen ? */
 			{
-				RSFibu.SetHeader( Var.Statics.CiFenster.Name( 10, 0 ), cmbsSzenario.Text + " " + cmbsSzenario.isBeschreibung, Int.NLSTranslate( "Geschäftsjahr" ) + ": " + dfnJahr.Number.ToString( 0 ) + Int.StringIFF( cmbBuchkreis.IsVisible(), ", " + cmbBuchkreis.Text, SalString.Null ) );
+				RSFibu.SetHeader( General.Var.Statics.CiFenster.Name( 10, 0 ), cmbsSzenario.Text + " " + cmbsSzenario.isBeschreibung, Basis.Int.NLSTranslate( "Geschäftsjahr" ) + ": " + dfnJahr.Number.ToString( 0 ) + Basis.Int.StringIFF( cmbBuchkreis.IsVisible(), ", " + cmbBuchkreis.Text, SalString.Null ) );
 			}
 			else
 			{
-				RSFibu.SetHeader( Var.Statics.CiFenster.Name( 11, 0 ), Int.StringIFF( cmbBuchkreis.IsVisible(), cmbBuchkreis.Text, SalString.Null ), Int.NLSTranslate( "Geschäftsjahr" ) + ": " + dfnJahr.Number.ToString( 0 ) );
+				RSFibu.SetHeader( General.Var.Statics.CiFenster.Name( 11, 0 ), Basis.Int.StringIFF( cmbBuchkreis.IsVisible(), cmbBuchkreis.Text, SalString.Null ), Basis.Int.NLSTranslate( "Geschäftsjahr" ) + ": " + dfnJahr.Number.ToString( 0 ) );
 			}
 			if ( alsMRT )
 			{
 				RSFibu.SetReport( "ci_plan.mrt", "" );
 			}
-			Var.Statics.FiHinweis.Oben( RSFibu.sTitel );
-			Var.Statics.FiHinweis.Unten( Int.NLSTranslate( "Daten ermitteln..." ) );
+			General.Var.Statics.FiHinweis.Oben( RSFibu.sTitel );
+			General.Var.Statics.FiHinweis.Unten( Basis.Int.NLSTranslate( "Daten ermitteln..." ) );
 			if ( alsMRT ) { DefMRT(); }
 			SendMessage( 8206, 0, 0 );
-			Var.Statics.FiHinweis.Ende();
+			General.Var.Statics.FiHinweis.Ende();
 			if ( alsMRT ) { MRTAusgabe(); }
 #endregion __MSL__OnPM_RS
 		} /* END EXTENSION OnPM_RS */
@@ -56,7 +56,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			{
 				SetContextRow( nRow );
 				/* Buchungswärung ist Euro --> Planzahl in Euro */
-				if ( rbEigen.Checked || ( rbBeides.Checked && (SalNumber)dfnJahr.Number < Int.GlobalErmJahr( Var.Statics.gdtFirmaInEuro ) ) )
+				if ( rbEigen.Checked || ( rbBeides.Checked && (SalNumber)dfnJahr.Number < Basis.Int.GlobalErmJahr( Basis.Var.Statics.gdtFirmaInEuro ) ) )
 				{ /* --> Zahlen in Eigenwährung */
 					naMonat[1] = cnEig1.Number;
 					naMonat[2] = cnEig2.Number;
@@ -145,7 +145,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnSAM_Create
 			***************************/
 			e.Handled = true;
-			cnSumme.SetFormat( Var.Statics.gsDecimalFormat );
+			cnSumme.SetFormat( Basis.Var.Statics.gsDecimalFormat );
 			cnSumme.SetWährungFix( 1 );
 
 #endregion __MSL__cnSumme_OnSAM_Create
@@ -203,7 +203,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnSAM_Create
 			***************************/
 			e.Handled = true;
-			cnEurSumme.SetFormat( Var.Statics.gsDecimalFormat );
+			cnEurSumme.SetFormat( Basis.Var.Statics.gsDecimalFormat );
 			cnEurSumme.SetWährungFix( 1 );
 #endregion __MSL__cnEurSumme_OnSAM_Create
 		} /* END EXTENSION cnEurSumme.OnSAM_Create */
@@ -257,7 +257,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig1, "dec_plan_1" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig1, "dec_plan_1" );
 #endregion __MSL__cnEig1_OnPM_Sql
 		} /* END EXTENSION cnEig1.OnPM_Sql */
 
@@ -297,7 +297,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig2, "dec_plan_2" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig2, "dec_plan_2" );
 #endregion __MSL__cnEig2_OnPM_Sql
 		} /* END EXTENSION cnEig2.OnPM_Sql */
 
@@ -337,7 +337,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig3, "dec_plan_3" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig3, "dec_plan_3" );
 #endregion __MSL__cnEig3_OnPM_Sql
 		} /* END EXTENSION cnEig3.OnPM_Sql */
 
@@ -377,7 +377,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig4, "dec_plan_4" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig4, "dec_plan_4" );
 #endregion __MSL__cnEig4_OnPM_Sql
 		} /* END EXTENSION cnEig4.OnPM_Sql */
 
@@ -417,7 +417,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig5, "dec_plan_5" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig5, "dec_plan_5" );
 #endregion __MSL__cnEig5_OnPM_Sql
 		} /* END EXTENSION cnEig5.OnPM_Sql */
 
@@ -457,7 +457,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig6, "dec_plan_6" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig6, "dec_plan_6" );
 #endregion __MSL__cnEig6_OnPM_Sql
 		} /* END EXTENSION cnEig6.OnPM_Sql */
 
@@ -497,7 +497,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig7, "dec_plan_7" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig7, "dec_plan_7" );
 #endregion __MSL__cnEig7_OnPM_Sql
 		} /* END EXTENSION cnEig7.OnPM_Sql */
 
@@ -537,7 +537,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig8, "dec_plan_8" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig8, "dec_plan_8" );
 #endregion __MSL__cnEig8_OnPM_Sql
 		} /* END EXTENSION cnEig8.OnPM_Sql */
 
@@ -577,7 +577,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig9, "dec_plan_9" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig9, "dec_plan_9" );
 #endregion __MSL__cnEig9_OnPM_Sql
 		} /* END EXTENSION cnEig9.OnPM_Sql */
 
@@ -617,7 +617,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig10, "dec_plan_10" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig10, "dec_plan_10" );
 #endregion __MSL__cnEig10_OnPM_Sql
 		} /* END EXTENSION cnEig10.OnPM_Sql */
 
@@ -657,7 +657,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig11, "dec_plan_11" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig11, "dec_plan_11" );
 #endregion __MSL__cnEig11_OnPM_Sql
 		} /* END EXTENSION cnEig11.OnPM_Sql */
 
@@ -697,7 +697,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEig12, "dec_plan_12" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEig12, "dec_plan_12" );
 #endregion __MSL__cnEig12_OnPM_Sql
 		} /* END EXTENSION cnEig12.OnPM_Sql */
 
@@ -737,7 +737,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEur1, "eur_plan_1" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEur1, "eur_plan_1" );
 #endregion __MSL__cnEur1_OnPM_Sql
 		} /* END EXTENSION cnEur1.OnPM_Sql */
 
@@ -777,7 +777,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEur2, "eur_plan_2" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEur2, "eur_plan_2" );
 #endregion __MSL__cnEur2_OnPM_Sql
 		} /* END EXTENSION cnEur2.OnPM_Sql */
 
@@ -817,7 +817,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEur3, "eur_plan_3" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEur3, "eur_plan_3" );
 #endregion __MSL__cnEur3_OnPM_Sql
 		} /* END EXTENSION cnEur3.OnPM_Sql */
 
@@ -856,7 +856,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEur4, "eur_plan_4" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEur4, "eur_plan_4" );
 #endregion __MSL__cnEur4_OnPM_Sql
 		} /* END EXTENSION cnEur4.OnPM_Sql */
 
@@ -896,7 +896,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				OnPM_Sql
 			********************/
 			e.Handled = true;
-			Int.SqlBuild( Sys.wParam, cnEur5, "eur_plan_5" );
+			Basis.Int.SqlBuild( Sys.wParam, cnEur5, "eur_plan_5" );
 #endregion __MSL__cnEur5_OnPM_Sql
 		} /* END EXTENSION cnEur5.OnPM_Sql */
 

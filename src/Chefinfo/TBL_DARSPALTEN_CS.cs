@@ -48,13 +48,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case UMsg.Create:
+				case UMSG.Create:
 					tblFDarSpalte_OnUMSG_Create( sender, e );
 					break;
 				case SAM.CreateComplete:
 					tblFDarSpalte_OnSAM_CreateComplete( sender, e );
 					break;
-				case UMsg.Destroy:
+				case UMSG.Destroy:
 					tblFDarSpalte_OnUMSG_Destroy( sender, e );
 					break;
 				case PM.Hallo:
@@ -80,9 +80,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			
 			isIniSection = "Chefinfo";
 			isHilfedatei = fcGlobal_NetHelp.GetHilfePfad( 1037 );
-			inHilfeNr = Enums.Hilfe_Cif.Spalten;
+			inHilfeNr = (int)Basis.Enums.Hilfe_Cif.Spalten;
 			
-			Sal.SendClassMessage( UMsg.Create, Sys.wParam, Sys.lParam );
+			Sal.SendClassMessage( UMSG.Create, Sys.wParam, Sys.lParam );
 			General.Var.Statics.CiFenster.Create( 5, this, Sys.hWndMDI );
 		}
 
@@ -123,7 +123,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			
 			e.Handled = true;
 			
-			Sal.SendClassMessage( UMsg.Destroy, Sys.wParam, Sys.lParam );
+			Sal.SendClassMessage( UMSG.Destroy, Sys.wParam, Sys.lParam );
 			
 			nHilfe1 = dfnAuswahl.Number;
 			nHilfe2 = 0;

@@ -1,7 +1,7 @@
 using System;
 using Pelsaria.PelsaLin.Basis;
 using Pelsaria.PelsaLin.General;
-using sal=Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime;
 using C1.Win.C1Ribbon;
 using Pelsaria.PPJ.Runtime.XSal;
 using Pelsaria.PPJ.Runtime.Sql;
@@ -175,14 +175,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			     nIndex = (SalNumber)frmFMBZuordnung.Mandanten_ausgewählt.IndexOf(frmFMBZuordnung.Mandanten_ausgewählt.Find(x => x.nMandant == this.cnMandant.Number));
 			 if (!this.dtAustrittsdatum.DateTime.IsNull) {
 			     if (this.dtEintrittsdatum.DateTime.IsNull) {
-			         e.Return = Int.MessageCancel(Int.NLSTranslate(@"Es ist bereits ein Austrittsdatum eingegeben. Das Eintrittsdatum kann nicht gelöscht werden."));
+			         e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate(@"Es ist bereits ein Austrittsdatum eingegeben. Das Eintrittsdatum kann nicht gelöscht werden."));
 			         this.dtEintrittsdatum.DateTime = frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtEintritt;
 			         return ;
 			     }
 			 }
 
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtEintritt = this.dtEintrittsdatum.DateTime;
-			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Int.SqlFormatNullString(Var.Statics.gsFibuBenutzer);
+			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtManipulation = SalDateTime.Current;
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = true;
 			}
@@ -205,13 +205,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			     e.Handled = true;
 			     nIndex = (SalNumber)frmFMBZuordnung.Mandanten_ausgewählt.IndexOf(frmFMBZuordnung.Mandanten_ausgewählt.Find(x => x.nMandant == this.cnMandant.Number));
 
-			 if (frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt<SalDateTime.Current && Int.MessageAsk(Int.NLSTranslate(@"Das Austrittsdatum liegt in der Vergangenheit. Möchten Sie es trotzdem ändern?"),(SalNumber)260)==7) {
+			 if (frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt<SalDateTime.Current && Basis.Int.MessageAsk(Basis.Int.NLSTranslate(@"Das Austrittsdatum liegt in der Vergangenheit. Möchten Sie es trotzdem ändern?"),(SalNumber)260)==7) {
 			     this.dtAustrittsdatum.DateTime = frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt;
 			     return ;
 			 }
 
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt = this.dtAustrittsdatum.DateTime;
-			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Int.SqlFormatNullString(Var.Statics.gsFibuBenutzer);
+			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtManipulation = SalDateTime.Current;
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = true;
 			}

@@ -398,8 +398,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			rsbBenDefReports.Tag = new ClickEventData(0, 302);
 
-			this.rgKostenrechnung.Text = (string)Int.NLSTranslate((SalString)this.rgKostenrechnung.Text);
-			this.rgBuchungskreise.Text = (string)Int.NLSTranslate((SalString)this.rgBuchungskreise.Text);
+			this.rgKostenrechnung.Text = (string)Basis.Int.NLSTranslate((SalString)this.rgKostenrechnung.Text);
+			this.rgBuchungskreise.Text = (string)Basis.Int.NLSTranslate((SalString)this.rgBuchungskreise.Text);
 
 
 			RefreshEigeneReports();
@@ -423,7 +423,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				}
 				else
 				{
-					Var.Statics.gsSqlString = (SalString)"\r\n" + (SalString)"AND (c_benutzer = " + Int.SqlFormatNullString((SalString)Var.Statics.gsFibuBenutzer) + (SalString)" OR c_benutzer IS NULL)";
+					Var.Statics.gsSqlString = (SalString)"\r\n" + (SalString)"AND (c_benutzer = " + Basis.Int.SqlFormatNullString((SalString)Var.Statics.gsFibuBenutzer) + (SalString)" OR c_benutzer IS NULL)";
 				}
 				Var.Statics.gsSqlString = (SalString)"SELECT si_report_refid, c_name\r\n" + (SalString)"FROM fibu_report\r\n" + (SalString)"INTO :nReport, :sReport\r\n" + (SalString)"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + (SalString)"\r\n" + (SalString)"AND si_modulid = " + Var.Statics.PRODUKT_Modul.ToString(0) + Var.Statics.gsSqlString + (SalString)"\r\n" + (SalString)"ORDER BY c_name";
 				if ((bool)Var.Statics.ghSqlGlobal.PrepareAndExecute((string)Var.Statics.gsSqlString))

@@ -252,7 +252,7 @@ public partial class tblPlanzahl : clsCif_tblContextBetrag
 		//
 		// dfnProzent
 		//
-		dfnProzent.DataType = DataType.Numeric;
+		dfnProzent.DataType = DataType.Number;
 		dfnProzent.Location = new System.Drawing.Point(90, 67);
 		dfnProzent.Name = "dfnProzent";
 		dfnProzent.Size = new System.Drawing.Size(90, 22);
@@ -306,7 +306,7 @@ public partial class tblPlanzahl : clsCif_tblContextBetrag
 		//
 		// dfnAuffüllArt
 		//
-		dfnAuffüllArt.DataType = DataType.Numeric;
+		dfnAuffüllArt.DataType = DataType.Number;
 		dfnAuffüllArt.Name = "dfnAuffüllArt";
 		dfnAuffüllArt.Size = new System.Drawing.Size(50, 21);
 		dfnAuffüllArt.TabIndex = 2;
@@ -430,7 +430,7 @@ public partial class tblPlanzahl : clsCif_tblContextBetrag
 		//
 		// cnKontoNr
 		//
-		cnKontoNr.DataType = DataType.Numeric;
+		cnKontoNr.DataType = DataType.Number;
 		cnKontoNr.Enabled = false;
 		cnKontoNr.Format = "0000";
 		cnKontoNr.MaxLength = 9;

@@ -81,14 +81,14 @@ foreach( fcFiCif_KopfMandant hmand in list) {
         mandant.Übergabe(hmand);
         mandant.sManipulator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
         mandant.dtManipulation = (SalDateTime)(SalDateTime.Current);
-        mandant.sCreator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
+        mandant.sCreator = Basis.Var.Statics.gsFibuBenutzer;
         mandant.dtCreation = (SalDateTime)(SalDateTime.Current);
         Mandanten_ausgewählt.Add(mandant);
         SalNumber lng = (SalNumber)(Mandanten_verfügbar.IndexOf(Mandanten_verfügbar.Find((fcFiCif_KopfMandant x)=>
         {
                 return (((fcGlobal_Mandant)(x)).nMandant == ((fcGlobal_Mandant)(mandant)).nMandant);
         })));
-  if( (Boolean)GE(lng, Int.CreateValue(0))) {
+  if( (Boolean)GE(lng, Basis.Int.CreateValue(0))) {
           Mandanten_verfügbar[(int)GetInt(lng)].blöschen = true;
   };
 };
@@ -518,7 +518,7 @@ Setpbsave_und_pbcheck(false);
       };
     }
     
-    private void pbF9_Hallo(object sender, WindowActionsEventArgs e) {
+    private void pbF9_Hallo1(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
 
       pbF9.GetParent().BringWindowToTop( );

@@ -13,10 +13,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 {
 	public partial class frmFMBZuordnung : clsGlobalForm
 	{
-		class SqlLocals
+		partial class SqlLocals
 		{
 			// Lokale Datenobjekte für Funktion "CheckMandBereichSteuer"
-			public class CheckMandBereichSteuerLocals
+			public class CheckMandBereichSteuerLocals1
 			{
 				public SalNumber nParBereich;
 				public SalSqlHandle hSqlMaster;

@@ -157,7 +157,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			using (new SalContext(this))
 			{
-				cmbsAuffüllArt.Text = Var.Statics.CIF_Plan_Füll_Vorjahr_Str;
+				cmbsAuffüllArt.Text = Basis.Var.Statics.CIF_Plan_Füll_Vorjahr_Str;
 				cmbsAuffüllArt.SendMessage((SalNumber)8198, (SalNumber)0, (SalNumber)0);
 			}
 #pragma warning disable 0162
@@ -171,7 +171,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			using (new SalContext(this))
 			{
 				nAdd = Sal.TblQueryColumnID(cnEig1);
-				if (Var.Statics.gbFirmaAbweichGeschäftsjahr)
+				if (Basis.Var.Statics.gbFirmaAbweichGeschäftsjahr)
 				{
 					Sal.TblSetColumnPos(cnEig1, (General.Int.FiPeriode_GetRel((SalNumber)1)) + nAdd - 1);
 					Sal.TblSetColumnPos(cnEig2, (General.Int.FiPeriode_GetRel((SalNumber)2)) + nAdd - 1);
@@ -241,12 +241,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				if (nPar_Periode)
 				{
 					Sys.hWndItem.SetColumnTitle(General.Int.FiPeriode_PeriodenName(nPar_Periode, (SalNumber)cbPeriodeKurz.Checked) + " " +
-												Basis.Int.StringIFF(bParEuro, General.Int.AnkoGetEurosymbol(), Var.Statics.gsFirmaWährung));
+												Basis.Int.StringIFF(bParEuro, General.Int.AnkoGetEurosymbol(), Basis.Var.Statics.gsFirmaWährung));
 				}
 				else
 				{
 					Sys.hWndItem.SetColumnTitle(Basis.Int.StringIFF((SalNumber)cbPeriodeKurz.Checked, Basis.Int.NLSTranslate("Sum."), Basis.Int.NLSTranslate("Summe")) +
-												" " + Basis.Int.StringIFF(bParEuro, General.Int.AnkoGetEurosymbol(), Var.Statics.gsFirmaWährung));
+												" " + Basis.Int.StringIFF(bParEuro, General.Int.AnkoGetEurosymbol(), Basis.Var.Statics.gsFirmaWährung));
 				}
 				if (bParEuro)
 				{
@@ -294,7 +294,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						nValue = nValue + nOldValue - clsCif_cnPlanzahl.knOldValue;
 					else
 						nValue = ColumnSum(hWndCol.GetColumnID(), (SalNumber)0, (SalNumber)128);
-					SetColumnText(hWndCol.GetColumnID(), nValue.ToString(Var.Statics.gsDecimalFormat));
+					SetColumnText(hWndCol.GetColumnID(), nValue.ToString(Basis.Var.Statics.gsDecimalFormat));
 					cnSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
 					cnEurSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
 
@@ -328,7 +328,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							"\tdec_plan_7, dec_plan_8, dec_plan_9,\r\n" +
 							"\tdec_plan_10, dec_plan_11, dec_plan_12\r\n" +
 							"FROM cif_planzahl\r\n" +
-							"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + "\r\n" +
+							"WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID + "\r\n" +
 							"AND i_szenario_refid = " + cmbsSzenario.inRefID.ToString(0) + "\r\n" +
 							"AND i_buchungskreis = " + Basis.Int.ListGetSelectedValue((SalWindowHandle)cmbBuchkreis).ToString(0) + "\r\n" +
 							"AND si_jahr = " + (nJahr - 1).ToString(0) + "\r\n" +
@@ -343,7 +343,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						"\teur_plan_7, eur_plan_8, eur_plan_9,\r\n" +
 						"\teur_plan_10, eur_plan_11, eur_plan_12\r\n" +
 						"FROM cif_planzahl\r\n" +
-						"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + "\r\n" +
+						"WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID + "\r\n" +
 						"AND i_szenario_refid = " + Basis.Int.SqlFormatNumber(cmbsSzenario.inRefID, (SalNumber)0) + "\r\n" +
 						"AND i_buchungskreis = " + Basis.Int.ListGetSelectedValue((SalWindowHandle)cmbBuchkreis).ToString(0) + "\r\n" +
 						"AND si_jahr = " + (nJahr - 1).ToString(0) + "\r\n" +

@@ -681,7 +681,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
                 if( cmbsAuffüllArt.Text == Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Vorjahr_Str || cmbsAuffüllArt.Text == Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_PlanVJ_Str || cmbsAuffüllArt.Text == Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Szenario_Str || cmbsAuffüllArt.Text == Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Kore_Str ) 
                 {
-                    SendMessage(PM_ChangeMode, dfnAuffüllArt.Number, 0);
+                    SendMessage(PM_Populate, dfnAuffüllArt.Number, 0);
                 }
             }
         }

@@ -185,7 +185,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
         } // End of Get_untergordnete_Struktur
 
         private bool validiere_Datumsangaben() {
-            for (SalNumber nZeile = 0; nZeile < ((SalTableWindowBase)tblMandanten_ausgewählt).Rows.Count - 1; nZeile++) {
+            for (SalNumber nZeile = 0; nZeile < ((SalTableWindowBase)tblMandanten_ausgewählt).Rows.Count; nZeile++) {
                 ((SalTableWindow)tblMandanten_ausgewählt).SetContextRow(nZeile);
 
                 if (((SalTableColumn)tblMandanten_ausgewählt.dtAustrittsdatum).IsValidDateTime() &&
@@ -276,9 +276,11 @@ namespace Pelsaria.PelsaLin.Chefinfo {
                     Pelsaria.PelsaLin.Basis.Var.Statics.gsSqlString = "WHERE i_firm_refid = " + Pelsaria.PelsaLin.Basis.Var.Statics.gsFirmRefID.ToNumber().ToString() + "\r\n" +
                         "AND i_bereich_id = " + nQuellBereich.ToString() + " \r\n";
                     Pelsaria.PelsaLin.Basis.Var.Statics.gsSqlString = sqlMandant.Select_Ber() + sqlMandant.From_Ber() + Pelsaria.PelsaLin.Basis.Var.Statics.gsSqlString + sqlMandant.Into();
-                    if (!Fülle_Tabelle(null, mandantenziel, hSqlMBereiche)) {
+                    List<fcFiCif_KopfMandant> bereich = new List<fcFiCif_KopfMandant>();
+                    if (!Fülle_Tabelle(null, bereich, hSqlMBereiche)) {
                         return;
                     }
+                    mandantenziel.AddRange(bereich);
                     foreach (fcFiCif_KopfMandant mandant in mandantenquelle) {
                         if (mandant.nBereich == nQuellBereich) {
                             mandant.blöschen = true;

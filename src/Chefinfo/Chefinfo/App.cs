@@ -25,6 +25,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 				Basis.Int.Customizer_Init();
 				Basis.Var.Statics.GlobalFarbe.Init();
 				Basis.Int.NLSInit();
+				new ApplicationEvents().OnAppStart();
 				if (Basis.Int.GlobalCheckModulversion(21, 8010200)) {
 					if (Basis.Var.Statics.gbFirmaMitKore && !Basis.Int.GlobalCheckModulversion(1035, 8010200)) {
 						Sal.Quit();

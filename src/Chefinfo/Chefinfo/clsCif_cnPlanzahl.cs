@@ -29,13 +29,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
         private void clsCif_cnPlanzahl_WindowActions(object sender, WindowActionsEventArgs e) {
             switch (e.ActionType) {
-                case Actions.SAM_Create:
+                case Sys.SAM_Create:
                     this.clsCif_cnPlanzahl_OnSAM_Create(sender, e);
                     return;
-                case Actions.SAM_SetFocus:
+                case Sys.SAM_SetFocus:
                     this.clsCif_cnPlanzahl_OnSAM_SetFocus(sender, e);
                     return;
-                case Actions.SAM_Validate:
+                case Sys.SAM_Validate:
                     this.clsCif_cnPlanzahl_OnSAM_Validate(sender, e);
                     return;
                 default:
@@ -45,7 +45,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
         private void clsCif_cnPlanzahl_OnSAM_Create(object sender, WindowActionsEventArgs e) {
             e.Handled = true;
-            base.SetFormat(Var.Statics.gsDecimalFormat);
+            base.SetFormat(Basis.Var.Statics.gsDecimalFormat);
             base.SetWährungFix(1);
         }
 
@@ -56,11 +56,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
         private void clsCif_cnPlanzahl_OnSAM_Validate(object sender, WindowActionsEventArgs e) {
             e.Handled = true;
-            if (!Sal.SendClassMessage(Actions.SAM_Validate, Sys.wParam, Sys.lParam)) {
+            if (!Sal.SendClassMessage(Sys.SAM_Validate, Sys.wParam, Sys.lParam)) {
                 e.Return = 0;
                 return;
             }
-            App.Statics.tblPlanzahl.SpalteEdit();
+            tblPlanzahl.FromHandle(Sys.hWndForm).SpalteEdit();
             e.Return = 1;
         }
         

@@ -245,7 +245,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             if (this.FindNextRow(ref this.inRow, ((Pelsaria.PPJ.Runtime.SalNumber)(32)), ((Pelsaria.PPJ.Runtime.SalNumber)(0))))
             {
                 if (((Pelsaria.PelsaLin.Basis.Var.Statics.gbOhneFibu == ((Pelsaria.PPJ.Runtime.SalNumber)(2))) 
-                            && (!Pelsaria.PelsaLin.Basis.Int.CheckSingleUser(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlFind)))) {
+                            && (!Pelsaria.PelsaLin.Chefinfo.Int.CheckSingleUser(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlFind)))) {
                     this.SetFlagsAnyRows(((Pelsaria.PPJ.Runtime.SalNumber)(32)), false, ((Pelsaria.PPJ.Runtime.SalNumber)(32)), ((Pelsaria.PPJ.Runtime.SalNumber)(0)));
                     Pelsaria.PelsaLin.Basis.Int.MessageCancel(Pelsaria.PelsaLin.Basis.Int.NLSTranslate("Es können keine Mandantenbereiche gelöscht werden, solange noch andere B" +
                                 "enutzer auf der Datenbank aktiv sind."));
@@ -421,7 +421,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
             if (((Pelsaria.PelsaLin.Basis.Var.Statics.gbOhneFibu 
                         == ((Pelsaria.PPJ.Runtime.SalNumber)(2))) 
-                        && (!Pelsaria.PelsaLin.Basis.Int.CheckSingleUser(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlFind))))
+                        && (!Pelsaria.PelsaLin.Chefinfo.Int.CheckSingleUser(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlFind))))
             {
                 e.Return = Pelsaria.PelsaLin.Basis.Int.MessageCancel(Pelsaria.PelsaLin.Basis.Int.NLSTranslate("Es können keine Mandantenbereiche gelöscht werden, solange noch andere B" +
                             "enutzer auf der Datenbank aktiv sind."));

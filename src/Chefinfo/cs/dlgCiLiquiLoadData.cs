@@ -70,7 +70,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 } // if
                 else
                 {
-                    Int.MessageCancel( w_DataLoader.GetErrorText(  ) );
+                    Basis.Int.MessageCancel( w_DataLoader.GetErrorText(  ) );
                     return ( SalNumber )0;
                 } // else
             }
@@ -195,13 +195,13 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
         this.CenterWindow( );
 
         w_Aufbau.Connect(  );
-        Int.SqlConnectAndPreserve( ref w_hSql, (SalNumber)true );
+        Basis.Int.SqlConnectAndPreserve( ref w_hSql, (SalNumber)true );
 
         if( (Boolean)w_DataLoader.GetLastDataLoadDate( w_hSql, out SalDateTime l_dtLastUpdated ) )
         {
             if( (Boolean)l_dtLastUpdated )
             {
-                dfsInfo.Text = Int.NLSTranslate(
+                dfsInfo.Text = Basis.Int.NLSTranslate(
                     "Zuletzt aktualisiert am ##1 um ##2.",
                     l_dtLastUpdated.ToString( Pelsaria.PelsaLin.Basis.Var.Statics.gsDateFormat ),
                     l_dtLastUpdated.ToString( Pelsaria.PelsaLin.Basis.Var.Statics.gsTimeFormat ) );
@@ -209,10 +209,10 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
         } // if
         else
         {
-            Int.MessageCancel( w_DataLoader.GetErrorText(  ) );
+            Basis.Int.MessageCancel( w_DataLoader.GetErrorText(  ) );
         } // else
 
-        w_nOptions = Int.ProfileReadNumber( "Offene Posten", Int.StrGetItemNameX( this ), (SalNumber)0 );
+        w_nOptions = Basis.Int.ProfileReadNumber( "Offene Posten", Basis.Int.StrGetItemNameX( this ), (SalNumber)0 );
     } // dlgCiLiquiLoadData_OnUMSG_Create
 
     /// <include file="Documentation.cs.xml" path="doc/Pelsaria.PelsaLin.Chefinfo/dlgCiLiquiLoadData.dlgCiLiquiLoadData_OnSAM_CreateComplete/*" />
@@ -239,7 +239,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 (SalNumber)16686, (SalNumber)0, (SalNumber)0 );
         } // if
 
-        Int.ProfileWriteNumber( "Offene Posten", Int.StrGetItemNameX( this ), this.GetOptions(  ) );
+        Basis.Int.ProfileWriteNumber( "Offene Posten", Basis.Int.StrGetItemNameX( this ), this.GetOptions(  ) );
 
         Sal.WaitCursor( false );
     } // dlgCiLiquiLoadData_OnUMSG_Destroy
@@ -310,7 +310,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
 
         pbSelectChanged.ImageId = PIC_ID.PIC_FLATOk;
 
-        pbSelectChanged.Init( Int.NLSTranslate( "Nur Elemente zu geänderten Aufbauzeilen selektieren" ) );
+        pbSelectChanged.Init( Basis.Int.NLSTranslate( "Nur Elemente zu geänderten Aufbauzeilen selektieren" ) );
 
         Sal.SendClassMessage( (SalNumber)8193, Sys.wParam, Sys.lParam );
     } // pbSelectChanged_OnSAM_Create
@@ -458,8 +458,8 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
         {
             ccProgress.SetProgress( ( Sys.wParam / Sys.lParam * 100 ).Round() );
 
-            dfsFortschritt.Text = Int.NLSStrReplaceX(
-                Int.NLSTranslate( "Eintrag ##1 von ##2" ), Sys.wParam.ToString( 0 ) + "~" + Sys.lParam.ToString( 0 ) );
+            dfsFortschritt.Text = Basis.Int.NLSStrReplaceX(
+                Basis.Int.NLSTranslate( "Eintrag ##1 von ##2" ), Sys.wParam.ToString( 0 ) + "~" + Sys.lParam.ToString( 0 ) );
         } // if
         else
         {
@@ -490,7 +490,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
         {
             if( (Boolean)!GetElemente(  ) )
             {
-                e.Return = Int.MessageCancel( Int.NLSTranslate( "Bitte wählen Sie zuerst die einzulesenden Elemente aus." ) );
+                e.Return = Basis.Int.MessageCancel( Basis.Int.NLSTranslate( "Bitte wählen Sie zuerst die einzulesenden Elemente aus." ) );
                 return;
             }
 
@@ -498,24 +498,24 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
 
             if( (Boolean)w_DataLoader.Load( w_Aufbau, w_hSql, GetElemente(  ), w_nOptions, this.dfsTyp, this.ccProgress, 1 ) )
             {
-                Int.GlobalSqlCommit( w_hSql );
+                Basis.Int.GlobalSqlCommit( w_hSql );
 
                 w_bChange = (SalNumber)1;
 
-                Int.MessageInfo( Int.NLSTranslate( "Das Laden von Daten wurde erfolgreich beendet." ) );
+                Basis.Int.MessageInfo( Basis.Int.NLSTranslate( "Das Laden von Daten wurde erfolgreich beendet." ) );
             } // if
             else
             {
-                Int.GlobalSqlRollback( w_hSql );
+                Basis.Int.GlobalSqlRollback( w_hSql );
 
                 SalString l_sErrorText = w_DataLoader.GetErrorText(  );
                 if( (Boolean)l_sErrorText )
                 {
                     l_sErrorText = "\r\n\r\n" +
-                        Int.NLSStrReplaceX( Int.NLSTranslate( "Fehlertext: ##1" ), l_sErrorText );
+                        Basis.Int.NLSStrReplaceX( Basis.Int.NLSTranslate( "Fehlertext: ##1" ), l_sErrorText );
                 }
 
-                Int.MessageCancel( Int.NLSTranslate( "Das Laden von Daten wurde fehlerbedingt abgebrochen." ) + l_sErrorText );
+                Basis.Int.MessageCancel( Basis.Int.NLSTranslate( "Das Laden von Daten wurde fehlerbedingt abgebrochen." ) + l_sErrorText );
             }
 
             if( ( (Boolean)w_DataLoader.i_Success.Count(  ) &&
@@ -523,7 +523,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 ) )
             {
                 wndOpHinweisliste l_wHinweis = wndOpHinweisliste.CreateWindow(
-                    Sys.hWndMDI, Int.NLSTranslate( "Es wurden folgenden Aktionen ausgeführt:" ) );
+                    Sys.hWndMDI, Basis.Int.NLSTranslate( "Es wurden folgenden Aktionen ausgeführt:" ) );
 
                 l_wHinweis.AddHinweis( w_DataLoader.i_Success.Get(  ) );
 
@@ -539,7 +539,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
         }
         catch( Exception l_exc )
         {
-            Int.MessageCancel( l_exc.Message );
+            Basis.Int.MessageCancel( l_exc.Message );
         }
         finally
         {

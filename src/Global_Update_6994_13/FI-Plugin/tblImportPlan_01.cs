@@ -213,7 +213,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					{
 						if (hFileToImport.Open(strFileName, FileOpenMode.Read))
 						{
-							if (Int.MessageAsk(Int.NLSTranslate("Enthält die Importdatei eine Überschriftzeile?"), MB.YESNO | MB.DEFBUTTON2) == Answer.Yes)
+							if (Basis.Int.MessageAsk(Basis.Int.NLSTranslate("Enthält die Importdatei eine Überschriftzeile?"), MB.YESNO | MB.DEFBUTTON2) == Answer.Yes)
 							{
 								strText = hFileToImport.GetString( 500 );
 							}
@@ -236,12 +236,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 									if (nArrPos == nKtoPos + ( 2 ) + ( nMonatBis - nMonatVon + 1) )
 									{
-										if (nKtoPos == 0 || sa_Text[0].ToNumber() == Int.ListGetSelectedValue(cmbBuchkreis))
+										if (nKtoPos == 0 || sa_Text[0].ToNumber() == Basis.Int.ListGetSelectedValue(cmbBuchkreis))
 										{
 											if (sa_Text[nKtoPos + 1] == cmbJahr.Text)
 											{
 												nTblRow = InsertRow(WND_POS.LAST);
-												Int.TableRowSetBackColor(this, nTblRow);
+												Basis.Int.TableRowSetBackColor(this, nTblRow);
 
 												SetContextRow(nTblRow);
 												ScrollRow(nTblRow, cnKonto, 0);
@@ -292,7 +292,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							{
 								if (AnyRows(ROWFLAG.REQFIELD, 0))
 								{
-									Int.MessageInfo(Int.NLSTranslate("Diejenigen Datensätze, bei denen Zahlenwerte nicht korrekt eingelesen werden konnten, sind markiert worden. Die betreffenden Felder wurden stattdessen mit dem Wert 0 belegt."));
+									Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Diejenigen Datensätze, bei denen Zahlenwerte nicht korrekt eingelesen werden konnten, sind markiert worden. Die betreffenden Felder wurden stattdessen mit dem Wert 0 belegt."));
 								}
 
 								return nOk;
@@ -303,11 +303,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							}
 
 						}
-						return Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Datei '##1' kann nicht geöffnet werden."), strFileName));
+						return Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Datei '##1' kann nicht geöffnet werden."), strFileName));
 					}
-					return Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Die Datei ##1 existiert nicht."), strFileName));
+					return Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Die Datei ##1 existiert nicht."), strFileName));
 				}
-				return Int.MessageCancel(Int.NLSTranslate("Das Trennzeichen kann nicht ermittelt werden."));
+				return Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Das Trennzeichen kann nicht ermittelt werden."));
 			}
 		}
 
@@ -451,9 +451,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 																			"FROM " + sPar_TableName + "\r\n" +
 																			"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + "\r\n" +
 																			"AND i_szenario_refid = " + nPar_Szenario.ToString(0) + "\r\n" +
-																			"AND i_buchungskreis = " + Int.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
+																			"AND i_buchungskreis = " + Basis.Int.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
 																			"AND si_jahr = " + ((SalString)cmbJahr.Text).ToNumber().ToString(0) + "\r\n" +
-																			"AND i_konto = " + Int.SqlConvertToInteger(":cnKonto");
+																			"AND i_konto = " + Basis.Int.SqlConvertToInteger(":cnKonto");
 								break;
 
 							case 1:
@@ -534,20 +534,20 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						nTblRow = nTblRow + ( 1 );
 					}
 
-					Int.GlobalSqlCommit(SqlExec[1].hSql);
+					Basis.Int.GlobalSqlCommit(SqlExec[1].hSql);
 
 					if (bOk)
 					{
-						Int.MessageInfo(Int.NLSStrReplaceX(Int.NLSTranslate("Der Import für die Tabelle '##1' wurde erfolgreich beendet.\r\nEs wurden ##2 Datensätze importiert."), sPar_TableName + "~" + nX.ToString(0)));
+						Basis.Int.MessageInfo(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Der Import für die Tabelle '##1' wurde erfolgreich beendet.\r\nEs wurden ##2 Datensätze importiert."), sPar_TableName + "~" + nX.ToString(0)));
 					}
 					else
 					{
-						Int.MessageInfo(Int.NLSStrReplaceX(Int.NLSTranslate("Der Import für die Tabelle '##1' wurde mit ##2 Fehler(n) beendet.\r\nEs wurden ##3 Datensätze importiert."), sPar_TableName + "~" + (nTblRow - nX).ToString(0) + "~" + nX.ToString(0)));
+						Basis.Int.MessageInfo(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Der Import für die Tabelle '##1' wurde mit ##2 Fehler(n) beendet.\r\nEs wurden ##3 Datensätze importiert."), sPar_TableName + "~" + (nTblRow - nX).ToString(0) + "~" + nX.ToString(0)));
 					}
 				}
 				else
 				{
-					Int.MessageInfo(Int.NLSStrReplaceX(Int.NLSTranslate("Der Import für die Tabelle '##1' wurde tatenlos abgebrochen."), sPar_TableName));
+					Basis.Int.MessageInfo(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Der Import für die Tabelle '##1' wurde tatenlos abgebrochen."), sPar_TableName));
 				}
 
 				nArrPos = 0;
@@ -581,7 +581,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 					sMonatParameter = "" + Var.Statics.gsFirmRefID + ", " + 
 															nPar_Szenario.ToString(0) + ", " + 
-															Int.ListGetSelectedValue(cmbBuchkreis).ToString(0) + ", " + 
+															Basis.Int.ListGetSelectedValue(cmbBuchkreis).ToString(0) + ", " + 
 															((SalString)cmbJahr.Text).ToNumber().ToString(0) + ", :cnKonto,\r\n" + 
 															"\t:cn_Plan1, :cn_Plan1, :cn_Plan2, :cn_Plan2, :cn_Plan3, :cn_Plan3,\r\n" + 
 															"\t:cn_Plan4, :cn_Plan4, :cn_Plan5, :cn_Plan5, :cn_Plan6, :cn_Plan6,\r\n" + 
@@ -608,9 +608,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 											"SET " + sSqlString + "\r\n" +
 											"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + "\r\n" + 
 											"AND i_szenario_refid = " + nPar_Szenario.ToString(0) + "\r\n" + 
-											"AND i_buchungskreis = " + Int.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" + 
+											"AND i_buchungskreis = " + Basis.Int.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" + 
 											"AND si_jahr = " + ((SalString)cmbJahr.Text).ToNumber().ToString(0) + "\r\n" + 
-											"AND i_konto = " + Int.SqlConvertToInteger(":cnKonto");
+											"AND i_konto = " + Basis.Int.SqlConvertToInteger(":cnKonto");
 				}
 
 				return sSqlString;
@@ -650,7 +650,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			Sal.WaitCursor(true);
 			ihWndAufrufer = SalWindowHandle.Null;
 			isHilfedatei = fcGlobal_NetHelp.GetHilfePfad( 1037 );
-			inHilfeNr = (int)Enums.Hilfe_Cif.Planzahlen_importieren___tblImportBestellplan___tblImportanforderung___cmbJahr_kop;
+			inHilfeNr = (int)Basis.Enums.Hilfe_Cif.Planzahlen_importieren___tblImportBestellplan___tblImportanforderung___cmbJahr_kop;
 
 			isIniSection = "Chefinfo";
 			isIniEintrag = Pelsaria.PelsaLin.Basis.Int.GlobalWindowTextX(this);
@@ -688,7 +688,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			}
 
 			SetText(Pelsaria.PelsaLin.Basis.Int.NLSStrReplaceX(Pelsaria.PelsaLin.Basis.Int.NLSTranslate("Planwerte für Szenario '##1' importieren"), sSzenario));
-			Pelsaria.PelsaLin.General.Var.Statics.CiFenster.Create((int)Enums.Cif_IniFenster.Planzahlen_importieren___tblImportBestellplan___tblImportanforderung___cmbJahr_kop, this, SalWindowHandle.Null);
+			Pelsaria.PelsaLin.General.Var.Statics.CiFenster.Create((int)Basis.Enums.Cif_IniFenster.Planzahlen_importieren___tblImportBestellplan___tblImportanforderung___cmbJahr_kop, this, SalWindowHandle.Null);
 		}
 
 		private void tblImportPlan_OnSAM_CreateComplete(object sender, WindowActionsEventArgs e)
@@ -720,7 +720,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			Pelsaria.PelsaLin.Basis.Int.ProfileWriteString(isIniSection, isIniEintrag + "_1", dfsFileName.Text, "REWE-Module", false);
 
-			Pelsaria.PelsaLin.General.Var.Statics.CiFenster.Destroy((int)Enums.Cif_IniFenster.Planzahlen_importieren___tblImportBestellplan___tblImportanforderung___cmbJahr_kop);
+			Pelsaria.PelsaLin.General.Var.Statics.CiFenster.Destroy((int)Basis.Enums.Cif_IniFenster.Planzahlen_importieren___tblImportBestellplan___tblImportanforderung___cmbJahr_kop);
 			SqlName[0].Disconnect();
 
 			Sal.WaitCursor(false);
@@ -1038,7 +1038,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			pbOk.DisableWindow();
 			if (((SalString)cmbJahr.Text).ToNumber() <= Var.Statics.gdtFirmaLetzterAbschluß.Year())
 			{
-				Int.MessageInfo(Int.NLSTranslate("Das gewählte Geschäftsjahr ist bereits abgeschlossen.\r\nD.h. es werden nur diejenigen Sätze importiert, für die noch keine Planwerte in der Datenbank vorhanden sind."));
+				Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Das gewählte Geschäftsjahr ist bereits abgeschlossen.\r\nD.h. es werden nur diejenigen Sätze importiert, für die noch keine Planwerte in der Datenbank vorhanden sind."));
 				cmbJahr.SetFocus();
 			}
 
@@ -1051,7 +1051,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			if (cmbJahr.IsEmpty())
 			{
-				e.Return = Int.MessageCancel(Int.NLSTranslate("Bitte geben Sie das Geschäftsjahr an."));
+				e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie das Geschäftsjahr an."));
 				return;
 			}
 
@@ -1322,7 +1322,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				sPfad = Var.Statics.gsHeraVerzeichnis;
 			}
 
-			if (Sal.DlgOpenFile(this, Int.NLSTranslate("Quelldatei für Datenimport"), sa_Filters, 
+			if (Sal.DlgOpenFile(this, Basis.Int.NLSTranslate("Quelldatei für Datenimport"), sa_Filters, 
 			/* Filters, Anzahl: */ 6, ref Var.Statics.gnSqlFetch, ref sDatei, ref sPfad))
 			{
 				dfsFileName.Text = sPfad;
@@ -1338,7 +1338,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			if (dfsFileName.IsEmpty())
 			{
-				e.Return = Int.MessageCancel(Int.NLSTranslate("Bitte geben Sie die Importdatei an."));
+				e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie die Importdatei an."));
 				return;
 			}
 
@@ -1396,7 +1396,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			if (cmbDelimiter.IsEmpty())
 			{
-				e.Return = Int.MessageCancel(Int.NLSTranslate("Bitte geben Sie das Trennzeichen an."));
+				e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie das Trennzeichen an."));
 				return;
 			}
 
@@ -1424,8 +1424,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			e.Handled = true;
 
-			pbFüllen.ImageId = Enums.PIC_ID.SORTIEREN_16;
-			pbFüllen.Init(Int.NLSTranslate("Füllen (F5)"), Int.NLSTranslate("Daten einlesen"));
+			pbFüllen.ImageId = Basis.Enums.PIC_ID.SORTIEREN_16;
+			pbFüllen.Init(Basis.Int.NLSTranslate("Füllen (F5)"), Basis.Int.NLSTranslate("Daten einlesen"));
 			Sal.SendClassMessage(SAM.Create, Sys.wParam, Sys.lParam);
 			return;
 		}
@@ -1434,7 +1434,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			e.Handled = true;
 
-			Sys.hWndMDI.SetStatusBarText( Int.NLSTranslate("Liest die Datensätze in die Tabelle ein."));
+			Sys.hWndMDI.SetStatusBarText( Basis.Int.NLSTranslate("Liest die Datensätze in die Tabelle ein."));
 
 			return;
 		}
@@ -1470,11 +1470,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 					if (cmbBuchkreis.IsVisible())
 					{
-						Int.MessageInfo(Int.NLSTranslate("Es konnten keine Sätze aus der Importdatei in die Tabelle gelesen werden.\r\n\r\nDies kann folgende Ursachen haben:\r\n- Die Datei enthält keine Datensätze für den angegebenen Buchungskreis\r\noder\r\n- die Datei enthält keine Datensätze für das angegebene Geschäftsjahr\r\noder\r\n- Anzahl und/oder Reihenfolge der Datenfelder ist nicht wie oben angezeigt\r\noder\r\n- Sie haben ein falsches Trennzeichen angegeben\r\noder\r\n- die Importdatei enthält doch (k)eine Überschriftszeile."));
+						Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Es konnten keine Sätze aus der Importdatei in die Tabelle gelesen werden.\r\n\r\nDies kann folgende Ursachen haben:\r\n- Die Datei enthält keine Datensätze für den angegebenen Buchungskreis\r\noder\r\n- die Datei enthält keine Datensätze für das angegebene Geschäftsjahr\r\noder\r\n- Anzahl und/oder Reihenfolge der Datenfelder ist nicht wie oben angezeigt\r\noder\r\n- Sie haben ein falsches Trennzeichen angegeben\r\noder\r\n- die Importdatei enthält doch (k)eine Überschriftszeile."));
 					}
 					else
 					{
-						Int.MessageInfo(Int.NLSTranslate("Es konnten keine Sätze aus der Importdatei in die Tabelle gelesen werden.\r\n\r\nDies kann folgende Ursachen haben:\r\n- Die Datei enthält keine Datensätze für das angegebene Geschäftsjahr\r\noder\r\n- Anzahl und/oder Reihenfolge der Datenfelder ist nicht wie oben angezeigt\r\noder\r\n- Sie haben ein falsches Trennzeichen angegeben\r\noder\r\n- die Importdatei enthält doch (k)eine Überschriftszeile."));
+						Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Es konnten keine Sätze aus der Importdatei in die Tabelle gelesen werden.\r\n\r\nDies kann folgende Ursachen haben:\r\n- Die Datei enthält keine Datensätze für das angegebene Geschäftsjahr\r\noder\r\n- Anzahl und/oder Reihenfolge der Datenfelder ist nicht wie oben angezeigt\r\noder\r\n- Sie haben ein falsches Trennzeichen angegeben\r\noder\r\n- die Importdatei enthält doch (k)eine Überschriftszeile."));
 					}
 				}
 			}
@@ -1500,7 +1500,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			e.Handled = true;
 
-			pbOk.Init(Int.NLSTranslate("speichern (Alt+S)"), Int.NLSTranslate("Änderungen übernehmen"));
+			pbOk.Init(Basis.Int.NLSTranslate("speichern (Alt+S)"), Basis.Int.NLSTranslate("Änderungen übernehmen"));
 			pbOk.DisableWindow();
 			Sal.SendClassMessage(SAM.Create, Sys.wParam, Sys.lParam);
 			return;
@@ -1514,7 +1514,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			{
 				if (dfnPVon.Number != 1 || dfnPBis.Number != 12)
 				{
-					if (Int.MessageAsk(Int.NLSTranslate("Sie haben nicht alle Spalten angezeigt.\r\nBei denjenigen Sätzen, bei denen noch kein Eintrag in der Datenbank vorhanden ist, werden alle Spalten (auch die ausgeblendeten) eingefügt.\r\nBei denjenigen Sätzen, bei denen bereits ein Eintrag in der Datenbank vorhanden ist, werden lediglich die angezeigten Spalten aktualisiert.\r\nMöchten Sie den Import jetzt durchführen?"), MB.YESNO) == Answer.No)
+					if (Basis.Int.MessageAsk(Basis.Int.NLSTranslate("Sie haben nicht alle Spalten angezeigt.\r\nBei denjenigen Sätzen, bei denen noch kein Eintrag in der Datenbank vorhanden ist, werden alle Spalten (auch die ausgeblendeten) eingefügt.\r\nBei denjenigen Sätzen, bei denen bereits ein Eintrag in der Datenbank vorhanden ist, werden lediglich die angezeigten Spalten aktualisiert.\r\nMöchten Sie den Import jetzt durchführen?"), MB.YESNO) == Answer.No)
 					{
 						e.Return = false;
 						return;

@@ -79,7 +79,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 this.dfnAuswahl.Number = this.nPar_Auswahl;
                 this.dfnAuswahl.SendMessage(8198, 0, 0);
             }
-            else if (Int.ProfileRead3Numbers("Chefinfo", General.Var.Statics.CiFenster.Name(7, 0) + "1_" + Basis.Var.Statics.gsFirmRefID, ref this.nHilfe1, ref this.nHilfe2, ref this.nHilfe3))
+            else if (Basis.Int.ProfileRead3Numbers("Chefinfo", General.Var.Statics.CiFenster.Name(7, 0) + "1_" + Basis.Var.Statics.gsFirmRefID, ref this.nHilfe1, ref this.nHilfe2, ref this.nHilfe3))
             {
                 this.dfnAuswahl.Number = this.nHilfe1;
                 this.dfnAuswahl.SendMessage(8198, 0, 0);
@@ -110,7 +110,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             this.nHilfe2 = 0;
             this.nHilfe3 = 0;
 
-            Int.ProfileWrite3Numbers("Chefinfo", General.Var.Statics.CiFenster.Name(7, 0) + "1_" + Basis.Var.Statics.gsFirmRefID, this.nHilfe1, this.nHilfe2, this.nHilfe3);
+            Basis.Int.ProfileWrite3Numbers("Chefinfo", General.Var.Statics.CiFenster.Name(7, 0) + "1_" + Basis.Var.Statics.gsFirmRefID, this.nHilfe1, this.nHilfe2, this.nHilfe3);
 
             General.Var.Statics.CiFenster.Destroy(7);
 

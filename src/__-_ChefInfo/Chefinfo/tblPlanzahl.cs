@@ -11,7 +11,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Handled = true;
 			{
 				dfnRowCount.Number = ((SalDataField)dfnRowCount).Number + 1;
-				Int.TableRowSetBackColor((SalWindowHandle)this, Pelsaria.PPJ.Runtime.Sys.lParam);
+				Basis.Int.TableRowSetBackColor((SalWindowHandle)this, Pelsaria.PPJ.Runtime.Sys.lParam);
 				if (!Statics.ghSqlFind.Execute())
 				{
 				 	e.Return = false;
@@ -38,14 +38,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								cnEur11.Number = 0;
 								cnEur12.Number = 0;
 							}
-							else if (nJahr < Int.GlobalErmJahr(Statics.gdtFirmaInEuro))
+							else if (nJahr < Basis.Int.GlobalErmJahr(Statics.gdtFirmaInEuro))
 							{
 								if ((bool) cnEig1.Number)
 								{
 									 SalNumber nEur1 = cnEur1.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig1.Number, ref nEur1) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig1.Number, ref nEur1) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur1.Number = nEur1;
 										return;
 									}
@@ -56,9 +56,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig2.Number)
 								{
 									 SalNumber nEur2 = cnEur2.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig2.Number, ref nEur2) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig2.Number, ref nEur2) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur2.Number = nEur2;
 										return;
 									}
@@ -69,9 +69,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig3.Number)
 								{
 									 SalNumber nEur3 = cnEur3.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig3.Number, ref nEur3) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig3.Number, ref nEur3) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur3.Number = nEur3;
 										return;
 									}
@@ -82,9 +82,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig4.Number)
 								{
 									 SalNumber nEur4 = cnEur4.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig4.Number, ref nEur4) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig4.Number, ref nEur4) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur4.Number = nEur4;
 										return;
 									}
@@ -95,9 +95,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig5.Number)
 								{
 									 SalNumber nEur5 = cnEur5.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig5.Number, ref nEur5) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig5.Number, ref nEur5) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur5.Number = nEur5;
 										return;
 									}
@@ -108,9 +108,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig6.Number)
 								{
 									 SalNumber nEur6 = cnEur6.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig6.Number, ref nEur6) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig6.Number, ref nEur6) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur6.Number = nEur6;
 										return;
 									}
@@ -121,9 +121,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig7.Number)
 								{
 									 SalNumber nEur7 = cnEur7.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig7.Number, ref nEur7) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig7.Number, ref nEur7) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur7.Number = nEur7;
 										return;
 									}
@@ -134,9 +134,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig8.Number)
 								{
 									 SalNumber nEur8 = cnEur8.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig8.Number, ref nEur8) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig8.Number, ref nEur8) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur8.Number = nEur8;
 										return;
 									}
@@ -147,9 +147,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig9.Number)
 								{
 									 SalNumber nEur9 = cnEur9.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig9.Number, ref nEur9) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig9.Number, ref nEur9) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur9.Number = nEur9;
 										return;
 									}
@@ -160,9 +160,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig10.Number)
 								{
 									 SalNumber nEur10 = cnEur10.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig10.Number, ref nEur10) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig10.Number, ref nEur10) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur10.Number = nEur10;
 										return;
 									}
@@ -173,9 +173,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig11.Number)
 								{
 									 SalNumber nEur11 = cnEur11.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig11.Number, ref nEur11) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig11.Number, ref nEur11) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur11.Number = nEur11;
 										return;
 									}
@@ -186,9 +186,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEig12.Number)
 								{
 									 SalNumber nEur12 = cnEur12.Number;
-									if (Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig12.Number, ref nEur12) != 1)
+									if (Basis.Int.EuroEigenBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, cnEig12.Number, ref nEur12) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), new SalString("EUR")));
 										cnEur12.Number = nEur12;
 										return;
 									}
@@ -202,9 +202,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur1.Number)
 								{
 									 SalNumber nEig1 = cnEig1.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig1, cnEur1.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig1, cnEur1.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig1.Number = nEig1;
 										return;
 									}
@@ -215,9 +215,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur2.Number)
 								{
 									 SalNumber nEig2 = cnEig2.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig2, cnEur2.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig2, cnEur2.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig2.Number = nEig2;
 										return;
 									}
@@ -228,9 +228,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur3.Number)
 								{
 									 SalNumber nEig3 = cnEig3.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig3, cnEur3.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig3, cnEur3.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig3.Number = nEig3;
 										return;
 									}
@@ -241,9 +241,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur4.Number)
 								{
 									 SalNumber nEig4 = cnEig4.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig4, cnEur4.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig4, cnEur4.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig4.Number = nEig4;
 										return;
 									}
@@ -254,9 +254,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur5.Number)
 								{
 									 SalNumber nEig5 = cnEig5.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig5, cnEur5.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig5, cnEur5.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig5.Number = nEig5;
 										return;
 									}
@@ -267,9 +267,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur6.Number)
 								{
 									 SalNumber nEig6 = cnEig6.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig6, cnEur6.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig6, cnEur6.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig6.Number = nEig6;
 										return;
 									}
@@ -280,9 +280,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur7.Number)
 								{
 									 SalNumber nEig7 = cnEig7.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig7, cnEur7.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig7, cnEur7.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig7.Number = nEig7;
 										return;
 									}
@@ -293,9 +293,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur8.Number)
 								{
 									 SalNumber nEig8 = cnEig8.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig8, cnEur8.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig8, cnEur8.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig8.Number = nEig8;
 										return;
 									}
@@ -306,9 +306,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur9.Number)
 								{
 									 SalNumber nEig9 = cnEig9.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig9, cnEur9.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig9, cnEur9.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig9.Number = nEig9;
 										return;
 									}
@@ -319,9 +319,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur10.Number)
 								{
 									 SalNumber nEig10 = cnEig10.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig10, cnEur10.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig10, cnEur10.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig10.Number = nEig10;
 										return;
 									}
@@ -332,9 +332,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur11.Number)
 								{
 									 SalNumber nEig11 = cnEig11.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig11, cnEur11.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig11, cnEur11.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig11.Number = nEig11;
 										return;
 									}
@@ -345,9 +345,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								if ((bool) cnEur12.Number)
 								{
 									 SalNumber nEig12 = cnEig12.Number;
-									if (Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig12, cnEur12.Number) != 1)
+									if (Basis.Int.EuroBetrag(Statics.gsFirmaWährung, Statics.FIEU_dtEuroStart, 0, 0, ref Statics.gnSqlFetch, ref nEig12, cnEur12.Number) != 1)
 									{
-										e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
+										e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(new SalString("Fehler bei der Umrechnung in ##1.")), Statics.gsFirmaWährung));
 										cnEig12.Number = nEig12;
 										return;
 									}

@@ -7,6 +7,7 @@ using Pelsaria.PPJ.Runtime.Vis;
 using Pelsaria.PelsaLin.Basis;
 using Pelsaria.PelsaLin.Basis.Enums;
 using Pelsaria.PelsaLin.General;
+using Var = Pelsaria.PelsaLin.Basis.Var;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
@@ -19,11 +20,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             e.Handled = true;
             Var.Statics.gsSqlString = "DISCONNECT";
-            if (Int.SqlCursorIsValid(hSqlBereichInfo)) { Int.GlobalSqlCommit(hSqlBereichInfo); hSqlBereichInfo.Disconnect(); }
-            if (Int.SqlCursorIsValid(hSqlMandanten)) { Int.GlobalSqlCommit(hSqlMandanten); hSqlMandanten.Disconnect(); }
-            if (Int.SqlCursorIsValid(hSqlMBereiche)) { Int.GlobalSqlCommit(hSqlMBereiche); hSqlMBereiche.Disconnect(); }
-            if (Int.SqlCursorIsValid(hSqlBereichsMand)) { Int.GlobalSqlCommit(hSqlBereichsMand); hSqlBereichsMand.Disconnect(); }
-            Var.Statics.CiFenster.Destroy(14);
+            if (Basis.Int.SqlCursorIsValid(hSqlBereichInfo)) { Basis.Int.GlobalSqlCommit(hSqlBereichInfo); hSqlBereichInfo.Disconnect(); }
+            if (Basis.Int.SqlCursorIsValid(hSqlMandanten)) { Basis.Int.GlobalSqlCommit(hSqlMandanten); hSqlMandanten.Disconnect(); }
+            if (Basis.Int.SqlCursorIsValid(hSqlMBereiche)) { Basis.Int.GlobalSqlCommit(hSqlMBereiche); hSqlMBereiche.Disconnect(); }
+            if (Basis.Int.SqlCursorIsValid(hSqlBereichsMand)) { Basis.Int.GlobalSqlCommit(hSqlBereichsMand); hSqlBereichsMand.Disconnect(); }
+            General.Var.Statics.CiFenster.Destroy(14);
         }
 
         #region Mandantenbereichsfeld und -button
@@ -39,9 +40,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
         private void cmbBereich_OnSAM_Click(object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
         {
             e.Handled = true;
-            if (Int.StrPrepareButtonTextToCompare(pbEsc.Text) == Int.StrPrepareButtonTextToCompare(Int.NLSTranslate("&abbrechen")) == true)
+            if (Basis.Int.StrPrepareButtonTextToCompare(pbEsc.Text) == Basis.Int.StrPrepareButtonTextToCompare(Basis.Int.NLSTranslate("&abbrechen")) == true)
             {
-                if (Int.GlobalFrage(Int.NLSTranslate("Wollen Sie Ihre Änderungen verwerfen?")) == false) //ja/nein)
+                if (Basis.Int.GlobalFrage(Basis.Int.NLSTranslate("Wollen Sie Ihre Änderungen verwerfen?")) == false) //ja/nein)
                 {
                     cmbBereich.Text = sSaveBereich;
                     e.Return = false;
@@ -60,7 +61,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             tblMandanten_verfügbar.SendMessage(nMsgFillList, 1, 0);
             tblBereiche_verfügbar.SendMessage(nMsgFillList, 1, 0);
 
-            pbEsc.SetText(Int.NLSTranslate("Schli&eßen"));
+            pbEsc.SetText(Basis.Int.NLSTranslate("Schli&eßen"));
             e.Return = true;
         }
 
@@ -81,7 +82,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
             if (hSqlBereichInfo.Execute() && hSqlBereichInfo.FetchNext(ref Var.Statics.gnSqlFetch))
             {
-                dfBereichInfo.Text = Int.FiMandantBereichBezeichnungX(nBereich, sBereichName, sBereichBeschr);
+                dfBereichInfo.Text = General.Int.FiMandantBereichBezeichnungX(nBereich, sBereichName, sBereichBeschr);
             }
             else
             {
@@ -106,7 +107,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             e.Handled = true;
             pbSelection.ImageId = (PIC_ID)223;
-            pbSelection.Init(Int.NLSTranslate("Einträge selektieren"), Int.NLSTranslate("Selektiert alle Einträge in der Liste."));
+            pbSelection.Init(Basis.Int.NLSTranslate("Einträge selektieren"), Basis.Int.NLSTranslate("Selektiert alle Einträge in der Liste."));
             Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
         }
 
@@ -136,7 +137,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             e.Handled = true;
             pbClearSelection.ImageId = (PIC_ID)19;
-            pbClearSelection.Init(Int.NLSTranslate("Selektion aufheben"), Int.NLSTranslate("Deselektiert alle Einträge in der Liste."));
+            pbClearSelection.Init(Basis.Int.NLSTranslate("Selektion aufheben"), Basis.Int.NLSTranslate("Deselektiert alle Einträge in der Liste."));
             Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
         }
 
@@ -173,14 +174,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
             string sIC = "";
             e.Handled = true;
 
-            if (Int.GlobalFirmaIsEWSTeilnehmer() && Var.Statics.gsFirmaWährung != "EUR")
+            if (Basis.Int.GlobalFirmaIsEWSTeilnehmer() && Var.Statics.gsFirmaWährung != "EUR")
             {
-                Var.Statics.gsSqlString = "(fd.c_waehrung = '" + Int.SqlFormatString(Var.Statics.gsFirmaWährung) + "' "
-                                        + "OR fd.c_waehrung = '" + Int.SqlFormatString("EUR") + "')" ;
+                Var.Statics.gsSqlString = "(fd.c_waehrung = '" + Basis.Int.SqlFormatString(Var.Statics.gsFirmaWährung) + "' "
+                                        + "OR fd.c_waehrung = '" + Basis.Int.SqlFormatString("EUR") + "')" ;
             }
             else
             {
-                Var.Statics.gsSqlString = "fd.c_waehrung = '" + Int.SqlFormatString(Var.Statics.gsFirmaWährung) + "'";
+                Var.Statics.gsSqlString = "fd.c_waehrung = '" + Basis.Int.SqlFormatString(Var.Statics.gsFirmaWährung) + "'";
             }
 
             if (Var.Statics.gbOhneFibu == 2) //Ohne Fibu
@@ -246,7 +247,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
 
             Var.Statics.gsSqlString = "CONNECT"; //Mandatenbereiche zu diesem Mandanten
-            if (!Int.FiConnect(ref hSqlMBereiche))
+            if (!General.Int.FiConnect(ref hSqlMBereiche))
             {
 
                 DestroyWindow();
@@ -266,7 +267,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
 
                 DestroyWindow();
-                e.Return = Int.MessageCancel(Int.NLSTranslate("Die Liste kann nicht gefüllt werden (Mandantenbereiche).")); 
+                e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Die Liste kann nicht gefüllt werden (Mandantenbereiche).")); 
                 e.Return = false;
                 return;
             }
@@ -303,7 +304,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             nCnt = 0;
 
             Var.Statics.gsSqlString = "CONNECT"; //Mandatenbereiche zu diesem Mandanten
-            if (!Int.FiConnect(ref hSqlBereichsMand))
+            if (!General.Int.FiConnect(ref hSqlBereichsMand))
             {
                 DestroyWindow();
                 e.Return = false;
@@ -330,7 +331,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             if (nBereich == 0 && Var.Statics.GlobalMandant.IsKonsolidierer() && Mandanten_ausgewählt.Count == 0)
             {
                 Var.Statics.gsSqlString = "CONNECT"; 
-                if (!Int.FiConnect(ref hSqlBereichsMand))
+                if (!General.Int.FiConnect(ref hSqlBereichsMand))
                 {
                     DestroyWindow();
                     e.Return = false;
@@ -358,7 +359,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 IC_Struktur.Init();
                 bool bICAdded = IC_Struktur.Hole_IC_Pekos(Mandanten_ausgewählt);
                 Übertrage_auf_Tabelle(tblMandanten_ausgewählt, Mandanten_ausgewählt);
-                if (bICAdded) Pelsaria.PelsaLin.Basis.Int.MessageInfo(Int.NLSTranslate("Es wurden fehlende IC-Personenkonten automatisch zugeordnet. Wenn die Zurordnung erhalten bleiben soll, \r\nbitte vor Verlassen des Dialogs speichern"));
+                if (bICAdded) Pelsaria.PelsaLin.Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Es wurden fehlende IC-Personenkonten automatisch zugeordnet. Wenn die Zurordnung erhalten bleiben soll, \r\nbitte vor Verlassen des Dialogs speichern"));
             }
 
         }
@@ -395,7 +396,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         private void pbAdd_OnSAM_Create(object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
         {
             e.Handled = true;
-            if (Var.Statics.CiFenster.Recht(14) == false)  pbAdd.HideWindow();
+            if (General.Var.Statics.CiFenster.Recht(14) == false)  pbAdd.HideWindow();
         }
 
         private void pbAdd_OnSAM_Click(object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
@@ -405,12 +406,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
 
             //Recht prüfen
-            if (Var.Statics.CiFenster.Recht(14) == false) { e.Return = false; return; }
+            if (General.Var.Statics.CiFenster.Recht(14) == false) { e.Return = false; return; }
 
             //Wurde schon ein Mandantenbereich ausgewählt?
             if (nBereich == SalNumber.Null)
             {
-                e.Return = Int.MessageCancel(Int.NLSTranslate("Wählen Sie zuerst einen Mandantenbereich aus.")); 
+                e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Wählen Sie zuerst einen Mandantenbereich aus.")); 
                 return;
             }
 
@@ -420,7 +421,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
                 if (Int.CheckSingleUser(Var.Statics.ghSqlFind) == false)
                 {
-                    e.Return = Int.MessageCancel(Int.NLSTranslate("Es kann keine Zuordnung in einem Mandantenbereich geändert werden, solange noch andere Benutzer auf der Datenbank aktiv sind."));
+                    e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es kann keine Zuordnung in einem Mandantenbereich geändert werden, solange noch andere Benutzer auf der Datenbank aktiv sind."));
                     return;
                 }
 
@@ -429,7 +430,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             //Prüfen ob Mandant ausgewählt wurde
             if (tblMandanten_verfügbar.IsAnyRowSelected() == false)
             {
-                e.Return = Int.MessageCancel(Int.NLSTranslate("Wählen Sie zuerst einen Mandanten aus.")); 
+                e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Wählen Sie zuerst einen Mandanten aus.")); 
                 return;
             }
 
@@ -441,23 +442,23 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 //Prüfen, ob Kontenrahmen des Mandanten mit dem des Zentralmandanten übereinstimmt
                 if (Mandanten_verfügbar[szeile.index].sKontenrahmen.ToUpper() != Var.Statics.GlobalMandant.GetKRStrX())
                 {
-                    if (Int.MessageAsk(Int.NLSTranslate("Der Bezeichnung des Kontenrahmens von Mandant ##1 stimmt nicht mit derjenigen des Zentralmandanten (##2) überein!\r\nMöchten Sie dennoch versuchen, diesen Mandanten zuzuordnen?", ((fcGlobal_Mandant)Mandanten_verfügbar[szeile.index]).nMandant.ToString(), Var.Statics.GlobalMandant.GetKRStrX()), Sys.MB_YesNo) == Sys.IDYES) return;
+                    if (Basis.Int.MessageAsk(Basis.Int.NLSTranslate("Der Bezeichnung des Kontenrahmens von Mandant ##1 stimmt nicht mit derjenigen des Zentralmandanten (##2) überein!\r\nMöchten Sie dennoch versuchen, diesen Mandanten zuzuordnen?", ((fcGlobal_Mandant)Mandanten_verfügbar[szeile.index]).nMandant.ToString(), Var.Statics.GlobalMandant.GetKRStrX()), Sys.MB_YesNo) != Sys.IDYES) return;
                 }
 
                 //Hier wird noch einmal geprüft ob der Mandant in der Struktur bereits vorhanden ist.
                 liKopfMand = new List<fcFiCif_KopfMandant>();
                 hint = new fcFiCif_KopfMandant();
                 hint.Übergabe(Mandanten_verfügbar[szeile.index]);
-                hint.sManipulator = Int.SqlFormatNullString(Var.Statics.gsFibuBenutzer);
+                hint.sManipulator = Basis.Int.SqlFormatNullString(Var.Statics.gsFibuBenutzer);
                 hint.dtManipulation = SalDateTime.Current;
-                hint.sCreator = Int.SqlFormatNullString(Var.Statics.gsFibuBenutzer);
+                hint.sCreator = Var.Statics.gsFibuBenutzer;
                 hint.dtCreation = SalDateTime.Current;
                 liKopfMand.Add(hint);
 
                 //Übertragen
                 if (Validiere_Übertragung(liKopfMand, ref hint) == false)
                 {
-                    e.Return = Int.MessageCancel(Int.NLSTranslate("Der Mandant ##1 ist in der Struktur bereits vorhanden. Er kann nicht noch einmal in die Struktur aufgenommen werden.\r\nDer Vorgang wurde abgebrochen. ", ((fcGlobal_Mandant)hint).nMandant, hint.nBereich));
+                    e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Der Mandant ##1 ist in der Struktur bereits vorhanden. Er kann nicht noch einmal in die Struktur aufgenommen werden.\r\nDer Vorgang wurde abgebrochen. ", ((fcGlobal_Mandant)hint).nMandant, hint.nBereich));
                     return;
                 }
 
@@ -494,7 +495,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
             if (hSqlMBereiche.Execute() == false)
             {
-                e.Return = Int.MessageCancel(Int.NLSTranslate("Die Liste kann nicht gefüllt werden (Mandantenbereiche)."));
+                e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Die Liste kann nicht gefüllt werden (Mandantenbereiche)."));
                 return;
             }
             lbMBereiche.ClearList();
@@ -528,7 +529,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         private void pbAddBereich_OnSAM_Create(object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
         {
             e.Handled = true;
-            if (Var.Statics.CiFenster.Recht(14) == false) pbAddBereich.HideWindow();
+            if (General.Var.Statics.CiFenster.Recht(14) == false) pbAddBereich.HideWindow();
         }
 
         #endregion

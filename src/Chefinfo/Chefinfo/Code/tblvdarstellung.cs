@@ -9,6 +9,7 @@ using Pelsaria.PPJ.Runtime.XSal;
 using Pelsaria.PPJ.Runtime.Sql;
 using Pelsaria.PPJ.Runtime.Vis;
 using Pelsaria.PelsaLin.Basis;
+using Var = Pelsaria.PelsaLin.Basis.Var;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
@@ -86,7 +87,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				Var.Statics.gsSqlString = "SELECT i_darstell_refid\r\nFROM " + isTableName + "\r\n" + "INTO :nRefID";
 				if (!Var.Statics.ghSqlFind.PrepareAndExecute(Var.Statics.gsSqlString))
 				{
-					Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), isTableName));
+					Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), isTableName));
 					return (SalNumber) 0;
 				}
 				while ((SalBoolean) Var.Statics.ghSqlFind.FetchNext(ref Var.Statics.gnSqlFetch))
@@ -94,19 +95,19 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					Var.Statics.gsSqlString = "UPDATE " + isTableName + "\r\n" + "SET i_darstell_refid = " + (10000 + locals.nRefID).ToString(0) + "\r\n" + "WHERE i_darstell_refid = " + locals.nRefID.ToString(0);
 					if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString))
 					{
-						Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), isTableName));
+						Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), isTableName));
 						return (SalNumber) 0;
 					}
 					Var.Statics.gsSqlString = "UPDATE fibu_spalte\r\nSET i_darstellid = " + (10000 + locals.nRefID).ToString(0) + "\r\n" + "WHERE i_darstellid = " + locals.nRefID.ToString(0);
 					if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString))
 					{
-						Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), "fibu_spalte"));
+						Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), "fibu_spalte"));
 						return (SalNumber) 0;
 					}
 				}
-				if (!Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal, (SalSqlHandle hSql) => SalBoolean.False))
+				if (!Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal, (SalSqlHandle hSql) => SalBoolean.False))
 				{
-					Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), "Commit"));
+					Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), "Commit"));
 					return (SalNumber) 0;
 				}
 				return (SalNumber) 1;
@@ -119,7 +120,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			using (new SalContext(this, locals))
 			{
 				locals.nPar_RefID = nPar_RefID;
-				Var.Statics.gsSqlString = "SELECT MAX(si_spalte)\r\nFROM fibu_spalte\r\nWHERE i_darstellid = " + locals.nPar_RefID.ToString(0) + "\r\n" + "AND si_spalte < 99\r\n" + "AND c_spalte != '" + Int.SqlFormatString(Var.Statics.CIF_DarstSpalte_Leer_Str) + "'\r\n" + "INTO :nSpalte";
+				Var.Statics.gsSqlString = "SELECT MAX(si_spalte)\r\nFROM fibu_spalte\r\nWHERE i_darstellid = " + locals.nPar_RefID.ToString(0) + "\r\n" + "AND si_spalte < 99\r\n" + "AND c_spalte != '" + Basis.Int.SqlFormatString(Var.Statics.CIF_DarstSpalte_Leer_Str) + "'\r\n" + "INTO :nSpalte";
 				if ((SalBoolean) (Var.Statics.ghSqlFind.PrepareAndExecute(Var.Statics.gsSqlString) && Var.Statics.ghSqlFind.FetchNext(ref Var.Statics.gnSqlFetch)))
 				{
 					return locals.nSpalte;
@@ -174,7 +175,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void tblVDarstellung_OnUMSG_Create(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			dfsAktion.Text = Int.NLSTranslate("Hier können Sie einen Spaltenaufbau neu anlegen oder mit einem Doppelklick oder mit der F2-Taste für die Bearbeitung auswählen.");
+			dfsAktion.Text = Basis.Int.NLSTranslate("Hier können Sie einen Spaltenaufbau neu anlegen oder mit einem Doppelklick oder mit der F2-Taste für die Bearbeitung auswählen.");
 			isTableName = "cif_darstellung";
 			isWhereFirmRefID = "( i_firm_refid = 0 OR i_firm_refid = " + Var.Statics.gsFirmRefID + " )";
 			isFirmSpalte = "";
@@ -182,7 +183,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			isIniSection = "Chefinfo";
 			isIniEintrag = General.Var.Statics.CiFenster.Name(4/*Spaltenaufbau*/, 0);
 			isHilfedatei = fcGlobal_NetHelp.GetHilfePfad(1037);
-			inHilfeNr = (SalNumber)Enums.Hilfe_Cif.Spaltenaufbau;
+			inHilfeNr = (SalNumber)Basis.Enums.Hilfe_Cif.Spaltenaufbau;
 			inRechteArt = General.Var.Statics.CiFenster.Recht(4/*Spaltenaufbau*/);
 			General.Var.Statics.CiFenster.Create(4/*Spaltenaufbau*/, this, ihWndAufrufer);
 			bOffset = (SalNumber) 0;
@@ -199,7 +200,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			{
 				if ((SalBoolean) Offset())
 				{
-					Int.MessageInfo(Int.NLSTranslate("Die Spaltenaufbauten wurden erfolgreich an den CIF-Offset angepasst.\r\nBitte rufen Sie den Dialog erneut auf."));
+					Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Die Spaltenaufbauten wurden erfolgreich an den CIF-Offset angepasst.\r\nBitte rufen Sie den Dialog erneut auf."));
 				}
 				pbEsc.SendMessage((SalNumber)WinMsg.SAM_Click, (SalNumber)0, (SalNumber)0);
 			}
@@ -286,7 +287,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Handled = true;
 			if ((bool)(Var.Statics.gbOhneFibu & 1) && dfnRowCount > 4)
 			{
-				e.Return = Int.MessageCancel(Int.NLSTranslate("Es sind mit der von Ihnen lizenzierten Version nur maximal 5 Einträge erlaubt."));
+				e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es sind mit der von Ihnen lizenzierten Version nur maximal 5 Einträge erlaubt."));
 			}
 			else
 			{
@@ -327,7 +328,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				if ((SalBoolean) csName.IsEmpty())
 				{
 					SetFocusCell(Sys.lParam, csName, (SalNumber) 0, (SalNumber) (-1));
-					e.Return = Int.MessageCancel(Int.NLSTranslate("Bitte geben Sie die Bezeichnung ein."));
+					e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie die Bezeichnung ein."));
 					return;
 				}
 				else
@@ -335,7 +336,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					if ((SalBoolean) cnSpalten.IsEmpty())
 					{
 						SetFocusCell(Sys.lParam, cnSpalten, (SalNumber) 0, (SalNumber) (-1));
-						e.Return = Int.MessageCancel(Int.NLSTranslate("Bitte geben Sie die Anzahl der Spalten ein."));
+						e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie die Anzahl der Spalten ein."));
 						return;
 					}
 					else
@@ -343,7 +344,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						if (cnSpalten > (SalNumber) 90)
 						{
 							SetFocusCell(Sys.lParam, cnSpalten, (SalNumber) 0, (SalNumber) (-1));
-							e.Return = Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate("Sie können maximal ##1 Spalten einrichten."), 90.ToString()));
+							e.Return = Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Sie können maximal ##1 Spalten einrichten."), 90.ToString()));
 							return;
 						}
 						else
@@ -368,7 +369,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Handled = true;
 			if (Sys.lParam == (SalNumber)0)
 			{
-				Var.Statics.gsSqlString = "DELETE FROM fibu_spalte\r\nWHERE i_darstellid = " + Int.SqlConvertToInteger(":cnNr");
+				Var.Statics.gsSqlString = "DELETE FROM fibu_spalte\r\nWHERE i_darstellid = " + Basis.Int.SqlConvertToInteger(":cnNr");
 				if (!Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString))
 				{
 					e.Return = (SalNumber) (false);
@@ -385,7 +386,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 				}
 			}
-			Var.Statics.gsSqlString = "DELETE FROM fibu_spalte\r\nWHERE i_darstellid = " + Int.SqlConvertToInteger(":cnNr") + "\r\n" + "AND si_spalte > " + Int.SqlConvertToInteger(":cnSpalten") + "\r\n" + "AND si_spalte <= " + 90.ToString();
+			Var.Statics.gsSqlString = "DELETE FROM fibu_spalte\r\nWHERE i_darstellid = " + Basis.Int.SqlConvertToInteger(":cnNr") + "\r\n" + "AND si_spalte > " + Basis.Int.SqlConvertToInteger(":cnSpalten") + "\r\n" + "AND si_spalte <= " + 90.ToString();
 			if (!Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString))
 			{
 				e.Return = (SalNumber) (false);
@@ -403,7 +404,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			}
 			if (Sys.lParam == (SalNumber)0)
 			{
-				Var.Statics.gsSqlString = "UPDATE fibu_spalte\r\nSET i_firmid = :cnFirmRefid\r\nWHERE i_darstellid = " + Int.SqlConvertToInteger(":cnNr");
+				Var.Statics.gsSqlString = "UPDATE fibu_spalte\r\nSET i_firmid = :cnFirmRefid\r\nWHERE i_darstellid = " + Basis.Int.SqlConvertToInteger(":cnNr");
 				if (!Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString))
 				{
 					e.Return = (SalNumber) (false);
@@ -451,7 +452,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Handled = true;
 			if (Sys.wParam != 4)
 			{
-				Int.SqlBuild(Sys.wParam, cnNr, "i_darstell_refid");
+				Basis.Int.SqlBuild(Sys.wParam, cnNr, "i_darstell_refid");
 			}
 		}
 
@@ -468,7 +469,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void csName_OnPM_Sql(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, csName, "c_name");
+			Basis.Int.SqlBuild(Sys.wParam, csName, "c_name");
 		}
 
 		private void cnZusatz_WindowActions(object sender, WindowActionsEventArgs e)
@@ -484,7 +485,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void cnZusatz_OnPM_Sql(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, cnSpalten, "si_art");
+			Basis.Int.SqlBuild(Sys.wParam, cnSpalten, "si_art");
 		}
 
 		private void csBeschreibung_WindowActions(object sender, WindowActionsEventArgs e)
@@ -500,7 +501,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void csBeschreibung_OnPM_Sql(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, csBeschreibung, "c_beschreibung");
+			Basis.Int.SqlBuild(Sys.wParam, csBeschreibung, "c_beschreibung");
 		}
 
 		private void cnFirmRefid_WindowActions(object sender, WindowActionsEventArgs e)
@@ -516,7 +517,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void cnFirmRefid_OnPM_Sql(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, cnFirmRefid, "i_firm_refid");
+			Basis.Int.SqlBuild(Sys.wParam, cnFirmRefid, "i_firm_refid");
 		}
 
 		private void pbKopieren_WindowActions(object sender, WindowActionsEventArgs e)
@@ -539,7 +540,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				{
 					if (pbEsc.GetCancelState() == false)
 					{
-						if ((bool)(Var.Statics.gnKoreRechte & 16777216) && Int.MessageAsk(Int.NLSStrReplaceX(Int.NLSTranslate("Möchten Sie den ausgewählten Aufbau '##1' kopieren?"), csName.Text), (SalNumber) 260) == 6)
+						if ((bool)(Var.Statics.gnKoreRechte & 16777216) && Basis.Int.MessageAsk(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Möchten Sie den ausgewählten Aufbau '##1' kopieren?"), csName.Text), (SalNumber) 260) == 6)
 						{
 							Sal.WaitCursor((SalBoolean) true);
 							nCopyID = cnNr;
@@ -549,7 +550,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							nCopyBeschreibung = (SalString) csBeschreibung.Text;
 							pbEsc.SendMessage(WinAct.ForceRead, (SalNumber)0, (SalNumber)0);
 							SendMessage(WinAct.PM_Edit, (SalNumber)0, (SalNumber)0);
-							csName.Text = Sal.StrLeftX(Int.NLSTranslate("Kopie ") + sCopyName, (SalNumber) 30);
+							csName.Text = Sal.StrLeftX(Basis.Int.NLSTranslate("Kopie ") + sCopyName, (SalNumber) 30);
 							QueryFocusCell(ref inRow, ref ihWndCol);
 							if (cnSpalten < nCopySpalten)
 							{
@@ -562,28 +563,28 @@ namespace Pelsaria.PelsaLin.Chefinfo
 									cnSpalten.Number = nCopySpalten;
 								}
 								csBeschreibung.Text = nCopyBeschreibung;
-								Int.SqlStart();
+								Basis.Int.SqlStart();
 								SendMessageToChildren(WinAct.PM_Sql, WinStType.InsertClause, (SalNumber) 1);
 								Var.Statics.gsSqlString = "INSERT INTO " + isTableName + "\r\n" + "	(" + Var.Statics.gsSqlColumns + ")\r\n" + "VALUES (" + Var.Statics.gsSqlIntoVars + ")";
 								Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString);
-								if ((SalBoolean) DoInserts(Var.Statics.ghSqlGlobal, false, (SalSqlHandle hSqlDel) => (SalBoolean)Int.SqlCheckError(ihSqlTbl, this, isSelect, 2)))
+								if ((SalBoolean) DoInserts(Var.Statics.ghSqlGlobal, false, (SalSqlHandle hSqlDel) => (SalBoolean)Basis.Int.SqlCheckError(ihSqlTbl, this, isSelect, 2)))
 								{
 									Var.Statics.gsSqlString = "INSERT INTO fibu_spalte\r\n" + "	(i_firmid, i_darstellid, si_spalte, c_spalte,\r\n" + "	c_ueberschrift_1, c_ueberschrift_2, c_ueberschrift_3, c_format)\r\n" + "SELECT " + Var.Statics.gsFirmRefID + " , " + cnNr.Number.ToString(0) + ", si_spalte, c_spalte,\r\n" + "	c_ueberschrift_1, c_ueberschrift_2, c_ueberschrift_3, c_format\r\n" + "FROM fibu_spalte\r\n" + "WHERE i_firmid = " + nCopyFirma.ToString(0) + "\r\n" + "AND i_darstellid = " + nCopyID.ToString(0);
-									if ((SalBoolean) Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString, (SalSqlHandle hSqlDel) => (SalBoolean)Int.SqlCheckError(Var.Statics.ghSqlGlobal, SalWindowHandle.Null, "", 0)))
+									if ((SalBoolean) Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString, (SalSqlHandle hSqlDel) => (SalBoolean)Basis.Int.SqlCheckError(Var.Statics.ghSqlGlobal, SalWindowHandle.Null, "", 0)))
 									{
-										Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
+										Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
 										SendMessage(WinAct.PM_Populate, (SalNumber)0, (SalNumber)0);
 										Populate();
 									}
 									else
 									{
-										Int.GlobalSqlRollback(Var.Statics.ghSqlGlobal);
-										Int.MessageStop(Int.NLSTranslate("Der gewählte Aufbau kann nicht kopiert werden."));
+										Basis.Int.GlobalSqlRollback(Var.Statics.ghSqlGlobal);
+										Basis.Int.MessageStop(Basis.Int.NLSTranslate("Der gewählte Aufbau kann nicht kopiert werden."));
 									}
 								}
 								else
 								{
-									Int.MessageStop(Int.NLSTranslate("Das Einfügen ist fehlgeschlagen."));
+									Basis.Int.MessageStop(Basis.Int.NLSTranslate("Das Einfügen ist fehlgeschlagen."));
 								}
 							}
 							Sal.WaitCursor((SalBoolean) false);
@@ -591,13 +592,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 					else
 					{
-						Int.MessageInfo(Int.NLSTranslate("Bitte speichern Sie zuerst ihre letzte Änderung."));
+						Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Bitte speichern Sie zuerst ihre letzte Änderung."));
 					}
 				}
 			}
 			else
 			{
-				Int.MessageCancel(Int.NLSTranslate("Bitte wählen Sie zuerst einen Aufbau zur Bearbeitung aus."));
+				Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte wählen Sie zuerst einen Aufbau zur Bearbeitung aus."));
 			}
 		}
 

@@ -4,9 +4,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
     using Pelsaria.PPJ.Runtime.Sql;
     using Pelsaria.PPJ.Runtime.Windows;
     using Pelsaria.PelsaLin.Basis;
+    using Pelsaria.PelsaLin.Basis.Enums;
     using Pelsaria.PelsaLin.General;
     using System.Windows.Forms;
-    using Int = Pelsaria.PelsaLin.Basis.Int;
     using Var = Pelsaria.PelsaLin.Basis.Var;
 
     /// <summary>
@@ -32,7 +32,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 Var.Statics.gsSqlString =
                     "SELECT i_gruppe_refid, i_gruppe, si_kennung, c_gruppe" +
                     "\r\nFROM fibu_gruppierung" +
-                    "\r\nWHERE i_firm_refid = " + Int.SqlConvertToInteger(":nFirmNo") +
+                    "\r\nWHERE i_firm_refid = " + Basis.Int.SqlConvertToInteger(":nFirmNo") +
                     "\r\n" +
                     "AND si_kennung >= " + ((SalNumber)FI_KontogruppeKennung.eKG).ToString(0) +
                     "\r\n" +
@@ -50,7 +50,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     "\r\nFROM fibu_gruppierung" +
                     "\r\nWHERE i_firm_refid = " + Var.Statics.GlobalMandant.nMaster.ToString() +
                     "\r\n" +
-                    "AND i_gruppe_refid = " + Int.SqlConvertToInteger(":nChildRefID") +
+                    "AND i_gruppe_refid = " + Basis.Int.SqlConvertToInteger(":nChildRefID") +
                     "\r\n" +
                     "INTO :nMasterRefID, :nMasterGruppe, :nMasterKennung";
 
@@ -91,11 +91,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                 if (!locals.hSqlMaster.FetchNext(ref Var.Statics.gnSqlFetch) || Var.Statics.gnSqlFetch != 0)
                                 {
                                     General.Int.AnkoWriteError(hErrorFile,
-                                                      Int.NLSStrReplaceX(Int.NLSTranslate(
+                                                      Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(
                                                                                          "##1 ##2 (RefID=##3) ist bei Mandant Nr. ##4 vorhanden, aber nicht beim Zentralmandant."
                                                                                          ),
-                                                                         Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Int.NLSTranslate(
-                                                                             "Kontogruppe"), Int.NLSTranslate(
+                                                                         Basis.Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Basis.Int.NLSTranslate(
+                                                                             "Kontogruppe"), Basis.Int.NLSTranslate(
                                                                              "Kostenartgruppe"
                                                                              )) + 
                                                                          "~" + locals.nChildGruppe.ToString(0) + 
@@ -110,14 +110,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                     if (locals.nMasterGruppe != locals.nChildGruppe || locals.nMasterKennung != locals.nChildKennung)
                                     {
                                         General.Int.AnkoWriteError(hErrorFile,
-                                                          Int.NLSStrReplaceX(Int.NLSTranslate(
+                                                          Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(
                                                                                              "##1 ##2 (RefID=##3) ist beim Zentralmandant und bei Mandant Nr. ##4 (##5 ##6 (RefID=##7)) nicht konsistent."
                                                                                              ),
-                                    Int.StringIFF(locals.nMasterKennung == (SalNumber)FI_KontogruppeKennung.eKG, Int.NLSTranslate(
-                                        "Kontogruppe"), Int.NLSTranslate("Kostenartgruppe"
+                                    Basis.Int.StringIFF(locals.nMasterKennung == (SalNumber)FI_KontogruppeKennung.eKG, Basis.Int.NLSTranslate(
+                                        "Kontogruppe"), Basis.Int.NLSTranslate("Kostenartgruppe"
                                         )) + "~" + locals.nMasterGruppe.ToString(0) + "~" + locals.nMasterRefID.ToString(0) + "~" + locals.nFirmNo.ToString(0) + "~"
 
-                                    + Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Int.NLSTranslate("Kontogruppe"), Int.NLSTranslate("Kostenartgruppe"
+                                    + Basis.Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Basis.Int.NLSTranslate("Kontogruppe"), Basis.Int.NLSTranslate("Kostenartgruppe"
                                         )
                                     ) + "~" + locals.nChildGruppe.ToString(0) + "~" + locals.nChildRefID.ToString(0)), ref nFehler
                                            );
@@ -145,7 +145,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 Var.Statics.gsSqlString =
                     "SELECT i_gruppe_refid, i_gruppe, si_kennung, c_gruppe" +
                     "\r\nFROM fibu_gruppierung" +
-                    "\r\nWHERE i_firm_refid = " + Int.SqlConvertToInteger(":nFirmNo") +
+                    "\r\nWHERE i_firm_refid = " + Basis.Int.SqlConvertToInteger(":nFirmNo") +
                     "\r\n" +
                     "AND si_kennung >= " + ((SalNumber)FI_KontogruppeKennung.eKG).ToString(0) +
                     "\r\n" +
@@ -163,7 +163,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     "\r\nFROM fibu_gruppierung" +
                     "\r\nWHERE i_firm_refid = " + Var.Statics.GlobalMandant.nMaster.ToString() +
                     "\r\n" +
-                    "AND i_gruppe_refid = " + Int.SqlConvertToInteger(":nChildRefID") +
+                    "AND i_gruppe_refid = " + Basis.Int.SqlConvertToInteger(":nChildRefID") +
                     "\r\n" +
                     "INTO :nMasterRefID, :nMasterGruppe, :nMasterKennung";
 
@@ -204,11 +204,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                 if (!locals.hSqlMaster.FetchNext(ref Var.Statics.gnSqlFetch) || Var.Statics.gnSqlFetch != 0)
                                 {
                                     General.Int.AnkoWriteError(hErrorFile,
-                                                      Int.NLSStrReplaceX(Int.NLSTranslate(
+                                                      Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(
                                                                                          "##1 ##2 (RefID=##3) ist bei Mandant Nr. ##4 vorhanden, aber nicht beim Zentralmandant."
                                                                                          ),
-                                                                         Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Int.NLSTranslate(
-                                                                             "Kontogruppe"), Int.NLSTranslate(
+                                                                         Basis.Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Basis.Int.NLSTranslate(
+                                                                             "Kontogruppe"), Basis.Int.NLSTranslate(
                                                                              "Kostenartgruppe"
                                                                              )) + 
                                                                          "~" + locals.nChildGruppe.ToString(0) + 
@@ -223,14 +223,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                     if (locals.nMasterGruppe != locals.nChildGruppe || locals.nMasterKennung != locals.nChildKennung)
                                     {
                                         General.Int.AnkoWriteError(hErrorFile,
-                                                          Int.NLSStrReplaceX(Int.NLSTranslate(
+                                                          Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(
                                                                                              "##1 ##2 (RefID=##3) ist beim Zentralmandant und bei Mandant Nr. ##4 (##5 ##6 (RefID=##7)) nicht konsistent."
                                                                                              ),
-                                    Int.StringIFF(locals.nMasterKennung == (SalNumber)FI_KontogruppeKennung.eKG, Int.NLSTranslate(
-                                        "Kontogruppe"), Int.NLSTranslate("Kostenartgruppe"
+                                    Basis.Int.StringIFF(locals.nMasterKennung == (SalNumber)FI_KontogruppeKennung.eKG, Basis.Int.NLSTranslate(
+                                        "Kontogruppe"), Basis.Int.NLSTranslate("Kostenartgruppe"
                                         )) + "~" + locals.nMasterGruppe.ToString(0) + "~" + locals.nMasterRefID.ToString(0) + "~" + locals.nFirmNo.ToString(0) + "~"
 
-                                    + Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Int.NLSTranslate("Kontogruppe"), Int.NLSTranslate("Kostenartgruppe"
+                                    + Basis.Int.StringIFF(locals.nChildKennung == (SalNumber)FI_KontogruppeKennung.eKG, Basis.Int.NLSTranslate("Kontogruppe"), Basis.Int.NLSTranslate("Kostenartgruppe"
                                         )
                                     ) + "~" + locals.nChildGruppe.ToString(0) + "~" + locals.nChildRefID.ToString(0)), ref nFehler
                                            );
@@ -302,7 +302,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                             {
                                 if (!CheckTreeRoot(naTree, naCnt, nBereich, nBereich, nEbene, 0))
                                 {
-                                    Int.MessageCancel(Int.NLSTranslate(
+                                    Basis.Int.MessageCancel(Basis.Int.NLSTranslate(
                                                                       "In diesem Baum existiert eine Endlosschleife."
                                                                       ));
                                     return 0;
@@ -390,7 +390,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                         }
                         if (Bereich.ItemNumber(i) == nBereich)
                         {
-                            Int.MessageCancel(Int.NLSTranslate(
+                            Basis.Int.MessageCancel(Basis.Int.NLSTranslate(
                                                               "In diesem Bereich liegt eine Endlosschleife vor, weil der aktuelle Bereich innerhalb eines untergeordneten Bereichs wieder aufgerufen wird."
                                                               + 
                                                               "\r\n" + 
@@ -428,7 +428,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
                     if (locals.nEbene > 100)
                     {
-                        Int.MessageCancel(Int.NLSTranslate(
+                        Basis.Int.MessageCancel(Basis.Int.NLSTranslate(
                                                           "Ihre Bereichsmandantenauswahl geht über mehr als 100 Ebenen. Überprüfen Sie, ob evtl. eine Endlosschleife vorliegt und beseitigen Sie diese."
                                                           + 
                                                           "\r\n" + 
@@ -454,7 +454,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                         "\r\n" + 
                         "WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + 
                         "\r\n" + 
-                        "AND i_bereich_id = " + Int.SqlConvertToInteger(":nBereichNo") + 
+                        "AND i_bereich_id = " + Basis.Int.SqlConvertToInteger(":nBereichNo") + 
                         "\r\n" + 
                         "AND si_bmand = 1" + 
                         "\r\n" + 
@@ -478,7 +478,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                             }
                             if (locals.nFirmNo == nBereich)
                             {
-                                Int.MessageCancel(Int.NLSTranslate(
+                                Basis.Int.MessageCancel(Basis.Int.NLSTranslate(
                                                                   "In diesem Bereich liegt eine Endlosschleife vor, weil der aktuelle Bereich innerhalb eines untergeordneten Bereichs wieder aufgerufen wird."
                                                                   + 
                                                                   "\r\n" + 
@@ -513,7 +513,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                 "\r\n" + 
                                 "WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + 
                                 "\r\n" + 
-                                "AND i_bereich_id = " + Int.SqlConvertToInteger(":nBereichNo") + 
+                                "AND i_bereich_id = " + Basis.Int.SqlConvertToInteger(":nBereichNo") + 
                                 "\r\n" + 
                                 "AND si_bmand = 1" + 
                                 "\r\n" + 
@@ -528,7 +528,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     }
 
                     Var.Statics.gsSqlString = "DISCONNECT";
-                    Int.GlobalSqlCommit(locals.hSql);
+                    Basis.Int.GlobalSqlCommit(locals.hSql);
                     if (!locals.hSql.Disconnect())
                     {
                         return 0;

@@ -4,7 +4,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
     public class ApplicationEvents {
 
         public virtual void OnAppStart() {
-            Int.NLSBindDomain("FMB_ZUORDNUNG", 136);
+            Basis.Int.NLSBindDomain("FMB_ZUORDNUNG", 136);
         } // End of OnAppStart
 
     } // End of class ApplicationEvents

@@ -11,6 +11,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
     using Sal = PPJ.Runtime.Sal;
     using Sys = PPJ.Runtime.Sys;
     using Vis = PPJ.Runtime.Vis.Vis;
+    using Var = Pelsaria.PelsaLin.General.Var;
+    using Enums = Pelsaria.PelsaLin.Basis.Enums;
+    using Pelsaria.PelsaLin.Basis.Enums;
 
 
     #region typedefs
@@ -22,26 +25,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
     {
         #region Members
 
-        public SalDataField dfAnzKtoblatt;
-        public clsPbRSKennzahl pbRepKennzahl;
-        public clsFi_dfRSKtoPlan dfSakoPlan;
-        public clsFiCi_GuVBilanzAufbau dfFiGuVBilanzAufbau;
-        public clsFiCi_GuVBilanz GuVAkt;
-        public clsFiCi_GuVBilanz GuVPer;
-        public clsFiCi_GuVBilanz BilanzAkt;
-        public clsFiCi_GuVBilanz BilanzPer;
-        public clsFiCi_GuVBilanz BilanzEröff;
-        public clsFi_dfRSUStVAMandB dfFiUStVAMandB;
-        public clsFi_dfRSZM dfFiZMMandB;
-        public clsFi_dfAnzeige BuchText;
-        public clsFi_dfAnzeige Steuerart;
-        public clsFi_dfAnzeige Steuerklasse;
-        public clsFi_dfAnzeige Steuertabelle;
-        public clsFi_dfRSSuSa dfFiSuSa;
-        public clsFi_dfRSEBilanz dfFiEBilanz;
-        public clsCif_dfRSLiqui dfRSLiquiditaet;
-        public clsFi_dfZeitAnzKontoblatt Kontenblatt;
-        public SalSqlHandle hSqlReorg;
 
         #endregion
 
@@ -60,13 +43,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     Basis.Int.ZeigeFenster(Var.Statics.ghWnd_Sammelauswertung, PPJ.Runtime.SalWindowHandle.Null);
                     return;
                 }
-                Var.Statics.ghWnd_Sammelauswertung = tblVSammelauswertung.CreateWindow(this, Var.Statics.ghWindowDummy, this.AktionIstZulässig(40) && !Var.Statics.gbNurLeselizenz);
+                Var.Statics.ghWnd_Sammelauswertung = tblVSammelauswertung.CreateWindow(this, Var.Statics.ghWindowDummy, this.AktionIstZulässig(40) && !Basis.Var.Statics.gbNurLeselizenz);
                 return;
             }
 
             if (Var.Statics.gCifListWindow.IsAktion(Sys.wParam) && Sys.wParam != 494)
             {
-                if (!Var.Statics.GlobalMandant.Zugang_FIBU() || !Var.Statics.GlobalMandant.Zugang_Nebenbücher())
+                if (!Basis.Var.Statics.GlobalMandant.Zugang_FIBU() || !Basis.Var.Statics.GlobalMandant.Zugang_Nebenbücher())
                 {
                     return;
                 }
@@ -78,7 +61,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
                 case 301:
                     {
-                        if (Var.Statics.GlobalMandant.Zentralpflege()) // Kontenrahmen in Zentralpflege
+                        if (Basis.Var.Statics.GlobalMandant.Zentralpflege()) // Kontenrahmen in Zentralpflege
                         {
                             break; // keine MDI-Aktion
                         }
@@ -89,7 +72,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 case 302:
                     {
                         Sal.WaitCursor(true);
-                        frmFChefInfo.CreateWindow(this, Sys.lParam, Var.Statics.GlobalMandant.IsKopforNorm());
+                        frmFChefInfo.CreateWindow(this, Sys.lParam, Basis.Var.Statics.GlobalMandant.IsKopforNorm());
                         break;
                     }
 
@@ -171,7 +154,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
                 case 314:
                     {
-                        Var.Statics.CiFenster.Main((int)Enums.Ci_List.WindowFi_15).SendMessage((int)PPJ.Runtime.Msg.CD_UPDATE_LISTE, (int)Enums.Ci_List.WindowFi_15, Var.Statics.GlobalMandant.IsKopforNorm());
+                        Var.Statics.CiFenster.Main((int)Enums.Ci_List.WindowFi_15).SendMessage((int)PPJ.Runtime.Msg.CD_UPDATE_LISTE, (int)Enums.Ci_List.WindowFi_15, Basis.Var.Statics.GlobalMandant.IsKopforNorm());
                         break;
                     }
 
@@ -350,7 +333,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     {
                         if (Var.Statics.gbKontogruppe)
                         {
-                            Basis.Int.ZeigeFenster(App.Statics.tblKontogruppen, PPJ.Runtime.SalWindowHandle.Null);
+                            Basis.Int.ZeigeFenster(General.App.Statics.tblKontogruppen, PPJ.Runtime.SalWindowHandle.Null);
                             break;
                         }
                         Sal.WaitCursor(true);
@@ -396,7 +379,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     {
                         if (Var.Statics.gbKontogruppe)
                         {
-                            Basis.Int.ZeigeFenster(App.Statics.tblKontogruppen, PPJ.Runtime.SalWindowHandle.Null);
+                            Basis.Int.ZeigeFenster(General.App.Statics.tblKontogruppen, PPJ.Runtime.SalWindowHandle.Null);
                             break;
                         }
                         Sal.WaitCursor(true);
@@ -409,21 +392,21 @@ namespace Pelsaria.PelsaLin.Chefinfo
                         Sal.WaitCursor(true);
                         if (General.Int.FiConnect(ref hSqlReorg))
                         {
-                            if (General.Int.KontenReorgSachkonten(Var.Statics.ghSqlGlobal, hSqlReorg, Var.Statics.ghSqlFind, 1))
+                            if (General.Int.KontenReorgSachkonten(Basis.Var.Statics.ghSqlGlobal, hSqlReorg, Basis.Var.Statics.ghSqlFind, 1))
                             {
-                                if (Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal))
+                                if (Basis.Int.GlobalSqlCommit(Basis.Var.Statics.ghSqlGlobal))
                                 {
                                     General.Int.FiBeep(Basis.Int.NLSTranslate("Die Reorganisation der Sachkonten und deren Aufbautabellen wurde erfolgreich durchgeführt."));
                                 }
                                 else
                                 {
-                                    Basis.Int.GlobalSqlRollback(Var.Statics.ghSqlGlobal);
+                                    Basis.Int.GlobalSqlRollback(Basis.Var.Statics.ghSqlGlobal);
                                     General.Int.FiBeep(Basis.Int.NLSTranslate("Die Reorganisation der Sachkonten und deren Aufbautabellen konnte nicht durchgeführt werden."));
                                 }
                             }
                             else
                             {
-                                Basis.Int.GlobalSqlRollback(Var.Statics.ghSqlGlobal);
+                                Basis.Int.GlobalSqlRollback(Basis.Var.Statics.ghSqlGlobal);
                                 General.Int.FiBeep(Basis.Int.NLSTranslate("Die Reorganisation der Sachkonten und deren Aufbautabellen konnte nicht durchgeführt werden."));
                             }
                             hSqlReorg.Disconnect();
@@ -438,11 +421,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     }
                 case 583: // Offene Posten (Kreditoren)
                     {
-                        if ((Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Mini) == (int)OhneFibu.Cod_Mini)
+                        if ((Basis.Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Mini) == (int)OhneFibu.Cod_Mini)
                         {
                             Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Listen historischer OPs sind in der Mini-Version nicht erreichbar.")); break;
                         }
-                        if ((Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Compact) == (int)OhneFibu.Cod_Compact)
+                        if ((Basis.Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Compact) == (int)OhneFibu.Cod_Compact)
                         {
                             Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Listen historischer OPs sind in der Kompakt-Version nicht erreichbar.")); break;
                         }
@@ -452,11 +435,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     }
                 case 591: // Offene Posten (Debitoren)
                     {
-                        if ((Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Mini) == (int)OhneFibu.Cod_Mini)
+                        if ((Basis.Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Mini) == (int)OhneFibu.Cod_Mini)
                         {
                             Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Listen historischer OPs sind in der Mini-Version nicht erreichbar.")); break;
                         }
-                        if ((Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Compact) == (int)OhneFibu.Cod_Compact)
+                        if ((Basis.Var.Statics.gbOhneFibu & (int)OhneFibu.Cod_Compact) == (int)OhneFibu.Cod_Compact)
                         {
                             Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Listen historischer OPs sind in der Kompakt-Version nicht erreichbar.")); break;
                         }

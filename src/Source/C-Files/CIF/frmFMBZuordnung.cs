@@ -6,6 +6,7 @@ using Pelsaria.PelsaLin.Basis;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Var = Pelsaria.PelsaLin.Basis.Var;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
@@ -50,7 +51,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
                ctx.bOk = 0;
 
             Var.Statics.gsSqlString = "DISCONNECT";
-            Int.GlobalSqlCommit(ctx.hSql);
+            Basis.Int.GlobalSqlCommit(ctx.hSql);
             if (!ctx.hSql.Disconnect())
                return 0;
             return ctx.bOk;
@@ -77,7 +78,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
             Var.Statics.gsSqlString = @"SELECT i_firmno, si_bmand
 FROM cif_bereich_mand
 WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
-" + @"AND i_bereich_id = " + Int.SqlConvertToInteger(@":nParBereich") + @"
+" + @"AND i_bereich_id = " + Basis.Int.SqlConvertToInteger(@":nParBereich") + @"
 " + @"ORDER BY si_bmand DESC, i_firmno
 " + @"INTO :nFirma, :bBereich";
             if (ctx.hSql.PrepareAndExecute(Var.Statics.gsSqlString))
@@ -109,7 +110,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
                ctx.bOk = 0;
 
             Var.Statics.gsSqlString = "DISCONNECT";
-            Int.GlobalSqlCommit(ctx.hSql);
+            Basis.Int.GlobalSqlCommit(ctx.hSql);
             if (!ctx.hSql.Disconnect())
                return 0;
             return ctx.bOk;
@@ -136,7 +137,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
             Var.Statics.gsSqlString = @"SELECT i_firmno, si_bmand
 FROM cif_bereich_mand
 WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
-" + @"AND i_bereich_id = " + Int.SqlConvertToInteger(@":nBereich") + @"
+" + @"AND i_bereich_id = " + Basis.Int.SqlConvertToInteger(@":nBereich") + @"
 " + @"ORDER BY si_bmand DESC, i_firmno
 " + @"INTO :nFirmNo, :bIsBereich";
             if (ctx.hSql.PrepareAndExecute(Var.Statics.gsSqlString))
@@ -154,7 +155,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
                      if (ctx.bIsBereich)
                      {
                         Var.Statics.gsSqlString = "DISCONNECT";
-                        Int.GlobalSqlCommit(ctx.hSql);
+                        Basis.Int.GlobalSqlCommit(ctx.hSql);
                         if (!ctx.hSql.Disconnect())
                            return 0;
                         if (!LoadMandOutline(ctx.nFirmNo, ctx.hNewParent, ctx.nEbene + 1))
@@ -165,7 +166,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
                         Var.Statics.gsSqlString = @"SELECT i_firmno, si_bmand
 FROM cif_bereich_mand
 WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
-" + @"AND i_bereich_id = " + Int.SqlConvertToInteger(@":nBereich") + @"
+" + @"AND i_bereich_id = " + Basis.Int.SqlConvertToInteger(@":nBereich") + @"
 " + @"ORDER BY si_bmand DESC, i_firmno
 " + @"INTO :nFirmNo, :bIsBereich";
                         if (!ctx.hSql.PrepareAndExecute(Var.Statics.gsSqlString))
@@ -178,7 +179,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
                return 0;
 
             Var.Statics.gsSqlString = "DISCONNECT";
-            Int.GlobalSqlCommit(ctx.hSql);
+            Basis.Int.GlobalSqlCommit(ctx.hSql);
             if (!ctx.hSql.Disconnect())
                return 0;
             return 1;
@@ -197,7 +198,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
             Var.Statics.gsSqlString = @"SELECT i_firmno, si_bmand
 FROM cif_bereich_mand
 WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
-" + @"AND i_bereich_id = " + Int.SqlConvertToInteger(@":nParBereich") + @"
+" + @"AND i_bereich_id = " + Basis.Int.SqlConvertToInteger(@":nParBereich") + @"
 " + @"ORDER BY si_bmand DESC, i_firmno
 " + @"INTO :nFirma, :bBereich";
             if (Var.Statics.ghSqlFind.PrepareAndExecute(Var.Statics.gsSqlString))
@@ -221,7 +222,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
 
          if (query.Count() > 0) // gibts doppelte
          {
-            sFehlermeldung = Int.NLSTranslate("Folgende ##1 sind doppelt zugewiesen: \r\n", sBezeichnung);
+            sFehlermeldung = Basis.Int.NLSTranslate("Folgende ##1 sind doppelt zugewiesen: \r\n", sBezeichnung);
             foreach (SalNumber nFirmNR in query)
             {
                sFehlermeldung = sFehlermeldung + nFirmNR.ToString() + " \r\n";
@@ -253,7 +254,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
 
                if (fehlerigekonten)
                {
-                  Int.MessageCancel(Int.NLSTranslate("Fehler beim Zuordnen der Pekos von Mandant ##1!", mandant.nMandant));
+                  Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Fehler beim Zuordnen der Pekos von Mandant ##1!", mandant.nMandant));
                   return false;
                }
             }
@@ -269,7 +270,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
             Var.Statics.gsSqlString = @" SELECT 1 FROM fibu_konto WHERE
     i_firm_refid = " + Var.Statics.gsFirmRefID + " AND " + @"
     i_konto = " + iKonto.ToString(0) + " AND " + @"
-    c_kontoart = '" + Int.SqlFormatString(sKontoart) + "' ";
+    c_kontoart = '" + Basis.Int.SqlFormatString(sKontoart) + "' ";
 
             if (Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString))
             {
@@ -279,7 +280,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
                Var.Statics.gsSqlString = @"UPDATE fibu_konto 
 SET i_intercompany = " + iMandant.ToString(0) + @"
 " + @"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
-" + @"AND c_kontoart = '" + Int.SqlFormatString(sKontoart) + @"' 
+" + @"AND c_kontoart = '" + Basis.Int.SqlFormatString(sKontoart) + @"' 
 " + @"AND i_konto = " + iKonto.ToString(0);
                if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString))
                   return false;
@@ -331,7 +332,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
 " + @"ORDER BY i_bereich_id";
          if (!Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString))
          {
-            Int.MessageStop(Int.NLSTranslate("Die Bereichsliste kann nicht gefüllt werden."));
+            Basis.Int.MessageStop(Basis.Int.NLSTranslate("Die Bereichsliste kann nicht gefüllt werden."));
 
             this.DestroyWindow();
             e.Return = false;
@@ -339,25 +340,25 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
          }
          if (!cmbBereich.PopulateList(Var.Statics.ghSqlGlobal, ""))
          {
-            General.Int.FiBeep(Int.NLSTranslate("Die Bereichsliste kann nicht gefüllt werden."));
+            General.Int.FiBeep(Basis.Int.NLSTranslate("Die Bereichsliste kann nicht gefüllt werden."));
 
             this.DestroyWindow();
             e.Return = false;
             return;
          }
-         Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
+         Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
          // Bereichsliste um Master erweitern falls noch nicht vorhanden
          if (Var.Statics.gbOhneFibu == 2)
          {
-            sDummy = Int.NLSTranslate("Zentralmandant");
+            sDummy = Basis.Int.NLSTranslate("Zentralmandant");
 
             if (Vis.ListFindString(cmbBereich, -1, sDummy) == -1)
             {
                // insert
                Var.Statics.gsSqlString = @"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name, c_beschreibung, i_master)
-VALUES (" + Var.Statics.gsFirmRefID + @", 0, '" + Int.SqlFormatString(sDummy) + @"', '" + Int.SqlFormatString(Var.Statics.gsFirmaMandantenname) + @"', " + Var.Statics.gsFirmRefID + @")";
+VALUES (" + Var.Statics.gsFirmRefID + @", 0, '" + Basis.Int.SqlFormatString(sDummy) + @"', '" + Basis.Int.SqlFormatString(Var.Statics.gsFirmaMandantenname) + @"', " + Var.Statics.gsFirmRefID + @")";
 
-               if (Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString) && Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal))
+               if (Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString) && Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal))
                {
                   cmbBereich.InsertListItem(0, sDummy);
                }
@@ -406,7 +407,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
          erzeuge_Mandanten_Liste(Mandanten_ausgewählt, Mandanten_ausgewählt_Ursprung);
 
          pbSave.SetDefaultButton();
-         pbEsc.SetText(Int.NLSTranslate("Schli&eßen"));
+         pbEsc.SetText(Basis.Int.NLSTranslate("Schli&eßen"));
          bMandAdded = 0;
 
          Setze_IC_Peko_Spalten();

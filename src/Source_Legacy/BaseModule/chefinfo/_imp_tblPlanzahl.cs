@@ -6,7 +6,7 @@ using Pelsaria.PPJ.Runtime.Vis;
 using Pelsaria.PPJ.Runtime.Windows;
 using Pelsaria.PPJ.Runtime.XSal;
 using Pelsaria.PelsaLin.Basis;
-using Pelsaria.PelsaLin.Chefinfo.Var;
+using Pelsaria.PelsaLin.Chefinfo;
 using Pelsaria.PelsaLin.General;
 using Pelsaria.PelsaLin.General.Var;
 using Pelsaria.PelsaLin.Basis.Helper;
@@ -172,7 +172,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
          e.Handled = true;
 
          //F12-Button
-         pbF12.SendMessage((SalNumber)Sam.Populate, (SalNumber)0, (SalNumber)0);
+         pbF12.SendMessage((SalNumber)16585, (SalNumber)0, (SalNumber)0);
 
          //Spalten reinitialisieren
          Basis.Int.ProfileRekonstruiereAussehenRS("Chefinfo", Cif_Fenster.Planzahlen.Name(), this);
@@ -195,7 +195,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
          else
          {
             SetText(Cif_Fenster.Sachkonten.Name() + " " +
-                    Basis.Int.NLSTranslate("vor") + " " + Fi_Var.gdtFirmaStart.Year());
+                    Basis.Int.NLSTranslate("vor") + " " + Basis.Var.Statics.gdtFirmaStart.Year());
             Cif_Fenster.Sachkonten.Create(this);
          }
 

@@ -10,6 +10,7 @@ using Pelsaria.PPJ.Runtime.XSal;
 using Pelsaria.PPJ.Runtime.XSal.DataConnector;
 using Pelsaria.PelsaLin.Basis;
 using Pelsaria.PelsaLin.General;
+using Var = Pelsaria.PelsaLin.Basis.Var;
 
 
 
@@ -96,16 +97,16 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				mandantentabelle.cnIC_Kreditor.Number = item.n_IC_Kreditor;
 			switch((int)item.nTyp) {
 			    case 1:
-			        mandantentabelle.csTyp.Text = Int.NLSTranslate("Zentralmandant");
+			        mandantentabelle.csTyp.Text = Basis.Int.NLSTranslate("Zentralmandant");
 						break;
 			    case 2:
-			        mandantentabelle.csTyp.Text = Int.NLSTranslate("Konsolidierer");
+			        mandantentabelle.csTyp.Text = Basis.Int.NLSTranslate("Konsolidierer");
 						break;
 				case 3:
-			        mandantentabelle.csTyp.Text = Int.NLSTranslate("Konsolidierer und Zentralmandant");
+			        mandantentabelle.csTyp.Text = Basis.Int.NLSTranslate("Konsolidierer und Zentralmandant");
 						break;
 			    default :
-			        mandantentabelle.csTyp.Text = Int.NLSTranslate("Mandant");
+			        mandantentabelle.csTyp.Text = Basis.Int.NLSTranslate("Mandant");
 						break;
 			}
 			if (item.nBereich>0) {
@@ -114,7 +115,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			if (item.bZSV) {
 				Vis.TblSetRowColor(tblMandanten_ausgewählt,hZeile,0x00FF0000);
 				if (item.nMandant!=item.bZSV)
-               mandantentabelle.csTyp.Text+=Int.NLSTranslate(@" ZSV: ")+item.bZSV.ToString();
+               mandantentabelle.csTyp.Text+=Basis.Int.NLSTranslate(@" ZSV: ")+item.bZSV.ToString();
 			}
 			if (item.bgeändert) {
 			   mandantentabelle._Super.SetRowFlags( hZeile,0x4,true );
@@ -193,7 +194,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 	   Var.Statics.gsSqlString=@"SELECT i_bereich_id
 FROM cif_bereich_kopf
 WHERE i_firm_refid = "+Var.Statics.gsFirmRefID+@"
-"+   @"AND c_name = '"+Int.SqlFormatString(l.sParName)+@"'
+"+   @"AND c_name = '"+Basis.Int.SqlFormatString(l.sParName)+@"'
 "+   @"INTO :nBereichID";
 	   if (Var.Statics.ghSqlFind.PrepareAndExecute(Var.Statics.gsSqlString) && Var.Statics.ghSqlFind.FetchNext(ref Var.Statics.gnSqlFetch))
 	   {
@@ -284,12 +285,12 @@ WHERE i_firm_refid = "+nParFirma.ToString(0)+@"
 	   using (new SalContext(this,l)) {
 
 		if (nBereich==SalNumber.Null) {
-		  Int.MessageCancel(Int.NLSTranslate("Es ist kein gültiger Bereich initialisiert."));
+		  Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es ist kein gültiger Bereich initialisiert."));
 		  return 0;
 		}
 		if (nBereich>=0) {
 		   if (!Int.CheckSingleUser(Var.Statics.ghSqlFind)) {
-		     Int.MessageCancel(Int.NLSTranslate("Es kann keine Zuordnung in einem Mandantenbereich "+
+		     Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es kann keine Zuordnung in einem Mandantenbereich "+
 			 "geändert werden, solange noch andere Benutzer auf der Datenbank aktiv sind."));
 		     return 0;
 		   }
@@ -357,11 +358,11 @@ WHERE i_firm_refid IN (SELECT i_firmno FROM cif_bereich_mand WHERE i_firm_refid 
 	      if (l.dtStart) {
 
 				if (l.dtStart.Month()!=SalNumber.Max(1,Var.Statics.gbFirmaAbweichGeschäftsjahr)) {
-					l.dtStart = Int.GlobalGetJahresbeginn(Int.GlobalErmJahr(l.dtStart));
+					l.dtStart = Basis.Int.GlobalGetJahresbeginn(Basis.Int.GlobalErmJahr(l.dtStart));
 			    }
 				if (l.dtStart<Var.Statics.gdtFirmaStart) {
 					 Var.Statics.gsSqlString=@"UPDATE fibu_firmenwerte
-SET d_beginn = "+Int.SqlFormatDate(l.dtStart)+@"
+SET d_beginn = "+Basis.Int.SqlFormatDate(l.dtStart)+@"
 "+ @"WHERE i_firm_refid = "+Var.Statics.gsFirmRefID;
 					 if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString)) {
 						 return 0;
@@ -370,7 +371,7 @@ SET d_beginn = "+Int.SqlFormatDate(l.dtStart)+@"
 			    }
 				if (Var.Statics.gbFirmaMitKore==257 && l.dtStart<Var.Statics.gdtKore_Start) {
 				  Var.Statics.gsSqlString=@"UPDATE kr_einstellung
-SET d_beginn = "+Int.SqlFormatDate(l.dtStart)+@Int.SqlManipulationStrX()+@"
+SET d_beginn = "+Basis.Int.SqlFormatDate(l.dtStart)+@General.Int.SqlManipulationStrX()+@"
 "+ @"WHERE i_firmid = "+Var.Statics.gsFirmRefID;
 				  if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString)) {
 					 return 0;
@@ -380,7 +381,7 @@ SET d_beginn = "+Int.SqlFormatDate(l.dtStart)+@Int.SqlManipulationStrX()+@"
           }
 
 		  if (Var.Statics.gbFirmaMitKore==257 && nMandanten.ItemCount() && bMandAdded
-              && Int.MessageAsk(Int.NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?\r\n\r\nEin Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden.\r\nDabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt.")
+              && Basis.Int.MessageAsk(Basis.Int.NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?\r\n\r\nEin Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden.\r\nDabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt.")
 					  ,4)==6)
 		  {
 			  foreach(fcFiCif_KopfMandant item2 in Mandanten_ausgewählt) {
@@ -391,7 +392,7 @@ SET d_beginn = "+Int.SqlFormatDate(l.dtStart)+@Int.SqlManipulationStrX()+@"
 	si_loeschbar, c_creator, dt_creation)
 SELECT "+Var.Statics.gsFirmRefID			+@", i_koart_refid, c_suche, c_name, si_art, i_gruppe_refid,
 "+	@"	si_erloesart, si_fix, c_einheit, dec_kosatz, dec_plansatz, c_zusatz,
-"+	@"	si_loeschbar, '"+Int.SqlFormatString(Sql.User)+@"', "+Int.SqlFormatDateTime(SalDateTime.Current)+@"
+"+	@"	si_loeschbar, '"+Basis.Int.SqlFormatString(Sql.User)+@"', "+Basis.Int.SqlFormatDateTime(SalDateTime.Current)+@"
 "+ @"FROM kr_kostenart
 "+ @"WHERE i_firmid = "+item2.nMandant.ToString(0)+@"
 "+ @"AND i_koart_refid NOT IN (SELECT i_koart_refid FROM kr_kostenart WHERE i_firmid = "+Var.Statics.gsFirmRefID+@")";
@@ -404,7 +405,7 @@ SELECT "+Var.Statics.gsFirmRefID			+@", i_koart_refid, c_suche, c_name, si_art, 
 	si_loeschbar, c_creator, dt_creation)
 SELECT "+Var.Statics.gsFirmRefID			+@", c_kost_refid, c_suche, c_name,
 "+	@"	si_art, 0.00, si_saldoreset, c_leiter, c_zusatz,
-"+	@"	si_loeschbar, '"+Int.SqlFormatString(Sql.User)+@"', "+Int.SqlFormatDateTime(SalDateTime.Current)+@"
+"+	@"	si_loeschbar, '"+Basis.Int.SqlFormatString(Sql.User)+@"', "+Basis.Int.SqlFormatDateTime(SalDateTime.Current)+@"
 "+ @"FROM kr_kostenstelle
 "+ @"WHERE i_firmid = "+item2.nMandant.ToString(0)+@"
 "+ @"AND c_kost_refid NOT IN (SELECT c_kost_refid FROM kr_kostenstelle WHERE i_firmid = "+Var.Statics.gsFirmRefID+@")";
@@ -418,7 +419,7 @@ SELECT "+Var.Statics.gsFirmRefID			+@", c_kost_refid, c_suche, c_name,
 	si_loeschbar, c_creator, dt_creation)
 SELECT "+Var.Statics.gsFirmRefID			+@", c_kotr_refid, c_suche, c_name,
 "+	@"	0.00, si_saldoreset, c_leiter, c_zusatz,
-"+	@"	si_loeschbar, '"+Int.SqlFormatString(Sql.User)+@"', "+Int.SqlFormatDateTime(SalDateTime.Current)+@"
+"+	@"	si_loeschbar, '"+Basis.Int.SqlFormatString(Sql.User)+@"', "+Basis.Int.SqlFormatDateTime(SalDateTime.Current)+@"
 "+ @"FROM kr_kostentraeger
 "+ @"WHERE i_firmid = "+item2.nMandant.ToString(0)+@"
 "+ @"AND c_kotr_refid NOT IN (SELECT c_kotr_refid FROM kr_kostentraeger WHERE i_firmid = "+Var.Statics.gsFirmRefID+@")";
@@ -430,7 +431,7 @@ SELECT "+Var.Statics.gsFirmRefID			+@", c_kotr_refid, c_suche, c_name,
 		  }
 	    }
       Var.Statics.gsSqlString=@"COMMIT";
-      if (!Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal)) {
+      if (!Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal)) {
 	      return 0;
 	  }
 	  return 1;

@@ -22,7 +22,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 {
 
-	public class tblVAuswertung : Pelsaria.PelsaLin.Basis.clsGlobalTblVerwaltung, Pelsaria.PelsaLin.Basis.IContextmenu
+	public partial class tblVAuswertung : Pelsaria.PelsaLin.Basis.clsGlobalTblVerwaltung, Pelsaria.PelsaLin.Basis.IContextmenu
 	{
 
 #region //---> Variable <---
@@ -98,9 +98,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				);
 				if (!Var.Statics.ghSqlFind.PrepareAndExecute(Var.Statics.gsSqlString))
 				{
-					Int.MessageCancel(
-						Int.NLSStrReplaceX(
-							Int.NLSTranslate(		//< <STR=43DD2C310C31B49627B1F1809497472AkQh1p5tB9iS4gWRHfnz3G0A042ipWxhUVGR9hInOomc64c6XWQPJmKqkiDy2czJUG6e7SF6EPajEXkdIGMJEo52sFxKVxiWiI760PtawLL1RJaLUl0ZIt>
+					Basis.Int.MessageCancel(
+						Basis.Int.NLSStrReplaceX(
+							Basis.Int.NLSTranslate(		//< <STR=43DD2C310C31B49627B1F1809497472AkQh1p5tB9iS4gWRHfnz3G0A042ipWxhUVGR9hInOomc64c6XWQPJmKqkiDy2czJUG6e7SF6EPajEXkdIGMJEo52sFxKVxiWiI760PtawLL1RJaLUl0ZIt>
 								"Die Auswertungen können nicht an den CIF-Offset angepasst werden (##1)."
 								//> >STR<
 							),
@@ -120,8 +120,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					);
 					if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString))
 					{
-						Int.MessageCancel(
-							Int.NLSStrReplaceX(Int.NLSTranslate(		//< <STR=00077E50BA338CDAE62B659B1A071AAfvnXx4U091bnre5dJJJ6r5wJPP9hUApHBODXsUOeZLfdr0FF0KpIdhtH4ctRsL42dsSJC7EQTjMXg9qgEGgonaSV9qmnpJ4mDA311XX6yCOu1NPl8a1bOMMM>
+						Basis.Int.MessageCancel(
+							Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(		//< <STR=00077E50BA338CDAE62B659B1A071AAfvnXx4U091bnre5dJJJ6r5wJPP9hUApHBODXsUOeZLfdr0FF0KpIdhtH4ctRsL42dsSJC7EQTjMXg9qgEGgonaSV9qmnpJ4mDA311XX6yCOu1NPl8a1bOMMM>
 								"Die Auswertungen können nicht an den CIF-Offset angepasst werden (##1)."
 								//> >STR<
 							), this.isTableName)
@@ -138,9 +138,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					);
 					if (!Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString))
 					{
-						Int.MessageCancel(
-							Int.NLSStrReplaceX(
-								Int.NLSTranslate(		//< <STR=2DD164C633194E24446D87C49B3F17ED4With6pYzRoKsf9vhVvQ4IL3Xnrw!757GIwnTK44O7O45LHJsEGtDnopOQZ7RBsitMha5W1nk9vcWSR9xB95kmVzA1gjcRyD8RdKx4Su90ne2nVxwcaJOjkGma0luoVzo>
+						Basis.Int.MessageCancel(
+							Basis.Int.NLSStrReplaceX(
+								Basis.Int.NLSTranslate(		//< <STR=2DD164C633194E24446D87C49B3F17ED4With6pYzRoKsf9vhVvQ4IL3Xnrw!757GIwnTK44O7O45LHJsEGtDnopOQZ7RBsitMha5W1nk9vcWSR9xB95kmVzA1gjcRyD8RdKx4Su90ne2nVxwcaJOjkGma0luoVzo>
 									"Die Auswertungen können nicht an den CIF-Offset angepasst werden (##1)."
 									//> >STR<
 								),
@@ -153,9 +153,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					//> >HDL<
 				}
 				WhenSqlErrorHandler handler = (hSql) => false;
-				if (!Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal, handler))
+				if (!Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal, handler))
 				{
-					Int.MessageCancel(Int.NLSStrReplaceX(Int.NLSTranslate(		//< <STR=575C7B56B1410791207EE1BEE268E1D9Fri4H7QFjUXcuyIWyUo25Cwofp!3HfooY9SU6mTiuejeN8E3pvJKzjbncw2gmZd5NAznf6uLIfHbmkDdh4EiughrgZTcP1V8nX8E13JhUAM6TqmAHDp9POnOpB2feC>
+					Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(		//< <STR=575C7B56B1410791207EE1BEE268E1D9Fri4H7QFjUXcuyIWyUo25Cwofp!3HfooY9SU6mTiuejeN8E3pvJKzjbncw2gmZd5NAznf6uLIfHbmkDdh4EiughrgZTcP1V8nX8E13JhUAM6TqmAHDp9POnOpB2feC>
 							"Die Auswertungen können nicht an den CIF-Offset angepasst werden (##1)."
 							//> >STR<
 						), "Commit")
@@ -228,7 +228,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			e.Handled = true;
 
-			this.dfsAktion.Text = (string)Int.NLSTranslate(		//< <STR=856F94582AC455CBE1E21781EC042756kUU1yINmC6vbl7b5KXj23dgYhcRA8QQBrnX0MpBzVCAQ>
+			this.dfsAktion.Text = (string)Basis.Int.NLSTranslate(		//< <STR=856F94582AC455CBE1E21781EC042756kUU1yINmC6vbl7b5KXj23dgYhcRA8QQBrnX0MpBzVCAQ>
 							"Hier können Sie einen Zeilenaufbau neu anlegen\r\n" +
 							"oder mit einem Doppelklick auf den Zeilenkopf bzw. mit der F2-Taste für die Bearbeitung auswählen." +
 							""
@@ -277,7 +277,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			{
 				if (this.Offset())
 				{
-					Int.MessageInfo(Int.NLSTranslate(		//< <STR=B4DE1502E418525B7E5BB87C238E76AfSs7xSsDutyrpWXUU9kGDva0ZalXpVMHQSMvHh8jyBvPnCkbR0P34gEAUJufkZ5WZMXayWNfhVxlt58uqhOYq3ZBYEzK33SkUh5iv2VNFVUIg7Ws1Fnbnlgs5k1>
+					Basis.Int.MessageInfo(Basis.Int.NLSTranslate(		//< <STR=B4DE1502E418525B7E5BB87C238E76AfSs7xSsDutyrpWXUU9kGDva0ZalXpVMHQSMvHh8jyBvPnCkbR0P34gEAUJufkZ5WZMXayWNfhVxlt58uqhOYq3ZBYEzK33SkUh5iv2VNFVUIg7Ws1Fnbnlgs5k1>
 						"Die Zeilenaufbauten wurden erfolgreich an den CIF-Offset angepasst.\r\n" +
 						"Bitte rufen Sie den Dialog erneut auf."
 						//> >STR<
@@ -404,8 +404,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			if ((Var.Statics.gbOhneFibu & 1) && this.dfnRowCount.Number > 4)
 			{
-				e.Return = Int.MessageCancel(
-					Int.NLSTranslate(		//< <STR=CE92BFDD3871B88916FD48BC1D51C3C0@dKL43UYo0DpN+LwZvb63jsSv2c8Q4GaZV!BkWwPVURwTSFMBBqUVH5H1khIuc7qpm+UdlFeLpwdh8K+GB40lxpvkOPnkQjtL3FF>
+				e.Return = Basis.Int.MessageCancel(
+					Basis.Int.NLSTranslate(		//< <STR=CE92BFDD3871B88916FD48BC1D51C3C0@dKL43UYo0DpN+LwZvb63jsSv2c8Q4GaZV!BkWwPVURwTSFMBBqUVH5H1khIuc7qpm+UdlFeLpwdh8K+GB40lxpvkOPnkQjtL3FF>
 					"Es sind mit der von Ihnen lizenzierten Version nur maximal 5 Einträge erlaubt."
 					//> >STR<
 				));
@@ -477,8 +477,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			Var.Statics.gsSqlString = (SalString)(		//< <SQL=F9EA9142644AE49FFDE9E9C37E81543DOd0!M95KoFZyFniZCcpQHm7RtR8GrJ0watvfSF1WgokVArEJmWbGugoCIh7Zi2r4kj7bbjrl6EkT9imNMSY6T44!ZJOBQEm37BUhigllefTK2NSP8zXQUkadCiCogJHE>
 				"DELETE FROM fibu_aufbau\r\n" +
-				"WHERE i_firmid = " + Int.SqlConvertToInteger(":tblVAuswertung.cnFirmRefID") + "\r\n" +
-				"AND si_aufbauid = " + Int.SqlConvertToInteger(":tblVAuswertung.cnNr")
+				"WHERE i_firmid = " + Basis.Int.SqlConvertToInteger(":tblVAuswertung.cnFirmRefID") + "\r\n" +
+				"AND si_aufbauid = " + Basis.Int.SqlConvertToInteger(":tblVAuswertung.cnNr")
 				//> >SQL<
 			);
 
@@ -543,7 +543,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			if (Sys.wParam != 4)		//< <SEQ=cnNr.kr_Sql>
 			{
-				Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnNr, (SalString)"i_auswert_refid");		//< <CTR=878 ; lo=i_auswert_refid><TAB><HST/>
+				Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnNr, (SalString)"i_auswert_refid");		//< <CTR=878 ; lo=i_auswert_refid><TAB><HST/>
 			}
 		//> >HDL<
 		}
@@ -564,7 +564,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void cnUnterNr_OnPM_Sql(System.Object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnBezug, (SalString)"i_bezug");
+			Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnBezug, (SalString)"i_bezug");
 		//> >HDL<
 		}
 
@@ -585,7 +585,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void csName_OnPM_Sql(System.Object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.csName, (SalString)"c_name");
+			Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.csName, (SalString)"c_name");
 		//> >HDL<
 		}
 
@@ -609,7 +609,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			if (Sys.wParam == 1)		//< <SEQ=cnFirmRefID.kr_Sql>
 			{
-				Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnFirmRefID, (SalString)"i_firm_refid");		//< <CTR=878 ; lo=i_firm_refid><TAB><HST/>
+				Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnFirmRefID, (SalString)"i_firm_refid");		//< <CTR=878 ; lo=i_firm_refid><TAB><HST/>
 			}
 		//> >HDL<
 		}
@@ -654,7 +654,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void csBeschreibung_OnPM_Sql(System.Object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.csBeschreibung, (SalString)"c_beschreibung");
+			Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.csBeschreibung, (SalString)"c_beschreibung");
 		//> >HDL<
 		}
 
@@ -678,13 +678,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void csPrüfen_OnSAM_Create(System.Object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			this.csPrüfen.AddListItem(Int.NLSTranslate(		//< <STR=BA564027CE06426920C9B15C51F57243DtlbsLFLzdjW0BHZtPQNg5yGJLDBfbN!kRpQ4RolI0etxwpra8ECXb5h7w4w5JRwgl!TtY5i4Gjlc9Gb6sOyCvCMCQ>
+			this.csPrüfen.AddListItem(Basis.Int.NLSTranslate(		//< <STR=BA564027CE06426920C9B15C51F57243DtlbsLFLzdjW0BHZtPQNg5yGJLDBfbN!kRpQ4RolI0etxwpra8ECXb5h7w4w5JRwgl!TtY5i4Gjlc9Gb6sOyCvCMCQ>
 				"Ohne"
 				//> >STR<
 			));
 			this.csPrüfen.AddListItem(Var.Statics.SAKO_Klasse_BilanzAktiv_Str);		//< <DFS=000AB63898BBC52C896CF2B6FE1F464A8aBtReewFuuP94MtnOyJ6wkbqlMbiLQWda6aVnnQ6btVkXd7fBB7c6rSoDgJXNXZdxtbqylZlqqpc9wbcAVZI!Fk>
 			this.csPrüfen.AddListItem(Var.Statics.SAKO_Klasse_BilanzPassiv_Str);		//< <DFS=000AB63898BBC52C896CF2B6FE1F464A2JP6oGaoN3itrmHqJfmrtMb3PQoiW1vNWgkkX1t9VTvcD37ItiBvwMq42m7jYHbBbTEOgZLCXp0Vd8onSaTGLcK8>
-			this.csPrüfen.AddListItem(Int.NLSTranslate(		//< <STR=53A1CE39AE74E3C776FC93BD72F858B1Z46o!R957bbPslG3t5MaE5SFARcSLXX!8!DQsplNGFJ0WQwh7DW2UtKLO1QWtUQF0ugApgO8aNXACRyDjvzlKEa>
+			this.csPrüfen.AddListItem(Basis.Int.NLSTranslate(		//< <STR=53A1CE39AE74E3C776FC93BD72F858B1Z46o!R957bbPslG3t5MaE5SFARcSLXX!8!DQsplNGFJ0WQwh7DW2UtKLO1QWtUQF0ugApgO8aNXACRyDjvzlKEa>
 				"Bilanz"
 				//> >STR<
 			));
@@ -716,7 +716,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void cnPrüf_OnPM_Sql(System.Object sender, Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnPrüf, (SalString)"si_pruef");
+			Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)this.cnPrüf, (SalString)"si_pruef");
 		//> >HDL<
 		}
 #endregion
@@ -746,8 +746,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				{
 					if (this.pbEsc.GetCancelState() == false)	//< <NF AE ZPRREM >
 					{
-						if ((Var.Statics.gnKoreRechte & 16777216) && Int.MessageAsk(		//< <DFS=C46E7EB9A4C8902F9101A88C2619FC73pT9i3M7MObWfLhEwoQ5cZDKZLqukZVx1iHqCUDf>		//< <AKT=C95B8B8BE4F6579528BF91D50E2B3DB4CE0Azyp1GGpXMmXo+ToqGBSgQdNivATn1eRMo3b3c3m4BEIwzljwp>
-								Int.NLSStrReplaceX(Int.NLSTranslate(		//< <STR=C4EDB0B5309DC277AF287136C5898E6BYK9NZGBSuzG1Og1D!0KnTyoNhdnpYeisbUs0aHv1A3QsqPcJ3aorHvDdFd3ldzHWvGG4ELd8!X2VdJGRhjQgbAOHd2mjMDwPo7LHHL7JMovaRJP7M5StmoJ7Jt7FQ>
+						if ((Var.Statics.gnKoreRechte & 16777216) && Basis.Int.MessageAsk(		//< <DFS=C46E7EB9A4C8902F9101A88C2619FC73pT9i3M7MObWfLhEwoQ5cZDKZLqukZVx1iHqCUDf>		//< <AKT=C95B8B8BE4F6579528BF91D50E2B3DB4CE0Azyp1GGpXMmXo+ToqGBSgQdNivATn1eRMo3b3c3m4BEIwzljwp>
+								Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(		//< <STR=C4EDB0B5309DC277AF287136C5898E6BYK9NZGBSuzG1Og1D!0KnTyoNhdnpYeisbUs0aHv1A3QsqPcJ3aorHvDdFd3ldzHWvGG4ELd8!X2VdJGRhjQgbAOHd2mjMDwPo7LHHL7JMovaRJP7M5StmoJ7Jt7FQ>
 									"Möchten Sie den ausgewählten Aufbau '##1' kopieren?"
 									//> >STR<
 								), this.csName.Text), (SalNumber)260) == 6
@@ -761,14 +761,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							this.pbEsc.SendMessage(WindowActions.PM_Refresh, (SalNumber)0, (SalNumber)0);		//< <SEQ=dfs.kr_Esc>
 
 							this.SendMessage(WindowActions.PM_Edit, (SalNumber)0, (SalNumber)0);
-							this.csName.Text = (string)Sal.StrLeftX(Int.NLSTranslate(		//< <STR=BEEE82712C41798F3368394510AFB4BBJH2ZK3LwxQDNF6OSIe7guK66y73TchN48iCnLccpx2WoXNBVN0ilIpGceLjrxsKVcwpXmWiTIuDC9d+2oyLJ7NXxkUofjwPZOZ/tHj2dJbU>
+							this.csName.Text = (string)Sal.StrLeftX(Basis.Int.NLSTranslate(		//< <STR=BEEE82712C41798F3368394510AFB4BBJH2ZK3LwxQDNF6OSIe7guK66y73TchN48iCnLccpx2WoXNBVN0ilIpGceLjrxsKVcwpXmWiTIuDC9d+2oyLJ7NXxkUofjwPZOZ/tHj2dJbU>
 									"Kopie "
 									//> >STR<
 							) + this.sCopyName, (SalNumber)30);
 							this.QueryFocusCell(ref this.inRow, ref this.ihWndCol);
 							if (this.SendMessage(WindowActions.SAM_RowValidate, (SalNumber)0, this.inRow))
 							{
-								Int.SqlStart();
+								Basis.Int.SqlStart();
 								SendMessageToChildren(WindowActions.PM_Sql, (SalNumber)2, (SalNumber)1);
 
 								Var.Statics.gsSqlString = (SalString)(				//< <SQL=1CFE9DE661A32F5A202A3E2FF4EC6F82jAkp9dI86!CYKt9muNVvTCy79!DrnrOmBWEGdp6AD0nF39RqowQjqneRQoQ3NIXnfHgQyJi!H!g3uFSzE5C0imfvLiRLHYKz6C7CauJatMIaVx2lGIgrYF88mo5fZxzHyzWBCT>
@@ -778,7 +778,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								);
 
 								Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString);
-								if (DoInserts(Var.Statics.ghSqlGlobal, false, hSqlNeu => Int.SqlCheckError(this.ihSqlTbl, (SalWindowHandle)this, this.isSelect, (SalNumber)2)))		//< <AKT=C1878A6E6EEE33260142E7F2C82E35B3tC0CF0hU9erE9SSxRWluhGbtDY9qWoTQpPqLVekFMyQTkVJ13CLf9bevHyAV!Mc2OMa4F2YFRi>
+								if (DoInserts(Var.Statics.ghSqlGlobal, false, hSqlNeu => Basis.Int.SqlCheckError(this.ihSqlTbl, (SalWindowHandle)this, this.isSelect, (SalNumber)2)))		//< <AKT=C1878A6E6EEE33260142E7F2C82E35B3tC0CF0hU9erE9SSxRWluhGbtDY9qWoTQpPqLVekFMyQTkVJ13CLf9bevHyAV!Mc2OMa4F2YFRi>
 								{
 									Var.Statics.gsSqlString = (SalString)(			//< <SQL=6032862724D0019B08ED27BE0F9D9E5AnIU0nD+XI35T317gJnRxRjwAT1WtILpjdIcugAWLDZQi8!+Z!2lI5kQ1VwWuaAnty5vmXpUoy9N6cqMLd1HEzCHtsgmg=>
 										"INSERT INTO fibu_aufbau\r\n" +
@@ -792,17 +792,17 @@ namespace Pelsaria.PelsaLin.Chefinfo
 										//> >SQL<
 									);
 
-									WhenSqlErrorHandler cancel = hSqlDel => Int.SqlCheckError(Var.Statics.ghSqlGlobal, SalWindowHandle.Null, (SalString)"", (SalNumber)0);
+									WhenSqlErrorHandler cancel = hSqlDel => Basis.Int.SqlCheckError(Var.Statics.ghSqlGlobal, SalWindowHandle.Null, (SalString)"", (SalNumber)0);
 									if (Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString, cancel))
 									{
-										Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
+										Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
 										this.SendMessage(WindowActions.PM_Populate, (SalNumber)0, (SalNumber)0);		//< <AKT=5>
 										this.Populate();
 									}
 									else
 									{
-										Int.GlobalSqlRollback(Var.Statics.ghSqlGlobal);
-										Int.MessageStop(Int.NLSTranslate(
+										Basis.Int.GlobalSqlRollback(Var.Statics.ghSqlGlobal);
+										Basis.Int.MessageStop(Basis.Int.NLSTranslate(
 											"Der gewählte Aufbau kann nicht kopiert werden."
 											//> >STR<
 										));
@@ -810,7 +810,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								}
 								else
 								{
-									Int.MessageStop(Int.NLSTranslate(
+									Basis.Int.MessageStop(Basis.Int.NLSTranslate(
 										"Das Einfügen ist fehlgeschlagen."
 										//> >STR<
 									));
@@ -822,7 +822,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 					else
 					{
-						Int.MessageInfo(Int.NLSTranslate(		//< <STR=5983D6C671784395690FF2BB79417999pt7B4voNj307Ts6Ixs9ZKQyA8pxVfOEiQZkkQAFXtlEeNQ6I0oNiAs7FGR1gbS6!EyXNusyK8yhROopdEOFk0R+glRZIM+uW8NYI7DU9VohuL>
+						Basis.Int.MessageInfo(Basis.Int.NLSTranslate(		//< <STR=5983D6C671784395690FF2BB79417999pt7B4voNj307Ts6Ixs9ZKQyA8pxVfOEiQZkkQAFXtlEeNQ6I0oNiAs7FGR1gbS6!EyXNusyK8yhROopdEOFk0R+glRZIM+uW8NYI7DU9VohuL>
 							"Bitte speichern Sie zuerst ihre letzte Änderung."
 							//> >STR<
 						));
@@ -833,7 +833,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			}
 			else
 			{
-				Int.MessageCancel(Int.NLSTranslate(		//< <STR=E078BD304E032EEA640BB93F2E4A913FjYjX05mufQ0SfRuCk+V4BGAW0HFq3vYfBjiua3i8agJARf+YAiTZvvlnlHL100ardEt20MOcJ11c+kj3Av9IeCW4URAI5NP48sdPIcEMvCLqFwJfwu4P662QHz0lb6DVS>
+				Basis.Int.MessageCancel(Basis.Int.NLSTranslate(		//< <STR=E078BD304E032EEA640BB93F2E4A913FjYjX05mufQ0SfRuCk+V4BGAW0HFq3vYfBjiua3i8agJARf+YAiTZvvlnlHL100ardEt20MOcJ11c+kj3Av9IeCW4URAI5NP48sdPIcEMvCLqFwJfwu4P662QHz0lb6DVS>
 					"Bitte wählen Sie zuerst einen Aufbau zur Bearbeitung aus."
 					//> >STR<
 				));
@@ -862,7 +862,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			if (Pelsaria.PelsaLin.General.Var.Statics.CiFenster.Recht((SalNumber)1))
 			{
 				pbCopy.Init(		//< <STR=385AB4641F9B5BAD62B17110198D72E1xooYbF9s3xQUWGIAGlD2JMD60OCItmNzbYHNoxd+qyOZ=TM349,007,13,L>
-					Int.NLSTranslate("Aufbau übernehmen"), "");
+					Basis.Int.NLSTranslate("Aufbau übernehmen"), "");
 				pbCopy.ImageId = Enums.PIC_ID.bmcAuftrag1;
 				Sal.SendClassMessage(WindowActions.SAM_Create, Sys.wParam, Sys.lParam);
 			}
@@ -1158,7 +1158,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			this.Name = "tblVAuswertung";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Report-Zeilenaufbauten";
-			this.WindowActions += new Pelsaria.PPJ.Runtime.Windows.WindowActionsEventHandler(this.tblVAuswertung_WindowActions);
+			base.WindowActions += new Pelsaria.PPJ.Runtime.Windows.WindowActionsEventHandler(this.tblVAuswertung_WindowActions);
 			this.Controls.SetChildIndex(this.StatusBar, 0);
 			this.Controls.SetChildIndex(this.cnPrüf, 0);
 			this.Controls.SetChildIndex(this.csPrüfen, 0);

@@ -11,6 +11,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
   using Pelsaria.PelsaLin.Basis.TabelleEvents;
   using Pelsaria.PelsaLin.General;
   using Pelsaria.PelsaLin.General.Var;
+  using Var = Pelsaria.PelsaLin.Basis.Var;
 
   public class tblVPlanSchablone : clsGlobalTblVerwaltung, IContextmenu {
     public SalWindowHandle hPar_WndAufrufer;
@@ -114,10 +115,10 @@ namespace Pelsaria.PelsaLin.Chefinfo {
       e.Handled = true;
       ihWndAufrufer = hPar_WndAufrufer;
       if ((bool)ihWndAufrufer == true) {
-        dfsAktion.Text = (string)Int.NLSTranslate("Bitte wählen Sie die gewünschte Schablone für die Verteilung des Betrages per Doppelklick auf den Zeilenkopf aus.");
+        dfsAktion.Text = (string)Basis.Int.NLSTranslate("Bitte wählen Sie die gewünschte Schablone für die Verteilung des Betrages per Doppelklick auf den Zeilenkopf aus.");
       }
       else {
-        dfsAktion.Text = (string)Int.NLSTranslate("Hier können Sie Schablonen für die Verteilung von Planzahlen verwalten.\r\nDie Verteilung muss in der Summe immer 100% ergeben.");
+        dfsAktion.Text = (string)Basis.Int.NLSTranslate("Hier können Sie Schablonen für die Verteilung von Planzahlen verwalten.\r\nDie Verteilung muss in der Summe immer 100% ergeben.");
       }
       isTableName = "cif_planschablone";
       if (Var.Statics.gbOhneFibu == 2) {
@@ -129,16 +130,16 @@ namespace Pelsaria.PelsaLin.Chefinfo {
         isWhereFirmRefID = "i_firm_refid = " + Var.Statics.gsFirmRefID;
       }
       isIniSection = "Chefinfo";
-      isIniEintrag = Var.Statics.CiFenster.Name(8, 0);
+      isIniEintrag = General.Var.Statics.CiFenster.Name(8, 0);
       isHilfedatei = (string)fcGlobal_NetHelp.GetHilfePfad(1037);
-      inHilfeNr = (int)Enums.Hilfe_Cif.CiSchalelonen;
-      inRechteArt = Var.Statics.CiFenster.Recht(8);
+      inHilfeNr = (int)Basis.Enums.Hilfe_Cif.CiSchalelonen;
+      inRechteArt = General.Var.Statics.CiFenster.Recht(8);
       sMaxString = "SELECT MAX( si_schab_refid ) + 1\r\n" + 
       "FROM cif_planschablone\r\n" + 
-      "WHERE i_firm_refid = " + Int.SqlConvertToInteger(":tblVPlanSchablone.cnFirmRefID") + "\r\n" + 
+      "WHERE i_firm_refid = " + Basis.Int.SqlConvertToInteger(":tblVPlanSchablone.cnFirmRefID") + "\r\n" + 
       "INTO :tblVPlanSchablone.nMaxRefID";
       alsMRT = true;
-      Var.Statics.CiFenster.Create(8, (System.Windows.Forms.Control)this);
+      General.Var.Statics.CiFenster.Create(8, (System.Windows.Forms.Control)this);
       Sal.SendClassMessage(16393, Sys.wParam, Sys.lParam);
     }
 
@@ -180,30 +181,30 @@ namespace Pelsaria.PelsaLin.Chefinfo {
       if ((bool)GetRowFlags(Sys.lParam, 12) == true) {
         if ((bool)csName.IsEmpty() == true) {
           SetFocusCell(Sys.lParam, csName, 0, -1);
-          e.Return = Int.MessageCancel(Int.NLSTranslate("Bitte geben Sie den Namen für die Schablone ein."));
+          e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie den Namen für die Schablone ein."));
           return;
         }
         if ((bool)cnNr.IsEmpty() == true) {
           Var.Statics.gsSqlString = "SELECT 1 FROM cif_planschablone\r\n" + 
           "WHERE " + isWhereFirmRefID + "\r\n" + 
-          "AND c_name = '" + Int.SqlFormatString(csName.Text) + "'";
+          "AND c_name = '" + Basis.Int.SqlFormatString(csName.Text) + "'";
         }
         else {
           Var.Statics.gsSqlString = "SELECT 1 FROM cif_planschablone\r\n" + 
           "WHERE " + isWhereFirmRefID + "\r\n" + 
           "AND si_schab_refid != " + cnNr.Number.ToString(0) + "\r\n" + 
-          "AND c_name = '" + Int.SqlFormatString(csName.Text) + "'";
+          "AND c_name = '" + Basis.Int.SqlFormatString(csName.Text) + "'";
         }
         Var.Statics.ghSqlFind.PrepareAndExecute((string)Var.Statics.gsSqlString);
         if ((bool)Var.Statics.ghSqlFind.FetchNext(ref Var.Statics.gnSqlFetch) == true) {
           SetFocusCell(Sys.lParam, csName, 0, -1);
-          e.Return = Int.MessageCancel(Int.NLSTranslate("Die Bezeichnung existiert bereits!\r\nBitte geben Sie einen anderen Namen für die Schablone ein."));
+          e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Die Bezeichnung existiert bereits!\r\nBitte geben Sie einen anderen Namen für die Schablone ein."));
           return;
         }
         SendMessageToChildren(16685, 0, 0);
         if (cnProz1.Number + cnProz2.Number + cnProz3.Number + cnProz4.Number + cnProz5.Number + cnProz6.Number + cnProz7.Number + cnProz8.Number + cnProz9.Number + cnProz10.Number + cnProz11.Number + cnProz12.Number != 1) {
           SetFocusCell(Sys.lParam, cnProz1, 0, -1);
-          e.Return = Int.MessageCancel(Int.NLSTranslate("Die Verteilung ergibt in der Summe keine 100%."));
+          e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Die Verteilung ergibt in der Summe keine 100%."));
           return;
         }
         if ((bool)GetRowFlags(Sys.lParam, 8) == true) {
@@ -213,7 +214,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
           else {
             cnFirmRefID.Number = Var.Statics.gnFirmRefID;
           }
-          if ((bool)Int.SqlFind(sMaxString, ref bOk) && (bool)bOk == true) {
+          if ((bool)Basis.Int.SqlFind(sMaxString, ref bOk) && (bool)bOk == true) {
             if (!nMaxRefID) {
               nMaxRefID = 1;
             }
@@ -221,7 +222,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
           }
           else {
             SetFocusCell(Sys.lParam, csName, 0, -1);
-            e.Return = Int.MessageCancel(Int.NLSTranslate("Es kann keine Nummer für die Schablone ermittelt werden."));
+            e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es kann keine Nummer für die Schablone ermittelt werden."));
             return;
           }
         }
@@ -281,7 +282,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
     private void tblVPlanSchablone_OnUMSG_Destroy(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       Sal.SendClassMessage(16394, Sys.wParam, Sys.lParam);
-      Var.Statics.CiFenster.Destroy(8);
+      General.Var.Statics.CiFenster.Destroy(8);
     }
 
     private void cnNr_WindowActions(object sender, WindowActionsEventArgs e) {
@@ -302,7 +303,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
     private void cnNr_OnPM_Sql(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       if (Sys.wParam != 4) {
-        Int.SqlBuild(Sys.wParam, (SalWindowHandle)cnNr, "si_schab_refid");
+        Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)cnNr, "si_schab_refid");
       }
     }
 
@@ -315,7 +316,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
     private void cnUnterNr_OnPM_Sql(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       if (Sys.wParam == 1 || (Sys.wParam == 2 && Var.Statics.gbOhneFibu == 2)) {
-        Int.SqlBuild(Sys.wParam, (SalWindowHandle)cnFirmRefID, "i_firm_refid");
+        Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)cnFirmRefID, "i_firm_refid");
       }
     }
 
@@ -327,7 +328,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void csName_OnPM_Sql(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
-      Int.SqlBuild(Sys.wParam, (SalWindowHandle)csName, "c_name");
+      Basis.Int.SqlBuild(Sys.wParam, (SalWindowHandle)csName, "c_name");
     }
 
     private void cnZusatz_WindowActions(object sender, WindowActionsEventArgs e) {

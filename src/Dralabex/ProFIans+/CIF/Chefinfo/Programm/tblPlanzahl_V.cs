@@ -28,7 +28,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
             if (X.StrPrepareButtonTextToCompare(X.GlobalWindowTextX(pbEsc)) == X.StrPrepareButtonTextToCompare(X.NLSTranslate((SalString)"abbr&echen")))
             {
-                if (X.MessageAsk(X.NLSTranslate((SalString)"Möchten Sie die bearbeiteten Zeilen verwerfen?"), 4) == (int)MessageButtons.IDNO)
+                if (X.MessageAsk(X.NLSTranslate((SalString)"Möchten Sie die bearbeiteten Zeilen verwerfen?"), 4) == Sys.IDNO)
                 {
                     e.Return = false; return;
                 }

@@ -9,6 +9,8 @@ using Pelsaria.PelsaLin.General;
 using Pelsaria.PelsaLin.Basis;
 using Int = Pelsaria.PelsaLin.Basis.Int;
 using Var = Pelsaria.PelsaLin.Basis.Var;
+using Attributes = Pelsaria.PelsaLin.Basis.Attributes;
+using Helper = Pelsaria.PelsaLin.Basis.Helper;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
@@ -420,13 +422,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
           this.mrtDataUeber2.Clear();
           rowUeber2 = mrtDataUeber2.NewRow();
         }
-        lnKw = Int.DateKalenderwoche(RSZeitAus.dtVon);
+        lnKw = Basis.Int.DateKalenderwoche(RSZeitAus.dtVon);
         lnJahr = RSZeitAus.dtVon.Year();
         ldMaxDatum = General.Int.DateFromANSIInteger(RSZeitAus.naWert[1]);
         if (RSZeitAus.nAusgabeArt != 4 && alsMRT)
         {
-          RSFibu.sAuswahl = Int.NLSStrReplaceX(Int.NLSTranslate("Plangrenze: ##1"), i_dPlanGrenze.ToString(Var.Statics.gsDateFormat));
-          RSFibu.sTitel = Int.NLSTranslate("Liquiditätsreport");
+          RSFibu.sAuswahl = Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Plangrenze: ##1"), i_dPlanGrenze.ToString(Var.Statics.gsDateFormat));
+          RSFibu.sTitel = Basis.Int.NLSTranslate("Liquiditätsreport");
         }
         ldFrom = RSZeitAus.dtVon;
         ldTo = RSZeitAus.dtVon;
@@ -447,20 +449,20 @@ namespace Pelsaria.PelsaLin.Chefinfo
               {
                 if (lnMonat == 1)
                 {
-                  rowUeber1[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift1.Ueberschrift01)] = Int.NLSTranslate("Monat der letzten Aktualisierung");
+                  rowUeber1[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift1.Ueberschrift01)] = Basis.Int.NLSTranslate("Monat der letzten Aktualisierung");
                 }
                 else
                 {
-                  rowUeber1[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift1.Ueberschrift01)] = Int.NLSTranslate("KW der letzten Aktualisierung");
+                  rowUeber1[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift1.Ueberschrift01)] = Basis.Int.NLSTranslate("KW der letzten Aktualisierung");
                 }
-                rowUeber2[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift2.Ueberschrift01)] = Int.NLSTranslate("incl. überfälliger OPs");
+                rowUeber2[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift2.Ueberschrift01)] = Basis.Int.NLSTranslate("incl. überfälliger OPs");
               }
             }
             else if (lnI == 10 && MitExtraSpalte)
             {
               if (alsMRT)
               {
-                rowUeber1[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift1.Ueberschrift01)] = Int.NLSTranslate("fällig vor");
+                rowUeber1[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift1.Ueberschrift01)] = Basis.Int.NLSTranslate("fällig vor");
                 rowUeber2[Helper.EnumHelper.GetReportColumnName(MRTUeberschrift2.Ueberschrift01)] = ldFrom.ToString(Var.Statics.gsDateFormat);
               }
             }
@@ -472,7 +474,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
               }
               else
               {
-                rowUeber1[Helper.EnumHelper.GetReportColumnName((MRTUeberschrift1)(i_nSpaltenAnzeigen.ToInt32() - 1))] = Int.NLSTranslate("Kalenderwoche ##1", lnKw);
+                rowUeber1[Helper.EnumHelper.GetReportColumnName((MRTUeberschrift1)(i_nSpaltenAnzeigen.ToInt32() - 1))] = Basis.Int.NLSTranslate("Kalenderwoche ##1", lnKw);
               }
               rowUeber2[Helper.EnumHelper.GetReportColumnName((MRTUeberschrift2)(i_nSpaltenAnzeigen.ToInt32() - 1))] = ldFrom.ToString("dd.MM.") + " - " + ldTo.ToString(Var.Statics.gsDateFormat);
             }
@@ -483,16 +485,16 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
               if (lnMonat == 1)
               {
-                lsBezeichnung = Int.NLSTranslate("Monat der letzten Aktualisierung\r\n incl. überfälliger OPs");
+                lsBezeichnung = Basis.Int.NLSTranslate("Monat der letzten Aktualisierung\r\n incl. überfälliger OPs");
               }
               else
               {
-                lsBezeichnung = Int.NLSTranslate("KW der letzten Aktualisierung\r\n incl. überfälliger OPs");
+                lsBezeichnung = Basis.Int.NLSTranslate("KW der letzten Aktualisierung\r\n incl. überfälliger OPs");
               }
             }
             else if (lnI == 10 && MitExtraSpalte)
             {
-              lsBezeichnung = Int.NLSTranslate("fällig vor");
+              lsBezeichnung = Basis.Int.NLSTranslate("fällig vor");
               lsBezeichnung = lsBezeichnung + "\r\n" + ldFrom.ToString(Var.Statics.gsDateFormat);
             }
             else
@@ -503,7 +505,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
               }
               else
               {
-                lsBezeichnung = Int.NLSTranslate("Kalenderwoche ##1", lnKw);
+                lsBezeichnung = Basis.Int.NLSTranslate("Kalenderwoche ##1", lnKw);
               }
               lsBezeichnung = lsBezeichnung + "\r\n" + ldFrom.ToString("dd.MM.") + " - " + ldTo.ToString(Var.Statics.gsDateFormat);
             }
@@ -525,8 +527,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
           lnKw++;
           if ((bool)lnMonat)
           {
-            ldFrom = Int.DateNextMonth(ldFrom);
-            ldTo = Int.DateMonthEnd(ldFrom);
+            ldFrom = Basis.Int.DateNextMonth(ldFrom);
+            ldTo = Basis.Int.DateMonthEnd(ldFrom);
           }
           else
           {
@@ -538,7 +540,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             ldTo += 7;
             if (ldTo.Year() > lnJahr)
             {
-              lnKw = Int.DateKalenderwoche(ldFrom);
+              lnKw = Basis.Int.DateKalenderwoche(ldFrom);
               lnJahr = ldFrom.Year();
             }
             if (!ldMaxDatum.IsNull() && ldTo >= ldMaxDatum)
@@ -550,7 +552,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
           {
             lnMonat = 1;
             ldFrom = ldFrom.MonthBegin();
-            ldTo = Int.DateMonthEnd(ldFrom);
+            ldTo = Basis.Int.DateMonthEnd(ldFrom);
           }
           if (!RSZeitAus.dtBis.IsNull())
           {
@@ -572,8 +574,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
         if (MitExtraSpalte)
           i_nSpaltenAnzeigen--;
 
-        if (i_nSpaltenAnzeigen > MAX_SPALTEN_ANZAHL)
-          i_nSpaltenAnzeigen = MAX_SPALTEN_ANZAHL;
+        if (i_nSpaltenAnzeigen > MAX_SPALTEN_ANZAHL - ExtraColumnOffset)
+          i_nSpaltenAnzeigen = MAX_SPALTEN_ANZAHL - ExtraColumnOffset;
 
         return 1;
       }
@@ -597,19 +599,19 @@ namespace Pelsaria.PelsaLin.Chefinfo
         i_GesamtSummeExtraSpalte = SalNumber.Null;
         if (BankBestandVorhanden() == 0)
         {
-          Int.MessageInfo(Int.NLSTranslate("Achtung: In Ihrem definierten Zeilenaufbau ist keine Zeile mit dem Bankbestand angegeben."));
+          Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Achtung: In Ihrem definierten Zeilenaufbau ist keine Zeile mit dem Bankbestand angegeben."));
         }
         ClearFreieLiquidität();
         if (RSZeitAus.nAusgabeArt != 4)
         {
-          lsZahlungenGesamt = Int.StrFormatBetweenX(Int.NLSTranslate("Auswertung"), RSZeitAus.dtVon.ToString(Var.Statics.gsDateFormat), RSZeitAus.dtBis.ToString(Var.Statics.gsDateFormat), false);
+          lsZahlungenGesamt = Basis.Int.StrFormatBetweenX(Basis.Int.NLSTranslate("Auswertung"), RSZeitAus.dtVon.ToString(Var.Statics.gsDateFormat), RSZeitAus.dtBis.ToString(Var.Statics.gsDateFormat), false);
           if ((bool)RSZeitAus.naWert[1])
           {
-            lsZahlungenGesamt = lsZahlungenGesamt + ", " + Int.NLSStrReplaceX(Int.NLSTranslate(" monatsweise ab ##1"), General.Int.DateFromANSIInteger(RSZeitAus.naWert[1]).ToString(Var.Statics.gsDateFormat));
+            lsZahlungenGesamt = lsZahlungenGesamt + ", " + Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate(" monatsweise ab ##1"), General.Int.DateFromANSIInteger(RSZeitAus.naWert[1]).ToString(Var.Statics.gsDateFormat));
           }
           if ((bool)RSZeitAus.naWert[2])
           {
-            lsZahlungenGesamt = lsZahlungenGesamt + "\r\n" + Int.NLSStrReplaceX(Int.NLSTranslate("Datenbestand zuletzt aktualisiert am ##1"), General.Int.DateFromANSIInteger(RSZeitAus.naWert[2]).ToString(Var.Statics.gsDateFormat));
+            lsZahlungenGesamt = lsZahlungenGesamt + "\r\n" + Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Datenbestand zuletzt aktualisiert am ##1"), General.Int.DateFromANSIInteger(RSZeitAus.naWert[2]).ToString(Var.Statics.gsDateFormat));
           }
           if (alsMRT)
           {
@@ -722,8 +724,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
             && summeUeberfälligerForderungen == SalNumber.Null)
           {
             lsSql = "" +
-              "\r\nAND \ti_aufbauzeile_id = " + Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
-              "AND \td_netto_faellig < " + Int.SqlFormatDate(ldFaellig);
+              "\r\nAND \ti_aufbauzeile_id = " + Basis.Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
+              "AND \td_netto_faellig < " + Basis.Int.SqlFormatDate(ldFaellig);
           }
           else if (lp_ZeilenAufbau.i_nGueltigkeit == (SalNumber)CI_LIQUI_ZeilenGültigkeit.nurPlan)
           {
@@ -738,9 +740,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 ldBis = ldFaellig;
               }
               lsSql = "" +
-                "\r\nAND \ti_aufbauzeile_id = " + Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
-                "AND \td_netto_faellig >= " + Int.SqlFormatDate(ldBis) + "\r\n" +
-                "AND \td_netto_faellig <= " + Int.SqlFormatDate(ldVon);
+                "\r\nAND \ti_aufbauzeile_id = " + Basis.Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
+                "AND \td_netto_faellig >= " + Basis.Int.SqlFormatDate(ldBis) + "\r\n" +
+                "AND \td_netto_faellig <= " + Basis.Int.SqlFormatDate(ldVon);
             }
             else
             {
@@ -768,15 +770,15 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 lp_ZeilenAufbau.i_Element.i_nTyp == (SalNumber)CI_LIQUI_ElementenTyp.Darlehen))
               {
                 lsSql = "" +
-                  "\r\nAND \ti_aufbauzeile_id = " + Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
-                  "AND \td_netto_faellig <= " + Int.SqlFormatDate(ldBis);
+                  "\r\nAND \ti_aufbauzeile_id = " + Basis.Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
+                  "AND \td_netto_faellig <= " + Basis.Int.SqlFormatDate(ldBis);
               }
               else
               {
                 lsSql = "" +
-                  "\r\nAND \ti_aufbauzeile_id = " + Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
-                  "AND \td_netto_faellig >= " + Int.SqlFormatDate(ldFaellig) + "\r\n" +
-                  "AND \td_netto_faellig <= " + Int.SqlFormatDate(ldBis);
+                  "\r\nAND \ti_aufbauzeile_id = " + Basis.Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
+                  "AND \td_netto_faellig >= " + Basis.Int.SqlFormatDate(ldFaellig) + "\r\n" +
+                  "AND \td_netto_faellig <= " + Basis.Int.SqlFormatDate(ldBis);
               }
             }
           }
@@ -788,15 +790,15 @@ namespace Pelsaria.PelsaLin.Chefinfo
             )
           {
             lsSql = "" +
-              "\r\nAND \ti_aufbauzeile_id = " + Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
-              "AND \td_netto_faellig <= " + Int.SqlFormatDate(ldVon);
+              "\r\nAND \ti_aufbauzeile_id = " + Basis.Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
+              "AND \td_netto_faellig <= " + Basis.Int.SqlFormatDate(ldVon);
           }
           else
           {
             lsSql = "" +
-              "\r\nAND \ti_aufbauzeile_id = " + Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
-              "AND \td_netto_faellig >= " + Int.SqlFormatDate(ldFaellig) + "\r\n" +
-              "AND \td_netto_faellig <= " + Int.SqlFormatDate(ldVon);
+              "\r\nAND \ti_aufbauzeile_id = " + Basis.Int.SqlFormatInteger(lp_ZeilenAufbau.i_nZeilenRefID) + "\r\n" +
+              "AND \td_netto_faellig >= " + Basis.Int.SqlFormatDate(ldFaellig) + "\r\n" +
+              "AND \td_netto_faellig <= " + Basis.Int.SqlFormatDate(ldVon);
           }
           if ((bool)lsSql && (bool)i_Zahlung.Get(SalNumber.Null, lsSql))
           {
@@ -856,8 +858,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
             }
             if ((bool)lnMonat)
             {
-              ldFaellig = Int.DateNextMonth(ldFaellig);
-              ldVon = Int.DateMonthEnd(ldFaellig);
+              ldFaellig = Basis.Int.DateNextMonth(ldFaellig);
+              ldVon = Basis.Int.DateMonthEnd(ldFaellig);
             }
             else
             {
@@ -876,7 +878,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
               lnMonat = 1;
               ldFaellig = ldFaellig.MonthBegin();
-              ldVon = Int.DateMonthEnd(ldFaellig);
+              ldVon = Basis.Int.DateMonthEnd(ldFaellig);
             }
             lnI += 1;
           }
@@ -902,8 +904,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
         i_nZeilenAufbauIndex += 1;
         i_ReportDaten[i_nZeilenAufbauIndex].i_nArt = 2;
         i_ReportDaten[i_nZeilenAufbauIndex].i_nEbene = 1;
-        i_ReportDaten[i_nZeilenAufbauIndex].i_nKonto = 2;
-        i_ReportDaten[i_nZeilenAufbauIndex].i_sBezeichnung = Int.NLSTranslate("Liquidität");
+        i_ReportDaten[i_nZeilenAufbauIndex].i_nKonto = 0;
+        i_ReportDaten[i_nZeilenAufbauIndex].i_sBezeichnung = Basis.Int.NLSTranslate("Liquidität");
 
         SetSummenZeile(i_anFreieLiquidität);
 
@@ -925,11 +927,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
             i_ReportDaten[i_nBankBestandIndex].i_asBetrag[lnI] = i_anBankBestand[lnI].ToString(Var.Statics.gsDecimalFormat);
             if (i_SummenZeileMitBankBestand != SalNumber.Null)
             {
-              i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI] = (i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI].ToNumber() + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
+              i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI] = (General.Int.CifBetragX(i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI]) + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
             }
             if (i_nZeilenAufbauIndex != SalNumber.Null)
             {
-              i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI] = (i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI].ToNumber() + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
+              i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI] = (General.Int.CifBetragX(i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI]) + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
             }
           }
         }
@@ -945,7 +947,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
           {
             if (i_hWndTabelle.InsertRow(2147423632) == 2147423633)
             {
-              return Int.MessageCancel(Int.NLSTranslate("Es kann keine Zeile in die Tabelle eingetragen werden."));
+              return Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es kann keine Zeile in die Tabelle eingetragen werden."));
             }
             ((clsColSpr)i_hWndTabelle.FindControl("cnArt")).Number = i_ReportDaten[lnI].i_nArt;
             ((clsColSpr)i_hWndTabelle.FindControl("cnEbene")).Number = i_ReportDaten[lnI].i_nEbene;
@@ -966,7 +968,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             {
               if (!i_hWndTabelle.SetColumnText(lnK + 5 + 1 + ExtraColumnOffset, i_ReportDaten[lnI].i_asBetrag[lnK]))
               {
-                return Int.MessageCancel(Int.NLSTranslate("Der Betrag kann nicht in die Spalte eingetragen werden."));
+                return Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Der Betrag kann nicht in die Spalte eingetragen werden."));
               }
             }
           }
@@ -1134,19 +1136,15 @@ namespace Pelsaria.PelsaLin.Chefinfo
       mrtData.zeitraum = RSFibu.sZeitraum;
       mrtData.auswahl = RSFibu.sAuswahl;
       mrtData.dms = RSZeitAus.DMS;
-      mrtData.mrtAktionList.Add(new MrtAktion("dBezeichnung", "321" + "," + "{Liquiditaet.ElementID}", Int.NLSTranslate("Zahlungen öffnen")));
+      mrtData.mrtAktionList.Add(new MrtAktion("dBezeichnung", "321" + "," + "{Liquiditaet.ElementID}", Basis.Int.NLSTranslate("Zahlungen öffnen")));
 
       int count = 1;
-      while (count <= i_nSpaltenAnzeigen)
+      while (count <= i_nSpaltenAnzeigen + ExtraColumnOffset)
       {
         var s = string.Format("{0:D2}", count); //Format result is D2 so e.g. 01, 02 ... 10, 11
         mrtData.mrtAktionList.Add(new MrtAktion("dWert" + s,
           "321" + "," + "{Liquiditaet.ElementID}" + "~" + "{Ueberschrift2.Ueberschrift" + s + "}",
-          Int.NLSTranslate("Zahlungen öffnen")));
-        ++count;
-      }
-      if (MitExtraSpalte)
-      {
+          Basis.Int.NLSTranslate("Zahlungen öffnen")));
         ++count;
       }
       while (count <= MAX_SPALTEN_ANZAHL)
@@ -1177,7 +1175,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
     {
       e.Handled = true;
 
-      base.RSZeitAus.sTitel = Int.NLSTranslate("Liquidität");
+      base.RSZeitAus.sTitel = Basis.Int.NLSTranslate("Liquidität");
       if (alsMRT)
       {
         RSZeitAus.sFile = "ci_liqui.mrt";
@@ -1196,11 +1194,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
         Sal.WaitCursor(true);
         if (RSZeitAus.dtVon.Month() + General.Var.Statics.gLiEinstellung.i_nPlanGrenze > 12)
         {
-          i_dPlanGrenze = new SalDateTime(RSZeitAus.dtVon.Year() + 1, RSZeitAus.dtVon.Month() + General.Var.Statics.gLiEinstellung.i_nPlanGrenze - 12, RSZeitAus.dtVon.Day(), 0, 0, 0).MonthBegin();
+          i_dPlanGrenze = new SalDateTime(RSZeitAus.dtVon.Year() + 1, RSZeitAus.dtVon.Month() + General.Var.Statics.gLiEinstellung.i_nPlanGrenze - 12, 1, 0, 0, 0).MonthBegin();
         }
         else
         {
-          i_dPlanGrenze = new SalDateTime(RSZeitAus.dtVon.Year(), RSZeitAus.dtVon.Month() + General.Var.Statics.gLiEinstellung.i_nPlanGrenze, RSZeitAus.dtVon.Day(), 0, 0, 0).MonthBegin();
+          i_dPlanGrenze = new SalDateTime(RSZeitAus.dtVon.Year(), RSZeitAus.dtVon.Month() + General.Var.Statics.gLiEinstellung.i_nPlanGrenze, 1, 0, 0, 0).MonthBegin();
         }
         if (RSZeitAus.nAusgabeArt != 4)
         {

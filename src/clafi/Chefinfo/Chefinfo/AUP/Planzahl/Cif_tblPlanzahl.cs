@@ -21,7 +21,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     cbPeriodeKurz_OnSAM_Click(sender, e);
                     break;
 
@@ -32,7 +32,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbEinlesen_OnSAM_Click(sender, e);
                     break;
 
@@ -43,10 +43,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Create:
+                case Sys.SAM_Create:
                     pbOk_OnSAM_Create(sender, e);
                     break;
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbOk_OnSAM_Click(sender, e);
                     break;
 
@@ -57,10 +57,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Create:
+                case Sys.SAM_Create:
                     pbDrucken_OnSAM_Create(sender, e);
                     break;
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbDrucken_OnSAM_Click(sender, e);
                     break;
 
@@ -71,10 +71,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Create:
+                case Sys.SAM_Create:
                     pbArchiv_OnSAM_Create(sender, e);
                     break;
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbArchiv_OnSAM_Click(sender, e);
                     break;
 
@@ -85,7 +85,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbEsc_OnSAM_Click(sender, e);
                     break;
 
@@ -100,7 +100,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     cbCalcSum_OnSAM_Click(sender, e);
                     break;
 
@@ -111,11 +111,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbSumme_OnSAM_Click(sender, e);
                     break;
 
-                case ACTM.SAM_DoubleClick:
+                case Sys.SAM_DoubleClick:
                     pbSumme_OnSAM_DoubleClick(sender, e);
                     break;
 
@@ -126,7 +126,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case ACTM.SAM_Click:
+                case Sys.SAM_Click:
                     pbF12_OnSAM_Click(sender, e);
                     break;
 
@@ -295,7 +295,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 
             //Parent
-            Sal.SendClassMessage((SalNumber)ACTM.SAM_Create, Sys.wParam, Sys.lParam);
+            Sal.SendClassMessage((SalNumber)Sys.SAM_Create, Sys.wParam, Sys.lParam);
 
 
 
@@ -344,16 +344,16 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
 
 
-            if (Int.StrPrepareButtonTextToCompare(Int.GlobalWindowTextX(pbEsc)) == Int.StrPrepareButtonTextToCompare(Int.NLSTranslate((SalString)"schli&eßen")))
+            if (Basis.Int.StrPrepareButtonTextToCompare(Basis.Int.GlobalWindowTextX(pbEsc)) == Basis.Int.StrPrepareButtonTextToCompare(Basis.Int.NLSTranslate((SalString)"schli&eßen")))
             {
                 //'Abbruch oder Ok mit keine Änderung' -->Beenden
-                Sal.SendClassMessage((SalNumber)ACTM.SAM_Click, Sys.wParam, Sys.lParam);
+                Sal.SendClassMessage((SalNumber)Sys.SAM_Click, Sys.wParam, Sys.lParam);
             }
             else
             {
                 //'Abbruch mit Änderung' --> 1. setzt Flag auf keine Änderung
                 //                           2. löst erneut Esc aus, dann aber 'Abbruch oder Ok mit keine Änderung'
-                pbEinlesen.PostMessage((SalNumber)ACTM.SAM_Click, (SalNumber)0, (SalNumber)0);
+                pbEinlesen.PostMessage((SalNumber)Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
             }
 #pragma warning disable 0253
         }
@@ -375,9 +375,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
 
             //Abfrage auf Button-Text --> notwendig bei Umschaltung in Parent (tblBasis_Edit)
-            if (Int.StrPrepareButtonTextToCompare(Int.GlobalWindowTextX(pbEsc)) == Int.StrPrepareButtonTextToCompare(Int.NLSTranslate((SalString)"schli&eßen")))
+            if (Basis.Int.StrPrepareButtonTextToCompare(Basis.Int.GlobalWindowTextX(pbEsc)) == Basis.Int.StrPrepareButtonTextToCompare(Basis.Int.NLSTranslate((SalString)"schli&eßen")))
             {
-                pbEsc.SetText(Int.NLSTranslate((SalString)"abbr&echen"));
+                pbEsc.SetText(Basis.Int.NLSTranslate((SalString)"abbr&echen"));
                 pbDrucken.DisableWindow();
                 pbArchiv.DisableWindow();
             }
@@ -400,13 +400,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
             if (this.cbCalcSum.Checked)
             {
 
-                this.pbSumme.SendMessage((SalNumber)ACTM.SAM_Click, (SalNumber)0, (SalNumber)0);
+                this.pbSumme.SendMessage((SalNumber)Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
             }
             else
             {
 
 
-                this.pbSumme.SendMessage((SalNumber)ACTM.SAM_DoubleClick, (SalNumber)0, (SalNumber)0);
+                this.pbSumme.SendMessage((SalNumber)Sys.SAM_DoubleClick, (SalNumber)0, (SalNumber)0);
             }
 #pragma warning disable 0253
 
@@ -445,7 +445,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 
             //Texte
-            this.csText.Text = Int.NLSTranslate((SalString)"Summen") + ":";
+            this.csText.Text = Basis.Int.NLSTranslate((SalString)"Summen") + ":";
             this.cnEig1.Number = base.ColumnSum(this.cnEig1.GetColumnID(), (SalNumber)0, (SalNumber)128);
             this.cnEig2.Number = base.ColumnSum(this.cnEig2.GetColumnID(), (SalNumber)0, (SalNumber)128);
             this.cnEig3.Number = base.ColumnSum(this.cnEig3.GetColumnID(), (SalNumber)0, (SalNumber)128);
@@ -527,7 +527,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
 
             e.Handled = true;
-            Sal.SendClassMessage((SalNumber)ACTM.SAM_Click, (SalNumber)0, (SalNumber)0);
+            Sal.SendClassMessage((SalNumber)Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
             this.SetzeMonatsspalten();
 #pragma warning disable 0253
 

@@ -1,0 +1,127 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.Basis
+{
+	/// <summary>
+	/// Dialog box of the Basis module: a frame with the action text, an OK and an Esc button in the client area.
+	/// It sends itself UMSG_Create after SAM_Create and UMSG_Destroy at SAM_Destroy. OK ends the dialog with 1
+	/// unless the subclass handles its click; Esc closes it (the dialog returns 0).
+	/// </summary>
+	public class clsGlobalDialog : SalForm
+	{
+		private const int UMSG_Create = 16393;
+		private const int UMSG_Destroy = 16394;
+
+		public clsGlobalToolBar ToolBar;
+		public clsGlobalClientArea ClientArea;
+		public clsGlobalStatusBar StatusBar;
+		public clsGlobalFrame frame1;
+		public clsGlobalAktion dfsAktion;
+		public clsGlobalPushbutton pbOk;
+		public clsGlobalPbFrmEsc pbEsc;
+
+		public clsGlobalDialog()
+		{
+			SuspendLayout();
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			MaximizeBox = false;
+			MinimizeBox = false;
+			ShowInTaskbar = false;
+			ClientArea = new clsGlobalClientArea();
+			ClientArea.Name = "ClientArea";
+			ClientArea.AutoScroll = false;
+			ToolBar = new clsGlobalToolBar();
+			ToolBar.Name = "ToolBar";
+			ToolBar.Create = false;
+			StatusBar = new clsGlobalStatusBar();
+			StatusBar.Name = "StatusBar";
+			StatusBar.Create = false;
+			frame1 = new clsGlobalFrame();
+			frame1.Name = "frame1";
+			frame1.Location = new Point(10, 10);
+			frame1.Size = new Size(400, 200);
+			dfsAktion = new clsGlobalAktion();
+			dfsAktion.Name = "dfsAktion";
+			dfsAktion.Location = new Point(10, 8);
+			dfsAktion.Size = new Size(380, 33);
+			frame1.Controls.Add(dfsAktion);
+			pbOk = new clsGlobalPushbutton();
+			pbOk.Name = "pbOk";
+			pbOk.Text = Int.NLSTranslate("&OK");
+			pbOk.Size = new Size(80, 25);
+			pbOk.Location = new Point(240, 220);
+			pbEsc = new clsGlobalPbFrmEsc();
+			pbEsc.Name = "pbEsc";
+			pbEsc.Text = Int.NLSTranslate("&abbrechen");
+			pbEsc.Size = new Size(80, 25);
+			pbEsc.Location = new Point(330, 220);
+			ClientArea.Controls.Add(frame1);
+			ClientArea.Controls.Add(pbOk);
+			ClientArea.Controls.Add(pbEsc);
+			ClientArea.Size = new Size(420, 255);
+			Controls.Add(ClientArea);
+			Controls.Add(ToolBar);
+			Controls.Add(StatusBar);
+			AcceptButton = pbOk;
+			CancelButton = pbEsc;
+			ResumeLayout(false);
+			WindowActions += clsGlobalDialog_WindowActions;
+			pbOk.WindowActions += clsGlobalDialog_pbOk_WindowActions;
+		}
+
+		/// <summary>SalCenterWindow: puts the dialog in the middle of its owner (or of the screen).</summary>
+		public SalBoolean CenterWindow()
+		{
+			Rectangle über = Owner != null ? Owner.Bounds : Screen.FromControl(this).WorkingArea;
+			Location = new Point(über.Left + Math.Max(0, (über.Width - Width) / 2), über.Top + Math.Max(0, (über.Height - Height) / 2));
+			return true;
+		}
+
+		/// <summary>SalIsWindowVisible: is the dialog shown?</summary>
+		public SalBoolean IsVisible()
+		{
+			return Visible;
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			Int.FitClientArea(this, ToolBar, ClientArea, StatusBar);
+			base.OnLoad(e);
+		}
+
+		private void clsGlobalDialog_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			switch (e.ActionType)
+			{
+				case Sys.SAM_Create:
+					e.Handled = true;
+					SendMessage(UMSG_Create, Sys.wParam, Sys.lParam);
+					SendMessageToChildren(Int.PM_Mußfeld, 0, 0);
+					break;
+				case Sys.SAM_Destroy:
+					e.Handled = true;
+					SendMessage(UMSG_Destroy, Sys.wParam, Sys.lParam);
+					break;
+				case UMSG_Create:
+				case UMSG_Destroy:
+					e.Handled = true;
+					break;
+			}
+		}
+
+		private void clsGlobalDialog_pbOk_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			switch (e.ActionType)
+			{
+				case Sys.SAM_Click:
+					e.Handled = true;
+					EndDialog(1);
+					break;
+			}
+		}
+	}
+}

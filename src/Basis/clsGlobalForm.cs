@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.Basis
+{
+	/// <summary>
+	/// Form window of the Basis module: tool bar, client area and status bar. It sends itself UMSG_Create after
+	/// SAM_Create and UMSG_Destroy at SAM_Destroy, so that the subclasses set themselves up there.
+	/// </summary>
+	public class clsGlobalForm : SalForm
+	{
+		protected const int UMSG_Create = 16393;
+		protected const int UMSG_Destroy = 16394;
+
+		public clsGlobalToolBar ToolBar;
+		public clsGlobalClientArea ClientArea;
+		public clsGlobalStatusBar StatusBar;
+
+		public clsGlobalForm()
+		{
+			SuspendLayout();
+			ClientArea = new clsGlobalClientArea();
+			ClientArea.Name = "ClientArea";
+			ToolBar = new clsGlobalToolBar();
+			ToolBar.Name = "ToolBar";
+			StatusBar = new clsGlobalStatusBar();
+			StatusBar.Name = "StatusBar";
+			Controls.Add(ClientArea);
+			Controls.Add(ToolBar);
+			Controls.Add(StatusBar);
+			ResumeLayout(false);
+			WindowActions += clsGlobalForm_WindowActions;
+		}
+
+		/// <summary>Creates a child table window of the given class on the form (the caller places it).</summary>
+		public Control CreateTableWindow(Type tableType)
+		{
+			return (Control)Activator.CreateInstance(tableType);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			Int.FitClientArea(this, ToolBar, ClientArea, StatusBar);
+			base.OnLoad(e);
+		}
+
+		private void clsGlobalForm_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			switch (e.ActionType)
+			{
+				case Sys.SAM_Create:
+					e.Handled = true;
+					SendMessage(UMSG_Create, Sys.wParam, Sys.lParam);
+					SendMessageToChildren(Int.PM_Mußfeld, 0, 0);
+					break;
+				case Sys.SAM_Destroy:
+					e.Handled = true;
+					SendMessage(UMSG_Destroy, Sys.wParam, Sys.lParam);
+					break;
+				case UMSG_Create:
+				case UMSG_Destroy:
+					e.Handled = true;
+					break;
+			}
+		}
+	}
+}

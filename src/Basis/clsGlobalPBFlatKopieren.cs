@@ -1,0 +1,14 @@
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.Basis
+{
+	/// <summary>Flat tool bar button "Kopieren".</summary>
+	public class clsGlobalPBFlatKopieren : clsGlobalPBFlat
+	{
+		public clsGlobalPBFlatKopieren()
+		{
+			ImageName = "copy.png";
+			Init(Int.NLSTranslate("Kopieren"), Int.NLSTranslate("Kopiert den ausgewählten Eintrag."));
+		}
+	}
+}

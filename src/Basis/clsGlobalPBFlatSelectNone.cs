@@ -1,0 +1,14 @@
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.Basis
+{
+	/// <summary>Flat tool bar button "Keine".</summary>
+	public class clsGlobalPBFlatSelectNone : clsGlobalPBFlat
+	{
+		public clsGlobalPBFlatSelectNone()
+		{
+			ImageName = "table.png";
+			Init(Int.NLSTranslate("Keine"), Int.NLSTranslate("Hebt die Selektion auf."));
+		}
+	}
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Sql;
+
+namespace Pelsaria.PelsaLin.Basis
+{
+	/// <summary>
+	/// The Buchungskreise (gListBuchungskreisAll, table fibu_buchungskreis) or Auswertungskreise (gListAuswertungskreis,
+	/// table fibu_auswertungskreis) of the open firm, read by GlobalStartup. Circle 0 is the standard circle.
+	/// </summary>
+	public class fcGlobal_KreisListe
+	{
+		private readonly string tabelle;
+		private readonly string spalte;
+		private readonly List<fcGlobal_Kreis> kreise = new List<fcGlobal_Kreis>();
+
+		private sealed class LadenLocals
+		{
+			public SalNumber nRefID = 0;
+			public SalString sName = "";
+			public SalNumber nFetch = 0;
+		}
+
+		public fcGlobal_KreisListe(string tabelle, string spalte)
+		{
+			this.tabelle = tabelle;
+			this.spalte = spalte;
+		}
+
+		/// <summary>Reads the circles of the open firm through <paramref name="hSql"/>.</summary>
+		internal SalBoolean Laden(SalSqlHandle hSql)
+		{
+			kreise.Clear();
+			LadenLocals l = new LadenLocals();
+			using (new SqlContext(l))
+			{
+				if (!hSql.PrepareAndExecute(
+					"SELECT " + spalte + ", c_name\r\n" +
+					"FROM " + tabelle + "\r\n" +
+					"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + "\r\n" +
+					"ORDER BY " + spalte + "\r\n" +
+					"INTO :nRefID, :sName"))
+					return false;
+				while (hSql.FetchNext(ref l.nFetch))
+					kreise.Add(new fcGlobal_Kreis { nRefID = l.nRefID, sName = l.sName });
+				return l.nFetch == Sys.FETCH_EOF;
+			}
+		}
+
+		/// <summary>TRUE when the firm has no circle but the standard circle 0.</summary>
+		public SalBoolean NurStandardBuchungskreis()
+		{
+			foreach (fcGlobal_Kreis k in kreise)
+				if (k.nRefID != 0)
+					return false;
+			return true;
+		}
+
+		/// <summary>The circle with number <paramref name="nRefID"/>; an entry with Null number when there is none.</summary>
+		public fcGlobal_Kreis GetItemByRefID(SalNumber nRefID)
+		{
+			foreach (fcGlobal_Kreis k in kreise)
+				if (k.nRefID == nRefID)
+					return k;
+			return new fcGlobal_Kreis();
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Pelsaria.PelsaLin.Chefinfo
+{
+	/// <summary>SAL's SAM_ messages as tblFDarSpalte names them.</summary>
+	public static class SAM
+	{
+		public const int Create = 8193;
+		public const int Click = 8198;
+		public const int RowValidate = 8221;
+		public const int CreateComplete = 8248;
+	}
+}

@@ -1,0 +1,23 @@
+using Pelsaria.PPJ.Runtime;
+
+namespace Pelsaria.PelsaLin.General.EnumConstants
+{
+	/// <summary>Message numbers and table constants under the names of the liquidity element window.</summary>
+	public static class Constants
+	{
+		public const int SAM_CREATE = Sys.SAM_Create;
+		public const int SAM_ANYEDIT = Sys.SAM_AnyEdit;
+		public const int SAM_CLICK = Sys.SAM_Click;
+		public const int SAM_ROWVALIDATE = Sys.SAM_RowValidate;
+		public const int SAM_FETCHROWDONE = Sys.SAM_FetchRowDone;
+		public const int UMSG_CREATE = 16393;
+		public const int UMSG_DESTROY = 16394;
+		public const int PM_SQL = 16584;
+		public const int PM_POPULATE = 16585;
+		public const int PM_EDIT = 16709;
+		/// <summary>Asks a drop-down column to show the entry of its number column.</summary>
+		public const int PMFI_SETVALUE = 16791;
+		/// <summary>InsertRow: append a new row at the end.</summary>
+		public const int NEW_ROW_APPEND = Sys.TBL_MaxRow;
+	}
+}

@@ -1,0 +1,53 @@
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>
+	/// Column of a plan template (tblVPlanSchablone): the share of month inMonat (a fraction, the twelve add up to 1),
+	/// stored in cif_planschablone.dec_proz_&lt;inMonat&gt;. PM_Validate makes an empty share 0.
+	/// </summary>
+	public class clsCif_cnPlanproz : Basis.clsColSpr
+	{
+		public const int PM_Sql = 16584;
+		public const int PM_Validate = 16685;
+
+		/// <summary>The month (1..12) of the column, set by the window in SAM_Create.</summary>
+		public SalNumber inMonat = 0;
+
+		public clsCif_cnPlanproz()
+		{
+			DataType = DataType.Number;
+			TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			WindowActions += clsCif_cnPlanproz_WindowActions;
+		}
+
+		[System.Diagnostics.DebuggerStepThrough]
+		public static clsCif_cnPlanproz FromHandle(SalWindowHandle handle)
+		{
+			return (clsCif_cnPlanproz)SalWindow.FromHandle(handle, typeof(clsCif_cnPlanproz));
+		}
+
+		private void clsCif_cnPlanproz_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			switch (e.ActionType)
+			{
+				case Sys.SAM_Create:
+					e.Handled = true;
+					SetFormat("0.000000");
+					break;
+				case PM_Sql:
+					e.Handled = true;
+					if (inMonat >= 1 && inMonat <= 12)
+						Basis.Int.SqlBuild(Sys.wParam, this, "dec_proz_" + inMonat.ToString(0));
+					break;
+				case PM_Validate:
+					e.Handled = true;
+					if (IsEmpty())
+						Number = 0;
+					e.Return = true;
+					break;
+			}
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>
+	/// Hidden field of the MDI window that opens an account sheet (Kontoblatt) for a time range: a click (wParam the
+	/// action, lParam the account, 0: all accounts) opens frmFKtoBlatt with ZeitAus. In a report drill-down
+	/// (gnFiDrillDownAktion) the range is the one the drill-down set (gFiDrillDownZeitAus), otherwise the variable
+	/// period. The sheet sends SAM_Close to the field when it is closed.
+	/// </summary>
+	public class clsFi_dfZeitAnzKontoblatt : SalDataField
+	{
+		/// <summary>Time range of the account sheet; nDrilldownMandant: the firm of a consolidated drill-down.</summary>
+		public fcFi_ZeitAus ZeitAus = new fcFi_ZeitAus();
+
+		public clsFi_dfZeitAnzKontoblatt()
+		{
+			Visible = false;
+			TabStop = false;
+			WindowActions += clsFi_dfZeitAnzKontoblatt_WindowActions;
+		}
+
+		private void clsFi_dfZeitAnzKontoblatt_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			switch (e.ActionType)
+			{
+				case Sys.SAM_Click:
+					clsFi_dfZeitAnzKontoblatt_OnSAM_Click(sender, e);
+					break;
+			}
+		}
+
+		private void clsFi_dfZeitAnzKontoblatt_OnSAM_Click(object sender, WindowActionsEventArgs e)
+		{
+			e.Handled = true;
+			Sal.WaitCursor(true);
+			SalNumber mandant = ZeitAus.nDrilldownMandant;
+			fcFi_ZeitAus drilldown = Var.Statics.gFiDrillDownZeitAus;
+			if (Var.Statics.gnFiDrillDownAktion == e.WParam && !drilldown.nKaJahrVon.IsNull)
+			{
+				ZeitAus.SetzePerioden(drilldown.nKaJahrVon, drilldown.nAbsPeriodeVon, drilldown.nKaJahrBis, drilldown.nAbsPeriodeBis);
+			}
+			else
+			{
+				ZeitAus.SetzePerioden(Var.Statics.gnFi_VariabelPerJahrVon, Var.Statics.gnFi_VariabelPerPeriodeVon, Var.Statics.gnFi_VariabelPerJahrBis, Var.Statics.gnFi_VariabelPerPeriodeBis);
+			}
+			ZeitAus.nDrilldownMandant = mandant;
+			frmFKtoBlatt.CreateWindow(FindForm(), e.LParam, e.WParam, this, ZeitAus, 0);
+			Sal.WaitCursor(false);
+		}
+	}
+}

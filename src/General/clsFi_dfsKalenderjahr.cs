@@ -1,0 +1,41 @@
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>
+	/// Input field for a (fiscal) year. Its class SAM_Create puts in the firm's current fiscal year; PM_Mußfeld with
+	/// wParam TRUE marks it as a field that must be filled.
+	/// </summary>
+	public class clsFi_dfsKalenderjahr : Basis.clsGlobalEditNumber
+	{
+		public clsFi_dfsKalenderjahr()
+		{
+			MaxLength = 4;
+			WindowActions += clsFi_dfsKalenderjahr_WindowActions;
+		}
+
+		[System.Diagnostics.DebuggerStepThrough]
+		public static clsFi_dfsKalenderjahr FromHandle(SalWindowHandle handle)
+		{
+			return (clsFi_dfsKalenderjahr)SalWindow.FromHandle(handle, typeof(clsFi_dfsKalenderjahr));
+		}
+
+		private void clsFi_dfsKalenderjahr_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			switch (e.ActionType)
+			{
+				case Sys.SAM_Create:
+					e.Handled = true;
+					SalDateTime dt = Basis.Var.Statics.gdtGeschäftsjahresbeginn.IsNull ? SalDateTime.Current : Basis.Var.Statics.gdtGeschäftsjahresbeginn;
+					Number = Basis.Int.GlobalErmJahr(dt);
+					break;
+				case Basis.Int.PM_Mußfeld:
+					e.Handled = true;
+					Basis.Int.MarkMußfeld(this, e.WParam);
+					e.Return = e.WParam;
+					break;
+			}
+		}
+	}
+}

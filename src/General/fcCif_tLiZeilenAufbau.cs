@@ -1,0 +1,80 @@
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Sql;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>
+	/// Access to the lines of the liquidity line structure (cif_li_zeilenaufbau): Prepare with the statement from its FROM
+	/// on, Execute, then Fetch line by line; each line's element is read into i_Element.
+	/// </summary>
+	public class fcCif_tLiZeilenAufbau
+	{
+		public SalSqlHandle hSql = SalSqlHandle.Null;
+		public SalNumber i_nIndex = 0;
+		public SalNumber i_nZeilenRefID = 0;
+		public SalNumber i_nAufbauID = 0;
+		public SalString i_sText = "";
+		public SalString i_sBeschreibung = "";
+		public SalNumber i_nArt = SalNumber.Null;
+		public SalNumber i_nElementID = SalNumber.Null;
+		public SalBoolean i_bVzUmkehr = false;
+		public SalNumber i_nGueltigkeit = SalNumber.Null;
+		public SalString i_sDatenbereich = "";
+		public SalNumber i_nZahlTag = SalNumber.Null;
+		public SalNumber i_nOptionen = 0;
+		/// <summary>The line's element (cleared for lines without one).</summary>
+		public fcCif_tLiElement i_Element = new fcCif_tLiElement();
+
+		private const string Spalten = "SELECT i_index, i_zeilen_refid, i_aufbau_id, c_text, c_beschreibung, i_art, i_element_id, "
+			+ "si_vz_umkehr, si_gueltigkeit, c_datenbereich, si_zahltag, i_optionen";
+		private const string Ziele = "\r\nINTO :i_nIndex, :i_nZeilenRefID, :i_nAufbauID, :i_sText, :i_sBeschreibung, :i_nArt, :i_nElementID, "
+			+ ":i_bVzUmkehr, :i_nGueltigkeit, :i_sDatenbereich, :i_nZahlTag, :i_nOptionen";
+		private bool eigeneVerbindung;
+
+		public SalBoolean Connect()
+		{
+			if (hSql != null && hSql.IsConnected)
+				return true;
+			hSql = new SalSqlHandle();
+			eigeneVerbindung = hSql.Connect();
+			return eigeneVerbindung && i_Element.Connect();
+		}
+
+		public SalBoolean Disconnect()
+		{
+			i_Element.Disconnect();
+			if (!eigeneVerbindung || hSql == null || !hSql.IsConnected)
+				return false;
+			eigeneVerbindung = false;
+			return hSql.Disconnect();
+		}
+
+		/// <summary>Prepares the lines: <paramref name="sFromWhere"/> is the statement from its FROM on.</summary>
+		public SalBoolean Prepare(SalString sFromWhere)
+		{
+			if (!Connect())
+				return false;
+			using (new SqlContext(this))
+			{
+				return hSql.Prepare(Spalten + "\r\n" + ((string)sFromWhere).Trim() + Ziele);
+			}
+		}
+
+		/// <summary>Runs the prepared statement (the argument is not used).</summary>
+		public SalBoolean Execute(SalNumber nDummy)
+		{
+			return hSql != null && hSql.IsConnected && hSql.Execute();
+		}
+
+		/// <summary>The next line into the fields, with its element; FALSE at the end.</summary>
+		public SalBoolean Fetch()
+		{
+			SalNumber fetch = 0;
+			if (hSql == null || !hSql.IsConnected || !hSql.FetchNext(ref fetch))
+				return false;
+			if (i_nElementID.IsNull || !i_Element.Get(i_Element.hSql, i_nElementID))
+				i_Element.Clear();
+			return true;
+		}
+	}
+}

@@ -1,0 +1,46 @@
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Sql;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>GuV and Bilanz of the FIBU as Chefinfo opens them: the check before a GuV or Bilanz is shown.</summary>
+	public class fcFi_GuVBilanz
+	{
+		private sealed class Locals
+		{
+			public SalNumber nAufbau = 0;
+			public SalNumber nAnzahl = 0;
+			public SalNumber nFetch = 0;
+		}
+
+		/// <summary>
+		/// Can the evaluation nAktion (4 aktuelle GuV, 5 Perioden-GuV, 6 aktuelle Bilanz, 7 Perioden-Bilanz,
+		/// 8 Eröffnungsbilanz) be shown with layout nAufbauID? The layout must have lines (fibu_aufbau); otherwise a
+		/// message says so and the answer is FALSE.
+		/// </summary>
+		public SalBoolean Check(SalNumber nAktion, SalNumber nAuswertungskreis, SalNumber nAufbauID)
+		{
+			if (nAufbauID.IsNull)
+			{
+				Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte wählen Sie einen Aufbau."));
+				return false;
+			}
+			Locals l = new Locals { nAufbau = nAufbauID };
+			SalSqlHandle h = Basis.Var.Statics.ghSqlFind;
+			using (new SqlContext(l))
+			{
+				if (!h.PrepareAndExecute("SELECT COUNT(*) FROM fibu_aufbau\r\nWHERE i_firmid = " + (string)Basis.Var.Statics.gsFirmRefID + " AND si_aufbauid = :nAufbau\r\nINTO :nAnzahl")
+					|| !h.FetchNext(ref l.nFetch))
+				{
+					return false;
+				}
+			}
+			if (l.nAnzahl == 0)
+			{
+				Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Für diesen Aufbau sind keine Zeilen hinterlegt."));
+				return false;
+			}
+			return true;
+		}
+	}
+}

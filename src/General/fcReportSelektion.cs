@@ -1,0 +1,43 @@
+using Pelsaria.PPJ.Runtime;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>
+	/// The selection of a report, handed from the report (clsPbRS) to its selection form (through the MDI's PM_AnKrCif 16)
+	/// and back: circle, currency, WHERE conditions, period and selection texts, output kind, report file and archive keywords.
+	/// </summary>
+	public class fcReportSelektion
+	{
+		public SalNumber i_nRepKreis = 0;
+		public SalString i_sRepWährung = "";
+		public WhereBuilder i_sRepWhereBuilder = new WhereBuilder();
+		public SalString i_sRepPeriode = "";
+		public SalString i_sRepAuswahl = "";
+		public SalString i_sRepWhereZusatz = "";
+		public SalNumber i_nRepAusgabe = 0;
+		public SalString i_sRepFileSelect = "";
+		public SalString i_sRepSchlagworte = "";
+		/// <summary>Output kind of a report printed through the MRT engine (Null for others).</summary>
+		public SalNumber i_nRepAusgabeMRT = SalNumber.Null;
+		public IApplicationSpecificReportArguments i_Argumente;
+		public SalNumber i_nOptionen = 0;
+
+		public void SetVariables(SalNumber nRepKreis, SalString sRepWährung, WhereBuilder whereBuilder, SalString sRepPeriode,
+			SalString sRepAuswahl, SalString sRepWhereZusatz, SalNumber nRepAusgabe, SalString sRepFileSelect, SalString sRepSchlagworte,
+			SalNumber nRepAusgabeMRT, IApplicationSpecificReportArguments argumente, SalNumber nOptionen)
+		{
+			i_nRepKreis = nRepKreis;
+			i_sRepWährung = sRepWährung;
+			i_sRepWhereBuilder = whereBuilder ?? new WhereBuilder();
+			i_sRepPeriode = sRepPeriode;
+			i_sRepAuswahl = sRepAuswahl;
+			i_sRepWhereZusatz = sRepWhereZusatz;
+			i_nRepAusgabe = nRepAusgabe;
+			i_sRepFileSelect = sRepFileSelect;
+			i_sRepSchlagworte = sRepSchlagworte;
+			i_nRepAusgabeMRT = nRepAusgabeMRT;
+			i_Argumente = argumente;
+			i_nOptionen = nOptionen;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: namespaces of the converter runtime that the converted code
+// imports (using directives) without calling anything in them. A using directive needs the namespace to exist.
+namespace Pelsaria.PPJ { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Api { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Collections { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Db { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Forms { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Internal { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Remoting { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Report { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Structs { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Texts { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Timer { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Vis.Dll { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Visual { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.XSal { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.XSal.DataConnector { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.XSal.R49Dll { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Xml { internal static class NamespaceInfo { } }
+namespace Pelsaria.PPJ.Runtime.Dt { internal static class NamespaceInfo { } }

@@ -1,0 +1,58 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL boolean type, written from its callers.
+using System;
+using System.Globalization;
+
+namespace Pelsaria.PPJ.Runtime {
+	/// <summary>A SAL Boolean: TRUE or FALSE (a new value is FALSE). As a number it is 1 or 0.</summary>
+	public struct SalBoolean : IEquatable<SalBoolean> {
+		private readonly bool value;
+
+		public static readonly SalBoolean True = new SalBoolean(true);
+		public static readonly SalBoolean False = new SalBoolean(false);
+
+		public SalBoolean(bool value) {
+			this.value = value;
+		}
+
+		public bool Value => value;
+
+		public static implicit operator SalBoolean(bool b) => new SalBoolean(b);
+		public static implicit operator bool(SalBoolean b) => b.value;
+		/// <summary>A number is TRUE when it is neither 0 nor NULL.</summary>
+		public static explicit operator SalBoolean(SalNumber n) => new SalBoolean(n);
+
+		public static bool operator ==(SalBoolean a, SalBoolean b) => a.value == b.value;
+		public static bool operator ==(SalBoolean a, int b) => (a.value ? 1 : 0) == b;
+		public static bool operator !=(SalBoolean a, int b) => (a.value ? 1 : 0) != b;
+		public static bool operator !=(SalBoolean a, SalBoolean b) => a.value != b.value;
+
+		public bool Equals(SalBoolean other) => value == other.value;
+		public override bool Equals(object obj) {
+			switch (obj) {
+				case SalBoolean b: return value == b.value;
+				case bool b: return value == b;
+				default: return false;
+			}
+		}
+		public override int GetHashCode() => value ? 1 : 0;
+
+		/// <summary>"1" or "0", as SAL shows a boolean as a number.</summary>
+		public override string ToString() => value ? "1" : "0";
+
+		// SQL
+		/// <summary>The value for a SQL parameter.</summary>
+		public object ToObject() => value;
+
+		/// <summary>A boolean from a SQL value: a number is TRUE when not 0; null/DBNull give FALSE.</summary>
+		public static SalBoolean FromObject(object o) {
+			switch (o) {
+				case null: return False;
+				case DBNull _: return False;
+				case bool b: return b;
+				case SalBoolean b: return b;
+				case string s: return ((SalString)s).ToNumber().ToBoolean();
+				default: return SalNumber.FromObject(o).ToBoolean();
+			}
+		}
+	}
+}

@@ -1,0 +1,328 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL string type and the SalStr* functions, written from its callers.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+
+namespace Pelsaria.PPJ.Runtime {
+	/// <summary>
+	/// A SAL String: never null; the empty string is STRING_Null. Comparison is ordinal.
+	/// Positions are 0-based as in SalStrMidX/SalStrScan.
+	/// </summary>
+	public struct SalString : IEquatable<SalString>, IComparable<SalString>, IComparable {
+		private readonly string value;
+
+		public static readonly SalString Null = new SalString("");
+
+		public SalString(string value) {
+			this.value = value ?? "";
+		}
+
+		/// <summary>The text; never null.</summary>
+		public string Value => value ?? "";
+
+		/// <summary>True for the empty string (STRING_Null).</summary>
+		public bool IsNull => Value.Length == 0;
+
+		/// <summary>SalStrLength.</summary>
+		public SalNumber Length => Value.Length;
+
+		public static implicit operator SalString(string s) => new SalString(s);
+		public static implicit operator string(SalString s) => s.Value;
+
+		/// <summary>A string used as a condition is TRUE when it is not empty.</summary>
+		public static explicit operator bool(SalString s) => !s.IsNull;
+		public static bool operator true(SalString s) => !s.IsNull;
+		public static bool operator false(SalString s) => s.IsNull;
+
+		public static SalString operator +(SalString a, SalString b) => new SalString(a.Value + b.Value);
+		public static bool operator ==(SalString a, SalString b) => string.Equals(a.Value, b.Value, StringComparison.Ordinal);
+		public static bool operator !=(SalString a, SalString b) => !(a == b);
+		public static bool operator <(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) < 0;
+		public static bool operator >(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) > 0;
+		public static bool operator <=(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) <= 0;
+		public static bool operator >=(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) >= 0;
+
+		public bool Equals(SalString other) => this == other;
+		public override bool Equals(object obj) {
+			switch (obj) {
+				case SalString s: return this == s;
+				case string s: return Value == s;
+				case null: return IsNull;
+				default: return false;
+			}
+		}
+		public override int GetHashCode() => StringComparer.Ordinal.GetHashCode(Value);
+		public int CompareTo(SalString other) => string.CompareOrdinal(Value, other.Value);
+		int IComparable.CompareTo(object obj) => CompareTo(FromObject(obj));
+		public override string ToString() => Value;
+
+		private static int Clamp(SalNumber n, int max) {
+			if (n.IsNull || n.Value < 0) {
+				return 0;
+			}
+			return n.Value > max ? max : (int)n;
+		}
+
+		/// <summary>SalStrLeftX: the first n characters.</summary>
+		public SalString Left(SalNumber length) => Value.Substring(0, Clamp(length, Value.Length));
+
+		/// <summary>SalStrRightX: the last n characters.</summary>
+		public SalString Right(SalNumber length) {
+			int n = Clamp(length, Value.Length);
+			return Value.Substring(Value.Length - n, n);
+		}
+
+		/// <summary>SalStrMidX: length characters from the 0-based position.</summary>
+		public SalString Mid(SalNumber position, SalNumber length) {
+			int p = Clamp(position, Value.Length);
+			return Value.Substring(p, Clamp(length, Value.Length - p));
+		}
+
+		/// <summary>SalStrTrimX: leading and trailing blanks removed, inner runs of blanks reduced to one.</summary>
+		public SalString Trim() {
+			StringBuilder sb = new StringBuilder(Value.Length);
+			bool blank = false;
+			foreach (char c in Value.Trim(' ')) {
+				if (c == ' ') {
+					if (blank) {
+						continue;
+					}
+					blank = true;
+				}
+				else {
+					blank = false;
+				}
+				sb.Append(c);
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>SalStrTrim: writes the trimmed string to target and returns its length.</summary>
+		public SalNumber Trim(ref SalString target) {
+			target = Trim();
+			return target.Length;
+		}
+
+		/// <summary>SalStrUpperX.</summary>
+		public SalString ToUpper() => Value.ToUpper(CultureInfo.CurrentCulture);
+
+		/// <summary>SalStrLowerX.</summary>
+		public SalString ToLower() => Value.ToLower(CultureInfo.CurrentCulture);
+
+		/// <summary>SalStrRepeatX: the string count times.</summary>
+		public SalString Repeat(SalNumber count) {
+			int n = Clamp(count, int.MaxValue);
+			if (n == 0 || Value.Length == 0) {
+				return Null;
+			}
+			StringBuilder sb = new StringBuilder(Value.Length * n);
+			for (int i = 0; i < n; i++) {
+				sb.Append(Value);
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>SalStrReplaceX: replaces length characters from the 0-based position by replacement.</summary>
+		public SalString Replace(SalNumber position, SalNumber length, SalString replacement) {
+			int p = Clamp(position, Value.Length);
+			int n = Clamp(length, Value.Length - p);
+			return Value.Substring(0, p) + replacement.Value + Value.Substring(p + n);
+		}
+
+		/// <summary>
+		/// SalStrScan: 0-based position of the first match of pattern, or -1. The match is not case-sensitive;
+		/// % matches any run of characters, _ any one character, \ takes the next character literally.
+		/// </summary>
+		public SalNumber Scan(SalString pattern) {
+			string s = Value;
+			string p = pattern.Value;
+			for (int i = 0; i <= s.Length; i++) {
+				if (ScanMatch(s, i, p, 0)) {
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		private static bool ScanMatch(string s, int si, string p, int pi) {
+			while (pi < p.Length) {
+				char c = p[pi];
+				if (c == '%') {
+					for (int k = si; k <= s.Length; k++) {
+						if (ScanMatch(s, k, p, pi + 1)) {
+							return true;
+						}
+					}
+					return false;
+				}
+				if (si >= s.Length) {
+					return false;
+				}
+				if (c == '_') {
+					si++;
+					pi++;
+					continue;
+				}
+				if (c == '\\' && pi + 1 < p.Length) {
+					pi++;
+					c = p[pi];
+				}
+				if (char.ToUpperInvariant(s[si]) != char.ToUpperInvariant(c)) {
+					return false;
+				}
+				si++;
+				pi++;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// SalStrTokenize: characters of startDelimiters before a token are skipped, a token ends at a character of
+		/// endDelimiters or at the end of the string. The tokens go to tokens[0..n-1]; returns n.
+		/// </summary>
+		public SalNumber Tokenize(SalString startDelimiters, SalString endDelimiters, SalArray<SalString> tokens) {
+			string s = Value;
+			string start = startDelimiters.Value;
+			string end = endDelimiters.Value;
+			List<string> found = new List<string>();
+			int pos = 0;
+			while (true) {
+				while (pos < s.Length && start.IndexOf(s[pos]) >= 0) {
+					pos++;
+				}
+				if (pos >= s.Length) {
+					break;
+				}
+				int begin = pos;
+				while (pos < s.Length && end.IndexOf(s[pos]) < 0) {
+					pos++;
+				}
+				found.Add(s.Substring(begin, pos - begin));
+				if (pos < s.Length) {
+					pos++;
+				}
+			}
+			if (tokens != null) {
+				tokens.Reset();
+				for (int i = 0; i < found.Count; i++) {
+					tokens[i] = found[i];
+				}
+			}
+			return found.Count;
+		}
+
+		private static readonly NumberStyles NumberStyle = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite
+			| NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent;
+
+		private static bool TryParseNumber(string text, out decimal result) {
+			result = 0m;
+			string s = (text ?? "").Trim();
+			if (s.Length == 0) {
+				return false;
+			}
+			// SAL accepts a decimal comma as well as a decimal point; no group separators.
+			if (s.IndexOf(',') >= 0) {
+				if (s.IndexOf('.') >= 0 || s.IndexOf(',') != s.LastIndexOf(',')) {
+					return false;
+				}
+				s = s.Replace(',', '.');
+			}
+			if (decimal.TryParse(s, NumberStyle, CultureInfo.InvariantCulture, out result)) {
+				return true;
+			}
+			if (double.TryParse(s, NumberStyle, CultureInfo.InvariantCulture, out double d) && !double.IsInfinity(d)) {
+				try {
+					result = (decimal)d;
+					return true;
+				}
+				catch (OverflowException) {
+				}
+			}
+			return false;
+		}
+
+		/// <summary>SalStrToNumber: the number the string holds (decimal comma or point); 0 when it holds none.</summary>
+		public SalNumber ToNumber() => TryParseNumber(Value, out decimal d) ? d : 0m;
+
+		/// <summary>SalStrIsValidNumber.</summary>
+		public bool IsValidNumber() => TryParseNumber(Value, out _);
+
+		private static readonly string[] DateFormats = {
+			"yyyy-MM-dd-HH.mm.ss.ffffff", "yyyy-MM-dd-HH.mm.ss", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-dd HH:mm:ss",
+			"yyyy-MM-ddTHH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd", "yyyyMMdd",
+			"dd.MM.yyyy HH:mm:ss", "d.M.yyyy H:mm:ss", "dd.MM.yyyy HH:mm", "d.M.yyyy H:mm", "dd.MM.yyyy", "d.M.yyyy", "d.M.yy",
+		};
+
+		internal static bool TryParseDate(string text, out DateTime result) {
+			string s = (text ?? "").Trim();
+			result = default(DateTime);
+			if (s.Length == 0) {
+				return false;
+			}
+			return DateTime.TryParseExact(s, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out result)
+				|| DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out result);
+		}
+
+		/// <summary>SalStrToDate: the date/time the string holds; DATETIME_Null when it holds none.</summary>
+		public SalDateTime ToDate() => TryParseDate(Value, out DateTime d) ? new SalDateTime(d) : SalDateTime.Null;
+
+		/// <summary>SalStrIsValidDateTime.</summary>
+		public bool IsValidDateTime() => TryParseDate(Value, out _);
+
+		// Strings passed by handle in wParam/lParam (SalHStringToNumber / SalNumberToHString)
+		private static readonly Dictionary<long, string> handles = new Dictionary<long, string>();
+		private static long nextHandle = 1;
+
+		/// <summary>SalHStringToNumber: a number that stands for this string until it is released by FromHandle(h, true).</summary>
+		public SalNumber ToHandle() {
+			lock (handles) {
+				long h = nextHandle++;
+				handles[h] = Value;
+				return h;
+			}
+		}
+
+		/// <summary>SalNumberToHString: the string a handle number stands for ("" for an unknown handle).</summary>
+		public static SalString FromHandle(SalNumber handle) => FromHandle((long)handle, false);
+
+		/// <summary>The string a handle stands for; release frees the handle.</summary>
+		public static SalString FromHandle(IntPtr handle, bool release) => FromHandle(handle.ToInt64(), release);
+
+		private static SalString FromHandle(long handle, bool release) {
+			lock (handles) {
+				if (!handles.TryGetValue(handle, out string s)) {
+					return Null;
+				}
+				if (release) {
+					handles.Remove(handle);
+				}
+				return s;
+			}
+		}
+
+		// SQL
+		/// <summary>The value for a SQL parameter: null for the empty string, as SAL binds it.</summary>
+		public object ToObject() => IsNull ? null : Value;
+
+		/// <summary>A string from a SQL value: null/DBNull give "", numbers and dates their SAL text.</summary>
+		public static SalString FromObject(object o) {
+			switch (o) {
+				case null: return Null;
+				case DBNull _: return Null;
+				case SalString s: return s;
+				case string s: return s;
+				case char[] c: return new string(c);
+				case DateTime d: return new SalDateTime(d).ToString();
+				case SalDateTime d: return d.ToString();
+				case SalNumber n: return n.ToString();
+				case bool b: return b ? "1" : "0";
+				case decimal d: return new SalNumber(d).ToString();
+				case double d: return ((SalNumber)d).ToString();
+				case float f: return ((SalNumber)(double)f).ToString();
+				case IFormattable f: return f.ToString(null, CultureInfo.CurrentCulture);
+				default: return o.ToString();
+			}
+		}
+	}
+}

@@ -1,0 +1,133 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window functions of the Sal class.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PPJ.Runtime {
+	public static partial class Sal {
+		private static int waitCursors;
+
+		public static SalNumber SendClassMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendClassMessage((int)msg, wParam, lParam);
+		public static SalNumber SendMsg(SalWindowHandle h, SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(h.Window, (int)msg, wParam, lParam);
+		public static SalBoolean PostMsg(SalWindowHandle h, SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(h.Window, (int)msg, wParam, lParam);
+
+		/// <summary>SalWaitCursor: TRUE shows the hourglass, FALSE takes it away again.</summary>
+		public static SalBoolean WaitCursor(SalBoolean on) {
+			Cursor.Current = on ? Cursors.WaitCursor : Cursors.Default;
+			Application.UseWaitCursor = false;
+			return true;
+		}
+
+		/// <summary>SalQuit: ends the application once the current message is processed.</summary>
+		public static SalBoolean Quit() {
+			SalApplication.QuitRequested = true;
+			foreach (Form f in Application.OpenForms) {
+				if (f.IsMdiContainer || f.Owner == null) {
+					f.BeginInvoke((Action)f.Close);
+					break;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>SalAppFind: is another instance of the application (by its program name) running?</summary>
+		public static SalBoolean AppFind(SalString appName, SalBoolean activate) {
+			string name = Path.GetFileNameWithoutExtension((string)appName);
+			if (string.IsNullOrEmpty(name)) {
+				return false;
+			}
+			Process me = Process.GetCurrentProcess();
+			foreach (Process p in Process.GetProcesses()) {
+				try {
+					if (p.Id != me.Id && p.MainModule != null && Path.GetFileNameWithoutExtension(p.MainModule.FileName).Equals(name, StringComparison.OrdinalIgnoreCase)) {
+						return true;
+					}
+				} catch (Exception) {
+					// processes of other users cannot be looked at
+				}
+			}
+			return false;
+		}
+
+		public static SalNumber WindowHandleToNumber(SalWindowHandle h) => h.ToNumber();
+		public static SalWindowHandle NumberToWindowHandle(SalNumber n) => SalWindowHandle.FromNumber(n);
+
+		public static SalBoolean SetWindowText(SalWindowHandle h, SalString text) {
+			if (h.IsNull) {
+				return false;
+			}
+			h.Window.Text = text;
+			return true;
+		}
+
+		public static SalBoolean HideWindow(SalWindowHandle h) {
+			if (h.IsNull) {
+				return false;
+			}
+			h.Window.Visible = false;
+			return true;
+		}
+
+		public static SalBoolean ShowWindow(SalWindowHandle h) {
+			if (h.IsNull) {
+				return false;
+			}
+			h.Window.Visible = true;
+			return true;
+		}
+
+		public static SalBoolean EnableWindow(SalWindowHandle h) {
+			if (h.IsNull) {
+				return false;
+			}
+			h.Window.Enabled = true;
+			return true;
+		}
+
+		public static SalBoolean DisableWindow(SalWindowHandle h) {
+			if (h.IsNull) {
+				return false;
+			}
+			h.Window.Enabled = false;
+			return true;
+		}
+
+		public static SalBoolean DestroyWindow(SalWindowHandle h) => !h.IsNull && SalWindowDefaults.Destroy(h.Window);
+
+		public static SalBoolean ColorSet(SalWindowHandle h, SalNumber index, SalNumber color) => !h.IsNull && SalWindowDefaults.SetColor(h.Window, index, color);
+
+		public static SalBoolean MessageBeep(SalNumber type) {
+			System.Media.SystemSounds.Beep.Play();
+			return true;
+		}
+
+		/// <summary>When set, message boxes are answered by it instead of a person (used by tests).</summary>
+		public static Func<SalString, SalString, SalNumber, SalNumber> MessageBoxAnswer;
+
+		/// <summary>SalMessageBox: returns IDOK, IDCANCEL, IDYES or IDNO.</summary>
+		public static SalNumber MessageBox(SalString text, SalString caption, SalNumber style) {
+			if (MessageBoxAnswer != null) {
+				return MessageBoxAnswer(text, caption, style);
+			}
+			int s = (int)style;
+			MessageBoxButtons buttons = (s & 7) == Sys.MB_YesNo ? MessageBoxButtons.YesNo : (s & 7) == Sys.MB_YesNoCancel ? MessageBoxButtons.YesNoCancel : (s & 7) == Sys.MB_OkCancel ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
+			MessageBoxIcon icon = (s & 0x70) == Sys.MB_IconStop ? MessageBoxIcon.Stop : (s & 0x70) == Sys.MB_IconQuestion ? MessageBoxIcon.Question : (s & 0x70) == Sys.MB_IconExclamation ? MessageBoxIcon.Exclamation : (s & 0x70) == Sys.MB_IconAsterisk ? MessageBoxIcon.Information : MessageBoxIcon.None;
+			Form owner = Form.ActiveForm;
+			DialogResult r = owner != null ? System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon) : System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon);
+			switch (r) {
+				case DialogResult.Yes: return Sys.IDYES;
+				case DialogResult.No: return Sys.IDNO;
+				case DialogResult.Cancel: return Sys.IDCANCEL;
+				default: return Sys.IDOK;
+			}
+		}
+
+		public static SalString FileGetCurrentDirectory() => Directory.GetCurrentDirectory();
+		public static SalBoolean FileGetCurrentDirectory(ref SalString dir) {
+			dir = Directory.GetCurrentDirectory();
+			return true;
+		}
+	}
+}

@@ -1,0 +1,97 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalComboBox, written from its callers.
+using System;
+using System.Windows.Forms;
+
+namespace Pelsaria.PPJ.Runtime.Windows {
+	public class SalComboBox : ComboBox, ISalWindow {
+		// SAL combo box: choosing an entry sends SAM_Click, typing sends SAM_AnyEdit.
+		private bool programmatic;
+
+		public SalComboBox() {
+			DropDownStyle = ComboBoxStyle.DropDownList;
+		}
+
+		protected override void OnSelectionChangeCommitted(EventArgs e) {
+			base.OnSelectionChangeCommitted(e);
+			SalMessaging.Send(this, Sys.SAM_Click, 0, 0);
+		}
+
+		protected override void OnTextUpdate(EventArgs e) {
+			base.OnTextUpdate(e);
+			SalMessaging.Send(this, Sys.SAM_AnyEdit, 0, 0);
+		}
+
+		/// <summary>SalListInsertItem: -1 appends; returns the index.</summary>
+		public SalNumber AddListItem(SalNumber index, SalString text) {
+			if (index < 0 || index >= Items.Count) {
+				return Items.Add((string)text);
+			}
+			Items.Insert((int)index, (string)text);
+			return index;
+		}
+		public SalNumber AddListItem(SalString text) => Items.Add((string)text);
+		public SalNumber InsertListItem(SalNumber index, SalString text) => AddListItem(index, text);
+
+		/// <summary>SalListPopulate: fills the list with the first column of the select's rows.</summary>
+		public SalBoolean PopulateList(Sql.SalSqlHandle hSql, SalString select) {
+			Items.Clear();
+			if (!hSql.PrepareAndExecute(select)) {
+				return false;
+			}
+			while (hSql.FetchNext() == Sys.FETCH_Ok) {
+				Items.Add(Convert.ToString(hSql.CurrentRow[0]));
+			}
+			return true;
+		}
+		public SalNumber GetListItemsCount() => Items.Count;
+		public SalNumber GetListSelectedIndex() => SelectedIndex;
+		public SalBoolean SetListSelectedIndex(SalNumber index) { SelectedIndex = index.IsNull ? -1 : (int)index; return true; }
+		public SalString GetListItemText(SalNumber index) => index >= 0 && index < Items.Count ? Items[(int)index].ToString() : "";
+		public SalBoolean ClearList() { Items.Clear(); return true; }
+		public SalBoolean ResetList() => ClearList();
+		public SalBoolean DeleteListItem(SalNumber index) { if (index < 0 || index >= Items.Count) return false; Items.RemoveAt((int)index); return true; }
+		/// <summary>SalListSelectString: selects the first entry that starts with the text; returns its index or -1.</summary>
+		public SalNumber SelectListString(SalNumber start, SalString text) {
+			for (int i = Math.Max(0, (int)start); i < Items.Count; i++) {
+				if (Items[i].ToString().StartsWith(text, StringComparison.OrdinalIgnoreCase)) {
+					SelectedIndex = i;
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		#region SAL window (common to every SAL window class)
+		public event WindowActionsEventHandler WindowActions;
+		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
+		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
+		public Vis.VisualResolution DesignResolution { get; set; }
+		public Vis.VisualAppearance VisualAppearance { get; set; }
+		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
+		public SalNumber SendMessage(SalNumber msg) => SalMessaging.Send(this, (int)msg, 0, 0);
+		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
+		public SalBoolean PostMessage(SalNumber msg) => SalMessaging.Post(this, (int)msg, 0, 0);
+		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
+		public SalBoolean HideWindow() { Visible = false; return true; }
+		public SalBoolean ShowWindow() { Visible = true; return true; }
+		public SalBoolean EnableWindow() { Enabled = true; return true; }
+		public SalBoolean DisableWindow() { Enabled = false; return true; }
+		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
+		public SalBoolean IsWindowVisible() => Visible;
+		public SalBoolean IsWindowEnabled() => Enabled;
+		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
+		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
+		public SalString GetWindowText() => Text ?? "";
+		public SalNumber GetWindowText(ref SalString text) { text = Text ?? ""; return text.Length; }
+		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
+		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) => SalWindowDefaults.SetColor(this, colorIndex, color);
+		public SalBoolean InvalidateWindow() { Invalidate(); return true; }
+		public SalBoolean BringWindowToTop() { BringToFront(); return true; }
+		public SalWindowHandle GetParentWindow() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetFormWindow() => SalWindowTree.FormOf(this);
+		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
+		public string GetName() => Name;
+		#endregion
+	}
+}

@@ -1,0 +1,49 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalPicture, written from its callers.
+using System;
+using System.Windows.Forms;
+
+namespace Pelsaria.PPJ.Runtime.Windows {
+	public class SalPicture : PictureBox, ISalWindow {
+		// SAL picture: a click sends SAM_Click.
+		public void BeginInit() => ((System.ComponentModel.ISupportInitialize)this).BeginInit();
+		public void EndInit() => ((System.ComponentModel.ISupportInitialize)this).EndInit();
+
+		protected override void OnClick(EventArgs e) {
+			base.OnClick(e);
+			SalMessaging.Send(this, Sys.SAM_Click, 0, 0);
+		}
+
+		#region SAL window (common to every SAL window class)
+		public event WindowActionsEventHandler WindowActions;
+		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
+		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
+		public Vis.VisualResolution DesignResolution { get; set; }
+		public Vis.VisualAppearance VisualAppearance { get; set; }
+		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
+		public SalNumber SendMessage(SalNumber msg) => SalMessaging.Send(this, (int)msg, 0, 0);
+		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
+		public SalBoolean PostMessage(SalNumber msg) => SalMessaging.Post(this, (int)msg, 0, 0);
+		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
+		public SalBoolean HideWindow() { Visible = false; return true; }
+		public SalBoolean ShowWindow() { Visible = true; return true; }
+		public SalBoolean EnableWindow() { Enabled = true; return true; }
+		public SalBoolean DisableWindow() { Enabled = false; return true; }
+		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
+		public SalBoolean IsWindowVisible() => Visible;
+		public SalBoolean IsWindowEnabled() => Enabled;
+		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
+		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
+		public SalString GetWindowText() => Text ?? "";
+		public SalNumber GetWindowText(ref SalString text) { text = Text ?? ""; return text.Length; }
+		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
+		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) => SalWindowDefaults.SetColor(this, colorIndex, color);
+		public SalBoolean InvalidateWindow() { Invalidate(); return true; }
+		public SalBoolean BringWindowToTop() { BringToFront(); return true; }
+		public SalWindowHandle GetParentWindow() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetFormWindow() => SalWindowTree.FormOf(this);
+		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
+		public string GetName() => Name;
+		#endregion
+	}
+}

@@ -1,0 +1,375 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL table window column (SalTableColumn and its typed kinds),
+// written from its callers.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Pelsaria.PPJ.Runtime.Windows {
+	/// <summary>How a column's cells are edited.</summary>
+	public enum CellType {
+		Standard,
+		CheckBox,
+		ComboBox,
+	}
+
+	/// <summary>The values a check-box column writes into its cell.</summary>
+	public class SalColumnCheckBox {
+		public string CheckedValue { get; set; } = "1";
+		public string UncheckedValue { get; set; } = "0";
+	}
+
+	/// <summary>Settings of a drop-down column.</summary>
+	public class SalColumnComboBox {
+		public ComboBoxStyle DropDownStyle { get; set; } = ComboBoxStyle.DropDownList;
+		public bool Sorted { get; set; }
+	}
+
+	/// <summary>
+	/// A SAL table window column. The control itself is never seen: it holds the column's settings, and Text, Number and
+	/// DateTime read and write the cell at the table's context row. Messages: SAM_AnyEdit, SAM_Validate, SAM_Click (check
+	/// box), SAM_SetFocus and SAM_KillFocus, each with lParam = the row.
+	/// </summary>
+	public class SalTableColumn : Control, ISalWindow, Sql.ISqlBindable {
+		public const int TYPE_TableColumn = 0x1000;
+
+		internal SalTableWindowBase Table;
+		internal DataGridViewColumn GridColumn;
+		internal int ColumnId;
+		internal readonly List<string> ListItems = new List<string>();
+		private string title = "";
+		private int width = 80;
+		private int position;
+		private int maxLength = 0;
+		private DataType dataType = DataType.String;
+		private CellType cellType = CellType.Standard;
+		private string format = "";
+		private HorizontalAlignment textAlign = HorizontalAlignment.Left;
+		private HorizontalAlignment titleAlign = HorizontalAlignment.Left;
+		private bool columnVisible = true;
+		private int columnFlags = Sys.COL_Editable;
+		private bool modified;
+
+		public SalTableColumn() {
+			SetStyle(ControlStyles.Selectable, false);
+			TabStop = false;
+			base.Size = new Size(0, 0);
+		}
+
+		/// <summary>The table window the column belongs to: the form of a form table window, else the table window control.</summary>
+		public Control TableWindow => Table?.TableWindow;
+
+		public string Title {
+			get => title;
+			set { title = value ?? ""; Table?.UpdateColumn(this); }
+		}
+
+		/// <summary>Position in the table (1 = first), as the designer gives it; 0 = in the order added.</summary>
+		public int Position {
+			get => GridColumn != null ? Table.QueryColumnPos(this) : position;
+			set { position = value; if (Table != null) Table.SetColumnPos(this, value); }
+		}
+
+		/// <summary>Display width in pixels.</summary>
+		public new int Width {
+			get => GridColumn?.Width ?? width;
+			set {
+				width = Math.Max(value, 5);
+				if (GridColumn != null) {
+					GridColumn.Width = width;
+				}
+			}
+		}
+
+		/// <summary>Maximum number of characters the user may type in a cell; 0 = no limit.</summary>
+		public int MaxLength {
+			get => maxLength;
+			set => maxLength = Math.Max(0, value);
+		}
+
+		public DataType DataType {
+			get => dataType;
+			set { dataType = value; Table?.UpdateColumn(this); }
+		}
+
+		public CellType CellType {
+			get => cellType;
+			set { cellType = value; Table?.RebuildColumns(); }
+		}
+
+		public SalColumnCheckBox CheckBox { get; } = new SalColumnCheckBox();
+		public SalColumnComboBox ComboBox { get; } = new SalColumnComboBox();
+
+		/// <summary>Display format: a picture such as "#,##0.00", "0000", "dd.MM.yyyy"; empty shows the plain value.</summary>
+		public string Format {
+			get => format;
+			set { format = value ?? ""; Table?.InvalidateColumn(this); }
+		}
+
+		/// <summary>Input mask: '9' takes a digit, any other character any character; the mask's length limits the input.</summary>
+		public string EditMask { get; set; } = "";
+
+		/// <summary>Culture used to show and read numbers and dates; null = the current culture.</summary>
+		public CultureInfo CultureInfo { get; set; }
+
+		public HorizontalAlignment TextAlign {
+			get => textAlign;
+			set { textAlign = value; Table?.UpdateColumn(this); }
+		}
+
+		public HorizontalAlignment TitleAlign {
+			get => titleAlign;
+			set { titleAlign = value; Table?.UpdateColumn(this); }
+		}
+
+		/// <summary>SalFmtSetFormat on a column.</summary>
+		public SalBoolean SetFormat(SalString picture) {
+			Format = picture;
+			return true;
+		}
+
+		internal bool ColumnVisible => columnVisible;
+		internal CultureInfo Culture => CultureInfo ?? CultureInfo.CurrentCulture;
+
+		protected override void SetVisibleCore(bool value) {
+			columnVisible = value;
+			base.SetVisibleCore(value);
+			Table?.UpdateColumn(this);
+		}
+
+		protected override void OnEnabledChanged(EventArgs e) {
+			base.OnEnabledChanged(e);
+			if (Parent == null || Parent.Enabled) {
+				enabledSelf = base.Enabled;
+			}
+			Table?.UpdateColumn(this);
+		}
+
+		/// <summary>The column's own colours, set with SetWindowColor (the grid's when empty).</summary>
+		internal Color CellBackColor = Color.Empty;
+		internal Color CellForeColor = Color.Empty;
+
+		/// <summary>SalColorSet on a column: COLOR_IndexWindow sets the cells' background, any other index their text colour.</summary>
+		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) {
+			if (colorIndex == SalWindowDefaults.COLOR_IndexWindow) {
+				CellBackColor = SalWindowDefaults.ToColor(color);
+			} else {
+				CellForeColor = SalWindowDefaults.ToColor(color);
+			}
+			Table?.UpdateColumn(this);
+			return true;
+		}
+
+		/// <summary>Whether the user may edit the column (enabled and COL_Editable).</summary>
+		internal bool IsEditable => (columnFlags & Sys.COL_Editable) != 0 && IsColumnEnabled;
+
+		/// <summary>The column's own enabled state (Control.Enabled also follows the parent).</summary>
+		private bool enabledSelf = true;
+		private bool IsColumnEnabled => enabledSelf;
+
+		#region cell at the context row
+		/// <summary>The cell at the table's context row as text (SalGetWindowText / SalSetWindowText on a column).</summary>
+		public override string Text {
+			get => Table == null ? "" : Table.GetCellText(Table.ContextRow, this);
+			set { if (Table != null) Table.SetCellFromText(Table.ContextRow, this, value ?? ""); }
+		}
+
+		public SalNumber Number {
+			get => Table == null ? SalNumber.Null : SalTableWindowBase.ToNumber(Table.GetCellValue(Table.ContextRow, this), this);
+			set { if (Table != null) Table.SetCellValue(Table.ContextRow, this, dataType == DataType.Number ? (object)value : FormatNumber(value)); }
+		}
+
+		public SalDateTime DateTime {
+			get => Table == null ? SalDateTime.Null : SalTableWindowBase.ToDateTime(Table.GetCellValue(Table.ContextRow, this), this);
+			set { if (Table != null) Table.SetCellValue(Table.ContextRow, this, dataType == DataType.DateTime ? (object)value : FormatDate(value)); }
+		}
+
+		/// <summary>SalIsNull: the cell at the context row is empty.</summary>
+		public SalBoolean IsEmpty() => Table == null || SalTableWindowBase.IsEmptyValue(Table.GetCellValue(Table.ContextRow, this));
+
+		/// <summary>SalIsValidDateTime: the cell at the context row holds a date.</summary>
+		public SalBoolean IsValidDateTime() => !DateTime.IsNull;
+
+		/// <summary>SalQueryFieldEdit: the user (or SetModified) changed the column since the focus came to the row.</summary>
+		public SalBoolean IsModified() => modified;
+
+		/// <summary>SalSetFieldEdit.</summary>
+		public SalBoolean SetModified(SalBoolean on) {
+			modified = on;
+			return true;
+		}
+
+		internal void ClearModified() => modified = false;
+
+		internal string FormatNumber(SalNumber n) {
+			if (n.IsNull) {
+				return "";
+			}
+			return format.Length > 0 ? n.Value.ToString(format, Culture) : n.ToString();
+		}
+
+		internal string FormatDate(SalDateTime d) {
+			if (d.IsNull) {
+				return "";
+			}
+			return d.Value.ToString(format.Length > 0 ? format : (d.Value.TimeOfDay == TimeSpan.Zero ? "d" : "g"), Culture);
+		}
+		#endregion
+
+		#region column functions
+		/// <summary>SalTblQueryColumnID: the column's number in the order the columns were made (1 = first).</summary>
+		public SalNumber GetColumnID() => Table == null ? -1 : ColumnId;
+
+		/// <summary>SalTblQueryColumnPos: the column's current position (1 = first).</summary>
+		public SalNumber GetColumnPosition() => Table == null ? 0 : Table.QueryColumnPos(this);
+
+		/// <summary>SalTblSetColumnFlags: COL_Editable and the other COL_ flags.</summary>
+		public SalBoolean SetColumnFlags(SalNumber flags, SalBoolean on) {
+			columnFlags = on ? columnFlags | (int)flags : columnFlags & ~(int)flags;
+			Table?.UpdateColumn(this);
+			return true;
+		}
+
+		/// <summary>SalTblQueryColumnFlags: true when any of the flags is set.</summary>
+		public SalBoolean QueryColumnFlags(SalNumber flags) => (columnFlags & (int)flags) != 0;
+
+		public SalBoolean SetColumnTitle(SalString text) {
+			Title = text;
+			return true;
+		}
+
+		public SalString GetColumnTitle() => title;
+
+		/// <summary>SalGetNextChild(hWndCol, TYPE_TableColumn): the next column by position, or none.</summary>
+		public SalWindowHandle GetNextChild(SalNumber type) {
+			if (Table == null || ((int)type & TYPE_TableColumn) == 0) {
+				return SalWindowHandle.Null;
+			}
+			List<SalTableColumn> cols = Table.ColumnsByPosition();
+			int i = cols.IndexOf(this);
+			return i >= 0 && i + 1 < cols.Count ? cols[i + 1] : SalWindowHandle.Null;
+		}
+
+		/// <summary>SalListInsertItem on a drop-down column: appends; returns the index, negative on failure.</summary>
+		public SalNumber AddListItem(SalString text) => AddListItem(-1, text);
+
+		public SalNumber AddListItem(SalNumber index, SalString text) {
+			int i = index.IsNull || index < 0 || index >= ListItems.Count ? ListItems.Count : (int)index;
+			ListItems.Insert(i, text);
+			if (ComboBox.Sorted) {
+				ListItems.Sort(StringComparer.CurrentCultureIgnoreCase);
+				i = ListItems.IndexOf(text);
+			}
+			Table?.UpdateColumn(this);
+			return i;
+		}
+
+		public SalNumber GetListItemsCount() => ListItems.Count;
+
+		public SalString GetListItemText(SalNumber index) => index >= 0 && index < ListItems.Count ? ListItems[(int)index] : "";
+
+		public SalBoolean ClearList() {
+			ListItems.Clear();
+			Table?.UpdateColumn(this);
+			return true;
+		}
+
+		/// <summary>SalListQuerySelection on a drop-down column: the index of the item the context row's cell holds, -1 if none.</summary>
+		public SalNumber GetListSelectedIndex() => ListItems.IndexOf(Text);
+
+		/// <summary>SalListSetSelect on a drop-down column: puts the item into the context row's cell (-1 empties it).</summary>
+		public SalBoolean SetListSelectedIndex(SalNumber index) {
+			if (index.IsNull || index < 0) {
+				Text = "";
+				return true;
+			}
+			if (index >= ListItems.Count) {
+				return false;
+			}
+			Text = ListItems[(int)index];
+			return true;
+		}
+		#endregion
+
+		object Sql.ISqlBindable.GetSqlValue() {
+			if (Table == null) {
+				return null;
+			}
+			object v = Table.GetCellValue(Table.ContextRow, this);
+			switch (dataType) {
+				case DataType.Number: return SalTableWindowBase.ToNumber(v, this).ToObject();
+				case DataType.DateTime: return SalTableWindowBase.ToDateTime(v, this).ToObject();
+				default:
+					string s = v as string ?? "";
+					return s.Length == 0 ? null : s;
+			}
+		}
+
+		void Sql.ISqlBindable.SetSqlValue(object value) {
+			if (Table == null) {
+				return;
+			}
+			switch (dataType) {
+				case DataType.Number: Table.SetCellValue(Table.ContextRow, this, SalNumber.FromObject(value)); break;
+				case DataType.DateTime: Table.SetCellValue(Table.ContextRow, this, SalDateTime.FromObject(value)); break;
+				default: Table.SetCellValue(Table.ContextRow, this, value == null || value is DBNull ? "" : Convert.ToString(value, CultureInfo.InvariantCulture)); break;
+			}
+		}
+
+		#region SAL window (common to every SAL window class)
+		public event WindowActionsEventHandler WindowActions;
+		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
+		/// <summary>Unhandled: SAM_Validate accepts the value (VALIDATE_Ok); the rest as any window.</summary>
+		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => e.ActionType == Sys.SAM_Validate ? (SalNumber)1 : SalWindowDefaults.Action(this, e);
+		public Vis.VisualResolution DesignResolution { get; set; }
+		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
+		public SalNumber SendMessage(SalNumber msg) => SalMessaging.Send(this, (int)msg, 0, 0);
+		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
+		public SalBoolean PostMessage(SalNumber msg) => SalMessaging.Post(this, (int)msg, 0, 0);
+		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
+		public SalBoolean HideWindow() { Visible = false; return true; }
+		public SalBoolean ShowWindow() { Visible = true; return true; }
+		public SalBoolean EnableWindow() { Enabled = true; return true; }
+		public SalBoolean DisableWindow() { Enabled = false; return true; }
+		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
+		public SalBoolean IsWindowVisible() => columnVisible;
+		public SalBoolean IsWindowEnabled() => Enabled;
+		/// <summary>SalSetFocus on a column: the focus goes to its cell in the context row.</summary>
+		public SalBoolean SetFocus() => Table != null && Table.SetFocusCell(Table.ContextRow, this, 0, -1);
+		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
+		public SalString GetWindowText() => Text ?? "";
+		public SalNumber GetWindowText(ref SalString text) { text = Text ?? ""; return text.Length; }
+		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
+		public SalBoolean InvalidateWindow() { Table?.InvalidateColumn(this); return true; }
+		public SalBoolean BringWindowToTop() { BringToFront(); return true; }
+		public SalWindowHandle GetParentWindow() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetFormWindow() => SalWindowTree.FormOf(this);
+		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
+		public string GetName() => Name;
+		#endregion
+	}
+
+	/// <summary>A column of data type Number.</summary>
+	public class SalNumberColumn : SalTableColumn {
+		public SalNumberColumn() {
+			DataType = DataType.Number;
+			TextAlign = HorizontalAlignment.Right;
+		}
+	}
+
+	/// <summary>A column of data type String.</summary>
+	public class SalStringColumn : SalTableColumn {
+		public SalStringColumn() {
+			DataType = DataType.String;
+		}
+	}
+
+	/// <summary>A column of data type Date/Time.</summary>
+	public class SalDateTimeColumn : SalTableColumn {
+		public SalDateTimeColumn() {
+			DataType = DataType.DateTime;
+		}
+	}
+}

@@ -1,0 +1,71 @@
+// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalTableWindow (a child table window),
+// written from its callers.
+using System;
+using System.Windows.Forms;
+
+namespace Pelsaria.PPJ.Runtime.Windows {
+	/// <summary>
+	/// A SAL child table window: a control on a form whose columns are added with Columns.Add. It receives the table's
+	/// messages itself. Inside a form table window the form owns one as its grid; its WindowActions then are the form's.
+	/// </summary>
+	public class SalTableWindow : SalTableWindowBase, ISalWindow {
+		private WindowActionsEventHandler windowActions;
+
+		public SalTableWindow() {
+		}
+
+		internal SalTableWindow(SalFormTableWindow form) {
+			Owner = form;
+		}
+
+		/// <summary>Unhandled: SAM_RowValidate accepts the row; the rest as any window.</summary>
+		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => e.ActionType == Sys.SAM_RowValidate ? (SalNumber)1 : SalWindowDefaults.Action(this, e);
+
+		#region SAL window (common to every SAL window class; the event goes to the form of a form table window)
+		public event WindowActionsEventHandler WindowActions {
+			add {
+				if (Owner is SalFormTableWindow f) {
+					f.WindowActions += value;
+				} else {
+					windowActions += value;
+				}
+			}
+			remove {
+				if (Owner is SalFormTableWindow f) {
+					f.WindowActions -= value;
+				} else {
+					windowActions -= value;
+				}
+			}
+		}
+		/// <summary>The grid of a form table window has no handlers of its own: its messages go to the form.</summary>
+		public Delegate[] GetWindowActionHandlers() => Owner == null ? windowActions?.GetInvocationList() ?? new Delegate[0] : new Delegate[0];
+		public Vis.VisualResolution DesignResolution { get; set; }
+		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(TableWindow, (int)msg, wParam, lParam);
+		public SalNumber SendMessage(SalNumber msg) => SalMessaging.Send(TableWindow, (int)msg, 0, 0);
+		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(TableWindow, (int)msg, wParam, lParam);
+		public SalBoolean PostMessage(SalNumber msg) => SalMessaging.Post(TableWindow, (int)msg, 0, 0);
+		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
+		public SalBoolean HideWindow() { Visible = false; return true; }
+		public SalBoolean ShowWindow() { Visible = true; return true; }
+		public SalBoolean EnableWindow() { Enabled = true; return true; }
+		public SalBoolean DisableWindow() { Enabled = false; return true; }
+		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
+		public SalBoolean IsWindowVisible() => Visible;
+		public SalBoolean IsWindowEnabled() => Enabled;
+		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
+		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
+		public SalString GetWindowText() => Text ?? "";
+		public SalNumber GetWindowText(ref SalString text) { text = Text ?? ""; return text.Length; }
+		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
+		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) => SalWindowDefaults.SetColor(this, colorIndex, color);
+		public SalBoolean InvalidateWindow() { Invalidate(); return true; }
+		public SalBoolean BringWindowToTop() { BringToFront(); return true; }
+		public SalWindowHandle GetParentWindow() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
+		public SalWindowHandle GetFormWindow() => SalWindowTree.FormOf(this);
+		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
+		public string GetName() => Name;
+		#endregion
+	}
+}

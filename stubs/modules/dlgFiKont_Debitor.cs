@@ -1,0 +1,19 @@
+// Stand-in for the FIBU debtor account card (dlgFiKont_Debitor of General): the account's row of fibu_konto.
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>The card of one account (Debitor, fibu_konto kind DE) of the open firm; nModus 4 shows it.</summary>
+	public class dlgFiKont_Debitor : frmStandInListe
+	{
+		public static dlgFiKont_Debitor CreateWindow(Control owner, SalNumber nKonto, SalNumber nModus)
+		{
+			dlgFiKont_Debitor fenster = new dlgFiKont_Debitor();
+			fenster.Einrichten(Basis.Int.NLSTranslate("Debitor") + " " + nKonto.ToString(), "fibu_konto", "i_konto", SalWindowHandle.Null);
+			fenster.Bedingung = "c_kontoart = 'DE' AND i_konto = " + Basis.Int.SqlFormatInteger(nKonto);
+			fenster.Öffnen(owner);
+			return fenster;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+// Stand-in for the FIBU's list of historical open items (dlgOpListeHistorisch of General): fibu_op of the debtors or creditors.
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>Historical open items (fibu_op) of the debtors (nArt 7) or creditors (nArt 8) of the open firm, modal.</summary>
+	public class dlgOpListeHistorisch : frmStandInListe
+	{
+		public static SalNumber ModalDialog(Control owner, SalNumber nArt, SalNumber nKonto, SalNumber nJahr, SalNumber nPeriode)
+		{
+			using (dlgOpListeHistorisch dialog = new dlgOpListeHistorisch())
+			{
+				bool debitoren = nArt == 7;
+				dialog.Einrichten(Basis.Int.NLSTranslate(debitoren ? "Historische OPs Debitoren" : "Historische OPs Kreditoren"), "fibu_op", "i_op_refid", SalWindowHandle.Null);
+				dialog.Bedingung = "c_kontoart = '" + (debitoren ? "DE" : "KE") + "'" + (nKonto.IsNull ? "" : " AND i_konto = " + (string)Basis.Int.SqlFormatInteger(nKonto));
+				return dialog.ShowDialog(owner);
+			}
+		}
+	}
+}

@@ -1,0 +1,214 @@
+// Stand-in for Chefinfo's report window frmFChefInfo (the user-defined report with its lines and columns, whose code is
+// not in the repository): it opens for a report of fibu_report, shows its name and description, lets a new one be named
+// and saved, and answers its owner PM_Hallo (TRUE: the report was found and shown) as dlgCifReportVorschalt expects.
+using System.Drawing;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Sql;
+using Pelsaria.PPJ.Runtime.Windows;
+
+namespace Pelsaria.PelsaLin.Chefinfo
+{
+	/// <summary>
+	/// A user-defined report (fibu_report): number, name, description, its structure (Aufbau) and firm. Report 0 is a new
+	/// report, saved with the next free number.
+	/// </summary>
+	public class frmFChefInfo : SalForm
+	{
+		private const int PM_Hallo = 16686;
+
+		public SalNumber nReport = 0;
+		/// <summary>Head or normal firm (fcGlobal_Mandant.IsKopforNorm) the report is opened for.</summary>
+		public SalNumber nKopfNorm = 0;
+		/// <summary>The firm of the report's structure.</summary>
+		public SalNumber inAufbauFirma = 0;
+		public SalDataField dfnAufbau;
+		public SalDataField dfsName;
+		public SalDataField dfsBeschreibung;
+		public Basis.clsGlobalPushbutton pbOk;
+		public Basis.clsGlobalPbFrmEsc pbEsc;
+		private readonly Control besitzer;
+
+		private sealed class Locals
+		{
+			public SalString sName = "";
+			public SalString sBeschreibung = "";
+			public SalNumber nAufbau = SalNumber.Null;
+			public SalNumber nReport = 0;
+		}
+
+		public frmFChefInfo(Control owner, SalNumber pReport, SalNumber pKopfNorm)
+		{
+			App.Statics.frmFChefInfo = this;
+			besitzer = owner;
+			nReport = pReport.IsNull ? (SalNumber)0 : pReport;
+			nKopfNorm = pKopfNorm;
+			inAufbauFirma = Basis.Var.Statics.gnFirmRefID;
+			TableLayoutPanel felder = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill, Padding = new Padding(8) };
+			felder.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 110));
+			felder.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+			dfsName = new SalDataField { Name = "dfsName", MaxLength = 40, Dock = DockStyle.Fill };
+			dfsBeschreibung = new SalDataField { Name = "dfsBeschreibung", MaxLength = 254, Dock = DockStyle.Fill };
+			dfnAufbau = new SalDataField { Name = "dfnAufbau", DataType = DataType.Number, ReadOnly = true, Dock = DockStyle.Fill };
+			Zeile(felder, "Name:", dfsName);
+			Zeile(felder, "Beschreibung:", dfsBeschreibung);
+			Zeile(felder, "Aufbau:", dfnAufbau);
+			FlowLayoutPanel leiste = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+			pbEsc = new Basis.clsGlobalPbFrmEsc { Name = "pbEsc", Size = new Size(85, 25) };
+			pbOk = new Basis.clsGlobalPushbutton { Name = "pbOk", Size = new Size(85, 25), Text = Basis.Int.NLSTranslate("&speichern") };
+			leiste.Controls.Add(pbEsc);
+			leiste.Controls.Add(pbOk);
+			Controls.Add(felder);
+			Controls.Add(leiste);
+			Name = "frmFChefInfo";
+			Size = new Size(480, 200);
+			WindowActions += frmFChefInfo_WindowActions;
+			pbOk.WindowActions += pbOk_WindowActions;
+		}
+
+		private static void Zeile(TableLayoutPanel felder, string text, Control feld)
+		{
+			felder.Controls.Add(new Label { Text = Basis.Int.NLSTranslate(text), AutoSize = true, Anchor = AnchorStyles.Left });
+			felder.Controls.Add(feld);
+		}
+
+		/// <summary>Opens report <paramref name="pReport"/> (0: a new report) for <paramref name="owner"/>.</summary>
+		public static frmFChefInfo CreateWindow(Control owner, SalNumber pReport, SalNumber pKopfNorm)
+		{
+			frmFChefInfo w = new frmFChefInfo(owner, pReport, pKopfNorm);
+			w.Show(owner);
+			return w;
+		}
+
+		[System.Diagnostics.DebuggerStepThrough]
+		public static frmFChefInfo FromHandle(SalWindowHandle handle)
+		{
+			return (frmFChefInfo)SalWindow.FromHandle(handle, typeof(frmFChefInfo));
+		}
+
+		/// <summary>A drill-down from a column of the report: the stand-in has no report columns, so there is none (FALSE).</summary>
+		public SalBoolean InitDrilldownPeriodeFromSpalte(SalNumber nSpalte)
+		{
+			return false;
+		}
+
+		/// <summary>Reads the report; FALSE when the firm has no report of that number.</summary>
+		public SalBoolean Laden()
+		{
+			Locals l = new Locals();
+			SalSqlHandle hSql = new SalSqlHandle();
+			if (!hSql.Connect())
+				return false;
+			try
+			{
+				using (new SqlContext(l))
+				{
+					SalNumber fetch = 0;
+					if (!hSql.PrepareAndExecute("SELECT c_name, c_beschreibung, i_auswert_refid FROM fibu_report WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID
+						+ " AND si_modulid = " + Basis.Var.Statics.PRODUKT_Modul.ToString(0) + " AND si_report_refid = " + nReport.ToString(0)
+						+ "\r\nINTO :sName, :sBeschreibung, :nAufbau") || !hSql.FetchNext(ref fetch))
+						return false;
+				}
+			}
+			finally
+			{
+				hSql.Disconnect();
+			}
+			dfsName.Text = l.sName;
+			dfsBeschreibung.Text = l.sBeschreibung;
+			dfnAufbau.Number = l.nAufbau;
+			Text = Basis.Int.NLSTranslate("Report") + " " + nReport.ToString(0) + " " + l.sName;
+			return true;
+		}
+
+		/// <summary>Saves name and description; a new report gets the next free number. FALSE on an error.</summary>
+		public SalBoolean Speichern()
+		{
+			if (((string)dfsName.Text).Trim().Length == 0)
+			{
+				dfsName.SetFocus();
+				return Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie die Bezeichnung ein.")) != 0;
+			}
+			Locals l = new Locals { sName = ((string)dfsName.Text).Trim(), sBeschreibung = dfsBeschreibung.Text };
+			SalSqlHandle hSql = new SalSqlHandle();
+			if (!hSql.Connect())
+				return false;
+			try
+			{
+				using (new SqlContext(l))
+				{
+					bool ok;
+					if (nReport == 0)
+					{
+						SalNumber fetch = 0;
+						ok = hSql.PrepareAndExecute("SELECT COALESCE(MAX(si_report_refid), 0) + 1 FROM fibu_report WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID
+							+ "\r\nINTO :nReport") && hSql.FetchNext(ref fetch)
+							&& hSql.PrepareAndExecute("INSERT INTO fibu_report (i_firm_refid, si_report_refid, si_modulid, c_name, c_beschreibung, c_benutzer) VALUES ("
+								+ Basis.Var.Statics.gsFirmRefID + ", :nReport, " + Basis.Var.Statics.PRODUKT_Modul.ToString(0) + ", :sName, :sBeschreibung, "
+								+ Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer) + ")");
+					}
+					else
+					{
+						l.nReport = nReport;
+						ok = hSql.PrepareAndExecute("UPDATE fibu_report SET c_name = :sName, c_beschreibung = :sBeschreibung WHERE i_firm_refid = "
+							+ Basis.Var.Statics.gsFirmRefID + " AND si_modulid = " + Basis.Var.Statics.PRODUKT_Modul.ToString(0) + " AND si_report_refid = :nReport");
+					}
+					if (!ok || !Basis.Int.GlobalSqlCommit(hSql))
+					{
+						Basis.Int.GlobalSqlRollback(hSql);
+						return false;
+					}
+				}
+			}
+			finally
+			{
+				hSql.Disconnect();
+			}
+			nReport = l.nReport;
+			Text = Basis.Int.NLSTranslate("Report") + " " + nReport.ToString(0) + " " + l.sName;
+			General.clsMDIHera mdi = Sys.hWndMDI.Window as General.clsMDIHera;
+			if (mdi != null)
+				mdi.RefreshEigeneReports();
+			return true;
+		}
+
+		private void frmFChefInfo_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			if (e.ActionType == Sys.SAM_CreateComplete)
+			{
+				e.Handled = true;
+				bool gefunden = true;
+				if (nReport == 0)
+					Text = Basis.Int.NLSTranslate("Neuer Report");
+				else
+					gefunden = Laden();
+				Sal.WaitCursor(false);
+				if (!gefunden)
+					Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Der Report ##1 ist nicht vorhanden."), nReport.ToString(0)));
+				// the owner (e.g. the report automation) learns whether the report could be opened
+				if (besitzer != null && !(besitzer is Form f && f.IsMdiContainer))
+					SalMessaging.Post(besitzer, PM_Hallo, gefunden ? 1 : 0, nReport);
+				if (!gefunden)
+					Close();
+			}
+		}
+
+		private void pbOk_WindowActions(object sender, WindowActionsEventArgs e)
+		{
+			if (e.ActionType == Sys.SAM_Click)
+			{
+				e.Handled = true;
+				e.Return = Speichern();
+				if (!e.Return)
+					Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Der Report kann nicht gespeichert werden."));
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (App.Statics.frmFChefInfo == this)
+				App.Statics.frmFChefInfo = null;
+			base.Dispose(disposing);
+		}
+	}
+}

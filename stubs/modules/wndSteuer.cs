@@ -1,0 +1,36 @@
+// Stand-in for the FIBU's period window wndSteuer (General, F10 the tax period (gnFi_SteuerJahr/Periode)): asks the values and sets them globally.
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+
+namespace Pelsaria.PelsaLin.General
+{
+	/// <summary>Steuerperiode: sets the tax period (gnFi_SteuerJahr/Periode); the field it was opened for gets PM_Hallo. Var.Statics.gbFi_SteuerZeige is set while it is open.</summary>
+	public class wndSteuer : frmStandInPeriode
+	{
+		public static wndSteuer CreateWindow(Control owner, SalWindowHandle hWndFeld)
+		{
+			wndSteuer fenster = new wndSteuer();
+			fenster.Einrichten(Basis.Int.NLSTranslate("Steuerperiode"), 1, hWndFeld, Var.Statics.gnFi_SteuerJahr, Var.Statics.gnFi_SteuerPeriode, SalNumber.Null, SalNumber.Null);
+			App.Statics.wndSteuer = fenster;
+			Var.Statics.gbFi_SteuerZeige = true;
+			fenster.Öffnen(owner);
+			return fenster;
+		}
+
+		protected override void Übernehmen()
+		{
+			Var.Statics.gnFi_SteuerJahr = nJahrVon.Value;
+			Var.Statics.gnFi_SteuerPeriode = nPeriodeVon.Value;
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (App.Statics.wndSteuer == this)
+			{
+				App.Statics.wndSteuer = null;
+				Var.Statics.gbFi_SteuerZeige = false;
+			}
+			base.OnFormClosed(e);
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Chefinfo.Tests {
+	/// <summary>
+	/// Runs test code on one UI thread with a message loop, the way the program runs, started once as the program starts:
+	/// App's start-up (GlobalStartup against the test database chefinfo_test, then the MDI window).
+	/// Message boxes are answered by <see cref="Answer"/> and recorded in <see cref="Messages"/>.
+	/// </summary>
+	public static class Ui {
+		private static readonly Form host;
+		public static readonly List<string> Messages = new List<string>();
+		/// <summary>How message boxes are answered (default: OK / Yes).</summary>
+		public static Func<string, int> Answer = text => Sys.IDYES;
+
+		static Ui() {
+			string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Chefinfo.ini");
+			File.WriteAllText(ini, File.ReadAllText(ini).Replace("Name=chefinfo\n", "Name=chefinfo_test\n").Replace("Name=chefinfo\r\n", "Name=chefinfo_test\r\n"));
+			ManualResetEvent ready = new ManualResetEvent(false);
+			Form h = null;
+			Thread t = new Thread(() => {
+				h = new Form { ShowInTaskbar = false };
+				IntPtr unused = h.Handle;
+				ready.Set();
+				Application.Run();
+			});
+			t.IsBackground = true;
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			ready.WaitOne();
+			host = h;
+			Run(() => {
+				Sal.MessageBoxAnswer = (text, caption, style) => {
+					Messages.Add(text);
+					int a = Answer(text);
+					int buttons = (int)style & 7;
+					return buttons == Sys.MB_Ok ? Sys.IDOK : a;
+				};
+				new Pelsaria.PelsaLin.Chefinfo.App().Start(new string[0]);
+			});
+		}
+
+		/// <summary>Runs the code on the UI thread, then lets the posted messages run.</summary>
+		public static void Run(Action action) {
+			Run<object>(() => {
+				action();
+				return null;
+			});
+		}
+
+		public static T Run<T>(Func<T> func) {
+			Exception error = null;
+			T result = default(T);
+			host.Invoke((Action)(() => {
+				try {
+					result = func();
+					SalMessaging.ProcessPosted();
+				} catch (Exception e) {
+					error = e;
+				}
+			}));
+			if (error != null) {
+				throw new Exception("on the UI thread: " + error.Message, error);
+			}
+			return result;
+		}
+	}
+}
