@@ -11,5 +11,5 @@ exe=src/bin/Debug/net48/Chefinfo.exe
 if [ -n "${DISPLAY:-}" ]; then
 	exec mono "$exe" "$@"
 else
-	exec xvfb-run -a mono "$exe" "$@"
+	exec xvfb-run -a -s "-screen 0 1600x1000x24" mono "$exe" "$@"
 fi

@@ -344,7 +344,7 @@ namespace Pelsaria.PelsaLin.Basis
 		/// <summary>
 		/// Signs the user in: reads the user's rights (fibu_benutzerrechte) and enters the session into the list of
 		/// active users (fibu_benutzer, one row per running program, keyed by its database session), after removing
-		/// the rows of sessions that no longer exist.
+		/// the rows of sessions that no longer exist and an earlier sign-in of this session.
 		/// </summary>
 		private static bool BenutzerAnmelden()
 		{
@@ -366,7 +366,7 @@ namespace Pelsaria.PelsaLin.Basis
 					Var.Statics.gnCifRechte = l.nCifRechte;
 					Var.Statics.gnKoreRechte = l.nKoreRechte;
 				}
-				if (!h.PrepareAndExecute("DELETE FROM fibu_benutzer WHERE i_sitzung NOT IN (SELECT pid FROM pg_stat_activity)")
+				if (!h.PrepareAndExecute("DELETE FROM fibu_benutzer WHERE i_sitzung NOT IN (SELECT pid FROM pg_stat_activity) OR i_sitzung = pg_backend_pid()")
 					|| !h.PrepareAndExecute(
 						"INSERT INTO fibu_benutzer (c_name, i_firm_refid, i_sitzung, dt_anmeldung, dt_aktiv)\r\n" +
 						"VALUES (:gsFibuBenutzer, :gnFirmRefID, pg_backend_pid(), CURRENT_TIMESTAMP, CURRENT_TIMESTAMP)"))

@@ -18,8 +18,20 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		private static NpgsqlTransaction transaction;
 		private static int connectedHandles;
 
-		/// <summary>The Npgsql connection string (built by the Basis module from Chefinfo.ini).</summary>
-		public static string ConnectionString { get; set; }
+		private static string connectionString;
+
+		/// <summary>The Npgsql connection string (built by the Basis module from Chefinfo.ini); another database
+		/// closes the open connection, the next statement connects to the new one.</summary>
+		public static string ConnectionString
+		{
+			get { return connectionString; }
+			set
+			{
+				if (value != connectionString)
+					Close();
+				connectionString = value;
+			}
+		}
 
 		internal static void Attach()
 		{
