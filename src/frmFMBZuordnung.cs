@@ -231,7 +231,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 												"	si_erloesart, si_fix, c_einheit, dec_kosatz, dec_plansatz, c_zusatz,\r\n" +
 												"	si_loeschbar, '" + SqlFormatString(Sql.User) + "', " + SqlFormatDateTime(SalDateTime.Current) + "\r\n" +
 												"FROM kr_kostenart\r\n" +
-												"WHERE i_firmid = " + ((fcGlobal_Mandant)_l.mandant).nMandant.ToString(0) + "\r\n" +
+												"WHERE i_firmid = " + ((fcGlobal_Mandant)tMandant).nMandant.ToString(0) + "\r\n" +
 												"AND i_koart_refid NOT IN (SELECT i_koart_refid FROM kr_kostenart WHERE i_firmid = " + C.gsFirmRefID + ")";
 								if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
 									return 0;
@@ -244,7 +244,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 												"	si_art, 0.00, si_saldoreset, c_leiter, c_zusatz,\r\n" +
 												"	si_loeschbar, '" + SqlFormatString(Sql.User) + "', " + SqlFormatDateTime(SalDateTime.Current) + "\r\n" +
 												"FROM kr_kostenstelle\r\n" +
-												"WHERE i_firmid = " + ((fcGlobal_Mandant)_l.mandant).nMandant.ToString(0) + "\r\n" +
+												"WHERE i_firmid = " + ((fcGlobal_Mandant)tMandant).nMandant.ToString(0) + "\r\n" +
 												"AND c_kost_refid NOT IN (SELECT c_kost_refid FROM kr_kostenstelle WHERE i_firmid = " + C.gsFirmRefID + ")";
 								if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
 									return 0;
@@ -260,7 +260,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 													"	0.00, si_saldoreset, c_leiter, c_zusatz,\r\n" +
 													"	si_loeschbar, '" + SqlFormatString(Sql.User) + "', " + SqlFormatDateTime(SalDateTime.Current) + "\r\n" +
 													"FROM kr_kostentraeger\r\n" +
-													"WHERE i_firmid = " + ((fcGlobal_Mandant)_l.mandant).nMandant.ToString(0) + "\r\n" +
+													"WHERE i_firmid = " + ((fcGlobal_Mandant)tMandant).nMandant.ToString(0) + "\r\n" +
 													"AND c_kotr_refid NOT IN (SELECT c_kotr_refid FROM kr_kostentraeger WHERE i_firmid = " + C.gsFirmRefID + ")";
 									if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
 										return 0;
@@ -291,7 +291,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					foreach (var uebergeordnet in nBereiche)
 					{
 						//Zunächst wird in bereich_mand eine ggf. existierende Zeile mit Level > 0 gelöscht
-						C.gsSqlString = "DELETE cif_bereich_mand WHERE i_firm_refid = " + C.gsFirmRefID + " AND i_bereich_id = " + uebergeordnet.ToString(0) + " AND i_bereichno = " + nBereich.ToString(0);
+						C.gsSqlString = "DELETE FROM cif_bereich_mand WHERE i_firm_refid = " + C.gsFirmRefID + " AND i_bereich_id = " + uebergeordnet.ToString(0) + " AND i_bereichno = " + nBereich.ToString(0);
 						if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
 						{
 							return 0;
@@ -314,7 +314,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							{
 								_l.mandant.Übergabe(tMandant);
 								_l.bbereich = 1;
-								_l.mandant.nBereich = nBereich;
+								_l.mandant.nBereichid = nBereich;
 								if (!C.ghSqlGlobal.Execute())
 									return 0;
 							}
@@ -390,7 +390,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 
 					//Lösche alle Einträge aus cif_bereich_mand aus denen der aktuelle Mandanten noch übergeordnet ist (bereichno > 0)
-					C.gsSqlString = "Delete cif_bereich_mand WHERE i_firmno = :nbereich_über AND i_firm_refid <> " + C.gsFirmRefID;
+					C.gsSqlString = "Delete FROM cif_bereich_mand WHERE i_firmno = :nbereich_über AND i_firm_refid <> " + C.gsFirmRefID;
 					if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
 						return 0;
 					foreach (var n in kMand)

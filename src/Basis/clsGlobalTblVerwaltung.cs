@@ -413,7 +413,8 @@ namespace Pelsaria.PelsaLin.Basis
 					{
 						SetRowFlags(z, Sys.ROW_MarkDeleted, true);
 						SetContextRow(z);
-						if (!SendMessage(Sys.SAM_RowValidate, 0, z))
+						// a row that was never saved goes without a check (its content need not be valid)
+						if (!GetRowFlags(z, Sys.ROW_New) && !SendMessage(Sys.SAM_RowValidate, 0, z))
 						{
 							SetRowFlags(z, Sys.ROW_MarkDeleted, false);
 						}

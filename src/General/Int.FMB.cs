@@ -113,6 +113,7 @@ namespace Pelsaria.PelsaLin.General
 				f.Show(owner);
 			else
 				f.Show();
+			t.Select(0, 0);
 			return true;
 		}
 

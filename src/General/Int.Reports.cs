@@ -100,10 +100,14 @@ namespace Pelsaria.PelsaLin.General
 
 		/// <summary>
 		/// The next free number of column <paramref name="sSpalte"/> of table <paramref name="sTabelle"/> for the open firm
-		/// (its highest number + 1, 1 for the first); 0 when the table cannot be read.
+		/// (its highest number + 1, 1 for the first); 0 when the table cannot be read. Row and column structures
+		/// (cif_auswertung, cif_darstellung) carry the CIF offset: their numbers start at 10001, as tblVAuswertung's and
+		/// tblVDarstellung's Offset() migrates every number below 10000.
 		/// </summary>
 		public static SalNumber CiBestimmeMax(SalString sTabelle, SalString sSpalte)
 		{
+			string tabelle = ((string)sTabelle).Trim().ToLowerInvariant();
+			int erste = tabelle == "cif_auswertung" || tabelle == "cif_darstellung" ? 10000 : 0;
 			MaxLocals l = new MaxLocals();
 			SalSqlHandle hSql = new SalSqlHandle();
 			if (!hSql.Connect())
@@ -112,7 +116,7 @@ namespace Pelsaria.PelsaLin.General
 			{
 				using (new SqlContext(l))
 				{
-					if (hSql.PrepareAndExecute("SELECT COALESCE(MAX(" + sSpalte + "), 0) + 1\r\nFROM " + sTabelle +
+					if (hSql.PrepareAndExecute("SELECT GREATEST(COALESCE(MAX(" + sSpalte + "), 0), " + erste + ") + 1\r\nFROM " + sTabelle +
 						"\r\nWHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\nINTO :nMax") && hSql.FetchNext(ref BasisVar.gnSqlFetch))
 						return l.nMax;
 					return 0;

@@ -7,12 +7,16 @@ namespace Pelsaria.PelsaLin.General
 	/// Hidden field of the MDI window that opens an account sheet (Kontoblatt) for a time range: a click (wParam the
 	/// action, lParam the account, 0: all accounts) opens frmFKtoBlatt with ZeitAus. In a report drill-down
 	/// (gnFiDrillDownAktion) the range is the one the drill-down set (gFiDrillDownZeitAus), otherwise the variable
-	/// period. The sheet sends SAM_Close to the field when it is closed.
+	/// period. The sheet sends SAM_Close to the field when it is closed. A sheet of the same account and range that is
+	/// still open comes to the front instead of opening twice.
 	/// </summary>
 	public class clsFi_dfZeitAnzKontoblatt : SalDataField
 	{
 		/// <summary>Time range of the account sheet; nDrilldownMandant: the firm of a consolidated drill-down.</summary>
 		public fcFi_ZeitAus ZeitAus = new fcFi_ZeitAus();
+
+		/// <summary>The open sheets by account and range.</summary>
+		private readonly System.Collections.Generic.Dictionary<string, frmFKtoBlatt> blätter = new System.Collections.Generic.Dictionary<string, frmFKtoBlatt>();
 
 		public clsFi_dfZeitAnzKontoblatt()
 		{
@@ -46,7 +50,16 @@ namespace Pelsaria.PelsaLin.General
 				ZeitAus.SetzePerioden(Var.Statics.gnFi_VariabelPerJahrVon, Var.Statics.gnFi_VariabelPerPeriodeVon, Var.Statics.gnFi_VariabelPerJahrBis, Var.Statics.gnFi_VariabelPerPeriodeBis);
 			}
 			ZeitAus.nDrilldownMandant = mandant;
-			frmFKtoBlatt.CreateWindow(FindForm(), e.LParam, e.WParam, this, ZeitAus, 0);
+			string schlüssel = e.LParam.ToString() + "|" + (string)ZeitAus.Text() + "|" + mandant.ToString();
+			frmFKtoBlatt offen;
+			if (blätter.TryGetValue(schlüssel, out offen) && !offen.IsDisposed)
+			{
+				Basis.Int.ZeigeFenster(offen, SalWindowHandle.Null);
+			}
+			else
+			{
+				blätter[schlüssel] = frmFKtoBlatt.CreateWindow(FindForm(), e.LParam, e.WParam, this, ZeitAus, 0);
+			}
 			Sal.WaitCursor(false);
 		}
 	}

@@ -115,7 +115,7 @@ namespace Pelsaria.PelsaLin.General
 			groupBox2 = new Basis.clsGlobalGroup { Name = "groupBox2", Location = new Point(454, 95), Size = new Size(209, 99), Text = BasisInt.NLSTranslate("Ausgabe") };
 			label1 = new Basis.clsGlobalLabel { Name = "label1", Location = new Point(16, 27), Size = new Size(96, 14), Text = BasisInt.NLSTranslate("&Zeitraum:") };
 			label2 = new Basis.clsGlobalLabel { Name = "label2", Location = new Point(267, 27), Size = new Size(27, 14), Text = BasisInt.NLSTranslate("bis:") };
-			label3 = new Basis.clsGlobalLabel { Name = "label3", Location = new Point(15, 158), Size = new Size(96, 14), Text = BasisInt.NLSTranslate("Auswertungskreis:") };
+			label3 = new Basis.clsGlobalLabel { Name = "label3", Location = new Point(15, 158), Size = new Size(100, 14), Text = BasisInt.NLSTranslate("Auswertungskreis:") };
 			pbF1 = new Basis.clsGlobalPushbutton { Name = "pbF1", Location = new Point(421, 122), Size = new Size(26, 22), Text = "?", TabStop = false };
 			F10_Zeitraum = new Basis.clsGlobalPushbutton { Name = "F10_Zeitraum", Location = new Point(421, 23), Size = new Size(30, 22), Text = "F10", TabStop = false };
 			dfdPeriodeVon = new clsFi_dfdPeriode { Name = "dfdPeriodeVon", Location = new Point(116, 23), Size = new Size(126, 22), Label = label1 };
@@ -333,6 +333,14 @@ namespace Pelsaria.PelsaLin.General
 		}
 		#endregion
 
+		protected override void Dispose(bool disposing)
+		{
+			// one selection form is open at a time: gone, the MDI may open the next one
+			if (disposing)
+				Var.Statics.gbReport_ZeigeSelektion = false;
+			base.Dispose(disposing);
+		}
+
 		#region message actions
 		private void clsFrmReport_WindowActions(object sender, WindowActionsEventArgs e)
 		{
@@ -341,6 +349,8 @@ namespace Pelsaria.PelsaLin.General
 				case UMSG_Create:
 					e.Handled = true;
 					Var.Statics.gbReport_ZeigeSelektion = true;
+					if (!Statics.sReport.IsNull)
+						Text = BasisInt.NLSTranslate("Auswahl") + " " + Statics.sReport;
 					cmbAusgabe.SetSelectedValue(Statics.nAusgabeArt);
 					e.Return = bProfilGelesen;
 					break;

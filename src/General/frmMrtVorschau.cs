@@ -69,7 +69,8 @@ namespace Pelsaria.PelsaLin.General
 			Label text = new Label { Text = string.Join("\r\n", zeilen), Dock = DockStyle.Fill, Name = "lblKopf" };
 			kopf.Controls.Add(text);
 			kopf.Controls.Add(titel);
-			kopf.Height = 34 + 15 * Math.Max(1, zeilen.Count);
+			int anzahl = string.Join("\n", zeilen).Split('\n').Length;
+			kopf.Height = 36 + 15 * Math.Max(1, anzahl);
 
 			tabs.Dock = DockStyle.Fill;
 			for (int i = 0; i < p.dataList.Count; i++)
@@ -96,8 +97,10 @@ namespace Pelsaria.PelsaLin.General
 				RowHeadersVisible = false,
 				SelectionMode = DataGridViewSelectionMode.CellSelect,
 				AutoGenerateColumns = false,
+				ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize,
 				Name = "grid" + t.TableName,
 			};
+			g.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
 			foreach (DataColumn c in t.Columns)
 			{
 				DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn

@@ -35,7 +35,7 @@ namespace C1.Win.C1Ribbon
 			Tabs = new RibbonCollection<RibbonTab>(null, this);
 			ApplicationMenu = new RibbonApplicationMenu();
 			Dock = DockStyle.Top;
-			Height = StripHeight + GroupTop + Rows * (RowHeight + RowGap) + GroupPad + 6;
+			Height = StripHeight + GroupTop + Rows * (RowHeight + RowGap) + GroupPad + 6 + SystemInformation.HorizontalScrollBarHeight;
 		}
 
 		public RibbonCollection<RibbonTab> Tabs { get; }

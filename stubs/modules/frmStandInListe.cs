@@ -53,6 +53,8 @@ namespace Pelsaria.PelsaLin.General
 			leiste.Dock = DockStyle.Bottom;
 			leiste.Height = 34;
 			leiste.FlowDirection = FlowDirection.RightToLeft;
+			pbSchließen.AutoSize = true;
+			pbÜbernehmen.AutoSize = true;
 			pbSchließen.Text = Basis.Int.NLSTranslate("Schließen");
 			pbSchließen.Click += (s, e) => Close();
 			pbÜbernehmen.Text = Basis.Int.NLSTranslate("Übernehmen");

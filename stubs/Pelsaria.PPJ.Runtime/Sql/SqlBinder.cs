@@ -368,8 +368,9 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 			if (value is SalNumber n)
 				return n.IsNull ? Null(NpgsqlDbType.Numeric) : Param(NpgsqlDbType.Numeric, n.Value);
+			// text goes untyped, as SQLBase takes a string for a number or date column: PostgreSQL gives it the column's type
 			if (value is SalString s)
-				return s.IsNull ? Null(NpgsqlDbType.Text) : Param(NpgsqlDbType.Text, s.Value);
+				return s.IsNull ? Null(NpgsqlDbType.Unknown) : Param(NpgsqlDbType.Unknown, s.Value);
 			if (value is SalDateTime d)
 				return d.IsNull ? Null(NpgsqlDbType.Timestamp) : Param(NpgsqlDbType.Timestamp, Unspecified(d.Value));
 			if (value is SalBoolean b)
@@ -377,7 +378,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			if (value == null || value is DBNull)
 			{
 				if (declaredType == typeof(string))
-					return Null(NpgsqlDbType.Text);
+					return Null(NpgsqlDbType.Unknown);
 				if (declaredType == typeof(DateTime?))
 					return Null(NpgsqlDbType.Timestamp);
 				if (declaredType != null && Nullable.GetUnderlyingType(declaredType) != null)
@@ -385,7 +386,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 				return new NpgsqlParameter { Value = DBNull.Value };
 			}
 			if (value is string str)
-				return str.Length == 0 ? Null(NpgsqlDbType.Text) : Param(NpgsqlDbType.Text, str);
+				return str.Length == 0 ? Null(NpgsqlDbType.Unknown) : Param(NpgsqlDbType.Unknown, str);
 			if (value is DateTime dt)
 				return Param(NpgsqlDbType.Timestamp, Unspecified(dt));
 			if (value is bool bo)

@@ -5,7 +5,7 @@ using System.Globalization;
 namespace Pelsaria.PPJ.Runtime {
 	/// <summary>
 	/// A SAL Number: a decimal value or NUMBER_Null. A new (default) number is 0, as in SAL.
-	/// Arithmetic with a NULL operand gives NULL, division by zero gives 0, NULL equals only NULL,
+	/// Arithmetic counts a NULL operand as 0, division by zero gives 0, NULL equals only NULL,
 	/// an ordering comparison with a NULL operand is false, NULL converts to 0 / false / "".
 	/// </summary>
 	public struct SalNumber : IEquatable<SalNumber>, IComparable<SalNumber>, IComparable, IConvertible {
@@ -117,23 +117,15 @@ namespace Pelsaria.PPJ.Runtime {
 			return v < min ? min : v > max ? max : v;
 		}
 
-		// Arithmetic
-		public static SalNumber operator +(SalNumber a, SalNumber b) => a.isNull || b.isNull ? Null : new SalNumber(a.value + b.value);
-		public static SalNumber operator -(SalNumber a, SalNumber b) => a.isNull || b.isNull ? Null : new SalNumber(a.value - b.value);
-		public static SalNumber operator *(SalNumber a, SalNumber b) => a.isNull || b.isNull ? Null : new SalNumber(a.value * b.value);
-		public static SalNumber operator /(SalNumber a, SalNumber b) {
-			if (a.isNull || b.isNull) {
-				return Null;
-			}
-			if (b.value == 0m) {
-				return new SalNumber(0m);
-			}
-			return new SalNumber(a.value / b.value);
-		}
-		public static SalNumber operator -(SalNumber a) => a.isNull ? Null : new SalNumber(-a.value);
+		// Arithmetic: a NULL operand counts as 0 (hence SAL's `n + 0` to turn NULL into 0); division by zero gives 0
+		public static SalNumber operator +(SalNumber a, SalNumber b) => new SalNumber(a.value + b.value);
+		public static SalNumber operator -(SalNumber a, SalNumber b) => new SalNumber(a.value - b.value);
+		public static SalNumber operator *(SalNumber a, SalNumber b) => new SalNumber(a.value * b.value);
+		public static SalNumber operator /(SalNumber a, SalNumber b) => b.value == 0m ? new SalNumber(0m) : new SalNumber(a.value / b.value);
+		public static SalNumber operator -(SalNumber a) => new SalNumber(-a.value);
 		public static SalNumber operator +(SalNumber a) => a;
-		public static SalNumber operator ++(SalNumber a) => a.isNull ? Null : new SalNumber(a.value + 1);
-		public static SalNumber operator --(SalNumber a) => a.isNull ? Null : new SalNumber(a.value - 1);
+		public static SalNumber operator ++(SalNumber a) => new SalNumber(a.value + 1);
+		public static SalNumber operator --(SalNumber a) => new SalNumber(a.value - 1);
 
 		/// <summary>Bitwise AND of the integer parts (SAL &amp;); as the second step of `x &amp;&amp; y` the logical AND (1/0).</summary>
 		public static SalNumber operator &(SalNumber a, SalNumber b) {

@@ -9,7 +9,7 @@ namespace Pelsaria.PPJ.Runtime {
 	/// A SAL String: never null; the empty string is STRING_Null. Comparison is ordinal.
 	/// Positions are 0-based as in SalStrMidX/SalStrScan.
 	/// </summary>
-	public struct SalString : IEquatable<SalString>, IComparable<SalString>, IComparable {
+	public struct SalString : IEquatable<SalString>, IComparable<SalString>, IComparable, IConvertible {
 		private readonly string value;
 
 		public static readonly SalString Null = new SalString("");
@@ -244,6 +244,26 @@ namespace Pelsaria.PPJ.Runtime {
 
 		/// <summary>SalStrToNumber: the number the string holds (decimal comma or point); 0 when it holds none.</summary>
 		public SalNumber ToNumber() => TryParseNumber(Value, out decimal d) ? d : 0m;
+
+		// IConvertible: lets .NET (e.g. a DataTable column) take the text, numbers with group separators included.
+		private decimal ToDecimalValue(IFormatProvider p) => decimal.Parse(Value, System.Globalization.NumberStyles.Number, p ?? System.Globalization.CultureInfo.CurrentCulture);
+		TypeCode IConvertible.GetTypeCode() => TypeCode.String;
+		bool IConvertible.ToBoolean(IFormatProvider p) => Value.Length > 0;
+		byte IConvertible.ToByte(IFormatProvider p) => (byte)ToDecimalValue(p);
+		char IConvertible.ToChar(IFormatProvider p) => Convert.ToChar(Value, p);
+		DateTime IConvertible.ToDateTime(IFormatProvider p) => Convert.ToDateTime(Value, p);
+		decimal IConvertible.ToDecimal(IFormatProvider p) => ToDecimalValue(p);
+		double IConvertible.ToDouble(IFormatProvider p) => (double)ToDecimalValue(p);
+		short IConvertible.ToInt16(IFormatProvider p) => (short)ToDecimalValue(p);
+		int IConvertible.ToInt32(IFormatProvider p) => (int)ToDecimalValue(p);
+		long IConvertible.ToInt64(IFormatProvider p) => (long)ToDecimalValue(p);
+		sbyte IConvertible.ToSByte(IFormatProvider p) => (sbyte)ToDecimalValue(p);
+		float IConvertible.ToSingle(IFormatProvider p) => (float)ToDecimalValue(p);
+		string IConvertible.ToString(IFormatProvider p) => Value;
+		object IConvertible.ToType(Type t, IFormatProvider p) => Convert.ChangeType(Value, t, p);
+		ushort IConvertible.ToUInt16(IFormatProvider p) => (ushort)ToDecimalValue(p);
+		uint IConvertible.ToUInt32(IFormatProvider p) => (uint)ToDecimalValue(p);
+		ulong IConvertible.ToUInt64(IFormatProvider p) => (ulong)ToDecimalValue(p);
 
 		/// <summary>SalStrIsValidNumber.</summary>
 		public bool IsValidNumber() => TryParseNumber(Value, out _);

@@ -3,8 +3,11 @@ using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
-	public class SalComboBox : ComboBox, ISalWindow {
-		// SAL combo box: choosing an entry sends SAM_Click, typing sends SAM_AnyEdit.
+	public class SalComboBox : ComboBox, ISalWindow, Sql.ISqlBindable {
+		// SAL combo box: choosing an entry sends SAM_Click, typing sends SAM_AnyEdit; as a bind variable it is its text.
+		object Sql.ISqlBindable.GetSqlValue() => Text.Length == 0 ? null : Text;
+		void Sql.ISqlBindable.SetSqlValue(object value) => Text = value == null || value is DBNull ? "" : Convert.ToString(value);
+
 		private bool programmatic;
 
 		public SalComboBox() {
@@ -32,10 +35,11 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalNumber AddListItem(SalString text) => Items.Add((string)text);
 		public SalNumber InsertListItem(SalNumber index, SalString text) => AddListItem(index, text);
 
-		/// <summary>SalListPopulate: fills the list with the first column of the select's rows.</summary>
+		/// <summary>SalListPopulate: fills the list with the first column of the select's rows (an empty select: the
+		/// statement prepared on the handle).</summary>
 		public SalBoolean PopulateList(Sql.SalSqlHandle hSql, SalString select) {
 			Items.Clear();
-			if (!hSql.PrepareAndExecute(select)) {
+			if (!(select.IsNull ? hSql.Execute() : hSql.PrepareAndExecute(select))) {
 				return false;
 			}
 			while (hSql.FetchNext() == Sys.FETCH_Ok) {

@@ -57,16 +57,16 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>Runs SAM_Create once: to every item, then to the window itself.</summary>
+		/// <summary>Runs SAM_Create once: to the window itself, then to every item (SAM_CreateComplete follows when all are created).</summary>
 		protected void SendCreateMessages() {
 			if (created) {
 				return;
 			}
 			created = true;
+			SalMessaging.Send(this, Sys.SAM_Create, 0, 0);
 			foreach (Control c in SalWindowTree.Children(this)) {
 				SalMessaging.Send(c, Sys.SAM_Create, 0, 0);
 			}
-			SalMessaging.Send(this, Sys.SAM_Create, 0, 0);
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e) {
@@ -89,7 +89,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		protected override void OnShown(EventArgs e) {
 			base.OnShown(e);
-			SalMessaging.Send(this, Sys.SAM_CreateComplete, 0, 0);
+			// a modal window is shown before Windows Forms disables the other windows for its loop: windows it opens in
+			// SAM_CreateComplete (a chooser's list) must come after that, or they stay disabled
+			if (Modal) {
+				BeginInvoke((Action)(() => SalMessaging.Send(this, Sys.SAM_CreateComplete, 0, 0)));
+			} else {
+				SalMessaging.Send(this, Sys.SAM_CreateComplete, 0, 0);
+			}
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e) {
@@ -103,11 +109,22 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			destroying = false;
 		}
 
-		protected override void OnFormClosed(FormClosedEventArgs e) {
-			SalMessaging.Send(this, Sys.SAM_Destroy, 0, 0);
-			foreach (Control c in SalWindowTree.Children(this)) {
-				SalMessaging.Send(c, Sys.SAM_Destroy, 0, 0);
+		private bool destroyed;
+
+		/// <summary>SAM_Destroy to the window and its items, once, before Windows Forms disposes the window (mono disposes
+		/// an MDI child inside OnClosed).</summary>
+		protected override void OnClosed(EventArgs e) {
+			if (!destroyed) {
+				destroyed = true;
+				SalMessaging.Send(this, Sys.SAM_Destroy, 0, 0);
+				foreach (Control c in SalWindowTree.Children(this)) {
+					SalMessaging.Send(c, Sys.SAM_Destroy, 0, 0);
+				}
 			}
+			base.OnClosed(e);
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e) {
 			base.OnFormClosed(e);
 		}
 

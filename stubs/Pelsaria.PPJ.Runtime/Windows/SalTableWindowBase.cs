@@ -127,8 +127,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			grid.CellMouseDown += Grid_CellMouseDown;
 			grid.CellClick += Grid_CellClick;
 			grid.CellDoubleClick += Grid_CellDoubleClick;
-			grid.RowHeaderMouseClick += Grid_RowHeaderMouseClick;
-			grid.RowHeaderMouseDoubleClick += Grid_RowHeaderMouseDoubleClick;
+			// Mono raises no RowHeaderMouse(Double)Click: the row header is found by a hit test of the grid's mouse clicks
+			grid.MouseClick += (s, e) => RowHeaderMaus(e, Grid_RowHeaderMouseClick);
+			grid.MouseDoubleClick += (s, e) => RowHeaderMaus(e, Grid_RowHeaderMouseDoubleClick);
 			grid.CellFormatting += Grid_CellFormatting;
 			grid.DataError += (s, e) => e.ThrowException = false;
 			grid.ColumnDisplayIndexChanged += Grid_ColumnDisplayIndexChanged;
@@ -257,6 +258,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			gc.DefaultCellStyle.SelectionBackColor = col.CellBackColor.IsEmpty ? Color.Empty : col.CellBackColor;
 			gc.DefaultCellStyle.ForeColor = col.CellForeColor;
 			if (gc is DataGridViewComboBoxColumn cc) {
+				if (grid.IsCurrentCellInEditMode && grid.CurrentCell?.OwningColumn == gc) {
+					quiet++;
+					try {
+						grid.EndEdit();
+					} finally {
+						quiet--;
+					}
+				}
 				cc.Items.Clear();
 				foreach (string s in col.ListItems) {
 					cc.Items.Add(s);
@@ -275,11 +284,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					quiet--;
 				}
 			}
-			grid.InvalidateColumn(gc.Index);
+			InvalidateColumn(col);
 		}
 
+		/// <summary>Redraws a shown column (mono throws for a hidden one).</summary>
 		internal void InvalidateColumn(SalTableColumn col) {
-			if (col.GridColumn != null) {
+			if (col.GridColumn != null && col.GridColumn.Visible && col.GridColumn.Index >= 0) {
 				grid.InvalidateColumn(col.GridColumn.Index);
 			}
 		}
@@ -422,7 +432,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			rows[row].Cells[col] = Normalize(value, col);
 			if (col.GridColumn != null && row < grid.RowCount) {
 				// a cell open in the editor shows the new value, so that closing the editor does not write the old one back
-				if (grid.IsCurrentCellInEditMode && grid.CurrentCell != null && grid.CurrentCell.RowIndex == row
+				if (!userEdit && grid.IsCurrentCellInEditMode && grid.CurrentCell != null && grid.CurrentCell.RowIndex == row
 					&& grid.CurrentCell.ColumnIndex == col.GridColumn.Index && grid.EditingControl is TextBox tb) {
 					quiet++;
 					try {
@@ -803,7 +813,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		private void MoveFocus(int row, SalTableColumn col, bool edit, int start, int end) {
 			if (inValidation) {
-				// the grid cannot move its current cell while it validates: it moves afterwards
+				// the grid cannot move its current cell while it validates: it moves afterwards; the cell being
+				// validated has the focus already, and the user's move away from it goes on
+				if (row == focusRow && grid.CurrentCell != null && col != null && col.GridColumn != null
+					&& grid.CurrentCell.ColumnIndex == col.GridColumn.Index) {
+					return;
+				}
 				if (IsHandleCreated) {
 					focusMoveQueued = true;
 					BeginInvoke((Action)(() => MoveFocus(row, col, edit, start, end)));
@@ -1072,6 +1087,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
+		private bool userEdit;
+
 		private void EditBox_KeyPress(object sender, KeyPressEventArgs e) {
 			SalTableColumn col = grid.CurrentCell != null ? ColumnOf(grid.CurrentCell.ColumnIndex) : null;
 			if (col == null || col.EditMask.Length == 0 || char.IsControl(e.KeyChar)) {
@@ -1105,7 +1122,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		/// <summary>The user changed a cell: store it, flag the row ROW_Edited (unless ROW_New), send SAM_AnyEdit.</summary>
 		private void UserEdit(int row, SalTableColumn col, string text) {
-			SetCellFromText(row, col, text);
+			// the editor keeps what the user types (it is not rewritten with the formatted value)
+			userEdit = true;
+			try {
+				SetCellFromText(row, col, text);
+			} finally {
+				userEdit = false;
+			}
 			MarkEdited(row, col);
 			contextRow = row;
 			SalMessaging.Send(col, Sys.SAM_AnyEdit, 0, row);
@@ -1256,6 +1279,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (ValidRow(e.RowIndex)) {
 				contextRow = e.RowIndex;
 				SalMessaging.Send(TableWindow, Sys.SAM_DoubleClick, ColumnHandleNumber(col), e.RowIndex);
+			}
+		}
+
+		private void RowHeaderMaus(MouseEventArgs e, Action<object, DataGridViewCellMouseEventArgs> handler) {
+			DataGridView.HitTestInfo hit = grid.HitTest(e.X, e.Y);
+			if (hit.Type == DataGridViewHitTestType.RowHeader) {
+				handler(grid, new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
 			}
 		}
 

@@ -21,7 +21,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 
 		private static void Collect(Control parent, List<Control> list) {
+			List<Control> items = new List<Control>();
 			foreach (Control c in parent.Controls) {
+				items.Add(c);
+			}
+			// stable by TabIndex: the order of the window's outline
+			items = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(items, c => c.TabIndex));
+			foreach (Control c in items) {
 				if (c is Form) {
 					continue;
 				}

@@ -22,7 +22,7 @@ namespace Pelsaria.PPJ.Runtime {
 		public const int SAM_RowSetContext = 8222;
 		public const int SAM_FetchRow = 8236;
 		public const int SAM_FetchRowDone = 8237;
-		public const int SAM_Help = 8240;
+		public const int SAM_Help = 8220;
 		public const int SAM_CreateComplete = 8248;
 		public const int SAM_ContextMenu = 8264;
 		public const int SAM_User = 16384;

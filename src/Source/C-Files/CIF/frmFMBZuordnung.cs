@@ -307,6 +307,11 @@ SET i_intercompany = " + iMandant.ToString(0) + @"
             case 16394:
                this.frmFMBZuordnung_OnUMSG_Destroy(sender, e);
                break;
+
+            case 16687:
+               cmbBereich.Text = GetBereichStrX(Sys.lParam);
+               cmbBereich.SendMessage(8198, 0, 0);
+               break;
          }
       }
 
