@@ -13,7 +13,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 namespace Pelsaria.PelsaLin.Basis
 {
 	/// <summary>Global functions of the Basis module: start and end of the program, texts, messages, SQL helpers, strings, dates, profile.</summary>
-	public static partial class Int
+	public static class Int
 	{
 		/// <summary>Version of this program (8.01.02.00); the modules built into it have the same version.</summary>
 		private const int ProgrammVersion = 8010200;
@@ -1163,5 +1163,40 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 		#endregion
-	}
+
+		/// <summary>Message to an input field: wParam TRUE = the field must be filled.</summary>
+		public const int PM_Mußfeld = 16726;
+
+		/// <summary>Background colour of a field that must be filled.</summary>
+		public static readonly Color MußfeldFarbe = Color.FromArgb(255, 255, 204);
+
+		/// <summary>Colours a field as one that must be filled (or back to normal).</summary>
+		public static void MarkMußfeld(Control c, SalNumber bMußfeld)
+		{
+			c.BackColor = bMußfeld ? MußfeldFarbe : SystemColors.Window;
+		}
+	
+		/// <summary>
+		/// Makes a form at least as big as its designed client area plus tool bar and status bar (the designer code
+		/// sizes the client area, not the form) and lets the client area fill the rest.
+		/// </summary>
+		public static void FitClientArea(Form form, clsGlobalToolBar toolBar, Control clientArea, clsGlobalStatusBar statusBar)
+		{
+			int top = toolBar != null && toolBar.Create ? toolBar.Height : 0;
+			int bottom = statusBar != null && statusBar.Create ? statusBar.Height : 0;
+			Size need = new Size(clientArea.Width, top + clientArea.Height + bottom);
+			Size have = form.ClientSize;
+			if (need.Width > have.Width || need.Height > have.Height)
+			{
+				form.ClientSize = new Size(System.Math.Max(need.Width, have.Width), System.Math.Max(need.Height, have.Height));
+			}
+			clientArea.Dock = DockStyle.Fill;
+		}
+
+		/// <summary>Fills the placeholders ##1 and ##2 of <paramref name="sText"/> with two values.</summary>
+		public static SalString NLSStrReplaceX(SalString sText, SalString sWert1, SalString sWert2)
+		{
+			return NLSTranslate(sText, (string)sWert1, (string)sWert2);
+		}
+}
 }

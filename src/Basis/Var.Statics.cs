@@ -7,7 +7,7 @@ namespace Pelsaria.PelsaLin.Basis.Var
 	/// Global variables of the Basis module. GlobalStartup fills the firm's values from the database;
 	/// they are registered as SQL bind variables (":gsFirmRefID" etc.).
 	/// </summary>
-	public static partial class Statics
+	public static class Statics
 	{
 		#region Product
 		/// <summary>Name of the running product (set by the application at start).</summary>

@@ -17,7 +17,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 	/// their line and element, filtered by element and due dates; the correction of each payment can be entered and is
 	/// saved (pbOk). Opened from the menu (all payments) or by a drill-down of the liquidity report with the text
 	/// "element~period" (the period as the report's column header gives it: "dd.MM. - dd.MM.yyyy", or a date for what is
-	/// due before it). Element 0 stands for all elements. PM_Hallo reads the payments again (after a load).
+	/// due before it). Element 0 stands for all elements. PM_Hallo reads the payments again (after a load; with the
+	/// handle of such a text as lParam, for that element and period).
 	/// </summary>
 	public class frmCif_FZahlungen : SalForm
 	{
@@ -197,6 +198,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					break;
 				case PM_Hallo:
 					e.Handled = true;
+					if (Sys.lParam > 0)
+					{
+						// a drill-down into the open window: its element and period
+						Auswahl(SalString.FromHandle(Sys.lParam));
+						ElementeFüllen();
+						dfdVon.DateTime = dtVon;
+						dfdBis.DateTime = dtBis;
+					}
 					Füllen();
 					break;
 				case Sys.SAM_Close:

@@ -31,10 +31,51 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Inserts a node, sorted by caption, below the node window <paramref name="hParent"/>.</summary>
+		/// <summary>A node of the outline (InsertChildSorted): a window object of its own, so that its handle is not Null.</summary>
+		private sealed class Knoten : System.Windows.Forms.Control
+		{
+			internal readonly System.Collections.Generic.List<Knoten> Kinder = new System.Collections.Generic.List<Knoten>();
+			internal SalNumber bBereich;
+		}
+
+		/// <summary>The nodes directly below the list box (the outline's root is the list box itself).</summary>
+		private readonly Knoten outline = new Knoten();
+
+		/// <summary>
+		/// Inserts a node with caption <paramref name="sText"/> below the node <paramref name="hParent"/> (a handle
+		/// InsertChildSorted returned, or the list box for the top level), after the siblings whose caption sorts before
+		/// it, shows the outline indented by level and returns the new node's handle (Null if hParent is no node here).
+		/// </summary>
 		public SalWindowHandle InsertChildSorted(SalWindowHandle hParent, SalNumber bBereich, SalString sText)
 		{
-			throw new NotImplementedException("clsTreeViewListBoxExt.InsertChildSorted: insert a node below hParent, sorted by caption, and return the new node's handle (only the unused outline code of frmFMBZuordnung calls it)");
+			Knoten eltern = hParent.Window == this ? outline : hParent.Window as Knoten;
+			if (eltern == null || (eltern != outline && !Enthält(outline, eltern)))
+				return SalWindowHandle.Null;
+			Knoten neu = new Knoten { Text = sText, bBereich = bBereich };
+			int i = 0;
+			while (i < eltern.Kinder.Count && string.Compare(eltern.Kinder[i].Text, neu.Text, StringComparison.CurrentCulture) <= 0)
+				i++;
+			eltern.Kinder.Insert(i, neu);
+			Items.Clear();
+			Zeige(outline, 0);
+			return new SalWindowHandle(neu);
+		}
+
+		private static bool Enthält(Knoten k, Knoten gesucht)
+		{
+			foreach (Knoten kind in k.Kinder)
+				if (kind == gesucht || Enthält(kind, gesucht))
+					return true;
+			return false;
+		}
+
+		private void Zeige(Knoten k, int ebene)
+		{
+			foreach (Knoten kind in k.Kinder)
+			{
+				Items.Add(new string(' ', 3 * ebene) + kind.Text);
+				Zeige(kind, ebene + 1);
+			}
 		}
 	}
 }

@@ -91,6 +91,11 @@ namespace Pelsaria.PelsaLin.General
 				form.BringToFront();
 				form.Activate();
 			}
+			if (caller.IsNull && lParam != 0)
+			{
+				// not a window: the open window takes what it was to be opened with (e.g. the payments' drill-down text)
+				hWnd.SendMessage(16686, wParam, lParam); // PM_Hallo
+			}
 			return true;
 		}
 	}

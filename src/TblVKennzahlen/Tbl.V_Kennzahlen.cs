@@ -71,7 +71,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				try
 				{
 					locals.rpnMaxRefID = rpnMaxRefID;
-					Basis.Var.Statics.gsSqlString = "SELECT COALESCE( MAX( i_kennzahl_refid ), 0 )\r\n"
+					Basis.Var.Statics.gsSqlString = "SELECT MAX( i_kennzahl_refid )\r\n"
 						+ "FROM fibu_kennzahl\r\n"
 						+ "WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID + "\r\n"
 						+ "INTO :rpnMaxRefID";

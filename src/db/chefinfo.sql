@@ -523,38 +523,6 @@ CREATE TABLE IF NOT EXISTS kr_einstellung (
 	dt_manipulation TIMESTAMP
 );
 
--- The firm opened at start is a Zentralmandant that consolidates (type 3) with its Zentralmandant structure
--- (area 0), and four companies of the same country and currency it can take into areas or the structure.
--- Companies 2-4 keep the firm's chart of accounts; company 5 differs (another chart of accounts name, account 8400
--- with another code, an account 4999 the firm lacks), which "Prüfen" reports. Debtor and creditor accounts of the
--- firm stand for companies 2 and 3 as intercompany accounts.
-UPDATE fibu_firmenwerte SET si_mandantentyp = 3, i_masterid = 1 WHERE i_firm_refid = 1;
-INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name, c_beschreibung, i_master)
-	VALUES (1, 0, 'Zentralmandant', 'Muster GmbH Hauptsitz', 1);
-INSERT INTO kr_einstellung (i_firmid, d_beginn) SELECT 1, d_kore_start FROM fibu_firmenwerte WHERE i_firm_refid = 1 AND si_kore <> 0
-	ON CONFLICT DO NOTHING;
-INSERT INTO fibu_firmendaten (i_firm_refid, c_name1, c_name2, c_landid, c_waehrung) VALUES
-	(2, 'Tochter Nord GmbH', NULL, 'DE', 'EUR'),
-	(3, 'Tochter Süd GmbH', NULL, 'DE', 'EUR'),
-	(4, 'Tochter West GmbH', NULL, 'DE', 'EUR'),
-	(5, 'Tochter Ost GmbH', NULL, 'DE', 'EUR');
-INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, c_kontenrahmen) VALUES
-	(2, DATE '2024-01-01', 'SKR03'),
-	(3, DATE '2024-01-01', 'SKR03'),
-	(4, DATE '2024-01-01', 'SKR03'),
-	(5, DATE '2024-01-01', 'SKR04');
-INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name, si_klasse, i_kennung)
-	SELECT f.nr, k.c_kontoart, k.i_konto, k.c_name, k.si_klasse, k.i_kennung
-	FROM fibu_konto k, (VALUES (2), (3), (4), (5)) f (nr)
-	WHERE k.i_firm_refid = 1 AND k.c_kontoart = 'KO';
-UPDATE fibu_konto SET i_kennung = 1 WHERE i_firm_refid = 5 AND c_kontoart = 'KO' AND i_konto = 8400;
-INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name) VALUES
-	(5, 'KO', 4999, 'Sonstige Aufwendungen'),
-	(1, 'DE', 10002, 'Tochter Nord GmbH'),
-	(1, 'DE', 10003, 'Tochter Süd GmbH'),
-	(1, 'KE', 70002, 'Tochter Nord GmbH'),
-	(1, 'KE', 70003, 'Tochter Süd GmbH');
-
 -- == Tables ==
 -- row structures and column layouts (tblVAuswertung, tblVDarstellung); 0 in i_firm_refid marks a "Global" entry
 CREATE TABLE IF NOT EXISTS cif_auswertung (

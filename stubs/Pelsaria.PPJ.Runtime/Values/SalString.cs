@@ -292,7 +292,7 @@ namespace Pelsaria.PPJ.Runtime {
 
 		// Strings passed by handle in wParam/lParam (SalHStringToNumber / SalNumberToHString)
 		private static readonly Dictionary<long, string> handles = new Dictionary<long, string>();
-		private static long nextHandle = 1;
+		private static long nextHandle = 1L << 30; // far from window handle numbers, so that a number tells which it is
 
 		/// <summary>SalHStringToNumber: a number that stands for this string until it is released by FromHandle(h, true).</summary>
 		public SalNumber ToHandle() {

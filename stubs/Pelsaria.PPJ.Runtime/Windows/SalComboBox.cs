@@ -49,7 +49,15 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		public SalNumber GetListItemsCount() => Items.Count;
 		public SalNumber GetListSelectedIndex() => SelectedIndex;
-		public SalBoolean SetListSelectedIndex(SalNumber index) { SelectedIndex = index.IsNull ? -1 : (int)index; return true; }
+		/// <summary>SalListSetSelect: FALSE for an index the list does not have (-1 or NULL clears the selection).</summary>
+		public SalBoolean SetListSelectedIndex(SalNumber index) {
+			int i = index.IsNull ? -1 : (int)index;
+			if (i >= Items.Count || i < -1) {
+				return false;
+			}
+			SelectedIndex = i;
+			return true;
+		}
 		public SalString GetListItemText(SalNumber index) => index >= 0 && index < Items.Count ? Items[(int)index].ToString() : "";
 		public SalBoolean ClearList() { Items.Clear(); return true; }
 		public SalBoolean ResetList() => ClearList();

@@ -69,17 +69,18 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		protected override void OnKeyDown(KeyEventArgs e) {
-			base.OnKeyDown(e);
-			if (!e.Handled && e.KeyCode != Keys.None) {
+		/// <summary>A push button's accelerator key (e.g. F8) clicks it wherever the focus is in the window; a hidden
+		/// button's accelerator works too (SAL), disabling the button turns it off.</summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+			if (keyData != Keys.None) {
 				foreach (Control c in SalWindowTree.Children(this)) {
-					if (c is SalPushbutton pb && pb.AcceleratorKey == e.KeyCode && pb.Visible && pb.Enabled) {
-						pb.PerformClick();
-						e.Handled = true;
-						return;
+					if (c is SalPushbutton pb && pb.AcceleratorKey == keyData && pb.Enabled) {
+						SalMessaging.Send(pb, Sys.SAM_Click, 0, 0);
+						return true;
 					}
 				}
 			}
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
 		protected override void OnLoad(EventArgs e) {

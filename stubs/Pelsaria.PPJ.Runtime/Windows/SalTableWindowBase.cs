@@ -86,6 +86,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		private bool inValidation;
 		private bool cellEdited;
 		private bool focusMoveQueued;
+		/// <summary>The focus move asked for while a cell or row was validated; it runs once the validation is over.</summary>
+		private Action pendingMove;
 		private TextBox editBox;
 		private ComboBox editCombo;
 		private int lastFocusRow = -1;
@@ -258,7 +260,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			gc.DefaultCellStyle.SelectionBackColor = col.CellBackColor.IsEmpty ? Color.Empty : col.CellBackColor;
 			gc.DefaultCellStyle.ForeColor = col.CellForeColor;
 			if (gc is DataGridViewComboBoxColumn cc) {
-				if (grid.IsCurrentCellInEditMode && grid.CurrentCell?.OwningColumn == gc) {
+				// mono refills whatever drop-down editor is open (any column's) with this list: close it first
+				if (grid.EditingControl is DataGridViewComboBoxEditingControl) {
 					quiet++;
 					try {
 						grid.EndEdit();
@@ -819,10 +822,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					&& grid.CurrentCell.ColumnIndex == col.GridColumn.Index) {
 					return;
 				}
-				if (IsHandleCreated) {
-					focusMoveQueued = true;
-					BeginInvoke((Action)(() => MoveFocus(row, col, edit, start, end)));
-				}
+				// (queued only when the validation ends: a message box's loop inside it would run it again and again)
+				focusMoveQueued = true;
+				pendingMove = () => MoveFocus(row, col, edit, start, end);
 				return;
 			}
 			if (!ValidRow(row)) {
@@ -865,6 +867,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				// the grid would not move the focus now
 			} finally {
 				quiet--;
+			}
+		}
+
+		private void RunPendingMove() {
+			Action move = pendingMove;
+			pendingMove = null;
+			if (move != null && IsHandleCreated) {
+				BeginInvoke(move);
 			}
 		}
 
@@ -1161,6 +1171,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				cellEdited = false;
 			} finally {
 				inValidation = false;
+				RunPendingMove();
 			}
 		}
 
@@ -1186,6 +1197,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 						r = SalMessaging.SendRaw(TableWindow, Sys.SAM_RowValidate, 0, prev);
 					} finally {
 						inValidation = false;
+						RunPendingMove();
 					}
 					if (!r.IsNull && r == 0) {
 						if (!focusMoveQueued && IsHandleCreated) {

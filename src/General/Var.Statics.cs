@@ -2,8 +2,8 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General.Var
 {
-	/// <summary>Globals of the MDI window and the window registers (the part the MDI paths use).</summary>
-	public static partial class Statics
+	/// <summary>Globals of the General module: window registers, FIBU periods and drill-downs, report and liquidity settings.</summary>
+	public static class Statics
 	{
 		#region Window registers
 		/// <summary>The Chefinfo windows (numbers of Basis.Enums.Ci_List).</summary>
@@ -58,5 +58,21 @@ namespace Pelsaria.PelsaLin.General.Var
 		/// <summary>The action of the running drill-down (424: account sheet), 0 when none runs.</summary>
 		public static SalNumber gnFiDrillDownAktion = 0;
 		#endregion
-	}
+
+		/// <summary>The FiBu's account codes (Kontokennungen).</summary>
+		public static fcFi_KtoKennung FiKtoKennung = new fcFi_KtoKennung();
+		/// <summary>The "please wait" notice of long runs.</summary>
+		public static fcFi_Hinweis FiHinweis = new fcFi_Hinweis();
+
+		/// <summary>The selection of the last report (set by the report before its selection form opens, and by the form when it closes).</summary>
+		public static fcReportSelektion g_ReportSelektion = new fcReportSelektion();
+		/// <summary>Parameters of the MDI's PM_AnKrCif 2 (the ORDER BY of a report).</summary>
+		public static fcReportGetOrder g_ReportGetOrder = new fcReportGetOrder();
+		/// <summary>Answer of the MDI's PM_AnKrCif 4: the text of a report's sort order.</summary>
+		public static SalString g_sReportSortText = "";
+		/// <summary>A report selection form (frmReportSelektion) is open.</summary>
+		public static SalBoolean gbReport_ZeigeSelektion = false;
+		/// <summary>Settings of the liquidity planning of the open firm (cif_li_einstellung).</summary>
+		public static fcCif_LiEinstellung gLiEinstellung = new fcCif_LiEinstellung();
+}
 }

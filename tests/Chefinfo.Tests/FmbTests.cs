@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+using Pelsaria.PelsaLin.Chefinfo;
+using Xunit;
+using App = Pelsaria.PelsaLin.Chefinfo.App;
+using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
+using static Chefinfo.Tests.ReportsHelfer;
+
+namespace Chefinfo.Tests {
+	/// <summary>
+	/// Company areas (tblVMandBereich, "Mandantenbereiche") and their assignment (frmFMBZuordnung, "Zentralmandant"):
+	/// firm 1 is made a Zentralmandant that consolidates, with companies 941-944 of its country and currency.
+	/// </summary>
+	public class FmbTests {
+		private const int PM_Hallo = 16686;
+
+		/// <summary>Runs the test on firm 1 as a Zentralmandant and Konsolidierer (area 0) with companies 941-944; 944 has another chart of accounts and account 8400 with another code.</summary>
+		private static void Konzern(Action test) {
+			Ui.Run(() => {
+				Aufräumen();
+				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 3 WHERE i_firm_refid = 1",
+					"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name, c_beschreibung, i_master) VALUES (1, 0, 'Zentralmandant', 'Muster', 1)",
+					"INSERT INTO fibu_firmendaten (i_firm_refid, c_name1, c_landid, c_waehrung) VALUES (941, 'T Nord', 'DE', 'EUR'), (942, 'T Süd', 'DE', 'EUR'), (943, 'T West', 'DE', 'EUR'), (944, 'T Ost', 'DE', 'EUR')",
+					"INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, c_kontenrahmen) VALUES (941, DATE '2024-01-01', 'SKR03'), (942, DATE '2024-01-01', 'SKR03'), (943, DATE '2024-01-01', 'SKR03'), (944, DATE '2024-01-01', 'SKR04')",
+					"INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name, si_klasse, i_kennung) SELECT f, c_kontoart, i_konto, c_name, si_klasse, i_kennung FROM fibu_konto, (VALUES (941), (942), (943), (944)) v (f) WHERE i_firm_refid = 1 AND c_kontoart = 'KO'",
+					"UPDATE fibu_konto SET i_kennung = COALESCE(i_kennung, 0) + 1 WHERE i_firm_refid = 944 AND i_konto = 8400",
+					"INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name) VALUES (1, 'DE', 10941, 'T Nord'), (1, 'DE', 10942, 'T Süd'), (1, 'KE', 70941, 'T Nord')");
+				Init();
+				// the test is the one user signed in: other test runs on this database would make CheckSingleUser refuse the save
+				Assert.True(BasisVar.ghSqlGlobal.PrepareAndExecute("DELETE FROM fibu_benutzer WHERE i_sitzung <> pg_backend_pid()") && BasisVar.ghSqlGlobal.Commit());
+				try {
+					test();
+				} finally {
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmFMBZuordnung || f is tblVMandBereich || f.GetType().Name.StartsWith("tblFiKont")).ToList())
+						f.Close();
+					Aufräumen();
+					Init();
+				}
+			});
+		}
+
+		private static void Init() => Assert.True((bool)BasisVar.GlobalMandant.Init(BasisVar.ghSqlGlobal, SalNumber.Null, SalString.Null, SalNumber.Null, SalNumber.Null));
+
+		private static void Aufräumen() => Exec("DELETE FROM cif_bereich_mand WHERE i_firm_refid IN (1, 941)", "DELETE FROM cif_bereich_kopf WHERE i_firm_refid IN (1, 941)",
+			"UPDATE fibu_firmenwerte SET si_mandantentyp = 0, i_masterid = NULL WHERE i_firm_refid = 1", "DELETE FROM fibu_benutzer WHERE i_sitzung < 0",
+			"DELETE FROM fibu_konto WHERE i_firm_refid IN (941, 942, 943, 944) OR (i_firm_refid = 1 AND i_konto IN (10941, 10942, 70941))",
+			"DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (941, 942, 943, 944)", "DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (941, 942, 943, 944)");
+
+		/// <summary>Adds the areas as tblVMandBereich stores them (number, name).</summary>
+		private static void Bereiche(params string[] namen) {
+			for (int i = 0; i < namen.Length; i++)
+				Exec($"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name) VALUES (1, {i + 1}, '{namen[i]}')");
+		}
+
+		/// <summary>Opens the assignment through the MDI's hidden field, as the ribbon (area 0) or an area's double click does.</summary>
+		private static frmFMBZuordnung Öffne(int bereich) {
+			App.Statics.mdiMain.dfCiMBZuordnung.SendMessage(Sys.SAM_Click, 1, bereich);
+			return App.Statics.frmFMBZuordnung;
+		}
+
+		private static List<int> Nummern(frmFMBZuordnung.tblMandanten_TableWindow t) {
+			List<int> n = new List<int>();
+			for (int i = 0; i < t.Rows.Count; i++) {
+				t.SetContextRow(i);
+				n.Add((int)t.cnMandant.Number);
+			}
+			return n;
+		}
+
+		private static int Zeile(frmFMBZuordnung.tblMandanten_TableWindow t, int nr) => Nummern(t).IndexOf(nr);
+
+		/// <summary>Selects the rows of these numbers (only them), as the user's clicks do.</summary>
+		private static void Wähle(frmFMBZuordnung.tblMandanten_TableWindow t, params int[] nr) {
+			List<int> n = Nummern(t);
+			for (int i = 0; i < n.Count; i++)
+				t.SetRowFlags(i, Sys.ROW_Selected, nr.Contains(n[i]));
+		}
+
+		private static void Klick(Control pb) {
+			Ui.Messages.Clear();
+			SalMessaging.Send(pb, Sys.SAM_Click, 0, 0);
+		}
+
+		/// <summary>Types a date into a cell (null: clears it) and leaves it, as the user does.</summary>
+		private static void Datum(frmFMBZuordnung f, SalTableColumn col, int nr, DateTime? d) {
+			frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
+			t.SetContextRow(Zeile(t, nr));
+			col.DateTime = d.HasValue ? (SalDateTime)d.Value : SalDateTime.Null;
+			col.SendMessage(Sys.SAM_Validate, 0, t.GetContextRow());
+		}
+
+		// ---- tblVMandBereich ------------------------------------------------------------------------------------
+
+		[Fact]
+		public void Bereiche_AnlegenUStVAUmbenennenSpeichern() {
+			Konzern(() => {
+				App.Statics.mdiMain.SendMessage(16585, 303, 0);
+				tblVMandBereich b = App.Statics.tblVMandBereich;
+				SalNumber a = Neu(b);
+				Tippe(b, a, b.csName, "  Nord");
+				SalNumber u = Neu(b);
+				Tippe(b, u, b.csName, "Nur USt");
+				b.SetContextRow(u);
+				b.cbUStVA.Number = 1;
+				Klick(b.pbOk);
+				Assert.Empty(Ui.Messages);
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = 1 AND c_name = 'Nord'"));
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = -1 AND c_name = 'Nur USt'"));
+				// ticking "Nur UStVA" on a saved row is refused and reverted; name and description change
+				SalNumber r = Markiere(b, "Nord");
+				Ui.Messages.Clear();
+				b.cbUStVA.Number = 1;
+				b.cbUStVA.SendMessage(Sys.SAM_AnyEdit, 0, r);
+				Assert.Equal(new[] { "Sie können die Option nur bei einem neu anzulegenden Mandantenbereich setzen." }, Ui.Messages);
+				Assert.Equal(0m, b.cbUStVA.Number.Value);
+				Tippe(b, r, b.csName, "Norden");
+				Tippe(b, r, b.csBeschreibung, "Gesellschaften im Norden");
+				Klick(b.pbOk);
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = 1 AND c_name = 'Norden' AND c_beschreibung = 'Gesellschaften im Norden'"));
+			});
+		}
+
+		[Fact]
+		public void Bereiche_LöschenNurOhneAndereBenutzer() {
+			Konzern(() => {
+				Bereiche("Nord", "West");
+				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 1, 941, 0, 0), (1, 0, 1, 0, 1), (1, 2, 941, 0, 0)");
+				App.Statics.mdiMain.SendMessage(16585, 303, 0);
+				tblVMandBereich b = App.Statics.tblVMandBereich;
+				try {
+					BasisVar.gbOhneFibu = 2;
+					Exec("INSERT INTO fibu_benutzer (i_sitzung, c_name, dt_anmeldung, dt_aktiv) VALUES (-1, 'Andere', now(), now())");
+					Markiere(b, "Nord");
+					Klick(b.pbLöschen);
+					Assert.Equal(new[] { "Es können keine Mandantenbereiche gelöscht werden, solange noch andere Benutzer auf der Datenbank aktiv sind." }, Ui.Messages);
+				} finally {
+					BasisVar.gbOhneFibu = 0;
+				}
+				// (the full version does not ask CheckSingleUser: the result does not hang on other test runs' sign-ins)
+				Klick(b.pbLöschen);
+				Klick(b.pbOk);
+				Assert.Empty(Ui.Messages);
+				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = 1"));
+				// the area's members and the rows that took it in as a whole are gone, other areas stay
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1"));
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 2"));
+			});
+		}
+
+		[Fact]
+		public void Bereich_DoppelklickÖffnetSeineZuordnung() {
+			Konzern(() => {
+				Bereiche("Nord", "West");
+				App.Statics.mdiMain.SendMessage(16585, 303, 0);
+				tblVMandBereich b = App.Statics.tblVMandBereich;
+				SalNumber r = Markiere(b, "West");
+				b.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+				frmFMBZuordnung f = App.Statics.frmFMBZuordnung;
+				Assert.Equal("West", f.cmbBereich.Text);
+				Assert.Equal(2m, f.nBereich.Value);
+			});
+		}
+
+		// ---- frmFMBZuordnung ------------------------------------------------------------------------------------
+
+		[Fact]
+		public void Bereich_MandantenZuordnenEntfernenPrüfenSpeichern() {
+			Konzern(() => {
+				Bereiche("Nord");
+				frmFMBZuordnung f = Öffne(1);
+				Klick(f.pbAdd);
+				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandanten aus." }, Ui.Messages);
+				Wähle(f.tblMandanten_verfügbar, 941, 942, 943);
+				Klick(f.pbAdd);
+				Assert.Empty(Ui.Messages);
+				Assert.Equal(new[] { 941, 942, 943 }, Nummern(f.tblMandanten_ausgewählt));
+				Wähle(f.tblMandanten_ausgewählt, 943);
+				Klick(f.pbRemove);
+				Assert.Contains(943, Nummern(f.tblMandanten_verfügbar));
+				Klick(f.pbCheckIt);
+				Assert.Equal(new[] { "Die Prüfung war erfolgreich. Soll der Bereich gleich gespeichert werden?", "Der Mandantenbereich wurde erfolgreich gespeichert." }, Ui.Messages);
+				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 1 AND i_firmno IN (941, 942) AND i_bereichno = 0 AND si_bmand = 0"));
+				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1"));
+				f.Close();
+				Assert.Equal(new[] { 941, 942 }, Nummern(Öffne(1).tblMandanten_ausgewählt));
+			});
+		}
+
+		[Fact]
+		public void Zentralmandant_BereichAufnehmenMitDatenSpeichern() {
+			Konzern(() => {
+				Bereiche("Nord");
+				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 1, 941, 0, 0), (1, 1, 942, 0, 0)");
+				App.Statics.mdiMain.SendMessage(16585, 304, 0);
+				frmFMBZuordnung f = App.Statics.frmFMBZuordnung;
+				Assert.Equal(0m, f.nBereich.Value);
+				Assert.Equal(new[] { 1 }, Nummern(f.tblMandanten_ausgewählt));
+				Klick(f.pbAddBereich);
+				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandantenbereich aus." }, Ui.Messages);
+				Wähle(f.tblBereiche_verfügbar, 1);
+				Klick(f.pbAddBereich);
+				Assert.Equal(new[] { 1, 941, 942 }, Nummern(f.tblMandanten_ausgewählt));
+				Assert.Empty(Nummern(f.tblBereiche_verfügbar));
+				Datum(f, f.tblMandanten_ausgewählt.dtEintrittsdatum, 941, new DateTime(2025, 1, 1));
+				Klick(f.pbCheckIt);
+				Assert.Equal("Der Mandantenbereich wurde erfolgreich gespeichert.", Ui.Messages.Last());
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0 AND i_firmno = 941 AND i_bereichno = 1 AND si_bmand = 1 AND d_eintritt = DATE '2025-01-01'"));
+				Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0"));
+				Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM fibu_firmenwerte WHERE i_masterid = 1"));
+			});
+		}
+
+		[Fact]
+		public void Zentralmandant_DatumsprüfungenUndLeereAuswahl() {
+			Konzern(() => {
+				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (1, 0, 942, 0, 0)");
+				frmFMBZuordnung f = Öffne(0);
+				frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
+				Klick(f.pbRemove);
+				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandanten oder einen Mandantenbereich aus." }, Ui.Messages);
+				// the last row's dates are checked too (an exit before the entry: nothing is saved)
+				Datum(f, t.dtEintrittsdatum, 942, new DateTime(2025, 6, 1));
+				Datum(f, t.dtAustrittsdatum, 942, new DateTime(2025, 1, 1));
+				Ui.Messages.Clear();
+				Klick(f.pbCheckIt);
+				Assert.Equal("Ein Austrittsdatum muss nach dem Eintrittsdatum liegen!", Ui.Messages.Last());
+				// the entry cannot be cleared while an exit is set; a stored exit in the past is only changed on Yes
+				Ui.Messages.Clear();
+				Datum(f, t.dtEintrittsdatum, 942, null);
+				Assert.Equal(new[] { "Es ist bereits ein Austrittsdatum eingegeben. Das Eintrittsdatum kann nicht gelöscht werden." }, Ui.Messages);
+				Assert.Equal(new DateTime(2025, 6, 1), t.dtEintrittsdatum.DateTime.Value);
+				Datum(f, t.dtAustrittsdatum, 941, new DateTime(2025, 3, 1));
+				Klick(f.pbCheckIt);
+				Assert.Equal("Ein Austrittsdatum kann nur angegeben werden, wenn auch ein Eintrittsdatumangegeben ist!", Ui.Messages.Last());
+				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND d_austritt IS NOT NULL"));
+			});
+		}
+
+		[Fact]
+		public void Zentralmandant_ICKontenPerF9UndGetippt() {
+			Konzern(() => {
+				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (1, 0, 942, 0, 0)");
+				frmFMBZuordnung f = Öffne(0);
+				frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
+				t.SetContextRow(Zeile(t, 941));
+				Klick(f.pbF9);
+				Assert.Contains(Application.OpenForms.Cast<Form>(), x => x.GetType().Name == "tblFiKont_Debitor");
+				f.pbF9.SendMessage(PM_Hallo, 0, 10941);
+				Assert.Equal(10941m, t.cnIC_Debitor.Number.Value);
+				t.SetContextRow(Zeile(t, 942));
+				Ui.Messages.Clear();
+				f.pbF9.SendMessage(PM_Hallo, 0, 10941);
+				Assert.Equal(new[] { "Das IC-Personenkonto ist bereits einem anderen Mandanten zugeordnet." }, Ui.Messages);
+				// typed: an account that does not exist is taken back, an existing one is kept
+				t.cnIC_Kreditor.Number = 79999;
+				t.cnIC_Kreditor.SendMessage(Sys.SAM_KillFocus, 0, t.GetContextRow());
+				Assert.NotEqual(79999m, t.cnIC_Kreditor.Number.Value);
+				t.cnIC_Kreditor.Number = 70941;
+				t.cnIC_Kreditor.SendMessage(Sys.SAM_KillFocus, 0, t.GetContextRow());
+				Assert.Equal(70941m, f.Mandanten_ausgewählt.Single(m => m.nMandant == 942).n_IC_Kreditor.Value);
+				WennOffen<Form>(d => { if (d.Modal) d.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick(); });
+				Klick(f.pbCheckIt);
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0 AND i_firmno = 941 AND i_konso_deb = 10941"));
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0 AND i_firmno = 942 AND i_konso_kred = 70941"));
+			});
+		}
+
+		[Fact]
+		public void Prüfen_MeldetAbweichendeKontenUndKontenrahmen() {
+			Konzern(() => {
+				Bereiche("Nord");
+				frmFMBZuordnung f = Öffne(1);
+				Ui.Answer = text => Sys.IDNO;
+				try {
+					// another chart of accounts: No leaves the company where it is
+					Wähle(f.tblMandanten_verfügbar, 944);
+					Klick(f.pbAdd);
+					Assert.Single(Ui.Messages);
+					Assert.DoesNotContain(944, Nummern(f.tblMandanten_ausgewählt));
+					Ui.Answer = text => text.Contains("zuzuordnen") ? Sys.IDYES : Sys.IDNO;
+					Wähle(f.tblMandanten_verfügbar, 941, 944);
+					Klick(f.pbAdd);
+					Assert.Equal(new[] { 941, 944 }, Nummern(f.tblMandanten_ausgewählt));
+					Klick(f.pbCheckIt);
+				} finally {
+					Ui.Answer = text => Sys.IDYES;
+				}
+				Assert.False(f.pbSave.IsWindowEnabled());
+				string log = File.ReadAllText(Directory.GetFiles(BasisVar.gsFehlerVerzeichnis, "CI_MAND.LOG").Single());
+				Assert.True(log.Contains("8400") && !log.Contains("4999"), log);
+				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1"));
+			});
+		}
+
+		[Fact]
+		public void Struktur_UntergeordneteEbenenUndIhreSperre() {
+			Konzern(() => {
+				// 941 is a Konsolidierer with its own structure (942): it shows one level down and cannot be removed
+				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 2 WHERE i_firm_refid = 941",
+					"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name, i_master) VALUES (941, 0, 'Zentralmandant', 941)",
+					"INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (941, 0, 942, 0, 0)");
+				frmFMBZuordnung f = Öffne(0);
+				Assert.Equal(new[] { 1, 941, 942 }, Nummern(f.tblMandanten_ausgewählt));
+				Assert.True(f.Mandanten_ausgewählt.Select(m => m.nEbene.Value).SequenceEqual(new[] { 1m, 1m, 2m }), string.Join(";", f.Mandanten_ausgewählt.Select(m => m.nMandant + "/" + m.nTyp + "/" + m.nEbene + "/" + m.nBereich)));
+				Wähle(f.tblMandanten_ausgewählt, 942);
+				Klick(f.pbRemove);
+				Assert.Equal(new[] { "Mandanten oder Bereiche untergeordneter Mandantenbereiche können nicht bearbeitet werden." }, Ui.Messages);
+				// only the first level is saved here
+				Klick(f.pbCheckIt);
+				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0"));
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 941"));
+			});
+		}
+
+		private static SalNumber Neu(tblVMandBereich b) {
+			b.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+			SalNumber row = Sys.TBL_MinRow;
+			SalWindowHandle h = SalWindowHandle.Null;
+			Assert.True(b.QueryFocusCell(ref row, ref h));
+			return row;
+		}
+
+		private static void Tippe(tblVMandBereich b, SalNumber row, SalTableColumn col, string text) {
+			b.SetContextRow(row);
+			col.Text = text;
+			if (!b.GetRowFlags(row, Sys.ROW_New))
+				b.SetRowFlags(row, Sys.ROW_Edited, true);
+			col.SendMessage(Sys.SAM_AnyEdit, 0, row);
+			col.SendMessage(Sys.SAM_Validate, 0, row);
+		}
+
+		/// <summary>Selects (only) the row of the area, makes it the context row and returns it.</summary>
+		private static SalNumber Markiere(tblVMandBereich b, string name) {
+			b.SetFlagsAnyRows(Sys.ROW_Selected, false, 0, 0);
+			SalNumber r = Sys.TBL_MinRow;
+			while (b.FindNextRow(ref r, 0, 0)) {
+				b.SetContextRow(r);
+				if (b.csName.Text == name) {
+					b.SetRowFlags(r, Sys.ROW_Selected, true);
+					return r;
+				}
+			}
+			throw new Exception("no area " + name);
+		}
+	}
+}

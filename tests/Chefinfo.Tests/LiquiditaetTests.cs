@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PelsaLin.Chefinfo;
+using Pelsaria.PelsaLin.General;
+using Xunit;
+using App = Pelsaria.PelsaLin.Chefinfo.App;
+using static Chefinfo.Tests.ReportsHelfer;
+
+namespace Chefinfo.Tests {
+	/// <summary>Liquidity planning: loading the data, correcting a payment, the report as preview and table, the drill-down.</summary>
+	public class LiquiditaetTests {
+		private const int PM_Populate = 16585;
+
+		/// <summary>
+		/// Bank element (Saldo) on account 91210 with a balance of 5000, a manual planning on scenario 901 with 1000 a month
+		/// for account 98500 (paid mid-month), a line structure: heading, the two data lines, a sum.
+		/// </summary>
+		internal static void Daten(int gültigkeit) {
+			int jahr = DateTime.Today.Year;
+			Exec("DELETE FROM cif_li_zahlung WHERE i_firm_refid = 1",
+				"DELETE FROM cif_li_zeilenaufbau WHERE i_firm_refid = 1",
+				"DELETE FROM cif_li_element WHERE i_firm_refid = 1",
+				"DELETE FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 901",
+				"DELETE FROM cif_szenario WHERE i_firm_refid = 1 AND i_szenario_refid = 901",
+				"DELETE FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND i_konto IN (91210, 98500)",
+				"DELETE FROM fibu_konto WHERE i_firm_refid = 1 AND i_konto IN (91210, 98500)",
+				"INSERT INTO fibu_konto (i_firm_refid, i_konto, c_name, si_klasse) VALUES (1, 91210, 'Bank Liqui', 1), (1, 98500, 'Erlöse Liqui', 4)",
+				"INSERT INTO fibu_periodensaldo (i_firm_refid, si_jahr, i_konto, dec_soll_1) VALUES (1, " + jahr + ", 91210, 5000)",
+				"INSERT INTO cif_szenario (i_firm_refid, i_szenario_refid, c_name) VALUES (1, 901, 'Liqui-Plan')",
+				"INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, si_jahr, i_konto, " + string.Join(", ", Enumerable.Range(1, 12).Select(m => "dec_plan_" + m)) + ") VALUES "
+					+ "(1, 901, " + jahr + ", 98500, " + string.Join(", ", Enumerable.Repeat("1000", 12)) + "), (1, 901, " + (jahr + 1) + ", 98500, " + string.Join(", ", Enumerable.Repeat("1000", 12)) + ")",
+				"INSERT INTO cif_li_element (i_firm_refid, i_element_refid, c_bezeichnung, i_typ, i_szenario) VALUES (1, 901, 'Bank', 512, NULL), (1, 902, 'Umsatzplanung', 32, 901)",
+				"INSERT INTO cif_li_zeilenaufbau (i_firm_refid, i_zeilen_refid, i_index, c_text, i_art, i_element_id, si_gueltigkeit, c_datenbereich, si_zahltag, i_optionen) VALUES "
+					+ "(1, 901, 10, 'Liquiditätsplan', 1, NULL, NULL, NULL, NULL, 0), (1, 902, 20, 'Bankbestand', 2, 901, NULL, '91210', NULL, 1), "
+					+ "(1, 903, 30, 'Umsatz geplant', 2, 902, " + gültigkeit + ", '98500', 2, 1), (1, 904, 40, 'Summe', 3, NULL, NULL, NULL, NULL, 0)");
+		}
+
+		internal static void Laden(bool alle) {
+			Ui.Messages.Clear();
+			WennOffen<dlgCiLiquiLoadData>(d => {
+				d.lbElement.SetListSelectedItems(-1, alle);
+				d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+				if (!d.IsDisposed && d.Visible)
+					d.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+			});
+			dlgCiLiquiLoadData.ModalDialog(App.Statics.mdiMain);
+		}
+
+		[Fact]
+		public void Laden_OhneGewähltesElement_MeldetEs() {
+			Ui.Run(() => {
+				Daten(3);
+				Laden(false);
+				Assert.Contains("Bitte wählen Sie zuerst die einzulesenden Elemente aus.", Ui.Messages);
+				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_li_zahlung WHERE i_firm_refid = 1"));
+			});
+		}
+
+		/// <summary>The report's columns from today to three months on: the first to Sunday, then weeks Monday to Sunday.</summary>
+		private static List<Tuple<DateTime, DateTime>> Spalten(DateTime von, DateTime bis) {
+			List<Tuple<DateTime, DateTime>> s = new List<Tuple<DateTime, DateTime>>();
+			DateTime a = von, e = von;
+			while (e.DayOfWeek != DayOfWeek.Sunday)
+				e = e.AddDays(1);
+			while (a <= bis && s.Count < 30) {
+				s.Add(Tuple.Create(a, e));
+				a = e.AddDays(1);
+				e = e.AddDays(7);
+			}
+			return s;
+		}
+
+		private static DataRow Zeile(DataTable t, string text) => t.Rows.Cast<DataRow>().Single(r => (string)r["Bezeichnung"] == text);
+
+		internal static frmMrtVorschau Report(DateTime von, DateTime bis, int ausgabe) {
+			WennOffen<dlgCif_LiquiReport>(d => {
+				d.dfdVon.DateTime = von;
+				d.dfdBis.DateTime = bis;
+				d.dfdMonatlich.ClearField();
+				d.cbExtraSpalte.Checked = false;
+				d.cmbAusgabe.SetSelectedValue(ausgabe);
+				d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+			});
+			App.Statics.mdiMain.SendMessage(PM_Populate, 323, 0);
+			return Fenster<frmMrtVorschau>();
+		}
+
+		[Fact]
+		public void Laden_Korrigieren_Report_Tabelle_UndDrilldown() {
+			Ui.Run(() => {
+				Daten(3);
+				Laden(true);
+				Assert.Contains("Das Laden von Daten wurde erfolgreich beendet.", Ui.Messages);
+				DateTime heute = DateTime.Today;
+				Assert.Equal(5000m, Zahl("SELECT SUM(dec_eigen_brutto) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 902 AND d_netto_faellig = CURRENT_DATE"));
+				Assert.Equal(24m, Zahl("SELECT COUNT(*) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 903 AND EXTRACT(DAY FROM d_netto_faellig) = 15"));
+				Assert.Equal(0m, Zahl("SELECT SUM(i_optionen) FROM cif_li_zeilenaufbau WHERE i_firm_refid = 1"));
+
+				// correct next month's planned payment by +100
+				DateTime nächster15 = new DateTime(heute.Year, heute.Month, 15).AddMonths(1);
+				frmCif_FZahlungen z = frmCif_FZahlungen.CreateWindow(App.Statics.mdiMain, ((SalString)("902~" + nächster15.ToString("dd.MM.") + " - " + nächster15.ToString("dd.MM.yyyy"))).ToHandle());
+				Assert.Equal(1, z.tblZahlungen.Rows.Count);
+				Assert.True(z.SetKorrektur(0, 100));
+				Assert.True(z.Speichern());
+				z.DestroyWindow();
+				Assert.Equal(100m, Zahl("SELECT dec_eigen_korrektur FROM cif_li_zahlung WHERE i_firm_refid = 1 AND d_netto_faellig = DATE '" + nächster15.ToString("yyyy-MM-dd") + "'"));
+
+				DateTime bis = heute.AddMonths(3);
+				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm);
+				Assert.NotNull(v);
+				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				List<Tuple<DateTime, DateTime>> spalten = Spalten(heute, bis);
+				decimal bank = 5000m;
+				for (int k = 0; k < spalten.Count; k++) {
+					decimal fluss = 0m;
+					for (DateTime m = new DateTime(heute.Year, heute.Month, 15); m <= spalten[k].Item2; m = m.AddMonths(1))
+						if (m >= spalten[k].Item1)
+							fluss += 1000m + (m == nächster15 ? 100m : 0m);
+					string w = "Wert" + (k + 1).ToString("00");
+					Assert.Equal(bank, (decimal)Zeile(t, "Bankbestand")[w]);
+					Assert.Equal(fluss, (decimal)Zeile(t, "Umsatz geplant")[w]);
+					Assert.Equal(bank + fluss, (decimal)Zeile(t, "Summe")[w]);
+					Assert.Equal(bank + fluss, (decimal)Zeile(t, "Liquidität")[w]);
+					bank += fluss;
+				}
+
+				// an amount of the planned line opens its payments of that column; a second one, with the window open, its own
+				frmCif_FZahlungen d = null;
+				foreach (DateTime fällig in new[] { nächster15, nächster15.AddMonths(1) }) {
+					int spalte = spalten.FindIndex(s => s.Item1 <= fällig && fällig <= s.Item2);
+					Assert.True(v.AktionAusführen("Wert" + (spalte + 1).ToString("00"), Zeile(t, "Umsatz geplant")));
+					d = Fenster<frmCif_FZahlungen>();
+					Assert.Equal(902m, d.nElement.Value);
+					Assert.Equal(spalten[spalte].Item1, d.dtVon.Value);
+					Assert.Equal(1, d.tblZahlungen.Rows.Count);
+				}
+				d.DestroyWindow();
+				v.DestroyWindow();
+
+				// as a table
+				Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Tabelle);
+				tblCif_BWA tab = Fenster<tblCif_BWA>();
+				Assert.NotNull(tab);
+				// the lines, an empty line and the line "Liquidität"
+				Assert.Equal(6, tab.Rows.Count);
+				tab.SetContextRow(5);
+				Assert.Equal("Liquidität", tab.csText.Text);
+				Assert.Equal(5000m + (spalten[0].Item1.Day <= 15 && spalten[0].Item2.Day >= 15 && spalten[0].Item1.Month == spalten[0].Item2.Month ? 1000m : 0m),
+					Pelsaria.PelsaLin.General.Int.CifBetragX(tab.GetColumnText(6)).Value);
+				tab.DestroyWindow();
+			});
+		}
+
+		[Fact]
+		public void Gültigkeit_PlanzahlenAbDerPlangrenze_OffenePostenBisDahin() {
+			Ui.Run(() => {
+				Daten(2);
+				Exec("INSERT INTO cif_li_zeilenaufbau (i_firm_refid, i_zeilen_refid, i_index, c_text, i_art, i_element_id, si_gueltigkeit, c_datenbereich, si_zahltag, i_optionen) "
+					+ "VALUES (1, 905, 35, 'Umsatz offen', 2, 902, 1, '98500', 2, 1)");
+				Laden(true);
+				DateTime heute = DateTime.Today;
+				DateTime grenze = new DateTime(heute.Year, heute.Month, 1).AddMonths((int)General_PlanGrenze());
+				DateTime bis = heute.AddMonths(5);
+				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm);
+				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				List<Tuple<DateTime, DateTime>> spalten = Spalten(heute, bis);
+				for (int k = 0; k < spalten.Count; k++) {
+					decimal plan = 0m, offen = 0m;
+					for (DateTime m = new DateTime(heute.Year, heute.Month, 15); m <= spalten[k].Item2; m = m.AddMonths(1))
+						if (m >= spalten[k].Item1) {
+							plan += m >= grenze ? 1000m : 0m;
+							offen += m < grenze ? 1000m : 0m;
+						}
+					Assert.Equal(plan, (decimal)Zeile(t, "Umsatz geplant")["Wert" + (k + 1).ToString("00")]);
+					Assert.Equal(offen, (decimal)Zeile(t, "Umsatz offen")["Wert" + (k + 1).ToString("00")]);
+				}
+				v.DestroyWindow();
+			});
+		}
+
+		[Fact]
+		public void Elemente_PrüfenIhreRegeln() {
+			Ui.Run(() => {
+				Daten(3);
+				App.Statics.mdiMain.SendMessage(PM_Populate, 319, 0);
+				tblVCiLiquiElement e = App.Statics.tblVCiLiquiElement;
+				Assert.NotNull(e);
+				try {
+					e.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+					e.SetContextRow(e.inRow);
+					e.csName.Text = "Planung ohne Szenario";
+					e.csTyp.Text = Pelsaria.PelsaLin.General.Int.CifLiquiGetElementenTypX((int)CI_LIQUI_ElementenTyp.CI_LIQUI_MANUELLE_PLANUNG);
+					e.csTyp.SendMessage(Sys.SAM_AnyEdit, 0, e.inRow);
+					Ui.Messages.Clear();
+					e.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.True(Ui.Messages.Contains("Bei Elementen vom Typ 'Manuelle Planung' muss ein Szenario angegeben werden."), string.Join(" || ", Ui.Messages));
+					e.SetContextRow(e.inRow);
+					e.csSzenario.Text = "Liqui-Plan";
+					e.csSzenario.SendMessage(Sys.SAM_AnyEdit, 0, e.inRow);
+					Ui.Messages.Clear();
+					e.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Empty(Ui.Messages);
+					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_li_element WHERE i_firm_refid = 1 AND c_bezeichnung = 'Planung ohne Szenario' AND i_typ = 32 AND i_szenario = 901"));
+				} finally {
+					e.DestroyWindow();
+				}
+			});
+		}
+
+		[Fact]
+		public void Zeilenaufbau_PrüftSeineRegeln() {
+			Ui.Run(() => {
+				Daten(3);
+				App.Statics.mdiMain.SendMessage(PM_Populate, 322, 0);
+				tblVCiLiquiZeilenAufbau z = App.Statics.tblVCiLiquiZeilenAufbau;
+				Assert.NotNull(z);
+				try {
+					z.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+					z.SetContextRow(z.inRow);
+					z.cnNr.Number = 50;
+					z.csText.Text = "Zeile ohne Element";
+					z.csArt.Text = "Datenzeile";
+					z.csArt.SendMessage(Sys.SAM_AnyEdit, 0, z.inRow);
+					Ui.Messages.Clear();
+					z.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Contains("Bitte wählen Sie ein Element aus.", Ui.Messages);
+					z.SetContextRow(z.inRow);
+					z.csArt.Text = "Überschrift";
+					z.csArt.SendMessage(Sys.SAM_AnyEdit, 0, z.inRow);
+					z.cbVorzeichenUmkehr.Number = 1;
+					Ui.Messages.Clear();
+					z.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Contains("Die Angabe der Vorzeichenumkehr ist bei den Überschrifts- bzw. Summenzeilen nicht zulässig.", Ui.Messages);
+				} finally {
+					z.DestroyWindow();
+				}
+			});
+		}
+
+		private static SalNumber General_PlanGrenze() => Pelsaria.PelsaLin.General.Var.Statics.gLiEinstellung.i_nPlanGrenze;
+	}
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1Ribbon;
+using Pelsaria.PelsaLin.Chefinfo;
+using Pelsaria.PelsaLin.General;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+using Xunit;
+using App = Pelsaria.PelsaLin.Chefinfo.App;
+using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
+using GenVar = Pelsaria.PelsaLin.General.Var.Statics;
+
+namespace Chefinfo.Tests {
+	/// <summary>The MDI window's actions as the program dispatches them: ribbon, function keys, report drill-down, and their rules.</summary>
+	public class MdiTests {
+		/// <summary>Ribbon item -> the window (or dialog) it opens; "!" + text: the message it shows instead.</summary>
+		private const string Ziele = "rbBuchtexte=tblVBuText rbSteuerklassen=tblVSteKlasse rbSteuerarten=tblVSteArt rbSteuersätze=tblVSteSatz "
+			+ "rbSachkonten=tblFiKont_Sachkonto rbKontogruppen=tblKontogruppen rbReorgSachkonten=!Finanzbuchhaltung rbKoArt=tblKArten "
+			+ "rbKoArtGruppen=tblKontogruppen rbKSt=tblKStellen rbKoTr=tblKTräger rbBuchungskreise=frmFiListe rbAuswertKreise=frmFiListe "
+			+ "rbZuordnung=frmFiListe rbMandbereiche=tblVMandBereich rbZentralMandant=frmFMBZuordnung rbAufbauBilanzAktiv=frmFiListe "
+			+ "rbAufbauBilanzPassiv=frmFiListe rbAufbauGuV=frmFiListe rbAufbauAnlagegitter=frmFiListe rbKennzahlFormel=tblVKennzahlen "
+			+ "rbAltePeriodenSalden=tblPlanzahl rbPlanschablonen=tblVPlanSchablone rbPlanszenarien=dlgAufbauAuswahl "
+			+ "rbZeilenaufbauten=dlgAufbauAuswahl rbSpaltenaufbauten=dlgAufbauAuswahl rbEinzelspalten=tblVEinzelspalte "
+			+ "rbZusatzspalten=tblFNullSpalte rbAufbauAktualisieren=dlgCif_UpdateAufbau rbSammelauswertung=tblVSammelauswertung "
+			+ "rbPlanwerte=dlgAufbauAuswahl rbUStVoranmeld=frmFiListe rbUStVerprob=frmFiListe rbUStDauerfristVerl=frmFiListe "
+			+ "rbZusammfassMeldung=frmFiListe rbZMVerprobung=frmFiListe rbAktuelleGuV=dlgFiAGuVBilanz rbPeriodenGuV=dlgFiAGuVBilanz "
+			+ "rbAktuelleBilanz=dlgFiAGuVBilanz rbPeriodenBilanz=dlgFiAGuVBilanz rbEröffBilanz=dlgFiAGuVBilanz rbÜbergabeEBilanz=frmFiListe "
+			+ "rbKontenplan=frmFiListe rbKontenblatt=frmFKtoBlatt rbKennzahlenReport=frmReportSelektion rbSuSa=frmFiListe "
+			+ "rbStOP_Deb=dlgOpListeHistorisch rbStOP_Kred=dlgOpListeHistorisch rbBusinessCPit=!Business rbBusinessCPitKennzahlen=dlgBcpitKennzahlen "
+			+ "rbAuswertungenArubaDashboard=!Aruba rbAuswertungenArubaPortal=!Aruba rbEigErstellen=frmFChefInfo rbEigLöschen=dlgReportLöschen "
+			+ "rbLiquidReport=dlgCif_LiquiReport rbDatenAktualisieren=dlgCiLiquiLoadData rbZahlungBearb=frmCif_FZahlungen "
+			+ "rbElemente=tblVCiLiquiElement rbZeilenaufbau=tblVCiLiquiZeilenAufbau";
+
+		private static mdiMain Mdi => App.Statics.mdiMain;
+
+		/// <summary>
+		/// Runs the action and returns "Type 'title'" of each window it opened (a modal dialog is closed once shown, the
+		/// windows are closed after) and, led by "!", the messages it showed.
+		/// </summary>
+		private static List<string> Aufruf(Action aktion, bool schließen = true) {
+			HashSet<Form> vorher = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			List<string> neu = new List<string>();
+			EventHandler idle = (s, e) => {
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList()) {
+					neu.Add(f.GetType().Name + " '" + f.Text + "'");
+					f.Close();
+				}
+			};
+			Ui.Messages.Clear();
+			Application.Idle += idle;
+			try {
+				aktion();
+				SalMessaging.ProcessPosted();
+			} finally {
+				Application.Idle -= idle;
+			}
+			List<Form> offen = Application.OpenForms.Cast<Form>().Where(f => !vorher.Contains(f)).ToList();
+			neu.AddRange(offen.Select(f => f.GetType().Name + " '" + f.Text + "'"));
+			neu.AddRange(Ui.Messages.Select(m => "!" + m));
+			if (schließen)
+				offen.ForEach(f => f.Close());
+			return neu;
+		}
+
+		private static void Klick(string name) => Mdi.RibbonBar.GetAllItems().Single(i => i.Name == name).PerformClick();
+
+		private static int Anzahl<T>() => Application.OpenForms.OfType<T>().Count();
+
+		[Fact]
+		public void Aktionen_RibbonFunktionstastenUndDrilldown_ErreichenIhrFenster() {
+			List<string> fehler = new List<string>();
+			Ui.Run(() => {
+				Dictionary<string, string> ziele = Ziele.Split(' ').ToDictionary(z => z.Split('=')[0], z => z.Split('=')[1]);
+				// the user-defined reports of the split button are the database's (BenutzerReportTests)
+				foreach (RibbonItem item in Mdi.RibbonBar.GetAllItems().Where(i => i.Tag is ClickEventData d && d.Msg != 0 && !i.Name.StartsWith("rbBenDefReport"))) {
+					Assert.True(ziele.ContainsKey(item.Name), item.Name + " has no target in the test");
+					List<string> neu = Aufruf(item.PerformClick);
+					string ziel = ziele[item.Name];
+					if (!neu.Any(n => ziel.StartsWith("!") ? n.StartsWith("!") && n.Contains(ziel.Substring(1)) : n.StartsWith(ziel + " ")))
+						fehler.Add(item.Name + " -> " + string.Join(" | ", neu));
+				}
+				// the function keys as the MDI's key handling sends them; a report's drill-down on an account opens its card
+				foreach (var taste in new[] { Tuple.Create(Keys.F5, "tblKArten"), Tuple.Create(Keys.F6, "tblKStellen"), Tuple.Create(Keys.F7, "tblFiKont_Sachkonto"),
+					Tuple.Create(Keys.F10, "wndZeitraum"), Tuple.Create(Keys.F11, "tblKTräger") }) {
+					ClickEventData k = Mdi.MenuShortcuts.ForKey(taste.Item1);
+					List<string> neu = Aufruf(() => Mdi.SendMessage(k.Msg, k.WParam, k.LParam));
+					if (!neu.Any(n => n.StartsWith(taste.Item2 + " ")))
+						fehler.Add(taste.Item1 + " -> " + string.Join(" | ", neu));
+				}
+				ReportsHelfer.Exec("DELETE FROM fibu_konto WHERE i_firm_refid = 1 AND i_konto IN (91234, 71234)",
+					"INSERT INTO fibu_konto (i_firm_refid, i_konto, c_name, si_klasse, c_kontoart) VALUES (1, 91234, 'Kasse MDI', 1, 'KO'), (1, 71234, 'Kunde MDI', 1, 'DE')");
+				Assert.Equal(new[] { "dlgSachkonto 'Sachkonto 91234'" }, Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 413, ((SalString)"91234").ToHandle())));
+				Assert.Equal(new[] { "dlgFiKont_Debitor 'Debitor 71234'" }, Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 415, ((SalString)"71234").ToHandle())));
+			});
+			Assert.True(fehler.Count == 0, string.Join("\n", fehler));
+		}
+
+		[Fact]
+		public void ZweiterAufruf_HoltDasOffeneFensterNachVorn() {
+			Ui.Run(() => {
+				// a Chefinfo window (CiFenster), a FIBU window of a hidden field (hWndAnzeige), a list action, F5, the account sheet
+				foreach (var fall in new[] { Tuple.Create("rbKennzahlFormel", typeof(tblVKennzahlen)), Tuple.Create("rbBuchtexte", typeof(tblVBuText)),
+					Tuple.Create("rbBuchungskreise", typeof(frmFiListe)), Tuple.Create("rbKoArt", typeof(tblKArten)), Tuple.Create("rbKontenblatt", typeof(frmFKtoBlatt)) }) {
+					Aufruf(() => Klick(fall.Item1), false);
+					Form erstes = Mdi.ActiveMdiChild;
+					Assert.IsType(fall.Item2, erstes);
+					Aufruf(() => Klick("rbSteuerarten"), false);
+					Assert.NotSame(erstes, Mdi.ActiveMdiChild);
+					Assert.Empty(Aufruf(() => Klick(fall.Item1), false));
+					Assert.Same(erstes, Mdi.ActiveMdiChild);
+					erstes.Close();
+					Assert.Single(Aufruf(() => Klick(fall.Item1)));
+				}
+				// F10 replaces its open period window
+				ClickEventData f10 = Mdi.MenuShortcuts.ForKey(Keys.F10);
+				Aufruf(() => Mdi.SendMessage(f10.Msg, f10.WParam, f10.LParam), false);
+				Aufruf(() => Mdi.SendMessage(f10.Msg, f10.WParam, f10.LParam), false);
+				Assert.Equal(1, Anzahl<wndZeitraum>());
+				foreach (Form f in Mdi.MdiChildren)
+					f.Close();
+			});
+		}
+
+		[Fact]
+		public void RechteLizenzEditionUndZugang_SperrenIhreAktionen() {
+			Ui.Run(() => {
+				fcGlobal_ListWindow liste = GenVar.gCifListWindow;
+				Pelsaria.PelsaLin.Basis.fcGlobal_Mandant mandant = BasisVar.GlobalMandant;
+				try {
+					// right of the action (AktionIstZulässig): Sachkonten stay shut, the Sammelauswertung opens read-only
+					liste.Gesperrt.Add(412);
+					liste.Gesperrt.Add(40);
+					Assert.Empty(Aufruf(() => Klick("rbSachkonten")));
+					Aufruf(() => Klick("rbSammelauswertung"), false);
+					Assert.False((bool)Application.OpenForms.OfType<tblVSammelauswertung>().Single().bÄndern);
+					Application.OpenForms.OfType<tblVSammelauswertung>().Single().Close();
+					liste.Gesperrt.Clear();
+					// read-only licence: read-only Sammelauswertung, no payments from a report
+					BasisVar.gbNurLeselizenz = true;
+					Aufruf(() => Klick("rbSammelauswertung"), false);
+					Assert.False((bool)Application.OpenForms.OfType<tblVSammelauswertung>().Single().bÄndern);
+					Application.OpenForms.OfType<tblVSammelauswertung>().Single().Close();
+					Assert.Empty(Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 321, 1)));
+					BasisVar.gbNurLeselizenz = false;
+					// edition: no historical open items in Mini and Compact
+					BasisVar.gbOhneFibu = (int)Pelsaria.PelsaLin.Basis.Enums.OhneFibu.Cod_Mini;
+					Assert.Equal(new[] { "!Listen historischer OPs sind in der Mini-Version nicht erreichbar." }, Aufruf(() => Klick("rbStOP_Deb")));
+					BasisVar.gbOhneFibu = (int)Pelsaria.PelsaLin.Basis.Enums.OhneFibu.Cod_Compact;
+					Assert.Equal(new[] { "!Listen historischer OPs sind in der Kompakt-Version nicht erreichbar." }, Aufruf(() => Klick("rbStOP_Kred")));
+					BasisVar.gbOhneFibu = 0;
+					// a firm without access to the subsidiary ledgers: no Buchungskreise; a head firm with Zentralpflege: no period choice
+					ReportsHelfer.Exec("DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (931, 932, 933)", "DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (931, 932, 933)",
+						"INSERT INTO fibu_firmendaten (i_firm_refid, c_name1) VALUES (931, 'Nur Fibu'), (932, 'Kopf'), (933, 'Mitglied')",
+						"INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, si_zugang, si_mandantentyp, i_masterid) VALUES "
+							+ "(931, DATE '2025-01-01', 1, 0, NULL), (932, DATE '2025-01-01', 3, 1, NULL), (933, DATE '2025-01-01', 3, 0, 932)");
+					Assert.Single(Aufruf(() => Mdi.SendMessage(16585, 301, 0)));
+					BasisVar.GlobalMandant = new Pelsaria.PelsaLin.Basis.fcGlobal_Mandant();
+					Assert.True((bool)BasisVar.GlobalMandant.Init(BasisVar.ghSqlGlobal, 931, SalString.Null, SalNumber.Null, SalNumber.Null));
+					Assert.Empty(Aufruf(() => Klick("rbBuchungskreise")));
+					Assert.True((bool)BasisVar.GlobalMandant.Init(BasisVar.ghSqlGlobal, 932, SalString.Null, SalNumber.Null, SalNumber.Null));
+					Assert.Empty(Aufruf(() => Mdi.SendMessage(16585, 301, 0)));
+				} finally {
+					liste.Gesperrt.Clear();
+					BasisVar.gbNurLeselizenz = false;
+					BasisVar.gbOhneFibu = 0;
+					BasisVar.GlobalMandant = mandant;
+					foreach (Form f in Mdi.MdiChildren)
+						f.Close();
+				}
+			});
+		}
+	}
+}

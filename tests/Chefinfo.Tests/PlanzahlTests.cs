@@ -1,0 +1,382 @@
+using System;
+using System.IO;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Windows;
+using Pelsaria.PelsaLin.Basis;
+using Pelsaria.PelsaLin.Chefinfo;
+using Pelsaria.PelsaLin.General;
+using Xunit;
+using App = Pelsaria.PelsaLin.Chefinfo.App;
+using static Chefinfo.Tests.ReportsHelfer;
+
+namespace Chefinfo.Tests {
+	/// <summary>Plan figures: scenarios, tblPlanzahl (P 311, S 312), fill, print, context menu, import (313), row structures (305).</summary>
+	public class PlanzahlTests {
+		private const string Summe12 = "dec_plan_1+dec_plan_2+dec_plan_3+dec_plan_4+dec_plan_5+dec_plan_6+dec_plan_7+dec_plan_8+dec_plan_9+dec_plan_10+dec_plan_11+dec_plan_12";
+
+		private static void Ribbon(int aktion) => App.Statics.mdiMain.SendMessage(16585, aktion, 0);
+
+		private static void Tippe(SalFormTableWindow t, SalNumber row, SalTableColumn col, string text) {
+			t.SetContextRow(row);
+			col.SendMessage(Sys.SAM_SetFocus, 0, row);
+			col.Text = text;
+			if (!t.GetRowFlags(row, Sys.ROW_New))
+				t.SetRowFlags(row, Sys.ROW_Edited, true);
+			col.SendMessage(Sys.SAM_AnyEdit, 0, row);
+			t.SetFocusCell(row, col);
+			col.SendMessage(Sys.SAM_Validate, 0, row);
+		}
+
+		/// <summary>The row of the account (or of the sum row with -1).</summary>
+		private static SalNumber Zeile(tblPlanzahl t, int konto) {
+			SalNumber row = Sys.TBL_MinRow;
+			while (t.FindNextRow(ref row, 0, 0)) {
+				t.SetContextRow(row);
+				if (konto < 0 ? t.GetRowFlags(row, 128) : t.cnKontoNr.Number == konto)
+					return row;
+			}
+			throw new Exception("no row " + konto);
+		}
+
+		private static void Szenarien(params string[] namen) {
+			Exec("DELETE FROM cif_planzahl WHERE i_firm_refid = 1", "DELETE FROM cif_szenario WHERE i_firm_refid = 1");
+			for (int i = 0; i < namen.Length; i++)
+				Exec($"INSERT INTO cif_szenario VALUES (1, {i + 1}, '{namen[i]}', NULL)");
+		}
+
+		/// <summary>Runs the ribbon action and picks the scenario in the chooser (double click on its row header).</summary>
+		private static void MitSzenario(int aktion, string name) {
+			WennOffen<tblVSzenario>(s => {
+				SalNumber r = Sys.TBL_MinRow;
+				while (s.FindNextRow(ref r, 0, 0)) {
+					s.SetContextRow(r);
+					if (s.csName.Text == name)
+						break;
+				}
+				s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+			});
+			Ribbon(aktion);
+		}
+
+		private static tblPlanzahl Planzahlen(string szenario, int jahr) {
+			MitSzenario(311, szenario);
+			tblPlanzahl t = App.Statics.tblPlanzahl;
+			Assert.NotNull(t);
+			t.dfnJahr.Number = jahr;
+			t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+			return t;
+		}
+
+		private static void Zu(SalForm f) {
+			if (f != null && !f.IsDisposed)
+				f.DestroyWindow();
+		}
+
+		[Fact]
+		public void Szenario_AnlegenUndWählen_ÖffnetPlanzahlenDesSzenarios() {
+			Ui.Run(() => {
+				Szenarien();
+				WennOffen<tblVSzenario>(s => {
+					foreach (string name in new[] { "Basis", "Optimistisch" }) {
+						s.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+						SalNumber row = Sys.TBL_MinRow; SalWindowHandle h = SalWindowHandle.Null;
+						Assert.True(s.QueryFocusCell(ref row, ref h));
+						Tippe(s, row, s.csName, name);
+					}
+					Assert.True(s.pbOk.SendMessage(Sys.SAM_Click, 0, 0), string.Join("|", Ui.Messages));
+					SalNumber r = Sys.TBL_MinRow;
+					Assert.True(s.FindNextRow(ref r, 0, 0));
+					s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+				});
+				Ribbon(311);
+				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_szenario WHERE i_firm_refid = 1 AND i_szenario_refid IN (1, 2)"));
+				tblPlanzahl t = App.Statics.tblPlanzahl;
+				Assert.NotNull(t);
+				Assert.Equal(1m, t.cmbsSzenario.inRefID.Value);
+				Zu(t);
+			});
+		}
+
+		[Fact]
+		public void Planzahlen_ErfassenSpeichernWiederLaden_MitZeilenUndSpaltensummen() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				tblPlanzahl t = Planzahlen("Basis", 2025);
+				try {
+					int[] konten = { 1000, 1200, 4120 };
+					for (int i = 0; i < 3; i++) {
+						Tippe(t, Zeile(t, konten[i]), t.cnEig1, (100 * (i + 1)).ToString());
+						Tippe(t, Zeile(t, konten[i]), t.cnEig12, "50");
+					}
+					t.SetContextRow(Zeile(t, -1));
+					Assert.Equal(600m, t.cnEig1.Number.Value);
+					Ui.Messages.Clear();
+					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(750m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 1 AND si_jahr = 2025"));
+					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.SetContextRow(Zeile(t, 1200));
+					Assert.Equal(200m, t.cnEig1.Number.Value);
+					Assert.Equal(250m, t.cnSumme.Number.Value);
+					t.SetContextRow(Zeile(t, -1));
+					Assert.Equal(150m, t.cnEig12.Number.Value);
+					Assert.Equal(750m, t.cnSumme.Number.Value);
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
+		[Fact]
+		public void Planzahlen_OhneSzenario_UndSchließenMitUngespeichertenÄnderungen_FragenNach() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				tblPlanzahl t = Planzahlen("Basis", 2025);
+				try {
+					Ui.Messages.Clear();
+					t.cmbsSzenario.SetListSelectedIndex(-1);
+					t.cmbsSzenario.inRefID = 0;
+					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Contains("Bitte wählen Sie zuerst ein Szenario aus.", Ui.Messages);
+					t.cmbsSzenario.SetListSelectedText(-1, "Basis");
+					t.cmbsSzenario.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					Tippe(t, Zeile(t, 1000), t.cnEig3, "70");
+					Ui.Messages.Clear();
+					Ui.Answer = text => Sys.IDNO;
+					t.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+					SalMessaging.ProcessPosted();
+					Assert.Contains("Möchten Sie die bearbeiteten Zeilen verwerfen?", Ui.Messages);
+					Assert.False(t.IsDisposed);
+				} finally {
+					Ui.Answer = text => Sys.IDYES;
+					Zu(t);
+				}
+			});
+		}
+
+		/// <summary>The fill sources: last year's plan (2), another scenario (3), last year's actuals (4), each times the percentage.</summary>
+		[Fact]
+		public void Auffüllen_AusDenQuellen_MalProzent() {
+			Ui.Run(() => {
+				Szenarien("Basis", "Zweit");
+				Exec("DELETE FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND si_jahr = 2024 AND i_konto = 1000",
+					"INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1, dec_plan_2) VALUES (1, 1, 0, 2025, 1000, 100, 50), (1, 2, 0, 2024, 1000, 40, 0)",
+					"INSERT INTO fibu_periodensaldo (i_firm_refid, si_jahr, i_konto, i_buchungskreis, dec_soll_1, dec_haben_1) VALUES (1, 2024, 1000, 0, 300, 100)");
+				tblPlanzahl t = Planzahlen("Zweit", 2025);
+				try {
+					void Fülle(string art, decimal prozent) {
+						t.cmbsAuffüllArt.SetListSelectedText(-1, art);
+						t.cmbsAuffüllArt.SendMessage(Sys.SAM_Click, 0, 0);
+						t.cmbsKopierSzenario.SetListSelectedText(-1, "Basis");
+						t.cmbsKopierSzenario.SendMessage(Sys.SAM_Click, 0, 0);
+						t.dfnProzent.Number = prozent;
+						t.pbAuffüllen.SendMessage(Sys.SAM_Click, 0, 0);
+						t.SetContextRow(Zeile(t, 1000));
+					}
+					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Szenario_Str, 110);
+					Assert.Equal(110m, t.cnEig1.Number.Value);
+					Assert.Equal(165m, t.cnSumme.Number.Value);
+					Assert.True(t.GetRowFlags(Zeile(t, 1000), Sys.ROW_Edited));
+					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_PlanVJ_Str, 50);
+					Assert.Equal(20m, t.cnEig1.Number.Value);
+					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Vorjahr_Str, 100);
+					Assert.Equal(200m, t.cnEig1.Number.Value);
+					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Szenario_Str, 110);
+					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(165m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 2 AND si_jahr = 2025 AND i_konto = 1000"));
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
+		[Fact]
+		public void AltePeriodensalden_ErfassenSpeichernWiederLaden() {
+			Ui.Run(() => {
+				Ribbon(312);
+				tblPlanzahl t = App.Statics.tblPlanzahl;
+				try {
+					Assert.NotNull(t);
+					int jahr = (int)t.dfnJahr.Number;
+					Exec($"DELETE FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND si_jahr = {jahr}");
+					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					Tippe(t, Zeile(t, 4120), t.cnEig3, "-70");
+					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(-70m, Zahl($"SELECT SUM(dec_soll_3 - dec_haben_3) FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND si_jahr = {jahr} AND i_konto = 4120"));
+					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.SetContextRow(Zeile(t, 4120));
+					Assert.Equal(-70m, t.cnEig3.Number.Value);
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
+		[Fact]
+		public void Drucken_ZeigtDieVorschauDerPlanzahlen() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				Exec("INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1) VALUES (1, 1, 0, 2025, 1000, 10)");
+				tblPlanzahl t = Planzahlen("Basis", 2025);
+				try {
+					t.pbDrucken.SendMessage(Sys.SAM_Click, 0, 0);
+					frmMrtVorschau v = Fenster<frmMrtVorschau>();
+					Assert.NotNull(v);
+					v.Close();
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
+		/// <summary>The month's context menu: distribute by a plan template (64, chosen in tblVPlanSchablone), previous year's plan (32).</summary>
+		[Fact]
+		public void Kontextmenü_VerteilenNachSchabloneUndPlanVorjahr() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				Exec("DELETE FROM cif_planschablone WHERE i_firm_refid = 1",
+					"INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1, dec_plan_2) VALUES (1, 1, 0, 2024, 1000, 10, 30)",
+					"INSERT INTO cif_planschablone (i_firm_refid, si_schab_refid, c_name, dec_proz_1, dec_proz_2, dec_proz_3, dec_proz_4, dec_proz_5, dec_proz_6, dec_proz_7, dec_proz_8, dec_proz_9, dec_proz_10, dec_proz_11, dec_proz_12) VALUES (1, 1, 'Quartal', 0.25, 0, 0, 0.25, 0, 0, 0.25, 0, 0, 0.25, 0, 0)");
+				tblPlanzahl t = Planzahlen("Basis", 2025);
+				try {
+					SalNumber row = Zeile(t, 1000);
+					Tippe(t, row, t.cnEig1, "1200");
+					Assert.True(t.KontextAktion(64, row, t.cnEig1));
+					tblVPlanSchablone s = Fenster<tblVPlanSchablone>();
+					Assert.NotNull(s);
+					SalNumber r = Sys.TBL_MinRow;
+					Assert.True(s.FindNextRow(ref r, 0, 0));
+					s.SetContextRow(r);
+					s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+					SalMessaging.ProcessPosted();
+					t.SetContextRow(row);
+					Assert.Equal(new[] { 300m, 0m, 300m }, new[] { t.cnEig1.Number.Value, t.cnEig2.Number.Value, t.cnEig4.Number.Value });
+					Assert.Equal(1200m, t.cnSumme.Number.Value);
+					Assert.True(t.KontextAktion(32, row, t.cnEig1));
+					t.SetContextRow(row);
+					Assert.Equal(new[] { 300m, 900m, 0m }, new[] { t.cnEig1.Number.Value, t.cnEig2.Number.Value, t.cnEig4.Number.Value });
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
+		private static tblImportPlan Import(string szenario) {
+			MitSzenario(313, szenario);
+			tblImportPlan k = Fenster<tblImportPlan>();
+			Assert.NotNull(k);
+			k.cmbJahr.SetListSelectedText(-1, "2025");
+			k.cmbJahr.Text = "2025";
+			return k;
+		}
+
+		private static SalNumber Lies(tblImportPlan k, string datei, bool überschrift) {
+			k.dfsFileName.Text = datei;
+			Ui.Messages.Clear();
+			Ui.Answer = text => text.Contains("Überschriftzeile") && !überschrift ? Sys.IDNO : Sys.IDYES;
+			try {
+				k.pbFüllen.SendMessage(Sys.SAM_Click, 0, 0);
+			} finally {
+				Ui.Answer = text => Sys.IDYES;
+			}
+			return k.dfnRowCount.Number;
+		}
+
+		[Fact]
+		public void Import_SemikolonDateiMitÜberschrift_SchreibtDreiKonten() {
+			string datei = Path.Combine(Path.GetTempPath(), "pz_import_ok.csv");
+			File.WriteAllText(datei, "Konto;Jahr;1;2;3;4;5;6;7;8;9;10;11;12\r\n1000;2025;1;2;3;4;5;6;7;8;9;10;11;12\r\n1200;2025;1;1;1;1;1;1;1;1;1;1;1;1\r\n4120;2024;9;9;9;9;9;9;9;9;9;9;9;9\r\n4120;2025;5;5;5;5;5;5;5;5;5;5;5;5\r\n");
+			Ui.Run(() => {
+				Szenarien("Basis");
+				tblImportPlan k = Import("Basis");
+				try {
+					Assert.Equal(3m, Lies(k, datei, true).Value);
+					k.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 1 AND si_jahr = 2025"));
+					Assert.Equal(78m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
+					Assert.Equal(78m, Zahl($"SELECT SUM({Summe12.Replace("dec_", "eur_")}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
+				} finally {
+					Zu(k);
+				}
+			});
+		}
+
+		/// <summary>Line parsing (token count, year, bad value marked as 0) and the write's choice: insert a new account, update an existing one.</summary>
+		[Fact]
+		public void Import_Zeilen_FehlerhafterWertMarkiert_UndEinfügenOderÄndern() {
+			string datei = Path.Combine(Path.GetTempPath(), "pz_import_bad.csv");
+			File.WriteAllText(datei, "1000;2025;7;7;7;7;7;7;7;7;7;7;7;7\r\n4120;2025;5;5;x;5;5;5;5;5;5;5;5;5\r\n1200;2025;1;1\r\n1600;2025;1;1;1;1;1;1;1;1;1;1;1;1;\r\n");
+			Ui.Run(() => {
+				Szenarien("Basis");
+				Exec("INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1, eur_plan_1) VALUES (1, 1, 0, 2025, 1000, 500, 500)");
+				tblImportPlan k = Import("Basis");
+				try {
+					Assert.Equal(2m, Lies(k, datei, false).Value);
+					Assert.Contains(Ui.Messages, m => m.StartsWith("Diejenigen Datensätze"));
+					SalNumber row = Sys.TBL_MinRow;
+					Assert.True(k.FindNextRow(ref row, 4, 0));
+					k.SetContextRow(row);
+					Assert.Equal("4120", k.cnKonto.Text.Trim());
+					Assert.Equal(0m, k.cn_Plan3.Number.Value);
+					k.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(84m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND si_jahr = 2025 AND i_konto = 1000"));
+					Assert.Equal(55m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND si_jahr = 2025 AND i_konto = 4120"));
+				} finally {
+					Zu(k);
+				}
+			});
+		}
+
+		[Fact]
+		public void Import_LeererName_FehlendeDatei_UnbekanntesTrennzeichen_GebenMeldungen() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				tblImportPlan k = Import("Basis");
+				try {
+					Lies(k, "", true);
+					Assert.Contains("Bitte geben Sie die Importdatei an.", Ui.Messages);
+					Lies(k, "/tmp/pz_gibt_es_nicht.csv", true);
+					Assert.Contains(Ui.Messages, m => m.StartsWith("Die Datei /tmp/pz_gibt_es_nicht.csv existiert nicht."));
+					k.cmbDelimiter.Text = "ab";
+					Lies(k, "/tmp/pz_gibt_es_nicht.csv", true);
+					Assert.Contains("Das Trennzeichen kann nicht ermittelt werden.", Ui.Messages);
+				} finally {
+					Zu(k);
+				}
+			});
+		}
+
+		[Fact]
+		public void Zeilenaufbau_GewähltBearbeitetGespeichert() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001", "DELETE FROM cif_auswertung WHERE i_firm_refid = 1 AND i_auswert_refid = 10001",
+					"INSERT INTO cif_auswertung VALUES (1, 10001, 'P GuV kurz', 'Test', 0, 0)",
+					"INSERT INTO fibu_aufbau VALUES (1, 10001, 1, 0, 0, NULL, 'Erlöse', NULL, 0), (1, 10001, 2, 1, 1, '8400', 'Erlöse 19 % USt', NULL, 0)");
+				WennOffen<tblVAuswertung>(a => {
+					SalNumber r = Sys.TBL_MinRow;
+					while (a.FindNextRow(ref r, 0, 0)) {
+						a.SetContextRow(r);
+						if (a.csName.Text == "P GuV kurz")
+							break;
+					}
+					a.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+				});
+				Ribbon(305);
+				frmFAufbau f = Fenster<frmFAufbau>();
+				Assert.NotNull(f);
+				try {
+					f.lbAufbau.SelectedNode = f.lbAufbau.Nodes[0];
+					f.dfsText.Text = "Kosten";
+					f.pbNeueZeile.SendMessage(Sys.SAM_Click, 0, 0);
+					f.lbKonten.SelectedIndex = f.lbKonten.FindString("4120");
+					f.pbKontoEinfügen.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.True(f.pbOk.SendMessage(Sys.SAM_Click, 0, 0));
+					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_text = 'Kosten' AND si_art = 0"));
+					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_konto = '4120'"));
+				} finally {
+					Zu(f);
+				}
+			});
+		}
+	}
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Sql;
+using Xunit;
+
+namespace Chefinfo.Tests {
+	/// <summary>Database and window helpers of the report and liquidity tests (run on the UI thread, inside Ui.Run).</summary>
+	public static class ReportsHelfer {
+		private sealed class Wert {
+			public SalNumber n = 0;
+		}
+
+		/// <summary>Runs statements and commits.</summary>
+		public static void Exec(params string[] sql) {
+			SalSqlHandle h = new SalSqlHandle();
+			Assert.True(h.Connect(), h.ErrorText);
+			try {
+				foreach (string s in sql)
+					Assert.True(h.PrepareAndExecute(s), s + ": " + h.ErrorText);
+				Assert.True(h.Commit(), h.ErrorText);
+			} finally {
+				h.Disconnect();
+			}
+		}
+
+		/// <summary>The number the SELECT gives (its first column of the first row).</summary>
+		public static decimal Zahl(string select) {
+			Wert w = new Wert();
+			SalSqlHandle h = new SalSqlHandle();
+			Assert.True(h.Connect(), h.ErrorText);
+			try {
+				using (new SqlContext(w)) {
+					Assert.True(h.PrepareAndExecute(select + "\r\nINTO :n"), h.ErrorText);
+					SalNumber fetch = 0;
+					Assert.True(h.FetchNext(ref fetch), "no row: " + select);
+				}
+			} finally {
+				h.Disconnect();
+			}
+			return w.n.Value;
+		}
+
+		/// <summary>The open window of type T (the last one opened), null when there is none.</summary>
+		public static T Fenster<T>() where T : Form {
+			T gefunden = null;
+			foreach (Form f in Application.OpenForms)
+				if (f is T t && !t.IsDisposed)
+					gefunden = t;
+			return gefunden;
+		}
+
+		/// <summary>
+		/// Runs <paramref name="aktion"/> once a window of type T is shown (for modal dialogs: the code that opens one waits
+		/// until it is closed). Call before the code that opens it.
+		/// </summary>
+		public static void WennOffen<T>(Action<T> aktion) where T : Form {
+			EventHandler idle = null;
+			idle = (s, e) => {
+				T f = Fenster<T>();
+				if (f == null || !f.Visible)
+					return;
+				Application.Idle -= idle;
+				aktion(f);
+			};
+			Application.Idle += idle;
+		}
+	}
+}

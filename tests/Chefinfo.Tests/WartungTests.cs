@@ -1,0 +1,332 @@
+using System;
+using Pelsaria.PPJ.Runtime;
+using Pelsaria.PPJ.Runtime.Sql;
+using Pelsaria.PPJ.Runtime.Windows;
+using Pelsaria.PelsaLin.Basis;
+using Pelsaria.PelsaLin.Chefinfo;
+using Xunit;
+using App = Pelsaria.PelsaLin.Chefinfo.App;
+using static Chefinfo.Tests.ReportsHelfer;
+
+namespace Chefinfo.Tests {
+	/// <summary>The maintenance windows: key figures, row structures, column layouts and their columns, extra columns, plan templates.</summary>
+	public class WartungTests {
+		private const int PM_Hallo = 16686;
+
+		/// <summary>Opens a window as its ribbon button does (PM_Populate with the action at the MDI).</summary>
+		private static void Ribbon(int aktion) => App.Statics.mdiMain.SendMessage(16585, aktion, 0);
+
+		/// <summary>What the user's typing does: the cell gets the text, a read row is flagged edited, the column hears SAM_AnyEdit and SAM_Validate.</summary>
+		private static void Tippe(SalFormTableWindow t, SalNumber row, SalTableColumn col, string text) {
+			t.SetContextRow(row);
+			col.Text = text;
+			if (!t.GetRowFlags(row, Sys.ROW_New))
+				t.SetRowFlags(row, Sys.ROW_Edited, true);
+			col.SendMessage(Sys.SAM_AnyEdit, 0, row);
+			col.SendMessage(Sys.SAM_Validate, 0, row);
+		}
+
+		/// <summary>The row whose cell in <paramref name="col"/> reads <paramref name="text"/>, -1 if none.</summary>
+		private static SalNumber Zeile(SalFormTableWindow t, SalTableColumn col, string text) {
+			SalNumber row = Sys.TBL_MinRow;
+			while (t.FindNextRow(ref row, 0, 0))
+				if (((string)((SalTableWindow)t).GetCellText(row, col)).Trim() == text)
+					return row;
+			return -1;
+		}
+
+		/// <summary>A click on the row: it gets the focus and is the only one selected.</summary>
+		private static void Wähle(SalFormTableWindow t, SalNumber row) {
+			t.SetFlagsAnyRows(Sys.ROW_Selected, false, 0, 0);
+			t.SetFocusRow(row);
+			t.SetContextRow(row);
+			t.SetRowFlags(row, Sys.ROW_Selected, true);
+		}
+
+		private sealed class Wort {
+			public SalString s = "";
+		}
+
+		private static string Text(string select) {
+			Wort w = new Wort();
+			SalSqlHandle h = new SalSqlHandle();
+			Assert.True(h.Connect());
+			try {
+				using (new SqlContext(w)) {
+					SalNumber fetch = 0;
+					Assert.True(h.PrepareAndExecute(select + "\r\nINTO :s") && h.FetchNext(ref fetch), select);
+				}
+			} finally {
+				h.Disconnect();
+			}
+			return w.s;
+		}
+
+		private static SalNumber Neu(clsGlobalTblVerwaltung t) {
+			t.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+			SalNumber row = Sys.TBL_MinRow;
+			SalWindowHandle h = SalWindowHandle.Null;
+			Assert.True(t.QueryFocusCell(ref row, ref h));
+			return row;
+		}
+
+		/// <summary>pbOk (tblVKennzahlen's pbOk does not hand on the base's answer: what counts is the database and the messages).</summary>
+		private static void Speichern(clsGlobalTblVerwaltung t) {
+			Ui.Messages.Clear();
+			t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+		}
+
+		private static void Schließen(SalForm f) {
+			if (f != null && !f.IsDisposed)
+				f.SendMessage(Sys.SAM_Close, 0, 0);
+		}
+
+		// ---- tblVKennzahlen ------------------------------------------------------------------------------------------
+
+		[Fact]
+		public void Kennzahlen_AnlegenÄndernLöschen_UndWiederÖffnen() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1");
+				Ribbon(316);
+				tblVKennzahlen k = App.Statics.tblVKennzahlen;
+				try {
+					SalNumber a = Neu(k);
+					Tippe(k, a, k.csName, "W Umsatz");
+					Tippe(k, a, k.csFormel, "[8400]");
+					SalNumber b = Neu(k);
+					Tippe(k, b, k.csName, "W Kosten");
+					Tippe(k, b, k.csFormel, "[4120] + [4210]");
+					Speichern(k);
+					Assert.Empty(Ui.Messages);
+					Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM fibu_kennzahl WHERE i_firm_refid = 1 AND i_kennzahl_refid IN (1, 2)"));
+					Tippe(k, Zeile(k, k.csName, "W Umsatz"), k.csBeschreibung, "Erlöse");
+					Wähle(k, Zeile(k, k.csName, "W Kosten"));
+					k.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					Speichern(k);
+					Assert.Empty(Ui.Messages);
+				} finally {
+					Schließen(k);
+				}
+				Ribbon(316);
+				k = App.Statics.tblVKennzahlen;
+				try {
+					Assert.Equal(1m, k.dfnRowCount.Number.Value);
+					k.SetContextRow(Zeile(k, k.csName, "W Umsatz"));
+					Assert.Equal("Erlöse", k.csBeschreibung.Text);
+					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_kennzahl WHERE i_firm_refid = 1 AND c_beschreibung = 'Erlöse'"));
+				} finally {
+					Schließen(k);
+				}
+			});
+		}
+
+		[Fact]
+		public void Kennzahlen_PrüfenNameEindeutigkeitUndFormel() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1",
+					"INSERT INTO fibu_kennzahl (i_firm_refid, i_kennzahl_refid, c_name, lc_formel) VALUES (1, 7, 'W Bestand', '1')");
+				Ribbon(316);
+				tblVKennzahlen k = App.Statics.tblVKennzahlen;
+				try {
+					SalNumber a = Neu(k);
+					Tippe(k, a, k.csFormel, "1");
+					Speichern(k);
+					Assert.Equal(new[] { "Bitte geben Sie die Bezeichnung ein." }, Ui.Messages);
+					Tippe(k, a, k.csName, " w bestand ");
+					Speichern(k);
+					Assert.Equal(new[] { "Bitte geben Sie eine eindeutige Bezeichnung ein." }, Ui.Messages);
+					Tippe(k, a, k.csName, "W Neu");
+					Tippe(k, a, k.csFormel, "1+");
+					Speichern(k);
+					Assert.StartsWith("Die Formel ist fehlerhaft", Assert.Single(Ui.Messages));
+					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_kennzahl WHERE i_firm_refid = 1"));
+					// the new number follows the highest one; an unsaved row that is deleted needs no valid content
+					Tippe(k, a, k.csFormel, "1 + 2");
+					Speichern(k);
+					Assert.Empty(Ui.Messages);
+					Assert.Equal(8m, Zahl("SELECT i_kennzahl_refid FROM fibu_kennzahl WHERE i_firm_refid = 1 AND c_name = 'W Neu'"));
+					SalNumber b = Neu(k);
+					k.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.True(k.GetRowFlags(b, Sys.ROW_MarkDeleted));
+					Speichern(k);
+					Assert.Empty(Ui.Messages);
+				} finally {
+					Schließen(k);
+				}
+			});
+		}
+
+		[Fact]
+		public void Kennzahlen_F2FügtDieKontogruppeAnDerSchreibmarkeEin() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1");
+				Ribbon(316);
+				tblVKennzahlen k = App.Statics.tblVKennzahlen;
+				try {
+					SalNumber a = Neu(k);
+					Tippe(k, a, k.csName, "W Gruppe");
+					k.SetFocusCell(a, k.csFormel, 0, -1);
+					k.csFormel.SendMessage(Sys.WM_KEYUP, 113, 0);
+					Assert.NotNull(Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen);
+					Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen.SendMessage(Sys.SAM_Close, 0, 0);
+					k.csFormel.SendMessage(PM_Hallo, 907, 0);
+					Assert.Equal("{907}", k.csFormel.Text);
+					Assert.True(k.GetRowFlags(a, Sys.ROW_New));
+				} finally {
+					k.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+					Schließen(k);
+				}
+			});
+		}
+
+		/// <summary>Runs <paramref name="aktion"/> in the window T that dlgAufbauAuswahl shows after the ribbon button; rethrows its failure.</summary>
+		private static void ImDialog<T>(int aktion, Action<T> arbeit) where T : clsGlobalTblVerwaltung {
+			Exception fehler = null;
+			WennOffen<T>(t => {
+				try {
+					arbeit(t);
+				} catch (Exception e) {
+					fehler = e;
+				} finally {
+					Schließen(t);
+				}
+			});
+			Ribbon(aktion);
+			if (fehler != null)
+				throw new Exception(fehler.Message, fehler);
+		}
+
+		[Fact]
+		public void Zeilenaufbauten_AnlegenLöschenKopieren_UndWahlÖffnetDenAufbau() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid >= 10000", "DELETE FROM cif_auswertung");
+				ImDialog<tblVAuswertung>(305, a => {
+					SalNumber r = Neu(a);
+					Tippe(a, r, a.csName, "W GuV");
+					r = Neu(a);
+					Tippe(a, r, a.csName, "W Bilanz");
+					Speichern(a);
+					Assert.Empty(Ui.Messages);
+					Wähle(a, Zeile(a, a.csName, "W Bilanz"));
+					a.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					Speichern(a);
+					Exec("INSERT INTO fibu_aufbau (i_firmid, si_aufbauid, si_index, si_art, si_ebene, c_konto, c_text) VALUES (1, 10001, 1, 1, 1, '8400', 'Umsatz')");
+					Wähle(a, Zeile(a, a.csName, "W GuV"));
+					a.pbKopieren.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(2m, a.dfnRowCount.Number.Value);
+				});
+				Assert.Equal("10001 W GuV|10002 Kopie W GuV", Text("SELECT string_agg(i_auswert_refid || ' ' || c_name, '|' ORDER BY 1) FROM cif_auswertung"));
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10002"));
+				// reopened: no CIF migration, picking a row opens the structure
+				ImDialog<tblVAuswertung>(305, a => {
+					Assert.Equal(2m, a.dfnRowCount.Number.Value);
+					SalNumber r = Zeile(a, a.csName, "W GuV");
+					Wähle(a, r);
+					a.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+				});
+				Assert.True(App.Statics.frmFAufbau != null && !App.Statics.frmFAufbau.IsDisposed);
+				Assert.Equal(1m, Pelsaria.PelsaLin.Basis.Var.Statics.gnSqlFetch.Value);
+				Assert.Equal(10001m, App.Statics.mdiMain.nHilfe.Value);
+				Schließen(App.Statics.frmFAufbau);
+			});
+		}
+
+		[Fact]
+		public void Spaltenaufbauten_HöchstensNeunzigSpalten_UndWahlÖffnetDieSpalten() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_spalte WHERE i_darstellid >= 10000", "DELETE FROM cif_darstellung");
+				ImDialog<tblVDarstellung>(307, d => {
+					SalNumber r = Neu(d);
+					Tippe(d, r, d.csName, "W Monate");
+					Tippe(d, r, d.cnSpalten, "91");
+					Speichern(d);
+					Assert.Equal(new[] { "Sie können maximal 90 Spalten einrichten." }, Ui.Messages);
+					Tippe(d, r, d.cnSpalten, "12");
+					Speichern(d);
+					Assert.Empty(Ui.Messages);
+					Wähle(d, Zeile(d, d.csName, "W Monate"));
+					d.pbÄndern.SendMessage(Sys.SAM_Click, 0, 0);
+				});
+				Assert.Equal("10001 W Monate 12", Text("SELECT string_agg(i_darstell_refid || ' ' || c_name || ' ' || si_art, '|') FROM cif_darstellung"));
+				tblFDarSpalte s = App.Statics.tblFDarSpalte;
+				Assert.True(s != null && !s.IsDisposed);
+				Assert.Equal(10001m, s.dfnAuswahl.Number.Value);
+				Assert.Equal(12m, s.inMaxSpalten.Value);
+				Schließen(s);
+			});
+		}
+
+		/// <summary>A structure numbered below the CIF offset is moved above it (with its lines) and the window closes.</summary>
+		[Fact]
+		public void Spaltenaufbauten_AlteNummernWerdenVerschoben() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_spalte WHERE i_darstellid IN (5, 10005)", "DELETE FROM cif_darstellung",
+					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 5, 'W Alt', 1)",
+					"INSERT INTO fibu_spalte (i_firmid, i_darstellid, si_spalte, c_spalte) VALUES (1, 5, 1, 'Saldo')");
+				EventHandler zu = (o, e) => Schließen(Fenster<tblVDarstellung>());
+				System.Windows.Forms.Application.Idle += zu;
+				Ui.Messages.Clear();
+				try {
+					Ribbon(307);
+				} finally {
+					System.Windows.Forms.Application.Idle -= zu;
+				}
+				Assert.StartsWith("Die Spaltenaufbauten wurden erfolgreich an den CIF-Offset angepasst.", Assert.Single(Ui.Messages));
+				Assert.Null(Fenster<tblVDarstellung>());
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_darstellung c JOIN fibu_spalte s ON s.i_darstellid = c.i_darstell_refid WHERE c.i_darstell_refid = 10005"));
+			});
+		}
+
+		// ---- tblVPlanSchablone ----------------------------------------------------------------------------------------
+
+		[Fact]
+		public void Planschablonen_HundertProzent_UndAlsAuswahlAntwortet() {
+			Ui.Run(() => {
+				Exec("DELETE FROM cif_planschablone");
+				Ribbon(310);
+				tblVPlanSchablone p = App.Statics.tblVPlanSchablone;
+				try {
+					SalNumber r = Neu(p);
+					Tippe(p, r, p.csName, "W Halbjahr");
+					Tippe(p, r, p.cnProz1, "0.5");
+					Tippe(p, r, p.cnProz7, "0.4");
+					Speichern(p);
+					Assert.Equal(new[] { "Die Verteilung ergibt in der Summe keine 100%." }, Ui.Messages);
+					Tippe(p, r, p.cnProz7, "0.5");
+					Speichern(p);
+					Assert.Empty(Ui.Messages);
+					r = Neu(p);
+					Tippe(p, r, p.csName, "W Halbjahr");
+					Tippe(p, r, p.cnProz12, "1");
+					Speichern(p);
+					Assert.Equal(new[] { "Die Bezeichnung existiert bereits!\r\nBitte geben Sie einen anderen Namen für die Schablone ein." }, Ui.Messages);
+					p.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+				} finally {
+					Schließen(p);
+				}
+				Assert.Equal("1 W Halbjahr 0.500000 0.500000", Text("SELECT string_agg(si_schab_refid || ' ' || c_name || ' ' || dec_proz_1 || ' ' || dec_proz_7, '|') FROM cif_planschablone WHERE i_firm_refid = 1"));
+				// as a chooser (tblPlanzahl's F2): the row header answers the caller with PM_Hallo(firm, number)
+				SalNumber firma = 0, nr = 0;
+				Pelsaria.PelsaLin.Basis.clsGlobalLabel aufrufer = new Pelsaria.PelsaLin.Basis.clsGlobalLabel();
+				aufrufer.WindowActions += (o, e) => {
+					if (e.ActionType == PM_Hallo) {
+						firma = Sys.wParam;
+						nr = Sys.lParam;
+					}
+				};
+				App.Statics.mdiMain.Controls.Add(aufrufer);
+				try {
+					p = tblVPlanSchablone.CreateWindow(App.Statics.mdiMain, aufrufer);
+					SalNumber z = Zeile(p, p.csName, "W Halbjahr");
+					Wähle(p, z);
+					p.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, z);
+					Assert.Equal(1m, firma.Value);
+					Assert.Equal(1m, nr.Value);
+				} finally {
+					Schließen(p);
+					App.Statics.mdiMain.Controls.Remove(aufrufer);
+				}
+			});
+		}
+	}
+}
