@@ -1,3 +1,5 @@
+// Plain stand-in for the report engine behind General.Int.MrtReport (.mrt templates are not rendered): a preview window
+// showing the report's title, period, selection and tables; a click on a row sends the report's action back to the MDI.
 using System;
 using System.Collections.Generic;
 using System.Data;
