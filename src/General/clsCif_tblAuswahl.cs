@@ -463,11 +463,15 @@ namespace Pelsaria.PelsaLin.General
 			dfsBeschreibung.Location = new Point(56, 35);
 			dfsBeschreibung.Size = new Size(200, 16);
 			pbOk.Name = "pbOk";
-			pbOk.Location = new Point(262, 7);
+			pbOk.Location = new Point(290, 7);
 			pbOk.Size = new Size(36, 33);
 			pbOk.Init(Basis.Int.NLSTranslate("speichern"), Basis.Int.NLSTranslate("Änderungen übernehmen"));
 			pbOk.WindowActions += pbOk_WindowActions;
 			pbEsc.WindowActions += pbEsc_WindowActions;
+			// the base's tool bar items after the layout's: the subclass places pbF12 and dfnRowCount after its buttons
+			pbEsc.Location = new Point(326, 7);
+			pbÜbernahme.Visible = false;
+			dfsSortierung.Visible = false;
 			pbDrucken.Name = "pbDrucken";
 			pbDrucken.Size = new Size(80, 25);
 			pbDrucken.WindowActions += pbDrucken_WindowActions;

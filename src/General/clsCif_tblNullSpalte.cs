@@ -175,16 +175,20 @@ namespace Pelsaria.PelsaLin.General
 			ToolBar.SuspendLayout();
 			SuspendLayout();
 			pbNeu.Name = "pbNeu";
-			pbNeu.Location = new Point(300, 7);
+			pbNeu.Location = new Point(362, 7);
 			pbNeu.Size = new Size(36, 33);
 			pbNeu.Init(Basis.Int.NLSTranslate("Neu"), Basis.Int.NLSTranslate("Eine neue Zusatzspalte anlegen"));
 			pbNeu.WindowActions += pbNeu_WindowActions;
 			pbLöschen.Name = "pbLöschen";
-			pbLöschen.Location = new Point(336, 7);
+			pbLöschen.Location = new Point(398, 7);
 			pbLöschen.Size = new Size(36, 33);
 			pbLöschen.Init(Basis.Int.NLSTranslate("Löschen"), Basis.Int.NLSTranslate("Die ausgewählten Zusatzspalten löschen"));
 			pbLöschen.WindowActions += pbLöschen_WindowActions;
-			pbDrucken.Location = new Point(378, 11);
+			pbDrucken.Location = new Point(440, 11);
+			pbF12.Location = new Point(524, 11);
+			dfnRowCount.Location = new Point(598, 16);
+			dfnRowCount.Size = new Size(60, 17);
+			Text = lblMaskenName.Text = Basis.Int.NLSTranslate("Zusatzspalten");
 			ToolBar.Controls.Add(pbNeu);
 			ToolBar.Controls.Add(pbLöschen);
 			cnNr.Name = "cnNr";
@@ -214,6 +218,7 @@ namespace Pelsaria.PelsaLin.General
 			Controls.Add(csÜberschrift);
 			Controls.Add(csWert);
 			Controls.Add(csBeispiel);
+			lblMaskenName.SendToBack();
 			ToolBar.ResumeLayout(false);
 			ResumeLayout(false);
 		}

@@ -420,14 +420,18 @@ namespace Pelsaria.PelsaLin.General
 			cnVorjahr = new clsColSpr();
 			ToolBar.SuspendLayout();
 			SuspendLayout();
-			Flat(pbEinlesen, "pbEinlesen", 300, "einlesen", "Den Aufbau neu einlesen");
-			Flat(pbInsertNewRow, "pbInsertNewRow", 342, "Zeile einfügen", "Vor der aktuellen Zeile eine Spalte einfügen");
-			Flat(pbDeleteBlankRow, "pbDeleteBlankRow", 378, "Zeile löschen", "Die aktuelle Spalte löschen");
-			Flat(pbPosUp, "pbPosUp", 414, "nach oben", "Die Spalte mit der vorigen tauschen");
-			Flat(pbPosDown, "pbPosDown", 450, "nach unten", "Die Spalte mit der nächsten tauschen");
-			Flat(pbExport, "pbExport", 492, "Export", "Den Spaltenaufbau in eine Datei schreiben");
-			Flat(pbImport, "pbImport", 528, "Import", "Den Spaltenaufbau aus einer Datei lesen");
-			pbDrucken.Location = new Point(570, 11);
+			Flat(pbEinlesen, "pbEinlesen", 362, "einlesen", "Den Aufbau neu einlesen");
+			Flat(pbInsertNewRow, "pbInsertNewRow", 404, "Zeile einfügen", "Vor der aktuellen Zeile eine Spalte einfügen");
+			Flat(pbDeleteBlankRow, "pbDeleteBlankRow", 440, "Zeile löschen", "Die aktuelle Spalte löschen");
+			Flat(pbPosUp, "pbPosUp", 476, "nach oben", "Die Spalte mit der vorigen tauschen");
+			Flat(pbPosDown, "pbPosDown", 512, "nach unten", "Die Spalte mit der nächsten tauschen");
+			Flat(pbExport, "pbExport", 554, "Export", "Den Spaltenaufbau in eine Datei schreiben");
+			Flat(pbImport, "pbImport", 590, "Import", "Den Spaltenaufbau aus einer Datei lesen");
+			pbDrucken.Location = new Point(632, 11);
+			pbF12.Location = new Point(716, 11);
+			dfnRowCount.Location = new Point(790, 16);
+			dfnRowCount.Size = new Size(60, 17);
+			Text = lblMaskenName.Text = Basis.Int.NLSTranslate("Spaltendarstellung");
 			pbEinlesen.WindowActions += pbEinlesen_WindowActions;
 			pbInsertNewRow.WindowActions += pbInsertNewRow_WindowActions;
 			pbDeleteBlankRow.WindowActions += pbDeleteBlankRow_WindowActions;
@@ -458,6 +462,7 @@ namespace Pelsaria.PelsaLin.General
 			Controls.Add(csÜberschrift3);
 			Controls.Add(csFormat);
 			Controls.Add(cnVorjahr);
+			lblMaskenName.SendToBack();
 			ToolBar.ResumeLayout(false);
 			ResumeLayout(false);
 		}

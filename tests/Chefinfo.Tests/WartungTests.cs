@@ -76,9 +76,10 @@ namespace Chefinfo.Tests {
 			t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 		}
 
+		/// <summary>As the window's close box: SAM_Close, then the window closes unless it refused.</summary>
 		private static void Schließen(SalForm f) {
 			if (f != null && !f.IsDisposed)
-				f.SendMessage(Sys.SAM_Close, 0, 0);
+				f.Close();
 		}
 
 		// ---- tblVKennzahlen ------------------------------------------------------------------------------------------
@@ -179,6 +180,39 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		/// <summary>Firm 1 as a Zentralmandant of 951 and 952: the window saves its own way, for every firm of the group.</summary>
+		[Fact]
+		public void Kennzahlen_ZentralpflegeSpeichertFürAlleMandanten() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid IN (1, 951, 952)", "DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (951, 952)",
+					"DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (951, 952)", "INSERT INTO fibu_firmendaten (i_firm_refid, c_name1) VALUES (951, 'W Nord'), (952, 'W Süd')",
+					"UPDATE fibu_firmenwerte SET si_mandantentyp = 1 WHERE i_firm_refid = 1",
+					"INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, c_kontenrahmen, i_masterid) VALUES (951, DATE '2024-01-01', 'SKR03', 1), (952, DATE '2024-01-01', 'SKR03', 1)",
+					"INSERT INTO fibu_kennzahl (i_firm_refid, i_kennzahl_refid, c_name, lc_formel) SELECT f, n, c, '1' FROM (VALUES (1), (951), (952)) a (f), (VALUES (5, 'W Alt'), (6, 'W Weg')) b (n, c)");
+				Assert.True((bool)Pelsaria.PelsaLin.Basis.Var.Statics.GlobalMandant.Init(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlGlobal, SalNumber.Null, SalString.Null, SalNumber.Null, SalNumber.Null));
+				Ribbon(316);
+				tblVKennzahlen k = App.Statics.tblVKennzahlen;
+				try {
+					Tippe(k, Zeile(k, k.csName, "W Alt"), k.csBeschreibung, "Neu");
+					Wähle(k, Zeile(k, k.csName, "W Weg"));
+					k.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					SalNumber a = Neu(k);
+					Tippe(k, a, k.csName, "W Neu");
+					Tippe(k, a, k.csFormel, "[8400]");
+					Speichern(k);
+					Assert.Empty(Ui.Messages);
+					Assert.Equal(2m, k.dfnRowCount.Number.Value);
+				} finally {
+					Schließen(k);
+					Exec("DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (951, 952)", "UPDATE fibu_firmenwerte SET si_mandantentyp = 0 WHERE i_firm_refid = 1");
+					Pelsaria.PelsaLin.Basis.Var.Statics.GlobalMandant.Init(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlGlobal, SalNumber.Null, SalString.Null, SalNumber.Null, SalNumber.Null);
+				}
+				Assert.Equal("1 5 W Alt Neu|1 7 W Neu |951 5 W Alt Neu|951 7 W Neu |952 5 W Alt Neu|952 7 W Neu ",
+					Text("SELECT string_agg(i_firm_refid || ' ' || i_kennzahl_refid || ' ' || c_name || ' ' || COALESCE(c_beschreibung, ''), '|' ORDER BY i_firm_refid, i_kennzahl_refid) FROM fibu_kennzahl WHERE i_firm_refid IN (1, 951, 952)"));
+				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid IN (951, 952)", "DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (951, 952)");
+			});
+		}
+
 		/// <summary>Runs <paramref name="aktion"/> in the window T that dlgAufbauAuswahl shows after the ribbon button; rethrows its failure.</summary>
 		private static void ImDialog<T>(int aktion, Action<T> arbeit) where T : clsGlobalTblVerwaltung {
 			Exception fehler = null;
@@ -215,7 +249,7 @@ namespace Chefinfo.Tests {
 					a.pbKopieren.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.Equal(2m, a.dfnRowCount.Number.Value);
 				});
-				Assert.Equal("10001 W GuV|10002 Kopie W GuV", Text("SELECT string_agg(i_auswert_refid || ' ' || c_name, '|' ORDER BY 1) FROM cif_auswertung"));
+				Assert.Equal("10001 W GuV|10002 Kopie W GuV", Text("SELECT string_agg(i_auswert_refid || ' ' || c_name, '|' ORDER BY i_auswert_refid) FROM cif_auswertung"));
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10002"));
 				// reopened: no CIF migration, picking a row opens the structure
 				ImDialog<tblVAuswertung>(305, a => {
@@ -274,6 +308,96 @@ namespace Chefinfo.Tests {
 				Assert.StartsWith("Die Spaltenaufbauten wurden erfolgreich an den CIF-Offset angepasst.", Assert.Single(Ui.Messages));
 				Assert.Null(Fenster<tblVDarstellung>());
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_darstellung c JOIN fibu_spalte s ON s.i_darstellid = c.i_darstell_refid WHERE c.i_darstell_refid = 10005"));
+			});
+		}
+
+		// ---- tblFDarSpalte, tblFNullSpalte ---------------------------------------------------------------------------
+
+		private static SalNumber Fokus(SalFormTableWindow t) {
+			SalNumber row = 0;
+			SalWindowHandle h = SalWindowHandle.Null;
+			Assert.True(t.QueryFocusCell(ref row, ref h));
+			return row;
+		}
+
+		/// <summary>A column naming a single column takes its headings, format and previous year once its definition is valid.</summary>
+		[Fact]
+		public void Spalten_EinzelspalteGeprüftUndÜbernommen_UndWiederÖffnen() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_spalte WHERE i_darstellid = 10009", "DELETE FROM cif_darstellung WHERE i_darstell_refid = 10009",
+					"DELETE FROM cif_einzelspalte WHERE c_name LIKE 'W %'",
+					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 10009, 'W Spalten', 12)",
+					"INSERT INTO cif_einzelspalte (i_firm_refid, c_name, c_darspalte, c_ueberschrift_1, c_format, si_vorjahr) VALUES (1, 'W Vorjahr', 'Vorjahr Jahr', 'VJ', '#,##0', 1), (1, 'W Kaputt', 'S1 +', 'X', '', 0)");
+				tblFDarSpalte s = tblFDarSpalte.CreateWindow(App.Statics.mdiMain, 10009);
+				try {
+					Assert.Equal("Spaltendarstellung: W Spalten", s.Text);
+					s.pbInsertNewRow.SendMessage(Sys.SAM_Click, 0, 0);
+					SalNumber a = Fokus(s);
+					Tippe(s, a, s.csSpalte, "W Vorjahr");
+					s.pbInsertNewRow.SendMessage(Sys.SAM_Click, 0, 0);
+					SalNumber b = Fokus(s);
+					Tippe(s, b, s.csSpalte, "W Kaputt");
+					Ui.Messages.Clear();
+					s.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(new[] { "Bitte geben Sie eine zulässige Spalte an." }, Ui.Messages);
+					Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM fibu_spalte WHERE i_darstellid = 10009"));
+					Tippe(s, b, s.csSpalte, "S2 * 2");
+					Tippe(s, b, s.csÜberschrift1, "Doppelt");
+					Ui.Messages.Clear();
+					s.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Empty(Ui.Messages);
+				} finally {
+					Schließen(s);
+				}
+				Assert.Equal("1 S2 * 2 Doppelt  |2 W Vorjahr VJ #,##0 1", Text("SELECT string_agg(si_spalte || ' ' || c_spalte || ' ' || c_ueberschrift_1 || ' ' || COALESCE(c_format, '') || ' ' || COALESCE(si_vorjahr::text, ''), '|' ORDER BY si_spalte) FROM fibu_spalte WHERE i_firmid = 1 AND i_darstellid = 10009"));
+				s = tblFDarSpalte.CreateWindow(App.Statics.mdiMain, 10009);
+				try {
+					Assert.Equal(2m, s.dfnRowCount.Number.Value);
+					s.SetContextRow(Zeile(s, s.csSpalte, "W Vorjahr"));
+					Assert.Equal("VJ", s.csÜberschrift1.Text);
+					Assert.Equal(1m, s.cnVorjahr.Number.Value);
+				} finally {
+					Schließen(s);
+				}
+			});
+		}
+
+		[Fact]
+		public void Zusatzspalten_AufbauWählenBearbeiten_UndWiederÖffnen() {
+			Ui.Run(() => {
+				Exec("DELETE FROM cif_nullspalte WHERE i_darstell_refid = 10008", "DELETE FROM cif_darstellung WHERE i_darstell_refid = 10008",
+					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 10008, 'W Zusatz', 12)");
+				Ribbon(309);
+				tblFNullSpalte n = App.Statics.tblFNullSpalte;
+				try {
+					Assert.StartsWith("Zusatzspalten", n.Text);
+					n.cmbsAuswahl.SelectedIndex = n.cmbsAuswahl.Items.IndexOf("W Zusatz");
+					n.cmbsAuswahl.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(10008m, n.dfnAuswahl.Number.Value);
+					n.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+					Tippe(n, Fokus(n), n.csÜberschrift, "Mandant");
+					n.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+					SalNumber b = Fokus(n);
+					Tippe(n, b, n.csWert, "Jahr ##2");
+					Assert.Equal("Jahr 1997", n.csBeispiel.Text);
+					Ui.Messages.Clear();
+					n.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.Equal(new[] { "Bitte geben Sie die Überschrift ein." }, Ui.Messages);
+					Tippe(n, b, n.csÜberschrift, "Jahr");
+					n.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+				} finally {
+					Schließen(n);
+				}
+				Assert.Null(App.Statics.tblFNullSpalte);
+				Ribbon(309);
+				n = App.Statics.tblFNullSpalte;
+				try {
+					Assert.Equal(10008m, n.dfnAuswahl.Number.Value);
+					Assert.Equal(2m, n.dfnRowCount.Number.Value);
+				} finally {
+					Schließen(n);
+				}
+				Assert.Equal("1 Mandant |2 Jahr Jahr ##2", Text("SELECT string_agg(si_nr || ' ' || c_ueberschrift || ' ' || COALESCE(c_wert, ''), '|' ORDER BY si_nr) FROM cif_nullspalte WHERE i_firm_refid = 1 AND i_darstell_refid = 10008"));
 			});
 		}
 
