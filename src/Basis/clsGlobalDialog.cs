@@ -11,14 +11,8 @@ namespace Pelsaria.PelsaLin.Basis
 	/// It sends itself UMSG_Create after SAM_Create and UMSG_Destroy at SAM_Destroy. OK ends the dialog with 1
 	/// unless the subclass handles its click; Esc closes it (the dialog returns 0).
 	/// </summary>
-	public class clsGlobalDialog : SalForm
+	public class clsGlobalDialog : clsGlobalForm
 	{
-		private const int UMSG_Create = 16393;
-		private const int UMSG_Destroy = 16394;
-
-		public clsGlobalToolBar ToolBar;
-		public clsGlobalClientArea ClientArea;
-		public clsGlobalStatusBar StatusBar;
 		public clsGlobalFrame frame1;
 		public clsGlobalAktion dfsAktion;
 		public clsGlobalPushbutton pbOk;
@@ -31,14 +25,8 @@ namespace Pelsaria.PelsaLin.Basis
 			MaximizeBox = false;
 			MinimizeBox = false;
 			ShowInTaskbar = false;
-			ClientArea = new clsGlobalClientArea();
-			ClientArea.Name = "ClientArea";
 			ClientArea.AutoScroll = false;
-			ToolBar = new clsGlobalToolBar();
-			ToolBar.Name = "ToolBar";
 			ToolBar.Create = false;
-			StatusBar = new clsGlobalStatusBar();
-			StatusBar.Name = "StatusBar";
 			StatusBar.Create = false;
 			frame1 = new clsGlobalFrame();
 			frame1.Name = "frame1";
@@ -63,13 +51,9 @@ namespace Pelsaria.PelsaLin.Basis
 			ClientArea.Controls.Add(pbOk);
 			ClientArea.Controls.Add(pbEsc);
 			ClientArea.Size = new Size(420, 255);
-			Controls.Add(ClientArea);
-			Controls.Add(ToolBar);
-			Controls.Add(StatusBar);
 			AcceptButton = pbOk;
 			CancelButton = pbEsc;
 			ResumeLayout(false);
-			WindowActions += clsGlobalDialog_WindowActions;
 			pbOk.WindowActions += clsGlobalDialog_pbOk_WindowActions;
 		}
 
@@ -85,32 +69,6 @@ namespace Pelsaria.PelsaLin.Basis
 		public SalBoolean IsVisible()
 		{
 			return Visible;
-		}
-
-		protected override void OnLoad(EventArgs e)
-		{
-			Int.FitClientArea(this, ToolBar, ClientArea, StatusBar);
-			base.OnLoad(e);
-		}
-
-		private void clsGlobalDialog_WindowActions(object sender, WindowActionsEventArgs e)
-		{
-			switch (e.ActionType)
-			{
-				case Sys.SAM_Create:
-					e.Handled = true;
-					SendMessage(UMSG_Create, Sys.wParam, Sys.lParam);
-					SendMessageToChildren(Int.PM_Mußfeld, 0, 0);
-					break;
-				case Sys.SAM_Destroy:
-					e.Handled = true;
-					SendMessage(UMSG_Destroy, Sys.wParam, Sys.lParam);
-					break;
-				case UMSG_Create:
-				case UMSG_Destroy:
-					e.Handled = true;
-					break;
-			}
 		}
 
 		private void clsGlobalDialog_pbOk_WindowActions(object sender, WindowActionsEventArgs e)
