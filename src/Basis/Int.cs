@@ -1184,7 +1184,14 @@ namespace Pelsaria.PelsaLin.Basis
 		{
 			int top = toolBar != null && toolBar.Create ? toolBar.Height : 0;
 			int bottom = statusBar != null && statusBar.Create ? statusBar.Height : 0;
-			Size need = new Size(clientArea.Width, top + clientArea.Height + bottom);
+			// the client area takes the size its items need
+			int width = clientArea.Width, height = clientArea.Height;
+			foreach (Control item in clientArea.Controls)
+			{
+				width = System.Math.Max(width, item.Right + 10);
+				height = System.Math.Max(height, item.Bottom + 10);
+			}
+			Size need = new Size(width, top + height + bottom);
 			Size have = form.ClientSize;
 			if (need.Width > have.Width || need.Height > have.Height)
 			{
@@ -1198,5 +1205,5 @@ namespace Pelsaria.PelsaLin.Basis
 		{
 			return NLSTranslate(sText, (string)sWert1, (string)sWert2);
 		}
-}
+	}
 }

@@ -729,5 +729,5 @@ namespace Pelsaria.PelsaLin.General
 			return 1;
 		}
 		#endregion
-}
+	}
 }

@@ -74,5 +74,5 @@ namespace Pelsaria.PelsaLin.General.Var
 		public static SalBoolean gbReport_ZeigeSelektion = false;
 		/// <summary>Settings of the liquidity planning of the open firm (cif_li_einstellung).</summary>
 		public static fcCif_LiEinstellung gLiEinstellung = new fcCif_LiEinstellung();
-}
+	}
 }
