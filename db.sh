@@ -2,6 +2,10 @@
 # Settings come from src/Chefinfo.ini ([Datenbank] Port, Name, User); sourced by build.sh and start.sh.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 DBDIR="$ROOT/.db"
+# a checkout the postgres user cannot reach (e.g. below /root) keeps its cluster in /tmp instead
+if [ "$(id -u)" = 0 ] && ! su postgres -s /bin/sh -c "test -x '$ROOT'" 2>/dev/null; then
+	DBDIR="/tmp/chefinfo-db-$(printf %s "$ROOT" | md5sum | cut -c1-8)"
+fi
 ini() { sed -n "/^\[Datenbank\]/,/^\[/{s/^$1=//p}" "$ROOT/src/Chefinfo.ini" | tr -d '\r'; }
 PGPORT=$(ini Port); PGUSER=$(ini User); PGNAME=$(ini Name)
 PGBIN=$(ls -d /usr/lib/postgresql/*/bin 2>/dev/null | sort -V | tail -1)
