@@ -467,10 +467,11 @@ namespace Pelsaria.PelsaLin.General
 			lbAufbau.SelectedNode = node;
 		}
 
-		/// <summary>The account chosen in the list of accounts (PM_Hallo 2) becomes a line below the chosen heading.</summary>
+		/// <summary>The account chosen in the list of accounts (PM_Hallo 2) becomes a line below the chosen heading: a click
+		/// on "Konto einfügen" or a double click in the list (a single click in the list only chooses).</summary>
 		private void pbKontoEinfügen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
-			if (e.ActionType != Sys.SAM_Click && e.ActionType != Sys.SAM_DoubleClick)
+			if (!(sender == pbKontoEinfügen ? e.ActionType == Sys.SAM_Click : e.ActionType == Sys.SAM_DoubleClick))
 				return;
 			e.Handled = true;
 			if (!bGeladen || lbKonten.SelectedIndex < 0)

@@ -369,6 +369,7 @@ namespace Chefinfo.Tests {
 					f.dfsText.Text = "Kosten";
 					f.pbNeueZeile.SendMessage(Sys.SAM_Click, 0, 0);
 					f.lbKonten.SelectedIndex = f.lbKonten.FindString("4120");
+					f.lbKonten.SendMessage(Sys.SAM_Click, 0, 0);	// choosing in the list inserts nothing yet
 					f.pbKontoEinfügen.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.True(f.pbOk.SendMessage(Sys.SAM_Click, 0, 0));
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_text = 'Kosten' AND si_art = 0"));
