@@ -25,10 +25,16 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			} else if (ownerForm != null && ownerForm.MdiParent != null && !IsMdiContainer) {
 				MdiParent = ownerForm.MdiParent;
 				base.Show();
-			} else if (ownerForm != null) {
-				base.Show(ownerForm);
 			} else {
-				base.Show();
+				// a top-level window the designer gave no place comes up in the middle of the screen
+				if (Location == System.Drawing.Point.Empty) {
+					StartPosition = FormStartPosition.CenterScreen;
+				}
+				if (ownerForm != null) {
+					base.Show(ownerForm);
+				} else {
+					base.Show();
+				}
 			}
 		}
 
