@@ -104,8 +104,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return Sal.MessageBox(sText, Var.Statics.PRODUKT_Name, stil);
 		}
 
-		public static SalNumber MessageAsk(SalString sText) => MessageAsk(sText, Sys.MB_YesNo);
-
 		/// <summary>Asks a yes/no question; TRUE for yes.</summary>
 		public static SalBoolean GlobalFrage(SalString sText)
 		{
@@ -917,7 +915,7 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 
 		/// <summary>First month of the firm's business year (1 for the calendar year).</summary>
-		private static int Jahresbeginnmonat()
+		public static int Jahresbeginnmonat()
 		{
 			SalNumber m = Var.Statics.gbFirmaAbweichGeschäftsjahr;
 			return m.IsNull || m < 1 || m > 12 ? 1 : (int)m;

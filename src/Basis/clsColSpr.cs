@@ -28,7 +28,5 @@ namespace Pelsaria.PelsaLin.Basis
 		// comparisons of the cell at the context row with a number (operators of SalNumber are not found through the conversion)
 		public static bool operator <(clsColSpr col, SalNumber n) => (SalNumber)col < n;
 		public static bool operator >(clsColSpr col, SalNumber n) => (SalNumber)col > n;
-		public static bool operator <=(clsColSpr col, SalNumber n) => (SalNumber)col <= n;
-		public static bool operator >=(clsColSpr col, SalNumber n) => (SalNumber)col >= n;
 	}
 }

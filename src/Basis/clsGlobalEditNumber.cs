@@ -12,11 +12,5 @@ namespace Pelsaria.PelsaLin.Basis
 			DataType = DataType.Number;
 			TextAlign = HorizontalAlignment.Right;
 		}
-
-		/// <summary>Empties the field.</summary>
-		public new SalBoolean Clear()
-		{
-			return ClearField();
-		}
 	}
 }

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Windows;
 
@@ -11,13 +10,6 @@ namespace Pelsaria.PelsaLin.Basis
 		public SalNumber AddListItem(SalString sText)
 		{
 			return AddListItem(-1, sText);
-		}
-
-		/// <summary>Several entries can be selected at once.</summary>
-		public bool AllowMultipleSelection
-		{
-			get { return SelectionMode != SelectionMode.One; }
-			set { SelectionMode = value ? SelectionMode.MultiExtended : SelectionMode.One; }
 		}
 	}
 }

@@ -120,8 +120,8 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>pbÜbernahme: the focus row as if its row header was double-clicked.</summary>
-		private void pbÜbernahme_WindowActions(object sender, WindowActionsEventArgs e)
+		/// <summary>pbÜbernahme (and clsGlobalTblVerwaltung's pbÄndern): the focus row as if its row header was double-clicked.</summary>
+		protected void pbÜbernahme_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType == Sys.SAM_Click)
 			{
@@ -131,7 +131,7 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 
 		/// <summary>Selects the focus row and sends SAM_RowHeaderDoubleClick for it; a message when no row has the focus.</summary>
-		protected SalNumber FokusZeileÜbernehmen()
+		private SalNumber FokusZeileÜbernehmen()
 		{
 			SalNumber row = SalNumber.Null;
 			SalWindowHandle col = SalWindowHandle.Null;

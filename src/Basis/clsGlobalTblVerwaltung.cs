@@ -105,13 +105,7 @@ namespace Pelsaria.PelsaLin.Basis
 			pbEsc.WindowActions += pbEsc_WindowActions;
 			pbKonto.WindowActions += pbKonto_WindowActions;
 			pbName.WindowActions += pbName_WindowActions;
-			pbÄndern.WindowActions += pbÄndern_WindowActions;
-		}
-
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsGlobalTblVerwaltung FromHandle(SalWindowHandle handle)
-		{
-			return (clsGlobalTblVerwaltung)SalWindow.FromHandle(handle, typeof(clsGlobalTblVerwaltung));
+			pbÄndern.WindowActions += pbÜbernahme_WindowActions;
 		}
 
 		#region functions for the subclasses
@@ -473,16 +467,6 @@ namespace Pelsaria.PelsaLin.Basis
 			{
 				e.Handled = true;
 				e.Return = Sortieren(SortierungName) ? 1 : 0;
-			}
-		}
-
-		/// <summary>pbÄndern: the focus row as if its row header was double-clicked.</summary>
-		private void pbÄndern_WindowActions(object sender, WindowActionsEventArgs e)
-		{
-			if (e.ActionType == Sys.SAM_Click)
-			{
-				e.Handled = true;
-				e.Return = FokusZeileÜbernehmen();
 			}
 		}
 		#endregion

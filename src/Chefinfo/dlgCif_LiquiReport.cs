@@ -47,12 +47,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			return new dlgCif_LiquiReport(pZeitAus).ShowDialog(owner);
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static dlgCif_LiquiReport FromHandle(SalWindowHandle handle)
-		{
-			return (dlgCif_LiquiReport)SalWindow.FromHandle(handle, typeof(dlgCif_LiquiReport));
-		}
-
 		private void InitializeComponent()
 		{
 			label1 = new Basis.clsGlobalLabel { Name = "label1", Location = new Point(10, 50), Size = new Size(150, 16), Text = Basis.Int.NLSTranslate("Auswertung &von:") };

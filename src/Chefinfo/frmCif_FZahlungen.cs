@@ -73,12 +73,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			return w;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static frmCif_FZahlungen FromHandle(SalWindowHandle handle)
-		{
-			return (frmCif_FZahlungen)SalWindow.FromHandle(handle, typeof(frmCif_FZahlungen));
-		}
-
 		private void InitializeComponent()
 		{
 			Panel kopf = new Panel { Dock = DockStyle.Top, Height = 36 };

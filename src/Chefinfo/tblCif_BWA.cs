@@ -54,11 +54,5 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			w.Show(owner);
 			return w;
 		}
-
-		[System.Diagnostics.DebuggerStepThrough]
-		public static new tblCif_BWA FromHandle(SalWindowHandle handle)
-		{
-			return (tblCif_BWA)SalWindow.FromHandle(handle, typeof(tblCif_BWA));
-		}
 	}
 }

@@ -46,12 +46,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			return w;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static new tblVSzenario FromHandle(SalWindowHandle handle)
-		{
-			return (tblVSzenario)SalWindow.FromHandle(handle, typeof(tblVSzenario));
-		}
-
 		private void tblVSzenario_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)

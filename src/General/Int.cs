@@ -281,20 +281,12 @@ namespace Pelsaria.PelsaLin.General
 			return s;
 		}
 
-		/// <summary>Calendar month in which the firm's fiscal year begins (1 when it is the calendar year).</summary>
-		private static int GeschäftsjahrBeginnMonat()
-		{
-			if (!BasisVar.gbFirmaAbweichGeschäftsjahr || BasisVar.gdtGeschäftsjahresbeginn.IsNull)
-				return 1;
-			return BasisVar.gdtGeschäftsjahresbeginn.Value.Month;
-		}
-
 		/// <summary>The period of the fiscal year (1..12) that calendar month <paramref name="nMonat"/> (1..12) is.</summary>
 		public static SalNumber FiPeriode_GetRel(SalNumber nMonat)
 		{
 			if (nMonat.IsNull || nMonat < 1 || nMonat > 12)
 				return nMonat;
-			return ((int)nMonat - GeschäftsjahrBeginnMonat() + 12) % 12 + 1;
+			return ((int)nMonat - BasisInt.Jahresbeginnmonat() + 12) % 12 + 1;
 		}
 
 		/// <summary>The calendar month (1..12) of period <paramref name="nPeriode"/> (1..12) of the fiscal year.</summary>
@@ -302,7 +294,7 @@ namespace Pelsaria.PelsaLin.General
 		{
 			if (nPeriode.IsNull || nPeriode < 1 || nPeriode > 12)
 				return nPeriode;
-			return (GeschäftsjahrBeginnMonat() - 1 + (int)nPeriode - 1) % 12 + 1;
+			return (BasisInt.Jahresbeginnmonat() - 1 + (int)nPeriode - 1) % 12 + 1;
 		}
 
 		/// <summary>Name of calendar month <paramref name="nMonat"/> (1..12), with <paramref name="bKurz"/> its three-letter short name.</summary>

@@ -19,11 +19,5 @@ namespace Pelsaria.PelsaLin.General
 			isContextmenu = bPar_Planzahlen == 0 ? "menuCifBetragEx" : "menuCifBetrag";
 			return true;
 		}
-
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsCif_ContextBetrag FromHandle(SalWindowHandle handle)
-		{
-			return (clsCif_ContextBetrag)SalWindow.FromHandle(handle, typeof(clsCif_ContextBetrag));
-		}
 	}
 }

@@ -41,12 +41,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsCif_cmbAuswahl_WindowActions;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsCif_cmbAuswahl FromHandle(SalWindowHandle handle)
-		{
-			return (clsCif_cmbAuswahl)SalWindow.FromHandle(handle, typeof(clsCif_cmbAuswahl));
-		}
-
 		/// <summary>Setting the text chooses the entry with that name (none for an empty or unknown name).</summary>
 		public override string Text
 		{

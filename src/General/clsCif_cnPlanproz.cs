@@ -22,12 +22,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsCif_cnPlanproz_WindowActions;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsCif_cnPlanproz FromHandle(SalWindowHandle handle)
-		{
-			return (clsCif_cnPlanproz)SalWindow.FromHandle(handle, typeof(clsCif_cnPlanproz));
-		}
-
 		private void clsCif_cnPlanproz_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)

@@ -73,12 +73,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsCif_tblContextBetrag_WindowActions;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsCif_tblContextBetrag FromHandle(SalWindowHandle handle)
-		{
-			return (clsCif_tblContextBetrag)SalWindow.FromHandle(handle, typeof(clsCif_tblContextBetrag));
-		}
-
 		private void clsCif_tblContextBetrag_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)

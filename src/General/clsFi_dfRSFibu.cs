@@ -19,11 +19,5 @@ namespace Pelsaria.PelsaLin.General
 			Visible = false;
 			TabStop = false;
 		}
-
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsFi_dfRSFibu FromHandle(SalWindowHandle handle)
-		{
-			return (clsFi_dfRSFibu)SalWindow.FromHandle(handle, typeof(clsFi_dfRSFibu));
-		}
 	}
 }

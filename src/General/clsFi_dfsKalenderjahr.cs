@@ -15,12 +15,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsFi_dfsKalenderjahr_WindowActions;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsFi_dfsKalenderjahr FromHandle(SalWindowHandle handle)
-		{
-			return (clsFi_dfsKalenderjahr)SalWindow.FromHandle(handle, typeof(clsFi_dfsKalenderjahr));
-		}
-
 		private void clsFi_dfsKalenderjahr_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)

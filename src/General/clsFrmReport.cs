@@ -102,12 +102,6 @@ namespace Pelsaria.PelsaLin.General
 			pbRSDatei.WindowActions += pbRSDatei_WindowActions;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsFrmReport FromHandle(SalWindowHandle handle)
-		{
-			return (clsFrmReport)SalWindow.FromHandle(handle, typeof(clsFrmReport));
-		}
-
 		private void InitializeComponent()
 		{
 			frame1 = new Basis.clsGlobalFrame { Name = "frame1", Location = new Point(0, 0), Size = new Size(670, 159) };

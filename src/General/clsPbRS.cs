@@ -81,12 +81,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsPbRS_WindowActions;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static clsPbRS FromHandle(SalWindowHandle handle)
-		{
-			return (clsPbRS)SalWindow.FromHandle(handle, typeof(clsPbRS));
-		}
-
 		/// <summary>SalSetWindowText.</summary>
 		public SalBoolean SetText(SalString sText)
 		{

@@ -1,4 +1,3 @@
-using System;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
@@ -79,12 +78,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalNumber Recht(SalNumber n)
 		{
 			return Basis.Var.Statics.gbNurLeselizenz ? RECHT_Lesen : RECHT_Schreiben;
-		}
-
-		/// <summary>The right for a window given by an enumeration value.</summary>
-		public SalNumber Recht(Enum n)
-		{
-			return Recht((SalNumber)n);
 		}
 	}
 }

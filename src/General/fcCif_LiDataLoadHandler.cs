@@ -30,7 +30,6 @@ namespace Pelsaria.PelsaLin.General
 
 		private sealed class Locals
 		{
-			public SalNumber nZahl = 0;
 			public SalNumber nTyp = 0;
 			public SalNumber bGeaendert = 0;
 			public SalString sName = "";

@@ -11,16 +11,10 @@ namespace Pelsaria.PelsaLin.General
 	public class fcCif_tLiZahlung
 	{
 		public SalSqlHandle hSql = SalSqlHandle.Null;
-		public SalNumber i_nZahlungRefID = 0;
-		public SalNumber i_nAufbauzeileID = 0;
-		public SalNumber i_nElementID = SalNumber.Null;
-		public SalNumber i_nKonto = SalNumber.Null;
-		public SalDateTime i_dNettoFaellig = SalDateTime.Null;
 		/// <summary>The amount loaded, in the firm's currency.</summary>
 		public SalNumber i_nEigenBrutto = 0;
 		/// <summary>The correction entered for it (added in the report).</summary>
 		public SalNumber i_nEigenKorrektur = 0;
-		public SalString i_sText = "";
 
 		private bool eigeneVerbindung;
 
@@ -46,12 +40,11 @@ namespace Pelsaria.PelsaLin.General
 		{
 			if (!Connect())
 				return false;
-			string sql = "SELECT i_zahlung_refid, i_aufbauzeile_id, i_element_id, i_konto, d_netto_faellig, dec_eigen_brutto, "
-				+ "COALESCE(dec_eigen_korrektur, 0), c_text\r\nFROM cif_li_zahlung\r\nWHERE i_firm_refid = " + BasisVar.gsFirmRefID
+			string sql = "SELECT dec_eigen_brutto, COALESCE(dec_eigen_korrektur, 0)\r\nFROM cif_li_zahlung\r\nWHERE i_firm_refid = " + BasisVar.gsFirmRefID
 				+ (nZahlungRefID.IsNull ? "" : " AND i_zahlung_refid = " + nZahlungRefID.ToString(0))
 				+ (string)sAnd
 				+ "\r\nORDER BY d_netto_faellig, i_zahlung_refid"
-				+ "\r\nINTO :i_nZahlungRefID, :i_nAufbauzeileID, :i_nElementID, :i_nKonto, :i_dNettoFaellig, :i_nEigenBrutto, :i_nEigenKorrektur, :i_sText";
+				+ "\r\nINTO :i_nEigenBrutto, :i_nEigenKorrektur";
 			using (new SqlContext(this))
 			{
 				return hSql.PrepareAndExecute(sql);

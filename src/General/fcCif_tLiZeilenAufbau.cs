@@ -12,9 +12,7 @@ namespace Pelsaria.PelsaLin.General
 		public SalSqlHandle hSql = SalSqlHandle.Null;
 		public SalNumber i_nIndex = 0;
 		public SalNumber i_nZeilenRefID = 0;
-		public SalNumber i_nAufbauID = 0;
 		public SalString i_sText = "";
-		public SalString i_sBeschreibung = "";
 		public SalNumber i_nArt = SalNumber.Null;
 		public SalNumber i_nElementID = SalNumber.Null;
 		public SalBoolean i_bVzUmkehr = false;
@@ -25,9 +23,9 @@ namespace Pelsaria.PelsaLin.General
 		/// <summary>The line's element (cleared for lines without one).</summary>
 		public fcCif_tLiElement i_Element = new fcCif_tLiElement();
 
-		private const string Spalten = "SELECT i_index, i_zeilen_refid, i_aufbau_id, c_text, c_beschreibung, i_art, i_element_id, "
+		private const string Spalten = "SELECT i_index, i_zeilen_refid, c_text, i_art, i_element_id, "
 			+ "si_vz_umkehr, si_gueltigkeit, c_datenbereich, si_zahltag, i_optionen";
-		private const string Ziele = "\r\nINTO :i_nIndex, :i_nZeilenRefID, :i_nAufbauID, :i_sText, :i_sBeschreibung, :i_nArt, :i_nElementID, "
+		private const string Ziele = "\r\nINTO :i_nIndex, :i_nZeilenRefID, :i_sText, :i_nArt, :i_nElementID, "
 			+ ":i_bVzUmkehr, :i_nGueltigkeit, :i_sDatenbereich, :i_nZahlTag, :i_nOptionen";
 		private bool eigeneVerbindung;
 

@@ -18,8 +18,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private const int PM_Hallo = 16686;
 
 		public SalNumber nReport = 0;
-		/// <summary>Head or normal firm (fcGlobal_Mandant.IsKopforNorm) the report is opened for.</summary>
-		public SalNumber nKopfNorm = 0;
 		/// <summary>The firm of the report's structure.</summary>
 		public SalNumber inAufbauFirma = 0;
 		public SalDataField dfnAufbau;
@@ -42,7 +40,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			App.Statics.frmFChefInfo = this;
 			besitzer = owner;
 			nReport = pReport.IsNull ? (SalNumber)0 : pReport;
-			nKopfNorm = pKopfNorm;
 			inAufbauFirma = Basis.Var.Statics.gnFirmRefID;
 			TableLayoutPanel felder = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill, Padding = new Padding(8) };
 			felder.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 110));

@@ -116,7 +116,6 @@ namespace Pelsaria.PelsaLin.General
 		{
 			public SalString sTabelle = "";
 			public SalString sSpalte = "";
-			public SalNumber nSchlüssel = 0;
 			public SalString sSchlüssel = "";
 			public SalString sZeile = "";
 			public SalNumber nFetch = 0;

@@ -172,12 +172,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalNumber Month() => IsNull ? SalNumber.Null : value.Month;
 		/// <summary>SalDateDay.</summary>
 		public SalNumber Day() => IsNull ? SalNumber.Null : value.Day;
-		/// <summary>SalDateHour.</summary>
-		public SalNumber Hour() => IsNull ? SalNumber.Null : value.Hour;
-		/// <summary>SalDateMinute.</summary>
-		public SalNumber Minute() => IsNull ? SalNumber.Null : value.Minute;
-		/// <summary>SalDateSecond.</summary>
-		public SalNumber Second() => IsNull ? SalNumber.Null : value.Second;
 		/// <summary>SalDateWeekday: 0 = Saturday, 1 = Sunday, 2 = Monday ... 6 = Friday.</summary>
 		public SalNumber Weekday() => IsNull ? SalNumber.Null : ((int)value.DayOfWeek + 1) % 7;
 		/// <summary>SalDateMonthBegin: the first day of the month, 00:00.</summary>

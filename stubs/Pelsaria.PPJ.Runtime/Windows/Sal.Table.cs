@@ -20,11 +20,5 @@ namespace Pelsaria.PPJ.Runtime {
 			SalTableColumn col = column.Window as SalTableColumn;
 			return col != null && col.Table != null ? col.GetColumnID() : -1;
 		}
-
-		/// <summary>SalTblSetColumnTitle.</summary>
-		public static SalBoolean TblSetColumnTitle(SalWindowHandle column, SalString title) {
-			SalTableColumn col = column.Window as SalTableColumn;
-			return col != null && col.SetColumnTitle(title);
-		}
 	}
 }

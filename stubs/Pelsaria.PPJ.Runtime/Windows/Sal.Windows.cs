@@ -10,8 +10,6 @@ namespace Pelsaria.PPJ.Runtime {
 		private static int waitCursors;
 
 		public static SalNumber SendClassMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendClassMessage((int)msg, wParam, lParam);
-		public static SalNumber SendMsg(SalWindowHandle h, SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(h.Window, (int)msg, wParam, lParam);
-		public static SalBoolean PostMsg(SalWindowHandle h, SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(h.Window, (int)msg, wParam, lParam);
 
 		/// <summary>SalWaitCursor: TRUE shows the hourglass, FALSE takes it away again.</summary>
 		public static SalBoolean WaitCursor(SalBoolean on) {
@@ -124,7 +122,6 @@ namespace Pelsaria.PPJ.Runtime {
 			}
 		}
 
-		public static SalString FileGetCurrentDirectory() => Directory.GetCurrentDirectory();
 		public static SalBoolean FileGetCurrentDirectory(ref SalString dir) {
 			dir = Directory.GetCurrentDirectory();
 			return true;

@@ -60,18 +60,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		public SalString GetListItemText(SalNumber index) => index >= 0 && index < Items.Count ? Items[(int)index].ToString() : "";
 		public SalBoolean ClearList() { Items.Clear(); return true; }
-		public SalBoolean ResetList() => ClearList();
-		public SalBoolean DeleteListItem(SalNumber index) { if (index < 0 || index >= Items.Count) return false; Items.RemoveAt((int)index); return true; }
-		/// <summary>SalListSelectString: selects the first entry that starts with the text; returns its index or -1.</summary>
-		public SalNumber SelectListString(SalNumber start, SalString text) {
-			for (int i = Math.Max(0, (int)start); i < Items.Count; i++) {
-				if (Items[i].ToString().StartsWith(text, StringComparison.OrdinalIgnoreCase)) {
-					SelectedIndex = i;
-					return i;
-				}
-			}
-			return -1;
-		}
 
 		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
@@ -80,9 +68,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public Vis.VisualResolution DesignResolution { get; set; }
 		public Vis.VisualAppearance VisualAppearance { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
-		public SalNumber SendMessage(SalNumber msg) => SalMessaging.Send(this, (int)msg, 0, 0);
 		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
-		public SalBoolean PostMessage(SalNumber msg) => SalMessaging.Post(this, (int)msg, 0, 0);
 		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
 		public SalBoolean HideWindow() { Visible = false; return true; }
 		public SalBoolean ShowWindow() { Visible = true; return true; }
@@ -93,17 +79,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean IsWindowEnabled() => Enabled;
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
 		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalString GetWindowText() => Text ?? "";
-		public SalNumber GetWindowText(ref SalString text) { text = Text ?? ""; return text.Length; }
 		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) => SalWindowDefaults.SetColor(this, colorIndex, color);
-		public SalBoolean InvalidateWindow() { Invalidate(); return true; }
-		public SalBoolean BringWindowToTop() { BringToFront(); return true; }
-		public SalWindowHandle GetParentWindow() => SalWindowDefaults.ParentOf(this);
 		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
-		public SalWindowHandle GetFormWindow() => SalWindowTree.FormOf(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		public string GetName() => Name;
 		#endregion
 	}
 }

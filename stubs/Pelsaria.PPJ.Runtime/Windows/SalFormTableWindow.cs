@@ -74,7 +74,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalWindowHandle GetColumnWindow(SalNumber column, SalNumber flags) => Table.GetColumnWindow(column, flags);
 		public SalNumber CreateColumn(SalNumber position, SalNumber displayWidth, SalNumber maxChars, SalString title) => Table.CreateColumn(position, displayWidth, maxChars, title);
 		public SalBoolean SetTableFlags(SalNumber flags, SalBoolean on) => Table.SetTableFlags(flags, on);
-		public SalBoolean QueryTableFlags(SalNumber flags) => Table.QueryTableFlags(flags);
 		public SalBoolean SetLockedColumns(SalNumber count) => Table.SetLockedColumns(count);
 		public SalBoolean DefineSplitWindow(SalNumber rowCount, SalBoolean dragAdjust) => Table.DefineSplitWindow(rowCount, dragAdjust);
 		public SalBoolean DoInserts(SalSqlHandle hSql, SalBoolean clearFlags) => Table.DoInserts(hSql, clearFlags);
@@ -82,7 +81,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean DoUpdates(SalSqlHandle hSql, SalBoolean clearFlags) => Table.DoUpdates(hSql, clearFlags);
 		public SalBoolean DoUpdates(SalSqlHandle hSql, SalBoolean clearFlags, WhenSqlErrorHandler handler) => Table.DoUpdates(hSql, clearFlags, handler);
 		public SalBoolean DoDeletes(SalSqlHandle hSql, SalNumber flags) => Table.DoDeletes(hSql, flags);
-		public SalBoolean DoDeletes(SalSqlHandle hSql, SalNumber flags, WhenSqlErrorHandler handler) => Table.DoDeletes(hSql, flags, handler);
 		#endregion
 	}
 }

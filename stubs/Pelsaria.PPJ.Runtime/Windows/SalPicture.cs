@@ -20,9 +20,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public Vis.VisualResolution DesignResolution { get; set; }
 		public Vis.VisualAppearance VisualAppearance { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
-		public SalNumber SendMessage(SalNumber msg) => SalMessaging.Send(this, (int)msg, 0, 0);
 		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
-		public SalBoolean PostMessage(SalNumber msg) => SalMessaging.Post(this, (int)msg, 0, 0);
 		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
 		public SalBoolean HideWindow() { Visible = false; return true; }
 		public SalBoolean ShowWindow() { Visible = true; return true; }
@@ -33,17 +31,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean IsWindowEnabled() => Enabled;
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
 		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalString GetWindowText() => Text ?? "";
-		public SalNumber GetWindowText(ref SalString text) { text = Text ?? ""; return text.Length; }
 		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) => SalWindowDefaults.SetColor(this, colorIndex, color);
-		public SalBoolean InvalidateWindow() { Invalidate(); return true; }
-		public SalBoolean BringWindowToTop() { BringToFront(); return true; }
-		public SalWindowHandle GetParentWindow() => SalWindowDefaults.ParentOf(this);
 		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
-		public SalWindowHandle GetFormWindow() => SalWindowTree.FormOf(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		public string GetName() => Name;
 		#endregion
 	}
 }

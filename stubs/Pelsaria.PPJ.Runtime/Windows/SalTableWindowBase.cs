@@ -26,7 +26,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalTableWindowBase : UserControl {
 		public const int TBL_Adjust = 0;
 		public const int TBL_NoAdjust = 1;
-		public const int COL_GetID = 0;
 		public const int COL_GetPos = 1;
 		public const int TBL_Flag_MovableCols = 0x1;
 		public const int TBL_Flag_SizableCols = 0x2;
@@ -938,8 +937,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			grid.AllowUserToResizeColumns = (tableFlags & TBL_Flag_SizableCols) != 0;
 			return true;
 		}
-
-		public SalBoolean QueryTableFlags(SalNumber flags) => (tableFlags & (int)flags) != 0;
 
 		/// <summary>SalTblSetLockedColumns: the first n columns stay in view when the table scrolls sideways.</summary>
 		public SalBoolean SetLockedColumns(SalNumber count) {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public static class SalWindowDefaults {
-		public const int COLOR_IndexWindowText = 1;
 		public const int COLOR_IndexWindow = 100;
 
 		/// <summary>Messages no handler took: nothing to do, no return value (SalSendMsg gives 0 for it).</summary>

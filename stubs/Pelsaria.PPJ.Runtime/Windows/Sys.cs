@@ -7,11 +7,9 @@ namespace Pelsaria.PPJ.Runtime {
 		// Messages (values as the converted code writes them)
 		public const int SAM_Destroy = 2;
 		public const int SAM_Close = 16;
-		public const int SAM_Timer = 275;
 		public const int SAM_SetFocus = 4103;
 		public const int SAM_KillFocus = 4104;
 		public const int SAM_Create = 8193;
-		public const int SAM_Activate = 8195;
 		public const int SAM_AnyEdit = 8196;
 		public const int SAM_Click = 8198;
 		public const int SAM_DoubleClick = 8201;
@@ -20,7 +18,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public const int SAM_RowHeaderDoubleClick = 8213;
 		public const int SAM_RowValidate = 8221;
 		public const int SAM_RowSetContext = 8222;
-		public const int SAM_FetchRow = 8236;
 		public const int SAM_FetchRowDone = 8237;
 		public const int SAM_Help = 8220;
 		public const int SAM_CreateComplete = 8248;
