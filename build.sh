@@ -9,7 +9,7 @@ if [ "${1:-}" = test ]; then
 	db_create chefinfo_test fresh
 	log=$(mktemp)
 	set +e
-	xvfb-run -a dotnet test tests/Chefinfo.Tests/Chefinfo.Tests.csproj --no-build -nologo 2>&1 | tee "$log"
+	timeout 1200 xvfb-run -a dotnet test tests/Chefinfo.Tests/Chefinfo.Tests.csproj --no-build -nologo 2>&1 | tee "$log"
 	rc=${PIPESTATUS[0]}
 	set -e
 	sed -nE 's/.*(Passed|Failed)! +- Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/\3 passed, \2 failed, \4 skipped/p' "$log"

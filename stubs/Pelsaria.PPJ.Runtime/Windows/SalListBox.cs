@@ -15,25 +15,11 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			SalMessaging.Send(this, Sys.SAM_DoubleClick, 0, 0);
 		}
 
-		public SalNumber AddListItem(SalNumber index, SalString text) {
-			if (index < 0 || index >= Items.Count) {
-				return Items.Add((string)text);
-			}
-			Items.Insert((int)index, (string)text);
-			return index;
-		}
+		public SalNumber AddListItem(SalNumber index, SalString text) => SalList.Insert(Items, index, text);
 		public SalNumber GetListItemsCount() => Items.Count;
 		public SalNumber GetListSelectedIndex() => SelectedIndex;
-		/// <summary>SalListSetSelect: FALSE for an index the list does not have (-1 or NULL clears the selection).</summary>
-		public SalBoolean SetListSelectedIndex(SalNumber index) {
-			int i = index.IsNull ? -1 : (int)index;
-			if (i >= Items.Count || i < -1) {
-				return false;
-			}
-			SelectedIndex = i;
-			return true;
-		}
-		public SalString GetListItemText(SalNumber index) => index >= 0 && index < Items.Count ? Items[(int)index].ToString() : "";
+		public SalBoolean SetListSelectedIndex(SalNumber index) => SalList.Select(this, Items, index);
+		public SalString GetListItemText(SalNumber index) => SalList.Text(Items, index);
 		public SalBoolean ClearList() { Items.Clear(); return true; }
 
 		#region SAL window (common to every SAL window class)
