@@ -9,6 +9,8 @@ namespace Pelsaria.PelsaLin.General
 	/// </summary>
 	public class clsFi_dfsKalenderjahr : Basis.clsGlobalEditNumber
 	{
+		private const int PM_Validate = 16685;
+
 		public clsFi_dfsKalenderjahr()
 		{
 			MaxLength = 4;
@@ -28,6 +30,11 @@ namespace Pelsaria.PelsaLin.General
 					e.Handled = true;
 					Basis.Int.MarkMußfeld(this, e.WParam);
 					e.Return = e.WParam;
+					break;
+				case Sys.SAM_Validate:
+					// ein eingegebenes Jahr prüft das Feld in PM_Validate
+					e.Handled = true;
+					e.Return = SendMessage(PM_Validate, 0, 0);
 					break;
 			}
 		}

@@ -212,6 +212,27 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		// FiBu-Start der Testfirma: 2024
+		[Fact]
+		public void AltePeriodensalden_JahrAbFibuStart_ZurückAufVorjahr() {
+			Ui.Run(() => {
+				Ribbon(312);
+				tblPlanzahl t = App.Statics.tblPlanzahl;
+				try {
+					Ui.Messages.Clear();
+					t.dfnJahr.Focus();
+					((System.Windows.Forms.TextBox)t.dfnJahr).Text = "2024";
+					t.pbEinlesen.Focus();
+					Assert.Contains("Es kann nur ein Geschäftsjahr vor dem Startdatum der Fibu verwendet werden.", Ui.Messages);
+					Assert.Equal(2023m, t.dfnJahr.Number.Value);
+					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					Assert.EndsWith("Geschäftsjahr 2023", t.Text);
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
 		[Fact]
 		public void Drucken_ZeigtDieVorschauDerPlanzahlen() {
 			Ui.Run(() => {
