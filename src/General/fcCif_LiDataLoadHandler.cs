@@ -15,10 +15,12 @@ namespace Pelsaria.PelsaLin.General
 	/// up to the current period), due on the day of the load.</item>
 	/// <item>Manuelle Planung: the plan figures of the element's scenario for the line's accounts (cif_planzahl), each
 	/// month's amount due on the line's payment day (month's start, middle or end, or spread over its Wednesdays).</item>
+	/// <item>Ausgangsrechnungen / Eingangsrechnungen: the open items of the debtors / creditors of the line's data range
+	/// (fibu_op), each on its net due date; creditors as outflow.</item>
 	/// </list>
-	/// The other types take their data from modules this program does not have (open items, merchandise system); the
+	/// The other types take their data from modules this program does not have (e.g. the merchandise system); the
 	/// log says so and nothing is loaded for them. A line's payments are replaced on each load; the corrections entered
-	/// for them are kept for the same account and due date unless the option gdat_noXform is set.
+	/// for them are kept for the same account, due date and text unless the option gdat_noXform is set.
 	/// </summary>
 	public class fcCif_LiDataLoadHandler
 	{
@@ -237,7 +239,7 @@ namespace Pelsaria.PelsaLin.General
 					return false;
 				foreach (Zahlung zahlung in zahlungen)
 				{
-					if (korrekturen.TryGetValue(Schlüssel(zahlung.Konto, zahlung.Fällig), out decimal k))
+					if (korrekturen.TryGetValue(Schlüssel(zahlung.Konto, zahlung.Fällig, zahlung.Text), out decimal k))
 						zahlung.Korrektur = k;
 					if (!Schreiben(hSql, z, zahlung, jetzt))
 						return false;
@@ -264,9 +266,9 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		private static string Schlüssel(SalNumber konto, SalDateTime fällig)
+		private static string Schlüssel(SalNumber konto, SalDateTime fällig, SalString text)
 		{
-			return konto.ToString(0) + "|" + (fällig.IsNull ? "" : fällig.Value.ToString("yyyyMMdd"));
+			return konto.ToString(0) + "|" + (fällig.IsNull ? "" : fällig.Value.ToString("yyyyMMdd")) + "|" + text.Value;
 		}
 
 		private bool KorrekturenLesen(SalSqlHandle hSql, Zeile z, Dictionary<string, decimal> korrekturen)
@@ -274,14 +276,14 @@ namespace Pelsaria.PelsaLin.General
 			Locals l = new Locals();
 			using (new SqlContext(l))
 			{
-				if (!hSql.PrepareAndExecute("SELECT i_konto, d_netto_faellig, dec_eigen_korrektur FROM cif_li_zahlung\r\nWHERE i_firm_refid = "
+				if (!hSql.PrepareAndExecute("SELECT i_konto, d_netto_faellig, c_text, dec_eigen_korrektur FROM cif_li_zahlung\r\nWHERE i_firm_refid = "
 					+ BasisVar.gsFirmRefID + " AND i_aufbauzeile_id = " + BasisInt.SqlFormatInteger(z.ZeilenRefID)
-					+ " AND COALESCE(dec_eigen_korrektur, 0) <> 0\r\nINTO :nKonto, :dtFaellig, :nKorrektur"))
+					+ " AND COALESCE(dec_eigen_korrektur, 0) <> 0\r\nINTO :nKonto, :dtFaellig, :sText, :nKorrektur"))
 					return Fehler(hSql, BasisInt.NLSTranslate("Die Korrekturen der Zahlungen können nicht gelesen werden."));
 				SalNumber fetch = 0;
 				while (hSql.FetchNext(ref fetch))
 				{
-					string s = Schlüssel(l.nKonto, l.dtFaellig);
+					string s = Schlüssel(l.nKonto, l.dtFaellig, l.sText);
 					korrekturen[s] = (korrekturen.TryGetValue(s, out decimal k) ? k : 0m) + l.nKorrektur.Value;
 				}
 			}
@@ -333,6 +335,10 @@ namespace Pelsaria.PelsaLin.General
 					}
 					zahlungen = new List<Zahlung>();
 					return Planzahlen(hSql, z, zahlungen);
+				case (int)CI_LIQUI_ElementenTyp.CI_LIQUI_AUSGANGSRECHNUNG:
+				case (int)CI_LIQUI_ElementenTyp.CI_LIQUI_EINGANGSRECHNUNG:
+					zahlungen = new List<Zahlung>();
+					return OffenePosten(hSql, z, zahlungen);
 				default:
 					grund = BasisInt.NLSStrReplaceX(BasisInt.NLSTranslate(
 						"Die Daten der Elemente vom Typ '##1' stammen aus einem Modul, das in diesem Programm nicht vorhanden ist."),
@@ -373,6 +379,24 @@ namespace Pelsaria.PelsaLin.General
 						Text = BasisInt.NLSStrReplaceX(BasisInt.NLSTranslate("Saldo Konto ##1 am ##2"), l.nKonto.ToString(0) + "~" + jetzt.ToString(BasisVar.gsDateFormat)),
 					});
 				}
+			}
+			return true;
+		}
+
+		// Offene Posten der Debitoren bzw. Kreditoren des Datenbereichs zur Nettofälligkeit, Kreditoren als Auszahlung
+		private bool OffenePosten(SalSqlHandle hSql, Zeile z, List<Zahlung> zahlungen)
+		{
+			bool kreditoren = z.Typ == (int)CI_LIQUI_ElementenTyp.CI_LIQUI_EINGANGSRECHNUNG;
+			Locals l = new Locals();
+			using (new SqlContext(l))
+			{
+				if (!hSql.PrepareAndExecute("SELECT i_konto, COALESCE(d_netto_faellig, d_beleg), dec_betrag, c_belegnr\r\nFROM fibu_op\r\nWHERE i_firm_refid = "
+					+ BasisVar.gsFirmRefID + " AND c_kontoart = " + BasisInt.SqlFormatNullString(kreditoren ? "KE" : "DE") + " AND d_ausgeglichen IS NULL"
+					+ BasisInt.SqlTranslateListX("i_konto", z.Datenbereich) + "\r\nORDER BY 2, i_konto, c_belegnr\r\nINTO :nKonto, :dtFaellig, :nBetrag, :sText"))
+					return Fehler(hSql, BasisInt.NLSTranslate("Die offenen Posten können nicht gelesen werden."));
+				SalNumber fetch = 0;
+				while (hSql.FetchNext(ref fetch))
+					zahlungen.Add(new Zahlung { Konto = l.nKonto, Fällig = l.dtFaellig, Betrag = kreditoren ? -l.nBetrag.Value : l.nBetrag.Value, Text = l.sText });
 			}
 			return true;
 		}

@@ -295,6 +295,9 @@ CREATE TABLE IF NOT EXISTS fibu_buchung (
 	i_buchungskreis INTEGER NOT NULL DEFAULT 0,
 	PRIMARY KEY (i_firm_refid, i_buchung_refid)
 );
+-- Open items of the debtors (c_kontoart 'DE') and creditors ('KE'): dec_betrag the open amount of the document,
+-- d_ausgeglichen when it was settled (NULL: open), d_netto_faellig its net due date (NULL: the document date); the
+-- liquidity planning loads the open ones.
 CREATE TABLE IF NOT EXISTS fibu_op (
 	i_firm_refid INTEGER NOT NULL,
 	i_op_refid INTEGER NOT NULL,
@@ -304,6 +307,7 @@ CREATE TABLE IF NOT EXISTS fibu_op (
 	d_beleg DATE,
 	dec_betrag NUMERIC(15,2) NOT NULL DEFAULT 0,
 	d_ausgeglichen DATE,
+	d_netto_faellig DATE,
 	PRIMARY KEY (i_firm_refid, i_op_refid)
 );
 CREATE TABLE IF NOT EXISTS fibu_ustva (

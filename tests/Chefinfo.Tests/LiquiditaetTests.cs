@@ -46,7 +46,7 @@ namespace Chefinfo.Tests {
 				if (!d.IsDisposed && d.Visible)
 					d.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
 			});
-			dlgCiLiquiLoadData.ModalDialog(App.Statics.mdiMain);
+			App.Statics.mdiMain.SendMessage(PM_Populate, 320, 0);
 		}
 
 		[Fact]
@@ -75,12 +75,12 @@ namespace Chefinfo.Tests {
 
 		private static DataRow Zeile(DataTable t, string text) => t.Rows.Cast<DataRow>().Single(r => (string)r["Bezeichnung"] == text);
 
-		internal static frmMrtVorschau Report(DateTime von, DateTime bis, int ausgabe) {
+		internal static frmMrtVorschau Report(DateTime von, DateTime bis, int ausgabe, bool fälligVor = false) {
 			WennOffen<dlgCif_LiquiReport>(d => {
 				d.dfdVon.DateTime = von;
 				d.dfdBis.DateTime = bis;
 				d.dfdMonatlich.ClearField();
-				d.cbExtraSpalte.Checked = false;
+				d.cbExtraSpalte.Checked = fälligVor;
 				d.cmbAusgabe.SetSelectedValue(ausgabe);
 				d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 			});
@@ -151,6 +151,39 @@ namespace Chefinfo.Tests {
 				Assert.Equal(5000m + (spalten[0].Item1.Day <= 15 && spalten[0].Item2.Day >= 15 && spalten[0].Item1.Month == spalten[0].Item2.Month ? 1000m : 0m),
 					Pelsaria.PelsaLin.General.Int.CifBetragX(tab.GetColumnText(6)).Value);
 				tab.DestroyWindow();
+			});
+		}
+
+		[Fact]
+		public void Laden_OffenePosten_ÜberfälligeUnterFälligVor() {
+			Ui.Run(() => {
+				DateTime heute = DateTime.Today, überfällig = heute.AddDays(-5), kreditor = heute.AddDays(10);
+				Exec("DELETE FROM cif_li_zahlung WHERE i_firm_refid = 1",
+					"DELETE FROM cif_li_zeilenaufbau WHERE i_firm_refid = 1",
+					"DELETE FROM cif_li_element WHERE i_firm_refid = 1",
+					"DELETE FROM fibu_op WHERE i_firm_refid = 1 AND i_op_refid IN (911, 912)",
+					"INSERT INTO fibu_op (i_firm_refid, i_op_refid, c_kontoart, i_konto, c_belegnr, dec_betrag, d_netto_faellig) VALUES "
+						+ "(1, 911, 'DE', 91001, 'AR-911', 1190, DATE '" + überfällig.ToString("yyyy-MM-dd") + "'), (1, 912, 'KE', 97001, 'ER-912', 595, DATE '" + kreditor.ToString("yyyy-MM-dd") + "')",
+					"INSERT INTO cif_li_element (i_firm_refid, i_element_refid, c_bezeichnung, i_typ) VALUES (1, 911, 'Kunden', 8), (1, 912, 'Lieferanten', 256)",
+					"INSERT INTO cif_li_zeilenaufbau (i_firm_refid, i_zeilen_refid, i_index, c_text, i_art, i_element_id, c_datenbereich, i_optionen) VALUES "
+						+ "(1, 911, 10, 'Forderungen', 2, 911, '91001', 1), (1, 912, 20, 'Verbindlichkeiten', 2, 912, '97001', 1)");
+				Laden(true);
+				Assert.Contains("Das Laden von Daten wurde erfolgreich beendet.", Ui.Messages);
+
+				DateTime bis = heute.AddMonths(1);
+				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm, true);
+				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				int spalte = Spalten(heute, bis).FindIndex(s => s.Item1 <= kreditor && kreditor <= s.Item2) + 2;
+				Assert.Equal(1190m, (decimal)Zeile(t, "Forderungen")["Wert01"]);
+				Assert.Equal(0m, (decimal)Zeile(t, "Forderungen")["Wert02"]);
+				Assert.Equal(-595m, (decimal)Zeile(t, "Verbindlichkeiten")["Wert" + spalte.ToString("00")]);
+
+				Assert.True(v.AktionAusführen("Wert01", Zeile(t, "Forderungen")));
+				frmCif_FZahlungen d = Fenster<frmCif_FZahlungen>();
+				Assert.Equal(1, d.tblZahlungen.Rows.Count);
+				Assert.Equal("AR-911", d.tblZahlungen.Rows[0].Cells["Text"].Value);
+				d.DestroyWindow();
+				v.DestroyWindow();
 			});
 		}
 
