@@ -52,10 +52,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				if (nBereich == 0)
 				{
 					kMand.Clear();
-					if (!C.GlobalMandant.IsMaster())
-					{
-						kopiere_Mandanten_Liste(Mandanten_ausgewählt_Ursprung, kMand);
-					}
+					kopiere_Mandanten_Liste(Mandanten_ausgewählt_Ursprung, kMand);
 				}
 
 				/* Löschen der alten Daten für desen Bereich */
@@ -405,7 +402,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 									"	    (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, \r\n        " +
 									"si_bmand, d_eintritt, d_austritt, \r\n        " +
 									"c_manipulator, dt_manipulation, c_creator, dt_creation)\r\n" +
-									"VALUES (:mandant.nMandant, :mandant.nBereich, :nbereich_über, :mandant.nBereichid,\r\n        " +
+									"VALUES (:mandant.nMandant, :mandant.nBereichid, :nbereich_über, :mandant.nBereich,\r\n        " +
 									":mandant.nTyp, :mandant.dtEintritt, :mandant.dtAustritt, \r\n        " +
 									":mandant.sManipulator, :mandant.dtManipulation, :mandant.sCreator, :mandant.dtCreation)";
 					if (!C.ghSqlGlobal.Prepare(C.gsSqlString))

@@ -182,7 +182,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			 }
 
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtEintritt = this.dtEintrittsdatum.DateTime;
-			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
+			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Basis.Var.Statics.gsFibuBenutzer;
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtManipulation = SalDateTime.Current;
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = true;
 			}
@@ -211,7 +211,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			 }
 
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt = this.dtAustrittsdatum.DateTime;
-			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
+			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].sManipulator = Basis.Var.Statics.gsFibuBenutzer;
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtManipulation = SalDateTime.Current;
 			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = true;
 			}

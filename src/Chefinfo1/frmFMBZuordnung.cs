@@ -68,6 +68,7 @@ Fülle_Tabelle(null, list, hSqlBereichsMand);
 // Überprüfe ob alle Mandanten aus einem ausgewählten Bereich noch nicht existieren in der
 // Mandantenstruktur.
 if( (Boolean)Not(Validiere_Übertragung(list, ref mandant))) {
+        Bereiche_verfügbar.ForEach(x => x.blöschen = false);
         e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate((SalString)("Der Mandant ##1 ist in der Struktur bereits vorhanden. Der gewählte Bereich ##2 kann nicht in die Struktur aufgenommen werden.\r\nDer Vorgang wurde abgebrochen. "), ((fcGlobal_Mandant)mandant).nMandant, mandant.nBereich)); return;
 };
       
@@ -79,7 +80,7 @@ foreach( fcFiCif_KopfMandant hmand in list) {
   };
         mandant = new fcFiCif_KopfMandant();
         mandant.Übergabe(hmand);
-        mandant.sManipulator = Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer);
+        mandant.sManipulator = Basis.Var.Statics.gsFibuBenutzer;
         mandant.dtManipulation = (SalDateTime)(SalDateTime.Current);
         mandant.sCreator = Basis.Var.Statics.gsFibuBenutzer;
         mandant.dtCreation = (SalDateTime)(SalDateTime.Current);

@@ -46,7 +46,7 @@ namespace Chefinfo.Tests {
 
 		private static void Init() => Assert.True((bool)BasisVar.GlobalMandant.Init(BasisVar.ghSqlGlobal, SalNumber.Null, SalString.Null, SalNumber.Null, SalNumber.Null));
 
-		private static void Aufräumen() => Exec("DELETE FROM cif_bereich_mand WHERE i_firm_refid IN (1, 941)", "DELETE FROM cif_bereich_kopf WHERE i_firm_refid IN (1, 941)",
+		private static void Aufräumen() => Exec("DELETE FROM cif_bereich_mand WHERE i_firm_refid IN (1, 941, 944)", "DELETE FROM cif_bereich_kopf WHERE i_firm_refid IN (1, 941)",
 			"UPDATE fibu_firmenwerte SET si_mandantentyp = 0, i_masterid = NULL WHERE i_firm_refid = 1", "DELETE FROM fibu_benutzer WHERE i_sitzung < 0",
 			"DELETE FROM fibu_konto WHERE i_firm_refid IN (941, 942, 943, 944) OR (i_firm_refid = 1 AND i_konto IN (10941, 10942, 70941))",
 			"DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (941, 942, 943, 944)", "DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (941, 942, 943, 944)");
@@ -194,8 +194,8 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void Zentralmandant_BereichAufnehmenMitDatenSpeichern() {
 			Konzern(() => {
-				Bereiche("Nord");
-				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 1, 941, 0, 0), (1, 1, 942, 0, 0)");
+				Bereiche("Nord", "West", "Ost");
+				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 1, 941, 0, 0), (1, 2, 941, 0, 0), (1, 3, 942, 0, 0)");
 				App.Statics.mdiMain.SendMessage(16585, 304, 0);
 				frmFMBZuordnung f = App.Statics.frmFMBZuordnung;
 				Assert.Equal(0m, f.nBereich.Value);
@@ -204,12 +204,17 @@ namespace Chefinfo.Tests {
 				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandantenbereich aus." }, Ui.Messages);
 				Wähle(f.tblBereiche_verfügbar, 1);
 				Klick(f.pbAddBereich);
+				// West holds 941, already in the structure: refused, it stays available after the next add
+				Wähle(f.tblBereiche_verfügbar, 2);
+				Klick(f.pbAddBereich);
+				Wähle(f.tblBereiche_verfügbar, 3);
+				Klick(f.pbAddBereich);
 				Assert.Equal(new[] { 1, 941, 942 }, Nummern(f.tblMandanten_ausgewählt));
-				Assert.Empty(Nummern(f.tblBereiche_verfügbar));
+				Assert.Equal(new[] { 2 }, Nummern(f.tblBereiche_verfügbar));
 				Datum(f, f.tblMandanten_ausgewählt.dtEintrittsdatum, 941, new DateTime(2025, 1, 1));
 				Klick(f.pbCheckIt);
 				Assert.Equal("Der Mandantenbereich wurde erfolgreich gespeichert.", Ui.Messages.Last());
-				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0 AND i_firmno = 941 AND i_bereichno = 1 AND si_bmand = 1 AND d_eintritt = DATE '2025-01-01'"));
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0 AND i_firmno = 941 AND i_bereichno = 1 AND si_bmand = 1 AND d_eintritt = DATE '2025-01-01' AND c_manipulator = c_creator"));
 				Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0"));
 				Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM fibu_firmenwerte WHERE i_masterid = 1"));
 			});
@@ -314,6 +319,17 @@ namespace Chefinfo.Tests {
 				Klick(f.pbCheckIt);
 				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0"));
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 941"));
+				// as Zentralmandant only, in area 5 of 944: a new company goes there once, in area 5, after two saves
+				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 1 WHERE i_firm_refid = 1", "INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (944, 5, 1, 0, 0)");
+				Init();
+				f.Close();
+				f = Öffne(0);
+				Wähle(f.tblMandanten_verfügbar, 943);
+				Klick(f.pbAdd);
+				Klick(f.pbCheckIt);
+				Klick(f.pbCheckIt);
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 944 AND i_bereich_id = 5 AND i_firmno = 943 AND i_bereichno = 0"));
+				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 944"));
 			});
 		}
 

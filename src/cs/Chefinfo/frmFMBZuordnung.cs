@@ -449,7 +449,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 liKopfMand = new List<fcFiCif_KopfMandant>();
                 hint = new fcFiCif_KopfMandant();
                 hint.Übergabe(Mandanten_verfügbar[szeile.index]);
-                hint.sManipulator = Basis.Int.SqlFormatNullString(Var.Statics.gsFibuBenutzer);
+                hint.sManipulator = Var.Statics.gsFibuBenutzer;
                 hint.dtManipulation = SalDateTime.Current;
                 hint.sCreator = Var.Statics.gsFibuBenutzer;
                 hint.dtCreation = SalDateTime.Current;
