@@ -136,9 +136,10 @@ namespace Pelsaria.PelsaLin.Basis
 					f.Controls.Add(bild);
 					x = 56;
 				}
-				Label text = new Label { Text = sText, AutoSize = true, MaximumSize = new Size(480, 0), Location = new Point(x, 14) };
+				Label text = new Label { Text = sText, Location = new Point(x, 14) };
+				text.Size = text.GetPreferredSize(new Size(480, 0));
 				f.Controls.Add(text);
-				int y = Math.Max(text.PreferredSize.Height + 14, bild != null ? 44 : 0) + 14;
+				int y = Math.Max(text.Height + 14, bild != null ? 44 : 0) + 14;
 				CheckBox check = null;
 				if (!sCheckText.IsNull)
 				{
@@ -158,7 +159,7 @@ namespace Pelsaria.PelsaLin.Basis
 						f.AcceptButton = b;
 					bx += b.PreferredSize.Width + 8 < 96 ? 96 : b.PreferredSize.Width + 8;
 				}
-				f.ClientSize = new Size(Math.Max(bx + 4, x + text.PreferredSize.Width + 12), y + 40);
+				f.ClientSize = new Size(Math.Max(bx + 4, x + text.Width + 12), y + 40);
 				f.ShowDialog(Form.ActiveForm);
 				if (check != null)
 					nCheck = check.Checked ? 1 : 0;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Windows;
@@ -44,6 +45,13 @@ namespace Pelsaria.PelsaLin.Basis
 		protected override void OnLoad(EventArgs e)
 		{
 			Int.FitClientArea(this, ToolBar, ClientArea, StatusBar);
+			// als MDI-Kind ganz im sichtbaren Bereich
+			MdiClient mdi = MdiParent?.Controls.OfType<MdiClient>().FirstOrDefault();
+			if (mdi != null)
+			{
+				Size = new Size(Math.Min(Width, mdi.ClientSize.Width), Math.Min(Height, mdi.ClientSize.Height));
+				Location = new Point(Math.Max(0, Math.Min(Left, mdi.ClientSize.Width - Width)), Math.Max(0, Math.Min(Top, mdi.ClientSize.Height - Height)));
+			}
 			base.OnLoad(e);
 		}
 

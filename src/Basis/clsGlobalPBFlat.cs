@@ -21,6 +21,9 @@ namespace Pelsaria.PelsaLin.Basis
 			WindowActions += clsGlobalPBFlat_WindowActions;
 		}
 
+		// Größe der Knöpfe in den Werkzeugleisten
+		protected override Size DefaultSize => new Size(36, 33);
+
 		/// <summary>Name of the button's image (png).</summary>
 		public string ImageName { get; set; } = "";
 

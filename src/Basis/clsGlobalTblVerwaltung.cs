@@ -240,6 +240,10 @@ namespace Pelsaria.PelsaLin.Basis
 
 		private void OnUMSG_Create()
 		{
+			// Sortierknöpfe und Sortierung rechts vom Trenner, den das Fenster verschieben kann
+			pbKonto.Left = cSeparator.Right + 2;
+			pbName.Left = pbKonto.Right;
+			dfsSortierung.Left = dfnRowCount.Left = Math.Max(dfsSortierung.Left, pbName.Right + 4);
 			ihSqlTbl = new SalSqlHandle();
 			if (!ihSqlTbl.Connect())
 			{
