@@ -965,7 +965,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 					else
 					{
-						sRPar_WhereClause = sRPar_WhereClause + (SalString)"\r\n" + (SalString)"\tAND i_kennzahl_refid BETWEEN SYMMETRIC " + dfnVon.Number.ToString(0) + (SalString)" AND " + dfnBis.Number.ToString(0);
+						sRPar_WhereClause = sRPar_WhereClause + (SalString)"\r\n" + (SalString)"\tAND i_kennzahl_refid BETWEEN " + dfnVon.Number.ToString(0) + (SalString)" AND " + dfnBis.Number.ToString(0);
 						if ((bool)sRPar_AuswahlText)
 						{
 							sRPar_AuswahlText = sRPar_AuswahlText + (SalString)"; " + Pelsaria.PelsaLin.Basis.Int.NLSTranslate((SalString)"Kennzahl von") + (SalString)" " + dfnVon.Number.ToString(0) + (SalString)" " + Pelsaria.PelsaLin.Basis.Int.NLSTranslate((SalString)"bis") + (SalString)" " + dfnBis.Number.ToString(0);
