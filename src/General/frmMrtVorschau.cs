@@ -22,13 +22,15 @@ namespace Pelsaria.PelsaLin.General
 	public class frmMrtVorschau : SalForm
 	{
 		private readonly MrtParams p;
+		// eine Vorschau behält die Daten ihres Laufs, auch wenn der Report seine Tabellen neu füllt
+		private readonly List<DataTable> daten;
 		private readonly Dictionary<string, MrtAktion> aktionen = new Dictionary<string, MrtAktion>(StringComparer.OrdinalIgnoreCase);
 		private readonly TabControl tabs = new TabControl();
-		private readonly List<DataGridView> grids = new List<DataGridView>();
 
 		public frmMrtVorschau(MrtParams par)
 		{
 			p = par;
+			daten = par.dataList.ConvertAll(t => t.Copy());
 			foreach (MrtAktion a in p.mrtAktionList)
 			{
 				aktionen[Spaltenname(a.Komponente)] = a;
@@ -38,9 +40,6 @@ namespace Pelsaria.PelsaLin.General
 			Size = new Size(900, 560);
 			Aufbauen();
 		}
-
-		/// <summary>The grid of the report's first table (the one the actions are on).</summary>
-		public DataGridView Hauptliste => grids.Count > 0 ? grids[0] : null;
 
 		/// <summary>Shows the report as a child of its parent (the MDI window).</summary>
 		public static frmMrtVorschau Anzeigen(MrtParams p)
@@ -75,14 +74,13 @@ namespace Pelsaria.PelsaLin.General
 			kopf.Height = 36 + 15 * Math.Max(1, anzahl);
 
 			tabs.Dock = DockStyle.Fill;
-			for (int i = 0; i < p.dataList.Count; i++)
+			for (int i = 0; i < daten.Count; i++)
 			{
-				DataTable t = p.dataList[i];
+				DataTable t = daten[i];
 				DataGridView g = Liste(t, i == 0);
 				TabPage seite = new TabPage(t.TableName) { Name = "tp" + t.TableName };
 				seite.Controls.Add(g);
 				tabs.TabPages.Add(seite);
-				grids.Add(g);
 			}
 			Controls.Add(tabs);
 			Controls.Add(kopf);
@@ -157,9 +155,9 @@ namespace Pelsaria.PelsaLin.General
 				return spalte;
 			string nummer = m.Groups[1].Value;
 			List<string> texte = new List<string>();
-			for (int i = 1; i < p.dataList.Count; i++)
+			for (int i = 1; i < daten.Count; i++)
 			{
-				DataTable t = p.dataList[i];
+				DataTable t = daten[i];
 				if (t.Rows.Count != 1)
 					continue;
 				foreach (DataColumn c in t.Columns)
@@ -222,7 +220,7 @@ namespace Pelsaria.PelsaLin.General
 					r = zeile;
 				else
 				{
-					foreach (DataTable t in p.dataList)
+					foreach (DataTable t in daten)
 					{
 						if (string.Equals(t.TableName, tabelle, StringComparison.OrdinalIgnoreCase) && t.Rows.Count > 0)
 						{

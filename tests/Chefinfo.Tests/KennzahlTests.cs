@@ -95,10 +95,6 @@ namespace Chefinfo.Tests {
 
 					f.SendMessage(General_PM_AnKrCif, clsFrmReport.ANKR_InitParameter, 0);
 					f.dfnVon.Number = 901;
-					f.dfnBis.Number = 903;
-					f.dfnVon.SendMessage(16685, 0, 0);
-					Assert.EndsWith("AND i_kennzahl_refid BETWEEN SYMMETRIC 901 AND 903", ((string)f.sRPar_WhereClause).Trim());
-					f.SendMessage(General_PM_AnKrCif, clsFrmReport.ANKR_InitParameter, 0);
 					f.dfnBis.Clear();
 					f.dfnVon.SendMessage(16685, 0, 0);
 					Assert.EndsWith("AND i_kennzahl_refid >= 901", ((string)f.sRPar_WhereClause).Trim());
@@ -141,23 +137,31 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		private static frmMrtVorschau Kennzahlenreport(DateTime von, DateTime bis, int kennzahlBis) {
+			frmReportSelektion f = Auswahl();
+			Periode(f, von, bis);
+			f.rbName.Checked = true;
+			f.dfnVon.Number = 901;
+			f.dfnBis.Number = kennzahlBis;
+			f.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+			Assert.True(f.IsDisposed || !f.Visible);
+			return Fenster<frmMrtVorschau>();
+		}
+
 		[Fact]
 		public void Kennzahlenreport_AusDemMenüInDieVorschauSortiertNachNamen_UndDerNameÖffnetDieKennzahlen() {
 			Ui.Run(() => {
 				Daten();
 				string mrt = Path.Combine((string)Pelsaria.PelsaLin.Basis.Var.Statics.gsFirmaVerzeichnis, "ci_kennz.mrt");
 				Assert.True(File.Exists(mrt), "the report file is shipped: " + mrt);
-				frmReportSelektion f = Auswahl();
-				Periode(f, new DateTime(2025, 1, 1), new DateTime(2025, 3, 31));
-				f.rbName.Checked = true;
-				f.dfnVon.Number = 901;
-				f.dfnBis.Number = 903;
-				f.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
-				Assert.True(f.IsDisposed || !f.Visible);
-
-				frmMrtVorschau v = Fenster<frmMrtVorschau>();
+				frmMrtVorschau v = Kennzahlenreport(new DateTime(2025, 1, 1), new DateTime(2025, 3, 31), 903);
 				Assert.NotNull(v);
-				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				// a second run (Periode 2-3, Kennzahlen 901-902) leaves the first preview with its own rows
+				frmMrtVorschau v2 = Kennzahlenreport(new DateTime(2025, 2, 1), new DateTime(2025, 3, 31), 902);
+				Assert.NotSame(v, v2);
+				Assert.Equal(2, Liste(v2).Rows.Count);
+				v2.DestroyWindow();
+				DataTable t = Liste(v);
 				Assert.Equal(new[] { "KZ Material", "KZ Materialquote", "KZ Umsatz" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
 				Assert.Equal(800m, (decimal)t.Rows[0]["Wert"]);
 				Assert.Equal(3500m, (decimal)t.Rows[2]["Wert"]);

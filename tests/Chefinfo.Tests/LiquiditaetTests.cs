@@ -111,7 +111,7 @@ namespace Chefinfo.Tests {
 				DateTime bis = heute.AddMonths(3);
 				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm);
 				Assert.NotNull(v);
-				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				DataTable t = Liste(v);
 				List<Tuple<DateTime, DateTime>> spalten = Spalten(heute, bis);
 				decimal bank = 5000m;
 				for (int k = 0; k < spalten.Count; k++) {
@@ -165,7 +165,7 @@ namespace Chefinfo.Tests {
 				DateTime grenze = new DateTime(heute.Year, heute.Month, 1).AddMonths((int)General_PlanGrenze());
 				DateTime bis = heute.AddMonths(5);
 				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm);
-				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				DataTable t = Liste(v);
 				List<Tuple<DateTime, DateTime>> spalten = Spalten(heute, bis);
 				for (int k = 0; k < spalten.Count; k++) {
 					decimal plan = 0m, offen = 0m;

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Sql;
@@ -48,6 +50,12 @@ namespace Chefinfo.Tests {
 				if (f is T t && !t.IsDisposed)
 					gefunden = t;
 			return gefunden;
+		}
+
+		/// <summary>The table the list on the first tab of a report preview shows.</summary>
+		public static DataTable Liste(Form vorschau) {
+			TabControl seiten = vorschau.Controls.OfType<TabControl>().Single();
+			return (DataTable)seiten.TabPages[0].Controls.OfType<DataGridView>().Single().DataSource;
 		}
 
 		/// <summary>
