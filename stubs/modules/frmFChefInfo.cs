@@ -121,11 +121,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		/// <summary>Saves name and description; a new report gets the next free number. FALSE on an error.</summary>
 		public SalBoolean Speichern()
 		{
-			if (((string)dfsName.Text).Trim().Length == 0)
-			{
-				dfsName.SetFocus();
-				return Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie die Bezeichnung ein.")) != 0;
-			}
 			Locals l = new Locals { sName = ((string)dfsName.Text).Trim(), sBeschreibung = dfsBeschreibung.Text };
 			SalSqlHandle hSql = new SalSqlHandle();
 			if (!hSql.Connect())
@@ -195,6 +190,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			if (e.ActionType == Sys.SAM_Click)
 			{
 				e.Handled = true;
+				if (((string)dfsName.Text).Trim().Length == 0)
+				{
+					dfsName.SetFocus();
+					e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte geben Sie die Bezeichnung ein."));
+					return;
+				}
 				e.Return = Speichern();
 				if (!e.Return)
 					Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Der Report kann nicht gespeichert werden."));
