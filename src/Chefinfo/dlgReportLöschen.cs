@@ -1,151 +1,133 @@
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Sql;
 using Pelsaria.PPJ.Runtime.Windows;
+using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// "Benutzerdefinierte Reports löschen": lists the user-defined reports of the firm (fibu_report, those of the user
-	/// unless the user sees all reports), deletes the ones checked after a question. The dialog returns TRUE when reports
-	/// were deleted (the MDI window then reads its list of reports again).
-	/// </summary>
-	public class dlgReportLöschen : Basis.clsGlobalDialog
+	// Benutzerdefinierte Reports löschen: gibt TRUE zurück, wenn Reports gelöscht wurden
+	public class dlgReportLöschen : clsGlobalDialog
 	{
-		public CheckedListBox lbReports;
-		private readonly List<SalNumber> reports = new List<SalNumber>();
+		private const int UMSG_Create = 16393;
 
-		private sealed class Locals
-		{
-			public SalNumber nReport = 0;
-			public SalString sName = "";
-		}
+		public clsGlobalRadioListBox lbReports;
+		public SalNumber nReport = 0;
+		public SalString sName = "";
 
 		public dlgReportLöschen()
 		{
-			lbReports = new CheckedListBox { Name = "lbReports", Location = new Point(10, 45), Size = new Size(380, 150), CheckOnClick = true, IntegralHeight = false };
-			frame1.Controls.Add(lbReports);
-			frame1.Size = new Size(400, 205);
-			dfsAktion.Text = Basis.Int.NLSTranslate("Bitte markieren Sie die Reports, die gelöscht werden sollen.");
-			pbOk.Text = Basis.Int.NLSTranslate("&löschen");
-			pbEsc.SetCancelState(true);
-			Name = "dlgReportLöschen";
-			Text = Basis.Int.NLSTranslate("Benutzerdefinierte Reports löschen");
-			WindowActions += dlgReportLöschen_WindowActions;
-			pbOk.WindowActions += pbOk_WindowActions;
+			InitializeComponent();
 		}
 
-		/// <summary>TRUE (1) when reports were deleted.</summary>
 		public static SalNumber ModalDialog(Control owner)
 		{
 			return new dlgReportLöschen().ShowDialog(owner);
 		}
 
-		private static string BenutzerBedingung()
+		private static SalString Bedingung()
 		{
-			return (Basis.Var.Statics.gnCifRechte & 1) != 0 ? "" :
-				"\r\nAND (c_benutzer = " + Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer) + " OR c_benutzer IS NULL)";
+			SalString sWhere = "WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID + "\r\nAND si_modulid = " + Basis.Var.Statics.PRODUKT_Modul.ToString(0);
+			// ohne das Recht auf alle Reports nur die eigenen
+			if ((Basis.Var.Statics.gnCifRechte & 1) == 0)
+				sWhere = sWhere + "\r\nAND (c_benutzer = " + Basis.Int.SqlFormatNullString(Basis.Var.Statics.gsFibuBenutzer) + " OR c_benutzer IS NULL)";
+			return sWhere;
 		}
 
 		private void dlgReportLöschen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
-			if (e.ActionType == 16393)
+			switch (e.ActionType)
 			{
-				e.Handled = true;
-				Füllen();
-				Sal.WaitCursor(false);
-				Sal.SendClassMessage(16393, e.WParam, e.LParam);
+				case UMSG_Create:
+					e.Handled = true;
+					CenterWindow();
+					Sal.WaitCursor(false);
+					Sal.SendClassMessage(UMSG_Create, Sys.wParam, Sys.lParam);
+					break;
 			}
 		}
 
-		/// <summary>Lists the reports.</summary>
-		public SalBoolean Füllen()
+		private void lbReports_WindowActions(object sender, WindowActionsEventArgs e)
 		{
-			lbReports.Items.Clear();
-			reports.Clear();
-			Locals l = new Locals();
-			SalSqlHandle hSql = new SalSqlHandle();
-			if (!hSql.Connect())
-				return false;
-			try
+			switch (e.ActionType)
 			{
-				using (new SqlContext(l))
-				{
-					if (!hSql.PrepareAndExecute("SELECT si_report_refid, c_name FROM fibu_report\r\nWHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID
-						+ "\r\nAND si_modulid = " + Basis.Var.Statics.PRODUKT_Modul.ToString(0) + BenutzerBedingung() + "\r\nORDER BY c_name\r\nINTO :nReport, :sName"))
-						return false;
-					SalNumber fetch = 0;
-					while (hSql.FetchNext(ref fetch))
+				case Sys.SAM_Create:
+					e.Handled = true;
+					lbReports.ListClear();
+					if (Basis.Var.Statics.ghSqlGlobal.PrepareAndExecute("SELECT si_report_refid, c_name FROM fibu_report\r\n" + Bedingung() + "\r\nORDER BY c_name\r\nINTO :nReport, :sName"))
 					{
-						reports.Add(l.nReport);
-						lbReports.Items.Add((string)l.sName);
+						while (Basis.Var.Statics.ghSqlGlobal.FetchNext(ref Basis.Var.Statics.gnSqlFetch))
+							lbReports.AddValue(sName, false, nReport);
 					}
-				}
+					break;
 			}
-			finally
-			{
-				hSql.Disconnect();
-			}
-			return true;
 		}
 
-		/// <summary>Checks or unchecks report <paramref name="sName"/>; FALSE when the list does not hold it.</summary>
-		public SalBoolean Markieren(SalString sName, SalBoolean bMarkiert)
-		{
-			int i = lbReports.Items.IndexOf((string)sName);
-			if (i < 0)
-				return false;
-			lbReports.SetItemChecked(i, bMarkiert);
-			return true;
-		}
-
-		/// <summary>Deletes the checked reports; FALSE on an error (nothing deleted).</summary>
-		public SalBoolean Löschen()
+		private SalBoolean Löschen()
 		{
 			SalSqlHandle hSql = new SalSqlHandle();
 			if (!hSql.Connect())
 				return false;
-			try
+			SalBoolean bOk = hSql.Prepare("DELETE FROM fibu_report\r\n" + Bedingung() + "\r\nAND si_report_refid = :nReport");
+			for (SalNumber i = 0; bOk && i < lbReports.ListQueryCount(); i++)
 			{
-				foreach (int i in lbReports.CheckedIndices)
+				if (lbReports.ListQueryState(i))
 				{
-					if (!hSql.PrepareAndExecute("DELETE FROM fibu_report WHERE i_firm_refid = " + Basis.Var.Statics.gsFirmRefID
-						+ " AND si_modulid = " + Basis.Var.Statics.PRODUKT_Modul.ToString(0) + " AND si_report_refid = " + reports[i].ToString(0)))
-					{
-						Basis.Int.GlobalSqlRollback(hSql);
-						return false;
-					}
+					nReport = lbReports.ListGetValue(i);
+					bOk = hSql.Execute();
 				}
-				return Basis.Int.GlobalSqlCommit(hSql);
 			}
-			finally
-			{
-				hSql.Disconnect();
-			}
+			bOk = bOk && Basis.Int.GlobalSqlCommit(hSql);
+			if (!bOk)
+				Basis.Int.GlobalSqlRollback(hSql);
+			hSql.Disconnect();
+			return bOk;
 		}
 
 		private void pbOk_WindowActions(object sender, WindowActionsEventArgs e)
 		{
-			if (e.ActionType != Sys.SAM_Click)
-				return;
-			e.Handled = true;
-			int anzahl = lbReports.CheckedIndices.Count;
-			if (anzahl == 0)
+			switch (e.ActionType)
 			{
-				e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte markieren Sie die Reports, die gelöscht werden sollen."));
-				return;
+				case Sys.SAM_Click:
+					e.Handled = true;
+					if (!lbReports.ListQueryMultiCount())
+					{
+						e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Bitte markieren Sie die Reports, die gelöscht werden sollen."));
+						return;
+					}
+					if (!Basis.Int.GlobalFrage(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Sollen die ##1 markierten Reports gelöscht werden?"), lbReports.ListQueryMultiCount().ToString(0))))
+						return;
+					if (!Löschen())
+					{
+						e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Die Reports können nicht gelöscht werden."));
+						return;
+					}
+					EndDialog(1);
+					e.Return = 1;
+					break;
 			}
-			if (!Basis.Int.GlobalFrage(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Sollen die ##1 markierten Reports gelöscht werden?"), anzahl.ToString())))
-				return;
-			if (!Löschen())
-			{
-				e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Die Reports können nicht gelöscht werden."));
-				return;
-			}
-			EndDialog(1);
-			e.Return = 1;
+		}
+
+		private void InitializeComponent()
+		{
+			lbReports = new clsGlobalRadioListBox();
+			frame1.SuspendLayout();
+			SuspendLayout();
+			frame1.Controls.Add(lbReports);
+			frame1.Size = new System.Drawing.Size(400, 205);
+			dfsAktion.Text = Basis.Int.NLSTranslate("Bitte markieren Sie die Reports, die gelöscht werden sollen.");
+			lbReports.Name = "lbReports";
+			lbReports.Location = new System.Drawing.Point(10, 45);
+			lbReports.Size = new System.Drawing.Size(380, 150);
+			lbReports.IntegralHeight = false;
+			lbReports.WindowActions += lbReports_WindowActions;
+			pbOk.Text = Basis.Int.NLSTranslate("&löschen");
+			pbOk.WindowActions += pbOk_WindowActions;
+			Name = "dlgReportLöschen";
+			Text = Basis.Int.NLSTranslate("Benutzerdefinierte Reports löschen");
+			WindowActions += dlgReportLöschen_WindowActions;
+			frame1.ResumeLayout(false);
+			ResumeLayout(false);
 		}
 	}
 }

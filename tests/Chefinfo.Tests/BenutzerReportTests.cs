@@ -38,11 +38,12 @@ namespace Chefinfo.Tests {
 
 				Ui.Messages.Clear();
 				WennOffen<dlgReportLöschen>(d => {
-					Assert.True(d.Markieren("UR Kostenblick", true));
-					d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					d.pbOk.PerformClick();
+					d.lbReports.SetSelected(d.lbReports.FindStringExact("UR Kostenblick"), true);
+					d.pbOk.PerformClick();
 				});
-				App.Statics.mdiMain.SendMessage(PM_Populate, 315, 0);
-				Assert.Contains(Ui.Messages, m => m.Contains("Sollen die 1 markierten Reports gelöscht werden?"));
+				Klick("rbEigLöschen");
+				Assert.Equal(new[] { "Bitte markieren Sie die Reports, die gelöscht werden sollen.", "Sollen die 1 markierten Reports gelöscht werden?" }, Ui.Messages);
 				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM fibu_report WHERE i_firm_refid = 1 AND si_report_refid = 902"));
 				string[] liste = MenüTexte();
 				Assert.DoesNotContain("UR Kostenblick", liste);

@@ -52,7 +52,18 @@ namespace Chefinfo.Tests {
 			return gefunden;
 		}
 
-		/// <summary>The table the list on the first tab of a report preview shows.</summary>
+		public static void Klick(string name) => Pelsaria.PelsaLin.Chefinfo.App.Statics.mdiMain.RibbonBar.GetAllItems().Single(i => i.Name == name).PerformClick();
+
+		public static DataGridView Gitter(Control c) => c as DataGridView ?? c.Controls.Cast<Control>().Select(Gitter).FirstOrDefault(g => g != null);
+
+		// wie der Benutzer: die Zelle bekommt den Fokus, ihr Editor den Text
+		public static void Tippe(DataGridView g, int zeile, string spalte, string text) {
+			g.CurrentCell = g[spalte, zeile];
+			Assert.True(g.BeginEdit(true));
+			g.EditingControl.Text = text;
+		}
+
+		// die Tabelle, die die Liste auf der ersten Seite einer Reportvorschau zeigt
 		public static DataTable Liste(Form vorschau) {
 			TabControl seiten = vorschau.Controls.OfType<TabControl>().Single();
 			return (DataTable)seiten.TabPages[0].Controls.OfType<DataGridView>().Single().DataSource;
