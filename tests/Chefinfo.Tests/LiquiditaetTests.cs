@@ -88,6 +88,18 @@ namespace Chefinfo.Tests {
 			return Fenster<frmMrtVorschau>();
 		}
 
+		private static string Betrag(decimal n) => n.ToString((string)Pelsaria.PelsaLin.Basis.Var.Statics.gsDecimalFormat);
+
+		// Liquidität → Zahlungen bearbeiten: die an dem Tag fälligen Zahlungen der Umsatzplanung
+		private static frmCif_FZahlungen Zahlungen(DateTime fällig) {
+			Klick("rbZahlungBearb");
+			frmCif_FZahlungen z = Fenster<frmCif_FZahlungen>();
+			z.cmbElement.SelectedIndex = z.cmbElement.FindStringExact("Umsatzplanung");
+			z.dfdVon.Text = z.dfdBis.Text = fällig.ToString("dd.MM.yyyy");
+			z.pbFüllen.PerformClick();
+			return z;
+		}
+
 		[Fact]
 		public void Laden_Korrigieren_Report_Tabelle_UndDrilldown() {
 			Ui.Run(() => {
@@ -99,14 +111,25 @@ namespace Chefinfo.Tests {
 				Assert.Equal(24m, Zahl("SELECT COUNT(*) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 903 AND EXTRACT(DAY FROM d_netto_faellig) = 15"));
 				Assert.Equal(0m, Zahl("SELECT SUM(i_optionen) FROM cif_li_zeilenaufbau WHERE i_firm_refid = 1"));
 
-				// correct next month's planned payment by +100
+				// correct next month's planned payment by +100; shown again on reopening; "abc" is no correction
 				DateTime nächster15 = new DateTime(heute.Year, heute.Month, 15).AddMonths(1);
-				frmCif_FZahlungen z = frmCif_FZahlungen.CreateWindow(App.Statics.mdiMain, ((SalString)("902~" + nächster15.ToString("dd.MM.") + " - " + nächster15.ToString("dd.MM.yyyy"))).ToHandle());
-				Assert.Equal(1, z.tblZahlungen.Rows.Count);
-				Assert.True(z.SetKorrektur(0, 100));
-				Assert.True(z.Speichern());
+				string korrektur = "SELECT dec_eigen_korrektur FROM cif_li_zahlung WHERE i_firm_refid = 1 AND d_netto_faellig = DATE '" + nächster15.ToString("yyyy-MM-dd") + "'";
+				frmCif_FZahlungen z = Zahlungen(nächster15);
+				Assert.Equal(1, Gitter(z).Rows.Count);
+				Tippe(Gitter(z), 0, "cnKorrektur", "100");
+				Assert.EndsWith(Betrag(1100m), z.dfsSumme.Text);
+				z.pbOk.PerformClick();
 				z.DestroyWindow();
-				Assert.Equal(100m, Zahl("SELECT dec_eigen_korrektur FROM cif_li_zahlung WHERE i_firm_refid = 1 AND d_netto_faellig = DATE '" + nächster15.ToString("yyyy-MM-dd") + "'"));
+				Assert.Equal(100m, Zahl(korrektur));
+				z = Zahlungen(nächster15);
+				Assert.Equal(Betrag(100m), Gitter(z)["cnKorrektur", 0].Value);
+				Ui.Messages.Clear();
+				Tippe(Gitter(z), 0, "cnKorrektur", "abc");
+				z.pbOk.PerformClick();
+				Assert.NotEmpty(Ui.Messages);
+				Assert.NotEqual("abc", Gitter(z)["cnKorrektur", 0].Value);
+				z.DestroyWindow();
+				Assert.Equal(100m, Zahl(korrektur));
 
 				DateTime bis = heute.AddMonths(3);
 				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm);
@@ -133,9 +156,10 @@ namespace Chefinfo.Tests {
 					int spalte = spalten.FindIndex(s => s.Item1 <= fällig && fällig <= s.Item2);
 					Assert.True(v.AktionAusführen("Wert" + (spalte + 1).ToString("00"), Zeile(t, "Umsatz geplant")));
 					d = Fenster<frmCif_FZahlungen>();
-					Assert.Equal(902m, d.nElement.Value);
-					Assert.Equal(spalten[spalte].Item1, d.dtVon.Value);
-					Assert.Equal(1, d.tblZahlungen.Rows.Count);
+					Assert.Equal("Umsatzplanung", d.cmbElement.Text);
+					Assert.Equal(spalten[spalte].Item1, d.dfdVon.DateTime.Value);
+					Assert.Equal(1, Gitter(d).Rows.Count);
+					Assert.EndsWith(Betrag(fällig == nächster15 ? 1100m : 1000m), d.dfsSumme.Text);
 				}
 				d.DestroyWindow();
 				v.DestroyWindow();
