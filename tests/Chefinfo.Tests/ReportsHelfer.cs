@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Sql;
@@ -48,6 +50,23 @@ namespace Chefinfo.Tests {
 				if (f is T t && !t.IsDisposed)
 					gefunden = t;
 			return gefunden;
+		}
+
+		public static void Klick(string name) => Pelsaria.PelsaLin.Chefinfo.App.Statics.mdiMain.RibbonBar.GetAllItems().Single(i => i.Name == name).PerformClick();
+
+		public static DataGridView Gitter(Control c) => c as DataGridView ?? c.Controls.Cast<Control>().Select(Gitter).FirstOrDefault(g => g != null);
+
+		// wie der Benutzer: die Zelle bekommt den Fokus, ihr Editor den Text
+		public static void Tippe(DataGridView g, int zeile, string spalte, string text) {
+			g.CurrentCell = g[spalte, zeile];
+			Assert.True(g.BeginEdit(true));
+			g.EditingControl.Text = text;
+		}
+
+		// die Tabelle, die die Liste auf der ersten Seite einer Reportvorschau zeigt
+		public static DataTable Liste(Form vorschau) {
+			TabControl seiten = vorschau.Controls.OfType<TabControl>().Single();
+			return (DataTable)seiten.TabPages[0].Controls.OfType<DataGridView>().Single().DataSource;
 		}
 
 		/// <summary>
