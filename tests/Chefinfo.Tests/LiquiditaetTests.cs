@@ -196,7 +196,7 @@ namespace Chefinfo.Tests {
 
 				DateTime bis = heute.AddMonths(1);
 				frmMrtVorschau v = Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Bildschirm, true);
-				DataTable t = (DataTable)v.Hauptliste.DataSource;
+				DataTable t = Liste(v);
 				int spalte = Spalten(heute, bis).FindIndex(s => s.Item1 <= kreditor && kreditor <= s.Item2) + 2;
 				Assert.Equal(1190m, (decimal)Zeile(t, "Forderungen")["Wert01"]);
 				Assert.Equal(0m, (decimal)Zeile(t, "Forderungen")["Wert02"]);
@@ -204,8 +204,8 @@ namespace Chefinfo.Tests {
 
 				Assert.True(v.AktionAusführen("Wert01", Zeile(t, "Forderungen")));
 				frmCif_FZahlungen d = Fenster<frmCif_FZahlungen>();
-				Assert.Equal(1, d.tblZahlungen.Rows.Count);
-				Assert.Equal("AR-911", d.tblZahlungen.Rows[0].Cells["Text"].Value);
+				Assert.Equal(1, Gitter(d).Rows.Count);
+				Assert.Equal("AR-911", Gitter(d)["csName", 0].Value);
 				d.DestroyWindow();
 				v.DestroyWindow();
 			});
