@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Weekdays as SalDateTime.Weekday() counts them (0 Saturday, 1 Sunday, ... 6 Friday).</summary>
+	// Wochentage, wie SalDateTime.Weekday() sie zählt (0 Samstag, 1 Sonntag, ...)
 	public enum GL_WeekDay
 	{
 		Sonntag = 1,

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Global functions of the Basis module for "using static" (the code imports it; the functions it calls are in Int).</summary>
+	// leer: der Code bindet die Klasse nur mit "using static" ein
 	public static class Globals
 	{
 	}

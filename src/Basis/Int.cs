@@ -12,26 +12,18 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Global functions of the Basis module: start and end of the program, texts, messages, SQL helpers, strings, dates, profile.</summary>
 	public static class Int
 	{
-		/// <summary>Version of this program (8.01.02.00); the modules built into it have the same version.</summary>
 		private const int ProgrammVersion = 8010200;
 
-		/// <summary>Command-line switch that starts a jump-list task of the task bar instead of the program ("/JumpList:task").</summary>
 		private const string JumpListSchalter = "/JumpList";
 
-		/// <summary>Name of the settings file next to the program.</summary>
 		private const string EinstellungsDatei = "Chefinfo.ini";
 
-		/// <summary>Cursor for look-ups of this class (SqlFind, ExistsDatabaseTableRows), connected on first use.</summary>
 		private static SalSqlHandle hSqlIntern = SalSqlHandle.Null;
 
 		#region NLS
-		/// <summary>
-		/// The text in the user's language. The program's texts are German and German is the only language, so the
-		/// text is returned as it is (this works before NLSInit); arguments fill the placeholders ##1, ##2, ...
-		/// </summary>
+		// Deutsch ist die einzige Sprache: die Texte bleiben, wie sie sind; Argumente füllen ##1, ##2, ...
 		public static SalString NLSTranslate(SalString sText, params object[] args)
 		{
 			if (args == null || args.Length == 0)
@@ -42,7 +34,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return Platzhalter(sText, werte);
 		}
 
-		/// <summary>Fills the placeholders ##1, ##2, ... of <paramref name="sText"/> from the "~"-separated list <paramref name="sWerte"/>.</summary>
 		public static SalString NLSStrReplaceX(SalString sText, SalString sWerte)
 		{
 			return Platzhalter(sText, new List<string>(sWerte.Value.Split('~')));
@@ -51,51 +42,42 @@ namespace Pelsaria.PelsaLin.Basis
 		private static SalString Platzhalter(SalString sText, List<string> werte)
 		{
 			string s = sText.Value;
-			// from the highest number down, so that ##1 does not take the front of ##10
+			// von der höchsten Nummer abwärts, damit ##1 nicht den Anfang von ##10 ersetzt
 			for (int i = werte.Count; i >= 1; i--)
 				s = s.Replace("##" + i.ToString(CultureInfo.InvariantCulture), werte[i - 1]);
 			return s;
 		}
 
-		/// <summary>Initialises the texts. German, the language of the program's texts, is the only one: there is no translation to load.</summary>
 		public static SalBoolean NLSInit()
 		{
 			return true;
 		}
 
-		/// <summary>
-		/// Binds the text domain <paramref name="sDomäne"/> (the translations of a module, number <paramref name="nNummer"/>).
-		/// The texts are German as written, so there is nothing to load; FALSE without a domain name.
-		/// </summary>
 		public static SalBoolean NLSBindDomain(SalString sDomäne, SalNumber nNummer)
 		{
 			return !sDomäne.IsNull;
 		}
 		#endregion
 
-		#region Messages
-		/// <summary>Shows an information; returns TRUE.</summary>
+		#region Meldungen
 		public static SalNumber MessageInfo(SalString sText)
 		{
 			Sal.MessageBox(sText, Var.Statics.PRODUKT_Name, Sys.MB_Ok | Sys.MB_IconAsterisk);
 			return 1;
 		}
 
-		/// <summary>Shows an error; returns FALSE.</summary>
 		public static SalNumber MessageStop(SalString sText)
 		{
 			Sal.MessageBox(sText, Var.Statics.PRODUKT_Name, Sys.MB_Ok | Sys.MB_IconStop);
 			return 0;
 		}
 
-		/// <summary>Shows why an action cannot be done; returns FALSE (the caller's action is cancelled).</summary>
 		public static SalNumber MessageCancel(SalString sText)
 		{
 			Sal.MessageBox(sText, Var.Statics.PRODUKT_Name, Sys.MB_Ok | Sys.MB_IconExclamation);
 			return 0;
 		}
 
-		/// <summary>Asks a question with the buttons of <paramref name="nStil"/> (MB_*, e.g. MB_YesNo); returns IDYES, IDNO, ...</summary>
 		public static SalNumber MessageAsk(SalString sText, SalNumber nStil)
 		{
 			int stil = nStil.IsNull ? Sys.MB_YesNo : (int)nStil;
@@ -104,18 +86,12 @@ namespace Pelsaria.PelsaLin.Basis
 			return Sal.MessageBox(sText, Var.Statics.PRODUKT_Name, stil);
 		}
 
-		/// <summary>Asks a yes/no question; TRUE for yes.</summary>
 		public static SalBoolean GlobalFrage(SalString sText)
 		{
 			return MessageAsk(sText, Sys.MB_YesNo) == Sys.IDYES;
 		}
 
-		/// <summary>
-		/// A question with buttons of its own: <paramref name="sKnöpfe"/> lists their texts separated by ";".
-		/// Returns the number of the button pressed (from 1); closing the box counts as button <paramref name="nAbbruch"/>.
-		/// <paramref name="nIcon"/> is an MB_Icon* value; when <paramref name="sCheckText"/> is given, a check box with that text is shown
-		/// and its state returned in <paramref name="nCheck"/>.
-		/// </summary>
+		// sKnöpfe: die Texte der Knöpfe, durch ";" getrennt; liefert die Nummer des gedrückten (ab 1), Schließen zählt als nAbbruch
 		public static SalNumber XSalDialogueBox(SalString sText, SalString sTitel, SalString sKnöpfe, SalNumber nAbbruch, SalNumber nIcon, SalString sCheckText, ref SalNumber nCheck)
 		{
 			string[] texte = sKnöpfe.Value.Split(';');
@@ -180,16 +156,11 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 		#endregion
 
-		#region Start and end of the program
-		/// <summary>
-		/// Starts the program: reads Chefinfo.ini next to the program, connects to the database it names, signs the
-		/// user in (fibu_benutzer) and opens the firm it names ([Mandant] FirmRefID) with its values. Shows a message
-		/// and returns FALSE when that fails. <paramref name="nPar_Programm"/>, <paramref name="nPar_Version"/> and
-		/// <paramref name="nPar_Edition"/> are the product's licence data; no licence is checked (DESIGN.md).
-		/// </summary>
+		#region Start und Ende des Programms
+		// die Lizenzdaten (Programm, Version, Edition) werden nicht geprüft
 		public static SalBoolean GlobalStartup(SalNumber nPar_Modul, SalNumber nPar_Programm, SalNumber nPar_Version, SalNumber nPar_Edition)
 		{
-			// the start reports its database errors itself, in its own words
+			// Datenbankfehler meldet der Start selbst, mit eigenem Text
 			Func<SalSqlHandle, bool> fehlerAnzeige = SalSqlHandle.DefaultErrorHandler;
 			SalSqlHandle.DefaultErrorHandler = null;
 			try
@@ -232,7 +203,7 @@ namespace Pelsaria.PelsaLin.Basis
 			cs.Append(";Database=").Append(name).Append(";Username=").Append(user);
 			SqlDatabase.ConnectionString = cs.ToString();
 
-			// the globals of the modules are bind variables of every statement
+			// die globalen Variablen der Module sind Bindevariablen jeder Anweisung
 			SalSqlHandle.RegisterGlobals(typeof(Var.Statics));
 			SalSqlHandle.RegisterGlobals(typeof(General.Var.Statics));
 
@@ -262,7 +233,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return GlobalSqlCommit(Var.Statics.ghSqlGlobal);
 		}
 
-		/// <summary>SQL bind targets of GlobalStartup.</summary>
 		private sealed class StartLocals
 		{
 			public SalString sName = "";
@@ -270,7 +240,6 @@ namespace Pelsaria.PelsaLin.Basis
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>Loads the open firm's data and values (fibu_firmendaten, fibu_firmenwerte) into Var.Statics.</summary>
 		private static bool FirmaÖffnen()
 		{
 			SalSqlHandle h = Var.Statics.ghSqlGlobal;
@@ -304,16 +273,16 @@ namespace Pelsaria.PelsaLin.Basis
 			Var.Statics.gsFehlerVerzeichnis = MitTrenner(Path.Combine(Path.GetTempPath(), "PelsaLin"));
 			Directory.CreateDirectory(Var.Statics.gsFehlerVerzeichnis);
 
-			// a firm keeping its books in Euro does so from its start
+			// ein Mandant, der in Euro bucht, tut das von Beginn an
 			if (Var.Statics.gdtFirmaInEuro.IsNull && Var.Statics.gsFirmaWährung == "EUR")
 				Var.Statics.gdtFirmaInEuro = Var.Statics.gdtFirmaStart;
-			// without a period of its own the current period is the current month
+			// ohne eigene Periode gilt der laufende Monat
 			if (Var.Statics.gdtFirmaAktuellePeriodeVon.IsNull)
 				Var.Statics.gdtFirmaAktuellePeriodeVon = SalDateTime.Current.Value.Date.AddDays(1 - SalDateTime.Current.Value.Day);
 			if (Var.Statics.gdtFirmaAktuellePeriodeBis.IsNull)
 				Var.Statics.gdtFirmaAktuellePeriodeBis = DateMonthEnd(Var.Statics.gdtFirmaAktuellePeriodeVon);
 			Var.Statics.gdtGeschäftsjahresbeginn = GlobalGetJahresbeginn(GlobalErmJahr(Var.Statics.gdtFirmaAktuellePeriodeVon));
-			// without posting periods of its own the business year of the current period is open
+			// ohne eigene Buchungsperioden ist das Geschäftsjahr der laufenden Periode offen
 			if (Var.Statics.gdtBebuchbarePeriodeVon.IsNull)
 				Var.Statics.gdtBebuchbarePeriodeVon = Var.Statics.gdtFirmaStart > Var.Statics.gdtGeschäftsjahresbeginn ? Var.Statics.gdtFirmaStart : Var.Statics.gdtGeschäftsjahresbeginn;
 			if (Var.Statics.gdtBebuchbarePeriodeBis.IsNull)
@@ -332,7 +301,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>SQL bind targets of the sign-in.</summary>
 		private sealed class AnmeldungLocals
 		{
 			public SalNumber nCifRechte = 0;
@@ -340,11 +308,7 @@ namespace Pelsaria.PelsaLin.Basis
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>
-		/// Signs the user in: reads the user's rights (fibu_benutzerrechte) and enters the session into the list of
-		/// active users (fibu_benutzer, one row per running program, keyed by its database session), after removing
-		/// the rows of sessions that no longer exist and an earlier sign-in of this session.
-		/// </summary>
+		// fibu_benutzer: eine Zeile je laufendem Programm, geschlüsselt nach seiner Datenbanksitzung
 		private static bool BenutzerAnmelden()
 		{
 			SalSqlHandle h = Var.Statics.ghSqlGlobal;
@@ -377,7 +341,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Ends the program's work with the database: signs the user off, commits and disconnects the global cursors.</summary>
 		public static SalBoolean GlobalSchließeApplikation()
 		{
 			SalSqlHandle h = Var.Statics.ghSqlGlobal;
@@ -392,10 +355,7 @@ namespace Pelsaria.PelsaLin.Basis
 			return ok;
 		}
 
-		/// <summary>
-		/// TRUE when module <paramref name="nModul"/> has at least version <paramref name="nVersion"/> (e.g. 8010200 = 8.01.02.00).
-		/// The modules are built into this program, so their version is the program's.
-		/// </summary>
+		// die Module sind in das Programm gebaut: ihre Version ist die des Programms
 		public static SalBoolean GlobalCheckModulversion(SalNumber nModul, SalNumber nVersion)
 		{
 			if (nVersion.IsNull || ProgrammVersion >= nVersion)
@@ -411,13 +371,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return string.Format(CultureInfo.InvariantCulture, "{0}.{1:00}.{2:00}.{3:00}", v / 1000000, v / 10000 % 100, v / 100 % 100, v % 100);
 		}
 
-		/// <summary>Customer-specific settings of the installation: there are none; TRUE.</summary>
 		public static SalBoolean Customizer_Init()
 		{
 			return true;
 		}
 
-		/// <summary>TRUE when the program was started for a jump-list task (argument "/JumpList:task").</summary>
 		public static bool IsJumpListAction(string[] args)
 		{
 			if (args == null)
@@ -428,7 +386,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return false;
 		}
 
-		/// <summary>The arguments without the jump-list switch.</summary>
 		public static string[] RemoveJumpListActionArgs(string[] args)
 		{
 			if (args == null)
@@ -481,7 +438,6 @@ namespace Pelsaria.PelsaLin.Basis
 		#endregion
 
 		#region SQL
-		/// <summary>Starts building a column list: empties gsSqlColumns and gsSqlIntoVars.</summary>
 		public static SalBoolean SqlStart()
 		{
 			Var.Statics.gsSqlColumns = "";
@@ -489,11 +445,7 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>
-		/// Adds column <paramref name="hCol"/> (bound as :Name, its current name) with database column <paramref name="sDbSpalte"/>
-		/// to the lists of PM_Sql <paramref name="nArt"/>: 1 SELECT and 2 INSERT add "col" to gsSqlColumns and ":Name" to
-		/// gsSqlIntoVars, 4 UPDATE adds "col = :Name" to gsSqlColumns; items are separated by ", ".
-		/// </summary>
+		// nArt wie PM_Sql: 1 SELECT, 2 INSERT, 4 UPDATE
 		public static SalBoolean SqlBuild(SalNumber nArt, SalWindowHandle hCol, SalString sDbSpalte)
 		{
 			Control c = hCol.Window;
@@ -520,23 +472,18 @@ namespace Pelsaria.PelsaLin.Basis
 			return liste.IsNull ? (SalString)eintrag : liste + ", " + eintrag;
 		}
 
-		/// <summary>The bind <paramref name="sBind"/> (":name") as an integer value of the statement.</summary>
 		public static SalString SqlConvertToInteger(SalString sBind)
 		{
 			return "CAST(" + sBind + " AS INTEGER)";
 		}
 
-		/// <summary>Table hint after a table name (locking or index hints of other databases); PostgreSQL needs none.</summary>
+		// PostgreSQL braucht keine Tabellenhinweise
 		public static SalString SqlTableHint()
 		{
 			return "";
 		}
 
-		/// <summary>
-		/// The When SqlError handling of the programs: shows the database error of <paramref name="hSql"/> (with the statement
-		/// <paramref name="sSql"/> when given) over window <paramref name="hWnd"/> and returns FALSE, so the failed call stays
-		/// failed. <paramref name="nArt"/> is the kind of statement that failed (0 any, 2 writing the rows of a table).
-		/// </summary>
+		// liefert FALSE, damit der gescheiterte Aufruf gescheitert bleibt
 		public static SalBoolean SqlCheckError(SalSqlHandle hSql, SalWindowHandle hWnd, SalString sSql, SalNumber nArt)
 		{
 			StringBuilder text = new StringBuilder();
@@ -553,17 +500,12 @@ namespace Pelsaria.PelsaLin.Basis
 			return false;
 		}
 
-		/// <summary>TRUE when <paramref name="hSql"/> is a connected cursor.</summary>
 		public static SalBoolean SqlCursorIsValid(SalSqlHandle hSql)
 		{
 			return hSql != null && hSql.IsConnected;
 		}
 
-		/// <summary>
-		/// Connects a cursor of its own into <paramref name="hSql"/> whose result sets survive a commit (all result sets
-		/// of this runtime do, they are read at execution). <paramref name="nOption"/> is the database-specific preserve
-		/// setting the callers pass (1 for one brand); it changes nothing on PostgreSQL.
-		/// </summary>
+		// Ergebnismengen überstehen hier jedes Commit (sie werden beim Ausführen gelesen); nOption ändert unter PostgreSQL nichts
 		public static SalBoolean SqlConnectAndPreserve(ref SalSqlHandle hSql, SalNumber nOption)
 		{
 			if (hSql == null || hSql == SalSqlHandle.Null)
@@ -571,13 +513,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return hSql.Connect();
 		}
 
-		/// <summary>The null Sql Handle (not connected).</summary>
 		public static SalSqlHandle SQLNULL()
 		{
 			return SalSqlHandle.Null;
 		}
 
-		/// <summary>Commits the work of all cursors (one transaction for the connection).</summary>
 		public static SalBoolean GlobalSqlCommit(SalSqlHandle hSql, WhenSqlErrorHandler handler = null)
 		{
 			if (hSql == null || !hSql.IsConnected)
@@ -585,7 +525,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return hSql.Commit(handler);
 		}
 
-		/// <summary>Rolls back the work of all cursors.</summary>
 		public static SalBoolean GlobalSqlRollback(SalSqlHandle hSql)
 		{
 			if (hSql == null || !hSql.IsConnected)
@@ -593,10 +532,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return hSql.Rollback();
 		}
 
-		/// <summary>
-		/// Runs the SELECT <paramref name="sSql"/> (with INTO) and fetches its first row into the INTO variables;
-		/// <paramref name="bGefunden"/> is 1 when there was a row. Returns FALSE when the statement fails.
-		/// </summary>
 		public static SalBoolean SqlFind(SalString sSql, ref SalNumber bGefunden)
 		{
 			bGefunden = 0;
@@ -612,7 +547,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return nFetch == Sys.FETCH_EOF;
 		}
 
-		/// <summary>TRUE when table <paramref name="sTabelle"/> has a row meeting <paramref name="sWhere"/>.</summary>
 		public static SalBoolean ExistsDatabaseTableRows(SalString sTabelle, SalString sWhere)
 		{
 			SalSqlHandle h = InternerCursor();
@@ -629,11 +563,7 @@ namespace Pelsaria.PelsaLin.Basis
 			return hSqlIntern.IsConnected || hSqlIntern.Connect() ? hSqlIntern : null;
 		}
 
-		/// <summary>
-		/// A list of values and ranges ("1000;1200-1299 1300", separated by ";", "," or blanks, ranges with "-") as an
-		/// SQL condition on <paramref name="sSpalte"/>, beginning with "AND": "\r\nAND (col = 1000 OR col BETWEEN 1200 AND 1299 ...)".
-		/// Empty for an empty list.
-		/// </summary>
+		// "1000;1200-1299 1300" (Trenner ";", "," oder Leerzeichen) wird zu "AND (col = 1000 OR col BETWEEN 1200 AND 1299 ...)"
 		public static SalString SqlTranslateListX(SalString sSpalte, SalString sListe)
 		{
 			List<string> bedingungen = new List<string>();
@@ -658,19 +588,16 @@ namespace Pelsaria.PelsaLin.Basis
 			return "'" + SqlFormatString(s.Trim()) + "'";
 		}
 
-		/// <summary>The text for use inside quotes of an SQL statement (quotes doubled).</summary>
 		public static SalString SqlFormatString(SalString s)
 		{
 			return s.Value.Replace("'", "''");
 		}
 
-		/// <summary>The text as an SQL literal ('...'), NULL when empty.</summary>
 		public static SalString SqlFormatNullString(SalString s)
 		{
 			return s.IsNull ? "NULL" : "'" + SqlFormatString(s) + "'";
 		}
 
-		/// <summary>The number as an SQL literal rounded to <paramref name="nStellen"/> decimals, NULL when Null.</summary>
 		public static SalString SqlFormatNumber(SalNumber n, SalNumber nStellen)
 		{
 			if (n.IsNull)
@@ -679,40 +606,34 @@ namespace Pelsaria.PelsaLin.Basis
 			return Math.Round(n.Value, stellen, MidpointRounding.AwayFromZero).ToString(CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>The number as an integer SQL literal, NULL when Null.</summary>
 		public static SalString SqlFormatInteger(SalNumber n)
 		{
 			return SqlFormatNumber(n, 0);
 		}
 
-		/// <summary>The date as an SQL literal (DATE 'yyyy-mm-dd'), NULL when Null.</summary>
 		public static SalString SqlFormatDate(SalDateTime dt)
 		{
 			return dt.IsNull ? "NULL" : "DATE '" + dt.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
 		}
 
-		/// <summary>The date and time as an SQL literal (TIMESTAMP 'yyyy-mm-dd hh:mm:ss'), NULL when Null.</summary>
 		public static SalString SqlFormatDateTime(SalDateTime dt)
 		{
 			return dt.IsNull ? "NULL" : "TIMESTAMP '" + dt.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
 		}
 
-		/// <summary>The date in ANSI notation yyyy-mm-dd (without quotes; callers use it in texts and inside DATE '...'); empty when Null.</summary>
 		public static SalString SqlFormatDateANSI(SalDateTime dt)
 		{
 			return dt.IsNull ? "" : dt.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 		}
 		#endregion
 
-		#region Strings and values
+		#region Texte und Werte
 		public static SalString StringIFF(bool bBedingung, SalString sWahr, SalString sFalsch) => bBedingung ? sWahr : sFalsch;
 
 		public static SalNumber NumberIFF(bool bBedingung, SalNumber nWahr, SalNumber nFalsch) => bBedingung ? nWahr : nFalsch;
 
-		/// <summary>The value as a number.</summary>
 		public static SalNumber CreateValue(SalNumber n) => n;
 
-		/// <summary>Replaces every one of <paramref name="suchen"/> in <paramref name="s"/> by <paramref name="ersatz"/>.</summary>
 		public static string StrReplace(string s, string[] suchen, string ersatz)
 		{
 			if (s == null)
@@ -723,33 +644,25 @@ namespace Pelsaria.PelsaLin.Basis
 			return s;
 		}
 
-		/// <summary>A button text made comparable: without the "&amp;" of the access key and blanks, in small letters.</summary>
 		public static SalString StrPrepareButtonTextToCompare(SalString s)
 		{
 			return s.Value.Replace("&", "").Trim().ToLower(CultureInfo.CurrentCulture);
 		}
 
-		/// <summary>The name of window <paramref name="hWnd"/>.</summary>
 		public static SalString StrGetItemNameX(SalWindowHandle hWnd)
 		{
 			Control c = hWnd.Window;
 			return c == null ? "" : c.Name ?? "";
 		}
 
-		/// <summary>The text of window <paramref name="hWnd"/>.</summary>
 		public static SalString GlobalWindowTextX(SalWindowHandle hWnd)
 		{
 			Control c = hWnd.Window;
 			return c == null ? "" : c.Text ?? "";
 		}
 
-		/// <summary>The handle of window (or column) <paramref name="hWnd"/>.</summary>
 		public static SalWindowHandle GlobalWindowHandle(SalWindowHandle hWnd) => hWnd;
 
-		/// <summary>
-		/// "Prefix von ... bis ...": <paramref name="sPrefix"/> and the range of <paramref name="sVon"/> and <paramref name="sBis"/>
-		/// ("ab ..." or "bis ..." when one end is empty); <paramref name="bKurz"/> writes "von - bis".
-		/// </summary>
 		public static SalString StrFormatBetweenX(SalString sPrefix, SalString sVon, SalString sBis, bool bKurz)
 		{
 			string bereich;
@@ -766,10 +679,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return bereich.Length == 0 ? sPrefix : sPrefix + " " + bereich;
 		}
 
-		/// <summary>
-		/// Inserts <paramref name="sText"/> at the cursor of the field or table column <paramref name="hWnd"/> (at the end
-		/// of a cell that is not being edited). Returns the new cursor position, -1 on error.
-		/// </summary>
 		public static SalNumber StrInsertAtCursorPos(SalWindowHandle hWnd, SalString sText)
 		{
 			Control c = hWnd.Window;
@@ -810,8 +719,7 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 		#endregion
 
-		#region Windows
-		/// <summary>Brings window <paramref name="hWnd"/> to the front (restoring it when minimised) and gives the focus to <paramref name="hWndFokus"/>.</summary>
+		#region Fenster
 		public static SalBoolean ZeigeFenster(SalWindowHandle hWnd, SalWindowHandle hWndFokus)
 		{
 			Control c = hWnd.Window;
@@ -838,25 +746,18 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>The profile section of the running program (its name).</summary>
 		public static SalString GlobalGetIniSection()
 		{
 			Assembly a = Assembly.GetEntryAssembly();
 			return a != null ? a.GetName().Name : Var.Statics.PRODUKT_Name.Value;
 		}
 
-		/// <summary>The number of the selected item of list <paramref name="hWnd"/> (lists whose items carry numbers, IListValue); Null otherwise.</summary>
 		public static SalNumber ListGetSelectedValue(SalWindowHandle hWnd)
 		{
 			IListValue liste = hWnd.Window as IListValue;
 			return liste != null ? liste.GetSelectedValue() : SalNumber.Null;
 		}
 
-		/// <summary>
-		/// Gives row <paramref name="nZeile"/> of table <paramref name="hTbl"/> its background: rows alternate between the
-		/// window colour (even numbers) and the colour "ZeileAlternierend" of GlobalFarbe (odd numbers; light grey by default),
-		/// so that long lists are easier to read. The tables call it for every row they fetch or insert.
-		/// </summary>
 		public static SalBoolean TableRowSetBackColor(SalWindowHandle hTbl, SalNumber nZeile)
 		{
 			SalTableWindowBase t = SalTableWindowBase.FromWindow(hTbl.Window);
@@ -875,15 +776,13 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>TRUE when file <paramref name="sDatei"/> exists.</summary>
 		public static SalBoolean FileExists(SalString sDatei)
 		{
 			return !sDatei.IsNull && File.Exists(sDatei);
 		}
 		#endregion
 
-		#region Dates and business years
-		/// <summary>The last day of the month of <paramref name="dt"/>.</summary>
+		#region Datum und Geschäftsjahr
 		public static SalDateTime DateMonthEnd(SalDateTime dt)
 		{
 			if (dt.IsNull)
@@ -892,7 +791,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return new DateTime(d.Year, d.Month, DateTime.DaysInMonth(d.Year, d.Month));
 		}
 
-		/// <summary><paramref name="dt"/> moved by <paramref name="nMonate"/> months (the day kept, or the month's last day).</summary>
 		public static SalDateTime DateAddMonths(SalDateTime dt, SalNumber nMonate)
 		{
 			if (dt.IsNull || nMonate.IsNull)
@@ -904,25 +802,24 @@ namespace Pelsaria.PelsaLin.Basis
 
 		public static SalDateTime DatePrevMonth(SalDateTime dt) => DateAddMonths(dt, -1);
 
-		/// <summary>The calendar week of <paramref name="dt"/> (ISO 8601: weeks begin on Monday, week 1 holds the first Thursday).</summary>
+		// nach ISO 8601: die Woche beginnt am Montag, Woche 1 enthält den ersten Donnerstag
 		public static SalNumber DateKalenderwoche(SalDateTime dt)
 		{
 			if (dt.IsNull)
 				return SalNumber.Null;
 			DateTime d = dt.Value.Date;
-			int wochentag = ((int)d.DayOfWeek + 6) % 7; // Monday 0
+			int wochentag = ((int)d.DayOfWeek + 6) % 7; // Montag 0
 			DateTime donnerstag = d.AddDays(3 - wochentag);
 			return (donnerstag.DayOfYear - 1) / 7 + 1;
 		}
 
-		/// <summary>First month of the firm's business year (1 for the calendar year).</summary>
 		public static int Jahresbeginnmonat()
 		{
 			SalNumber m = Var.Statics.gbFirmaAbweichGeschäftsjahr;
 			return m.IsNull || m < 1 || m > 12 ? 1 : (int)m;
 		}
 
-		/// <summary>The business year of date <paramref name="dt"/>, named after the calendar year it begins in.</summary>
+		// das Geschäftsjahr heißt nach dem Kalenderjahr, in dem es beginnt
 		public static SalNumber GlobalErmJahr(SalDateTime dt)
 		{
 			if (dt.IsNull)
@@ -931,7 +828,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return d.Month >= Jahresbeginnmonat() ? d.Year : d.Year - 1;
 		}
 
-		/// <summary>The calendar year of period <paramref name="nPeriode"/> (1..12) of business year <paramref name="nJahr"/>.</summary>
 		public static SalNumber GlobalErmKalenderjahr(SalNumber nJahr, SalNumber nPeriode)
 		{
 			if (nJahr.IsNull || nPeriode.IsNull)
@@ -940,7 +836,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return nJahr + monate / 12;
 		}
 
-		/// <summary>The first day of business year <paramref name="nJahr"/>.</summary>
 		public static SalDateTime GlobalGetJahresbeginn(SalNumber nJahr)
 		{
 			if (nJahr.IsNull)
@@ -950,7 +845,7 @@ namespace Pelsaria.PelsaLin.Basis
 		#endregion
 
 		#region Euro
-		/// <summary>The irrevocable conversion rates of the currencies of the European Monetary System (1 EUR = rate).</summary>
+		// feste Umrechnungskurse der Währungen des EWS (1 EUR = Kurs)
 		private static readonly Dictionary<string, decimal> euroKurse = new Dictionary<string, decimal>(StringComparer.OrdinalIgnoreCase)
 		{
 			{ "ATS", 13.7603m }, { "BEF", 40.3399m }, { "DEM", 1.95583m }, { "ESP", 166.386m }, { "FIM", 5.94573m },
@@ -959,19 +854,12 @@ namespace Pelsaria.PelsaLin.Basis
 			{ "SKK", 30.1260m }, { "EEK", 15.6466m }, { "LVL", 0.702804m }, { "LTL", 3.45280m }, { "HRK", 7.53450m },
 		};
 
-		/// <summary>TRUE when the firm keeps its books in Euro or in a currency of the European Monetary System.</summary>
 		public static SalBoolean GlobalFirmaIsEWSTeilnehmer()
 		{
 			string w = Var.Statics.gsFirmaWährung;
 			return string.Equals(w, "EUR", StringComparison.OrdinalIgnoreCase) || euroKurse.ContainsKey(w ?? "");
 		}
 
-		/// <summary>
-		/// Converts <paramref name="nEigen"/> in currency <paramref name="sWährung"/> into Euro (<paramref name="nEuro"/>) at the fixed rate
-		/// (or at rate <paramref name="nKurs"/> when it is not 0), rounded to <paramref name="nStellen"/> decimals (0: to the cent).
-		/// Returns 1 when done; 0 and <paramref name="nFehler"/> 1 when the currency has no Euro rate or the amount date is before
-		/// the Euro start <paramref name="dtEuroStart"/>.
-		/// </summary>
 		public static SalNumber EuroEigenBetrag(SalString sWährung, SalDateTime dtEuroStart, SalNumber nKurs, SalNumber nStellen, ref SalNumber nFehler, SalNumber nEigen, ref SalNumber nEuro)
 		{
 			decimal kurs;
@@ -985,7 +873,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return 1;
 		}
 
-		/// <summary>Converts <paramref name="nEuro"/> into currency <paramref name="sWährung"/> (<paramref name="nEigen"/>); see EuroEigenBetrag.</summary>
 		public static SalNumber EuroBetrag(SalString sWährung, SalDateTime dtEuroStart, SalNumber nKurs, SalNumber nStellen, ref SalNumber nFehler, ref SalNumber nEigen, SalNumber nEuro)
 		{
 			decimal kurs;
@@ -1017,8 +904,7 @@ namespace Pelsaria.PelsaLin.Basis
 		private static int Stellen(SalNumber n) => n.IsNull || n <= 0 ? 2 : Math.Min(28, (int)n);
 		#endregion
 
-		#region Profile
-		/// <summary>Reads a text of the profile file <paramref name="sDatei"/> (the user's; with <paramref name="bGlobal"/> the program's).</summary>
+		#region Profil
 		public static SalBoolean ProfileReadString(SalString sAbschnitt, SalString sEintrag, SalString sStandard, ref SalString sWert, SalString sDatei, bool bGlobal)
 		{
 			string w = fcGlobal_Profil.Öffnen(sDatei, bGlobal).Lesen(sAbschnitt, sEintrag);
@@ -1026,13 +912,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return w != null;
 		}
 
-		/// <summary>Writes a text into the profile file <paramref name="sDatei"/>.</summary>
 		public static SalBoolean ProfileWriteString(SalString sAbschnitt, SalString sEintrag, SalString sWert, SalString sDatei, bool bGlobal)
 		{
 			return fcGlobal_Profil.Öffnen(sDatei, bGlobal).Schreiben(sAbschnitt, sEintrag, sWert.Value);
 		}
 
-		/// <summary>Reads a number of the user's profile; <paramref name="nStandard"/> when it is not there.</summary>
 		public static SalNumber ProfileReadNumber(SalString sAbschnitt, SalString sEintrag, SalNumber nStandard)
 		{
 			string w = fcGlobal_Profil.Öffnen(null, false).Lesen(sAbschnitt, sEintrag);
@@ -1040,13 +924,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return w != null && decimal.TryParse(w, NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? new SalNumber(d) : nStandard;
 		}
 
-		/// <summary>Writes a number into the user's profile.</summary>
 		public static SalBoolean ProfileWriteNumber(SalString sAbschnitt, SalString sEintrag, SalNumber nWert)
 		{
 			return fcGlobal_Profil.Öffnen(null, false).Schreiben(sAbschnitt, sEintrag, Zahl(nWert));
 		}
 
-		/// <summary>Reads three numbers (stored "n1,n2,n3") of the user's profile; FALSE when the entry is not there.</summary>
 		public static SalBoolean ProfileRead3Numbers(SalString sAbschnitt, SalString sEintrag, ref SalNumber n1, ref SalNumber n2, ref SalNumber n3)
 		{
 			SalNumber[] werte;
@@ -1058,13 +940,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Writes three numbers into the user's profile.</summary>
 		public static SalBoolean ProfileWrite3Numbers(SalString sAbschnitt, SalString sEintrag, SalNumber n1, SalNumber n2, SalNumber n3)
 		{
 			return fcGlobal_Profil.Öffnen(null, false).Schreiben(sAbschnitt, sEintrag, Zahl(n1) + "," + Zahl(n2) + "," + Zahl(n3));
 		}
 
-		/// <summary>Stores position, size and state (<paramref name="nZustand"/>: the window state) of window <paramref name="hWnd"/>.</summary>
 		public static SalBoolean ProfileSpeichereAussehen(SalString sAbschnitt, SalString sEintrag, SalWindowHandle hWnd, SalNumber nZustand)
 		{
 			Control c = hWnd.Window;
@@ -1076,7 +956,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return fcGlobal_Profil.Öffnen(null, false).Schreiben(sAbschnitt, sEintrag + "_Aussehen", wert);
 		}
 
-		/// <summary>Restores position and size of window <paramref name="hWnd"/> stored by ProfileSpeichereAussehen; FALSE when none is stored.</summary>
 		public static SalBoolean ProfileRekonstruiereAussehenRS(SalString sAbschnitt, SalString sEintrag, SalWindowHandle hWnd)
 		{
 			Control c = hWnd.Window;
@@ -1095,7 +974,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Stores order and widths of the columns of table <paramref name="hTbl"/> ("name:position:width;...").</summary>
 		public static SalBoolean ProfileSpeichereSpalten(SalString sAbschnitt, SalString sEintrag, SalWindowHandle hTbl)
 		{
 			SalTableWindowBase t = SalTableWindowBase.FromWindow(hTbl.Window);
@@ -1108,7 +986,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return fcGlobal_Profil.Öffnen(null, false).Schreiben(sAbschnitt, sEintrag + "_Spalten", string.Join(";", spalten));
 		}
 
-		/// <summary>Restores order and widths of the columns of table <paramref name="hTbl"/> stored by ProfileSpeichereSpalten.</summary>
 		public static SalBoolean ProfileRekonstruiereSpalten(SalString sAbschnitt, SalString sEintrag, SalWindowHandle hTbl)
 		{
 			SalTableWindowBase t = SalTableWindowBase.FromWindow(hTbl.Window);
@@ -1163,27 +1040,22 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 		#endregion
 
-		/// <summary>Message to an input field: wParam TRUE = the field must be filled.</summary>
+		// an ein Eingabefeld: wParam TRUE heißt, das Feld muss gefüllt werden
 		public const int PM_Mußfeld = 16726;
 
-		/// <summary>Background colour of a field that must be filled.</summary>
 		public static readonly Color MußfeldFarbe = Color.FromArgb(255, 255, 204);
 
-		/// <summary>Colours a field as one that must be filled (or back to normal).</summary>
 		public static void MarkMußfeld(Control c, SalNumber bMußfeld)
 		{
 			c.BackColor = bMußfeld ? MußfeldFarbe : SystemColors.Window;
 		}
 	
-		/// <summary>
-		/// Makes a form at least as big as its designed client area plus tool bar and status bar (the designer code
-		/// sizes the client area, not the form) and lets the client area fill the rest.
-		/// </summary>
+		// der Designer-Code bemisst den Arbeitsbereich, nicht das Formular: es wächst um Werkzeugleiste und Statuszeile
 		public static void FitClientArea(Form form, clsGlobalToolBar toolBar, Control clientArea, clsGlobalStatusBar statusBar)
 		{
 			int top = toolBar != null && toolBar.Create ? toolBar.Height : 0;
 			int bottom = statusBar != null && statusBar.Create ? statusBar.Height : 0;
-			// the client area takes the size its items need
+			// der Arbeitsbereich nimmt die Größe, die seine Elemente brauchen
 			int width = clientArea.Width, height = clientArea.Height;
 			foreach (Control item in clientArea.Controls)
 			{
@@ -1199,7 +1071,6 @@ namespace Pelsaria.PelsaLin.Basis
 			clientArea.Dock = DockStyle.Fill;
 		}
 
-		/// <summary>Fills the placeholders ##1 and ##2 of <paramref name="sText"/> with two values.</summary>
 		public static SalString NLSStrReplaceX(SalString sText, SalString sWert1, SalString sWert2)
 		{
 			return NLSTranslate(sText, (string)sWert1, (string)sWert2);

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Global types of the Basis module for "using static" (the code imports it without using a member).</summary>
+	// leer: der Code bindet die Klasse nur mit "using static" ein
 	public static class Types
 	{
 	}

@@ -3,131 +3,89 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.Basis.Var
 {
-	/// <summary>
-	/// Global variables of the Basis module. GlobalStartup fills the firm's values from the database;
-	/// they are registered as SQL bind variables (":gsFirmRefID" etc.).
-	/// </summary>
+	// GlobalStartup füllt die Werte des Mandanten; alle sind Bindevariablen der SQL-Anweisungen (":gsFirmRefID")
 	public static class Statics
 	{
-		#region Product
-		/// <summary>Name of the running product (set by the application at start).</summary>
+		#region Produkt
 		public static SalString PRODUKT_Name = "";
-		/// <summary>Module number of the running product (Chefinfo: 1037).</summary>
 		public static SalNumber PRODUKT_Modul = 0;
-		/// <summary>Product type (the MDI opens its period windows without owner for type 5); Chefinfo runs as a program of its own: 0.</summary>
+		// Typ 5 öffnet die Periodenfenster ohne Besitzer; Chefinfo läuft als eigenes Programm: 0
 		public static SalNumber PRODUKT_Typ = 0;
 		#endregion
 
-		#region Licence and edition flags (plain fields at their defaults, see DESIGN.md)
-		/// <summary>Edition bits: 1 = limited licence, 2 = without FiBu ("Global" mode); 0 = full edition.</summary>
+		#region Lizenz und Edition
+		// Bit 1 eingeschränkte Lizenz, Bit 2 ohne FiBu; 0 volle Edition
 		public static SalNumber gbOhneFibu = 0;
-		/// <summary>Read-only licence.</summary>
 		public static SalBoolean gbNurLeselizenz = false;
 		#endregion
 
 		#region SQL
-		/// <summary>Working variable for SQL texts.</summary>
 		public static SalString gsSqlString = "";
-		/// <summary>Fetch indicator of the last FetchNext (0 row, 1 end).</summary>
 		public static SalNumber gnSqlFetch = 0;
-		/// <summary>Column list built by SqlStart/SqlBuild.</summary>
 		public static SalString gsSqlColumns = "";
-		/// <summary>Bind list built by SqlStart/SqlBuild.</summary>
 		public static SalString gsSqlIntoVars = "";
-		/// <summary>The application's main cursor (connected by GlobalStartup).</summary>
 		public static SalSqlHandle ghSqlGlobal = SalSqlHandle.Null;
-		/// <summary>Cursor for look-ups (connected by GlobalStartup).</summary>
 		public static SalSqlHandle ghSqlFind = SalSqlHandle.Null;
-		/// <summary>Database brand as SAL numbers them (DBV_BRAND_*); PostgreSQL is none of them: 0.</summary>
+		// DBV_BRAND_* von SAL; PostgreSQL ist keine davon: 0
 		public static SalNumber gnDatabaseBrand = 0;
 		#endregion
 
-		#region User and rights
-		/// <summary>Name of the signed-in user (the database user).</summary>
+		#region Benutzer und Rechte
 		public static SalString gsFibuBenutzer = "";
-		/// <summary>Chefinfo rights of the user (bit 1: sees the reports of all users).</summary>
+		// Bit 1: sieht die Berichte aller Benutzer
 		public static SalNumber gnCifRechte = 0;
-		/// <summary>KORE rights of the user (bit 0x1000000: copy layouts).</summary>
+		// Bit 0x1000000: Aufbauten kopieren
 		public static SalNumber gnKoreRechte = 0;
 		#endregion
 
-		#region Firm
-		/// <summary>The open firm's number as SQL text.</summary>
+		#region Mandant
 		public static SalString gsFirmRefID = "";
-		/// <summary>The open firm's number.</summary>
 		public static SalNumber gnFirmRefID = 0;
-		/// <summary>Firm name (name line 1 and 2).</summary>
 		public static SalString gsFirmaMandantenname = "";
-		/// <summary>Currency of the firm (ISO code, e.g. EUR).</summary>
 		public static SalString gsFirmaWährung = "";
-		/// <summary>Start of the firm's bookkeeping.</summary>
 		public static SalDateTime gdtFirmaStart = SalDateTime.Null;
-		/// <summary>Date from which the firm books in Euro.</summary>
 		public static SalDateTime gdtFirmaInEuro = SalDateTime.Null;
-		/// <summary>Begin of the current business year.</summary>
 		public static SalDateTime gdtGeschäftsjahresbeginn = SalDateTime.Null;
-		/// <summary>Date of the last year-end closing.</summary>
 		public static SalDateTime gdtFirmaLetzterAbschluß = SalDateTime.Null;
-		/// <summary>First month of a business year that differs from the calendar year (0 = calendar year).</summary>
+		// erster Monat eines abweichenden Geschäftsjahrs (0 Kalenderjahr)
 		public static SalNumber gbFirmaAbweichGeschäftsjahr = 0;
-		/// <summary>Periods open for posting.</summary>
 		public static SalDateTime gdtBebuchbarePeriodeVon = SalDateTime.Null;
 		public static SalDateTime gdtBebuchbarePeriodeBis = SalDateTime.Null;
-		/// <summary>The firm's current period.</summary>
 		public static SalDateTime gdtFirmaAktuellePeriodeVon = SalDateTime.Null;
 		public static SalDateTime gdtFirmaAktuellePeriodeBis = SalDateTime.Null;
-		/// <summary>The posting periods are set explicitly (not derived from the current date).</summary>
 		public static SalNumber gbFirmaPeriodenBestimmt = 0;
-		/// <summary>Firm works with KORE (cost accounting; 257 = KORE Plus).</summary>
+		// 257: KORE Plus
 		public static SalNumber gbFirmaMitKore = 0;
-		/// <summary>Start of the cost accounting.</summary>
 		public static SalDateTime gdtKore_Start = SalDateTime.Null;
-		/// <summary>Firm works with ANBU (asset accounting).</summary>
 		public static SalNumber gbFirmaMitAnbu = 0;
-		/// <summary>Start of the asset accounting.</summary>
 		public static SalDateTime gdtAnbu_Start = SalDateTime.Null;
-		/// <summary>Special status of open items (OP_Sonderstatus).</summary>
 		public static SalNumber gbOPosSonderstatus = 0;
-		/// <summary>Start of the Euro (fixed conversion rates).</summary>
 		public static SalDateTime FIEU_dtEuroStart = new SalDateTime(1999, 1, 1);
 		#endregion
 
-		#region Directories and formats
-		/// <summary>Directory of the program.</summary>
+		#region Verzeichnisse und Formate
 		public static SalString gsHeraVerzeichnis = "";
-		/// <summary>Directory of the firm (report templates, import files).</summary>
 		public static SalString gsFirmaVerzeichnis = "";
-		/// <summary>Directory for error logs.</summary>
 		public static SalString gsFehlerVerzeichnis = "";
-		/// <summary>Error logs are emptied when opened.</summary>
 		public static SalBoolean gbFehlerLöschen = true;
-		/// <summary>Display formats.</summary>
 		public static SalString gsDecimalFormat = "#,##0.00";
 		public static SalString gsDateFormat = "dd.MM.yyyy";
 		public static SalString gsTimeFormat = "HH:mm:ss";
 		#endregion
 
-		#region Objects
-		/// <summary>The firm group (Zentralmandant, Konsolidierer, areas) of the open firm.</summary>
+		#region Objekte
 		public static fcGlobal_Mandant GlobalMandant = new fcGlobal_Mandant();
-		/// <summary>The user's program options.</summary>
 		public static fcGlobal_Option GlobalOption = new fcGlobal_Option();
-		/// <summary>The program's colours.</summary>
 		public static fcGlobal_Farbe GlobalFarbe = new fcGlobal_Farbe();
-		/// <summary>The "please wait" hint window.</summary>
 		public static fcGlobal_Hinweis gGlobalHinweis = new fcGlobal_Hinweis();
-		/// <summary>Progress display of long runs (shown in the hint window).</summary>
 		public static fcGlobal_Progress g_Progress = new fcGlobal_Progress();
-		/// <summary>All Buchungskreise (posting circles) of the firm.</summary>
 		public static fcGlobal_KreisListe gListBuchungskreisAll = new fcGlobal_KreisListe("fibu_buchungskreis", "i_buchungskreis");
-		/// <summary>All Auswertungskreise (report circles) of the firm.</summary>
 		public static fcGlobal_KreisListe gListAuswertungskreis = new fcGlobal_KreisListe("fibu_auswertungskreis", "i_auswertungskreis");
-		/// <summary>Report menu (user-defined reports) filled by the MDI.</summary>
 		public static SalArray<SalNumber> gnaMenuReport = new SalArray<SalNumber>();
 		public static SalArray<SalString> gsaMenuText = new SalArray<SalString>();
 		#endregion
 
-		#region Texts
+		#region Texte
 		public static SalString SAKO_Klasse_BilanzAktiv_Str = Int.NLSTranslate("Bilanz aktiv");
 		public static SalString SAKO_Klasse_BilanzPassiv_Str = Int.NLSTranslate("Bilanz passiv");
 		public static SalString SAKO_Klasse_GuV_Str = Int.NLSTranslate("GuV");

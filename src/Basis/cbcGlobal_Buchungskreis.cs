@@ -6,11 +6,8 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Drop-down list of the open firm's Buchungskreise (fibu_buchungskreis; circle 0 is the standard circle and always
-	/// offered). Init sets what it offers and the circle chosen first; its class SAM_Create fills it. A firm that has
-	/// only the standard circle does not see the list (it and its label are hidden) and works in circle 0.
-	/// </summary>
+	// Buchungskreise des Mandanten; Kreis 0 (Standard) steht immer darin;
+	// hat der Mandant nur ihn, bleiben Liste und Beschriftung verborgen
 	public class cbcGlobal_Buchungskreis : clsGlobalCombo, IListValue
 	{
 		private FI_Buchungskreis art = FI_Buchungskreis.allgemein_alle;
@@ -30,7 +27,6 @@ namespace Pelsaria.PelsaLin.Basis
 			WindowActions += cbcGlobal_Buchungskreis_WindowActions;
 		}
 
-		/// <summary>What the list offers (the firm's circles for both kinds) and the circle chosen first.</summary>
 		public SalBoolean Init(FI_Buchungskreis nArt, SalNumber nPar_Vorgabe)
 		{
 			art = nArt;
@@ -38,13 +34,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>FALSE when the list is hidden because the firm has only the standard circle.</summary>
 		public SalBoolean IsVisible()
 		{
 			return bSichtbar;
 		}
 
-		/// <summary>The chosen circle; 0 (standard circle) when none is chosen.</summary>
 		public SalNumber GetSelectedValue()
 		{
 			int i = SelectedIndex;
@@ -103,7 +97,7 @@ namespace Pelsaria.PelsaLin.Basis
 			return bOk;
 		}
 
-		/// <summary>The background text that labels the list: the one just before it in the tab order.</summary>
+		// die Beschriftung steht in der Tab-Reihenfolge direkt vor der Liste
 		private Control Label()
 		{
 			if (Parent == null)

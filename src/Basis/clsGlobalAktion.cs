@@ -4,7 +4,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>The line under a window's tool bar that tells the user what he can do in the window.</summary>
+	// Zeile unter der Werkzeugleiste, die sagt, was man im Fenster tun kann
 	public class clsGlobalAktion : SalBackgroundText
 	{
 		public clsGlobalAktion()

@@ -6,7 +6,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Display field for a number (read only), shown in its Format; in an expression it stands for its number.</summary>
 	public class clsGlobalAnzNumber : SalDataField
 	{
 		private SalNumber number = SalNumber.Null;
@@ -20,7 +19,6 @@ namespace Pelsaria.PelsaLin.Basis
 			BackColor = SystemColors.Control;
 		}
 
-		/// <summary>The number the field shows.</summary>
 		public new SalNumber Number
 		{
 			get { return number; }
@@ -31,7 +29,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>Empties the field.</summary>
 		public new SalBoolean Clear()
 		{
 			Number = SalNumber.Null;
@@ -43,7 +40,7 @@ namespace Pelsaria.PelsaLin.Basis
 			return ReferenceEquals(df, null) ? SalNumber.Null : df.Number;
 		}
 
-		// arithmetic and comparisons with the field's number (operators of SalNumber are not found through the conversion)
+		// Rechnen und Vergleichen: die Operatoren von SalNumber greifen über die Umwandlung nicht
 		public static SalNumber operator +(clsGlobalAnzNumber df, SalNumber n) => (SalNumber)df + n;
 		public static bool operator <(clsGlobalAnzNumber df, SalNumber n) => (SalNumber)df < n;
 		public static bool operator >(clsGlobalAnzNumber df, SalNumber n) => (SalNumber)df > n;

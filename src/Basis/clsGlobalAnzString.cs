@@ -4,7 +4,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Display field for a text (read only).</summary>
 	public class clsGlobalAnzString : SalDataField
 	{
 		public clsGlobalAnzString()
@@ -14,7 +13,6 @@ namespace Pelsaria.PelsaLin.Basis
 			BackColor = SystemColors.Control;
 		}
 
-		/// <summary>Empties the field.</summary>
 		public new SalBoolean Clear()
 		{
 			return ClearField();

@@ -3,10 +3,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Input field whose value can also be chosen from a list (the window answers PM_F2);
-	/// PM_Mußfeld with wParam TRUE marks it as a field that must be filled.
-	/// </summary>
 	public class clsGlobalAuswahl : SalDataField
 	{
 		public clsGlobalAuswahl()
@@ -14,7 +10,6 @@ namespace Pelsaria.PelsaLin.Basis
 			WindowActions += clsGlobalAuswahl_WindowActions;
 		}
 
-		/// <summary>Empties the field.</summary>
 		public new SalBoolean Clear()
 		{
 			return ClearField();

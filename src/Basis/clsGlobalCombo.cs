@@ -5,7 +5,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Combo box of the Basis module; PM_Mußfeld with wParam TRUE marks it as a field that must be filled.</summary>
 	public class clsGlobalCombo : SalComboBox
 	{
 		public clsGlobalCombo()
@@ -13,13 +12,11 @@ namespace Pelsaria.PelsaLin.Basis
 			WindowActions += clsGlobalCombo_WindowActions;
 		}
 
-		/// <summary>SalIsNull: no entry chosen and no text.</summary>
 		public SalBoolean IsEmpty()
 		{
 			return SelectedIndex < 0 && string.IsNullOrEmpty(Text);
 		}
 
-		/// <summary>Selects the entry (searching after nStart) whose text equals sText; returns its index, -1 if none.</summary>
 		public SalNumber SetListSelectedText(SalNumber nStart, SalString sText)
 		{
 			for (int i = Math.Max(0, (int)nStart + 1); i < Items.Count; i++)

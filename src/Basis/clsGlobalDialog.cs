@@ -6,11 +6,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Dialog box of the Basis module: a frame with the action text, an OK and an Esc button in the client area.
-	/// It sends itself UMSG_Create after SAM_Create and UMSG_Destroy at SAM_Destroy. OK ends the dialog with 1
-	/// unless the subclass handles its click; Esc closes it (the dialog returns 0).
-	/// </summary>
 	public class clsGlobalDialog : clsGlobalForm
 	{
 		public clsGlobalFrame frame1;
@@ -57,7 +52,6 @@ namespace Pelsaria.PelsaLin.Basis
 			pbOk.WindowActions += clsGlobalDialog_pbOk_WindowActions;
 		}
 
-		/// <summary>SalCenterWindow: puts the dialog in the middle of its owner (or of the screen).</summary>
 		public SalBoolean CenterWindow()
 		{
 			Rectangle über = Owner != null ? Owner.Bounds : Screen.FromControl(this).WorkingArea;
@@ -65,12 +59,12 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>SalIsWindowVisible: is the dialog shown?</summary>
 		public SalBoolean IsVisible()
 		{
 			return Visible;
 		}
 
+		// OK beendet den Dialog mit 1, wenn die Unterklasse den Klick nicht selbst behandelt
 		private void clsGlobalDialog_pbOk_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)

@@ -4,7 +4,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Input field for a number.</summary>
 	public class clsGlobalEditNumber : SalDataField
 	{
 		public clsGlobalEditNumber()

@@ -7,10 +7,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Form window of the Basis module: tool bar, client area and status bar. It sends itself UMSG_Create after
-	/// SAM_Create and UMSG_Destroy at SAM_Destroy, so that the subclasses set themselves up there.
-	/// </summary>
+	// Formularfenster mit Werkzeugleiste, Arbeitsbereich und Statuszeile; die Unterklassen richten sich bei UMSG_Create ein
 	public class clsGlobalForm : SalForm
 	{
 		protected const int UMSG_Create = 16393;
@@ -36,7 +33,6 @@ namespace Pelsaria.PelsaLin.Basis
 			WindowActions += clsGlobalForm_WindowActions;
 		}
 
-		/// <summary>Creates a child table window of the given class on the form (the caller places it).</summary>
 		public Control CreateTableWindow(Type tableType)
 		{
 			return (Control)Activator.CreateInstance(tableType);

@@ -3,10 +3,9 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Data field for an amount of money (a number, right aligned).</summary>
 	public class clsGlobalGeldbetrag : SalDataField
 	{
-		/// <summary>The object this one is the base part of, where a class has more than one base class; null otherwise.</summary>
+		// das Objekt, dessen Basisteil dieses ist (bei mehreren Basisklassen), sonst null
 		public object _derived;
 
 		public clsGlobalGeldbetrag()

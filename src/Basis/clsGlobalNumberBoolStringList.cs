@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// A list of (number, flag, text) entries, e.g. loadable elements with "selected" and their name, or tree nodes
-	/// with their parent node, "is an area" and their caption. The flag counts as set when it is not 0.
-	/// </summary>
+	// Einträge (Nummer, Kennzeichen, Text), z. B. Knoten eines Baums mit Elternknoten, "ist Bereich" und Beschriftung
 	public class clsGlobalNumberBoolStringList
 	{
 		private sealed class Entry
@@ -18,7 +15,6 @@ namespace Pelsaria.PelsaLin.Basis
 
 		private readonly List<Entry> items = new List<Entry>();
 
-		/// <summary>Appends an entry; returns its index (the node id when the list holds a tree).</summary>
 		public SalNumber Add(SalNumber nNumber, SalNumber bFlag, SalString sText)
 		{
 			items.Add(new Entry { Number = nNumber, Flag = bFlag, Text = sText });
@@ -33,7 +29,6 @@ namespace Pelsaria.PelsaLin.Basis
 
 		public SalNumber ItemCount() => items.Count;
 
-		/// <summary>Reads the entry at <paramref name="nIndex"/> (0-based); FALSE outside the list.</summary>
 		public SalBoolean Item(SalNumber nIndex, ref SalNumber nNumber, ref SalNumber bFlag, ref SalString sText)
 		{
 			if (nIndex.IsNull || nIndex < 0 || nIndex >= items.Count)

@@ -5,10 +5,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Flat tool bar button. Init gives its caption and hint; its class SAM_Create makes it flat. The product draws
-	/// ImageName/ImageId; there are no images here, so the button shows its caption.
-	/// </summary>
+	// flacher Knopf der Werkzeugleiste; Bilder (ImageName, ImageId) gibt es nicht, er zeigt seine Beschriftung
 	public class clsGlobalPBFlat : clsGlobalPushbutton
 	{
 		private ToolTip toolTip;
@@ -24,13 +21,10 @@ namespace Pelsaria.PelsaLin.Basis
 		// Größe der Knöpfe in den Werkzeugleisten
 		protected override Size DefaultSize => new Size(36, 33);
 
-		/// <summary>Name of the button's image (png).</summary>
 		public string ImageName { get; set; } = "";
 
-		/// <summary>Number of the button's image in the product's image list.</summary>
 		public Enums.PIC_ID ImageId { get; set; }
 
-		/// <summary>Caption and hint of the button.</summary>
 		public SalBoolean Init(SalString sTitel, SalString sHinweis)
 		{
 			Text = sTitel;
@@ -43,7 +37,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Caption (also the hint) of the button.</summary>
 		public SalBoolean Init(SalString sTitel)
 		{
 			return Init(sTitel, SalString.Null);

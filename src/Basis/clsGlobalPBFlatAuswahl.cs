@@ -2,7 +2,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Flat tool bar button "Auswahl".</summary>
 	public class clsGlobalPBFlatAuswahl : clsGlobalPBFlat
 	{
 		public clsGlobalPBFlatAuswahl()

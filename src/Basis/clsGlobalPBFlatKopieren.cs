@@ -2,7 +2,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Flat tool bar button "Kopieren".</summary>
 	public class clsGlobalPBFlatKopieren : clsGlobalPBFlat
 	{
 		public clsGlobalPBFlatKopieren()

@@ -2,7 +2,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Flat tool bar button "Keine".</summary>
 	public class clsGlobalPBFlatSelectNone : clsGlobalPBFlat
 	{
 		public clsGlobalPBFlatSelectNone()

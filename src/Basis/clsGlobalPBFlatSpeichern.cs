@@ -2,7 +2,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Flat tool bar button "speichern".</summary>
 	public class clsGlobalPBFlatSpeichern : clsGlobalPBFlat
 	{
 		public clsGlobalPBFlatSpeichern()

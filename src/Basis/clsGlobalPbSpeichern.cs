@@ -3,7 +3,6 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>The Save button of a window.</summary>
 	public class clsGlobalPbSpeichern : clsGlobalPushbutton
 	{
 		public clsGlobalPbSpeichern()
@@ -11,7 +10,6 @@ namespace Pelsaria.PelsaLin.Basis
 			Text = Int.NLSTranslate("&Speichern");
 		}
 
-		/// <summary>Makes the button the window's default button (Enter clicks it).</summary>
 		public SalBoolean SetDefaultButton()
 		{
 			Form form = FindForm();

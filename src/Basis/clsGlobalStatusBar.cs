@@ -5,7 +5,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Status bar of the Basis windows: a line at the bottom of the window that shows a text.</summary>
 	public class clsGlobalStatusBar : SalFrame
 	{
 		private readonly Label text = new Label();
@@ -21,14 +20,13 @@ namespace Pelsaria.PelsaLin.Basis
 			Controls.Add(text);
 		}
 
-		/// <summary>FALSE: the window has no status bar (the same as Visible, also before the window is shown).</summary>
 		public bool Create
 		{
 			get { return create; }
 			set { Visible = value; }
 		}
 
-		/// <summary>Whether the bar is to be shown (Visible reads FALSE while the window is not shown yet).</summary>
+		// Visible liest FALSE, solange das Fenster nicht gezeigt ist; create merkt sich, ob die Leiste gezeigt wird
 		private bool create = true;
 
 		protected override void SetVisibleCore(bool value)
@@ -37,7 +35,6 @@ namespace Pelsaria.PelsaLin.Basis
 			base.SetVisibleCore(value);
 		}
 
-		/// <summary>The text the status bar shows.</summary>
 		public SalString StatusText
 		{
 			get { return text.Text; }

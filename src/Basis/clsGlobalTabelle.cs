@@ -7,29 +7,23 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Table window of the Basis module: a form table window with tool bar (pbEsc, sort and row count fields, the
-	/// window's name) and status bar. It sends itself UMSG_Create after SAM_Create and UMSG_Destroy at SAM_Destroy;
-	/// its own UMSG_Create restores window and column layout kept under isIniSection/isIniEintrag, its UMSG_Destroy
-	/// stores them. F1 opens the help (isHilfedatei, inHilfeNr); message 16687 sets the caller (lParam).
-	/// </summary>
+	// Tabellenfenster mit Werkzeugleiste und Statuszeile; Fenster- und Spaltenaufbau
+	// liegen im Profil unter isIniSection/isIniEintrag
 	public class clsGlobalTabelle : SalFormTableWindow
 	{
 		private const int UMSG_Create = 16393;
 		private const int UMSG_Destroy = 16394;
 		private const int PM_SetzeAufrufer = 16687;
 
-		#region settings of the subclass
-		/// <summary>The window that gets a picked row.</summary>
+		#region Einstellungen der Unterklasse
 		public SalWindowHandle ihWndAufrufer = SalWindowHandle.Null;
-		/// <summary>Profile section and entry under which window and column layout are kept.</summary>
 		public SalString isIniSection = "";
 		public SalString isIniEintrag = "";
 		public SalString isHilfedatei = "";
 		public SalNumber inHilfeNr = 0;
 		#endregion
 
-		#region controls
+		#region Steuerelemente
 		public clsGlobalToolBar ToolBar;
 		public clsGlobalStatusBar StatusBar;
 		public SalPicture picPelsaria;
@@ -53,26 +47,23 @@ namespace Pelsaria.PelsaLin.Basis
 			pbÜbernahme.WindowActions += pbÜbernahme_WindowActions;
 		}
 
-		/// <summary>SalSetWindowText: the window's title.</summary>
 		public SalBoolean SetText(SalString sText)
 		{
 			Text = sText;
 			return true;
 		}
 
-		/// <summary>SalTblReset: removes every row.</summary>
 		public SalBoolean ResetTable()
 		{
 			return Reset();
 		}
 
-		/// <summary>TRUE while the window is being closed by the user (or Close), FALSE when code sends SAM_Close.</summary>
+		// TRUE, solange der Benutzer (oder Close) das Fenster schließt; FALSE, wenn Code SAM_Close schickt
 		protected bool ClosingByUser
 		{
 			get { return closingByUser; }
 		}
 
-		/// <summary>A layout is kept for the window (isIniSection and isIniEintrag are set).</summary>
 		protected bool IniBekannt()
 		{
 			return ((string)isIniSection).Length > 0 && ((string)isIniEintrag).Length > 0;
@@ -120,7 +111,7 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>pbÜbernahme (and clsGlobalTblVerwaltung's pbÄndern): the focus row as if its row header was double-clicked.</summary>
+		// Übernehmen (auch pbÄndern der Pflegetabelle): die Fokuszeile, als wäre ihr Zeilenkopf doppelt geklickt
 		protected void pbÜbernahme_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType == Sys.SAM_Click)
@@ -130,7 +121,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>Selects the focus row and sends SAM_RowHeaderDoubleClick for it; a message when no row has the focus.</summary>
 		private SalNumber FokusZeileÜbernehmen()
 		{
 			SalNumber row = SalNumber.Null;
@@ -139,7 +129,7 @@ namespace Pelsaria.PelsaLin.Basis
 			{
 				return Int.MessageCancel(Int.NLSTranslate("Bitte wählen Sie zuerst einen Eintrag aus."));
 			}
-			// the row becomes the selected row, as a click on its row header makes it
+			// die Zeile wird markiert wie beim Klick auf ihren Zeilenkopf
 			SetFlagsAnyRows(Sys.ROW_Selected, false, Sys.ROW_Selected, 0);
 			SetRowFlags(row, Sys.ROW_Selected, true);
 			SetContextRow(row);

@@ -9,25 +9,8 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// The maintenance table window of the Basis module: lists the rows of one table (isTableName, isWhereFirmRefID,
-	/// isWhereZusatz, isOrder), lets the user add (pbNeu), mark for deletion (pbLöschen) and change rows, and saves them
-	/// (pbOk). The columns tell which database column they stand for by answering PM_Sql with Int.SqlBuild
-	/// (wParam 1 SELECT, 2 INSERT, 4 UPDATE).
-	/// <para>
-	/// Messages it sends to itself: UMSG_Create (after SAM_Create), PM_Populate before each load, SAM_FetchRowDone for
-	/// each row loaded (lParam = row), PM_Edit when pbNeu is clicked, SAM_RowValidate for each changed row and PM_Enter
-	/// (lParam = lParam of the pbOk click) before saving, UMSG_Destroy at SAM_Destroy. A row picked by a double click on
-	/// its row header (or pbÄndern / pbÜbernahme) goes to the caller (ihWndAufrufer) as PM_Hallo(cnNr, cnUnterNr);
-	/// message 16687 sets the caller (lParam).
-	/// </para>
-	/// <para>
-	/// PostgreSQL has no ROWID. The key of a row is taken from the columns the subclass binds: the database column of
-	/// cnNr and, where a column binds the firm column (isFirmSpalte, else i_firm_refid), the firm column. The load reads
-	/// the key's text into csRowID ("firm;number"); UPDATE and DELETE find the row by it, so a changed number or firm
-	/// still finds the row as it was read. New rows have an empty csRowID.
-	/// </para>
-	/// </summary>
+	// Pflegetabelle: lädt die Zeilen von isTableName, legt an, markiert zum Löschen und speichert mit pbOk;
+	// die Spalten nennen ihre Datenbankspalte auf PM_Sql mit Int.SqlBuild (1 SELECT, 2 INSERT, 4 UPDATE)
 	public class clsGlobalTblVerwaltung : clsGlobalTabelle
 	{
 		private const int UMSG_Create = 16393;
@@ -39,41 +22,34 @@ namespace Pelsaria.PelsaLin.Basis
 		private const int PM_Enter = 16716;
 		private const int ROW_Changed = Sys.ROW_Edited | Sys.ROW_New;
 
-		/// <summary>dfnSortierung: 4 sorts by number, anything else by name.</summary>
 		private const int SortierungNummer = 4;
 		private const int SortierungName = 1;
 
-		#region settings of the subclass
+		#region Einstellungen der Unterklasse
 		public SalString isTableName = "";
-		/// <summary>Condition on the firm, e.g. "i_firm_refid = 1".</summary>
 		public SalString isWhereFirmRefID = "";
-		/// <summary>Further condition, starting with AND.</summary>
+		// beginnt mit AND
 		public SalString isWhereZusatz = "";
-		/// <summary>Firm column that INSERT fills with the open firm (empty: none).</summary>
+		// INSERT füllt sie mit dem offenen Mandanten
 		public SalString isFirmSpalte = "";
 		public SalNumber inFlags = 0;
-		/// <summary>0: the user may only look (no new, delete, save).</summary>
+		// 0: nur ansehen (kein Neu, Löschen, Speichern)
 		public SalNumber inRechteArt = 1;
-		/// <summary>Lists are printed as MRT reports.</summary>
 		public bool alsMRT;
-		/// <summary>ORDER BY clause of the load (set in PM_Populate).</summary>
 		public SalString isOrder = "";
 		#endregion
 
-		#region working variables
+		#region Arbeitsvariablen
 		public SalNumber inRow = 0;
 		public SalWindowHandle ihWndCol = SalWindowHandle.Null;
 		public SalNumber ibAny = 0;
 		public SalString isDelete = "";
-		/// <summary>The table's own cursor (connected at UMSG_Create).</summary>
 		public SalSqlHandle ihSqlTbl = SalSqlHandle.Null;
-		/// <summary>The SELECT of the last load.</summary>
 		public SalString isSelect = "";
-		/// <summary>TRUE after pbNeu added a row that is not saved yet.</summary>
 		public SalNumber ibNeu = 0;
 		#endregion
 
-		#region controls
+		#region Steuerelemente
 		public clsGlobalLabel cSeparator;
 		public clsGlobalPBFlat pbKonto;
 		public clsGlobalPBFlat pbName;
@@ -92,7 +68,8 @@ namespace Pelsaria.PelsaLin.Basis
 		#endregion
 
 		private bool idleHooked;
-		/// <summary>The key expression of the last load (empty: rows cannot be found again).</summary>
+		// PostgreSQL kennt keine ROWID: csRowID hält den Schlüssel der Zeile, wie sie gelesen wurde
+		// ("Mandant;Nummer" aus der Spalte von cnNr); UPDATE und DELETE finden die Zeile darüber
 		private string keyExpression = "";
 
 		public clsGlobalTblVerwaltung()
@@ -108,11 +85,7 @@ namespace Pelsaria.PelsaLin.Basis
 			pbÄndern.WindowActions += pbÜbernahme_WindowActions;
 		}
 
-		#region functions for the subclasses
-		/// <summary>
-		/// Loads the rows (the caller sends PM_Populate first): SELECT of the columns' PM_Sql 1 list from isTableName
-		/// with isWhereFirmRefID, isWhereZusatz and isOrder; SAM_FetchRowDone for each row. FALSE when the SELECT fails.
-		/// </summary>
+		#region Funktionen für die Unterklassen
 		public SalBoolean Populate()
 		{
 			Reset();
@@ -158,13 +131,11 @@ namespace Pelsaria.PelsaLin.Basis
 			return ok;
 		}
 
-		/// <summary>TRUE when no other row (not marked deleted) has the same name (csName) as row nRow.</summary>
 		public SalBoolean ValidateUniqueBezeichnung(SalNumber nRow)
 		{
 			return ValidateUniqueValue(csName, nRow) != 0;
 		}
 
-		/// <summary>1 when no other row (not marked deleted) holds the same value in column hCol as row nRow (or it is empty), else 0.</summary>
 		public SalNumber ValidateUniqueValue(SalWindowHandle hCol, SalNumber nRow)
 		{
 			SalTableWindow t = (SalTableWindow)this;
@@ -184,14 +155,13 @@ namespace Pelsaria.PelsaLin.Basis
 			return 1;
 		}
 
-		/// <summary>TRUE when both texts are equal.</summary>
 		public SalBoolean Compare(SalString s1, SalString s2)
 		{
 			return string.Equals(s1.Value, s2.Value, StringComparison.Ordinal);
 		}
 		#endregion
 
-		#region message actions of the class
+		#region Nachrichten der Klasse
 		private void clsGlobalTblVerwaltung_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)
@@ -288,7 +258,7 @@ namespace Pelsaria.PelsaLin.Basis
 				}
 				if (antwort == Sys.IDYES)
 				{
-					// saved is what no longer waits to be saved (a subclass's pbOk need not return TRUE)
+					// ob gespeichert wurde, zeigen die Zeilen: pbOk einer Unterklasse liefert nicht immer TRUE
 					pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 					if (AnyRows(ROW_Changed | Sys.ROW_MarkDeleted, 0))
 					{
@@ -322,7 +292,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return 1;
 		}
 
-		/// <summary>A changed row needs a name that no other row has.</summary>
 		private SalNumber OnSAM_RowValidate(SalNumber nRow)
 		{
 			if (GetRowFlags(nRow, Sys.ROW_MarkDeleted) || !GetRowFlags(nRow, ROW_Changed))
@@ -343,7 +312,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return 1;
 		}
 
-		/// <summary>Hands the row to the caller: PM_Hallo(cnNr, cnUnterNr).</summary>
 		private SalNumber OnSAM_RowHeaderDoubleClick(SalNumber nRow)
 		{
 			if (ihWndAufrufer.IsNull || !SetContextRow(nRow) || GetRowFlags(nRow, Sys.ROW_New))
@@ -351,13 +319,13 @@ namespace Pelsaria.PelsaLin.Basis
 				return 0;
 			}
 			SalNumber nr = cnNr.Number, unterNr = cnUnterNr.Number;
-			// a message parameter is a number; a NULL cell goes as 0
+			// Nachrichtenparameter sind Zahlen: eine leere Zelle geht als 0
 			ihWndAufrufer.SendMessage(PM_Hallo, nr.IsNull ? 0 : nr, unterNr.IsNull ? 0 : unterNr);
 			return 1;
 		}
 		#endregion
 
-		#region buttons
+		#region Knöpfe
 		private void pbNeu_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)
@@ -379,7 +347,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>Marks the selected rows (or the focus row) as deleted; rows whose SAM_RowValidate refuses keep their data.</summary>
 		private void pbLöschen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)
@@ -411,7 +378,7 @@ namespace Pelsaria.PelsaLin.Basis
 					{
 						SetRowFlags(z, Sys.ROW_MarkDeleted, true);
 						SetContextRow(z);
-						// a row that was never saved goes without a check (its content need not be valid)
+						// eine nie gespeicherte Zeile geht ohne Prüfung
 						if (!GetRowFlags(z, Sys.ROW_New) && !SendMessage(Sys.SAM_RowValidate, 0, z))
 						{
 							SetRowFlags(z, Sys.ROW_MarkDeleted, false);
@@ -423,7 +390,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>Saves: RowValidate → PM_Enter → DELETE (rows 0x20) → UPDATE (PM_Sql 4) → INSERT (PM_Sql 2) → commit → reload; rollback when a step fails.</summary>
 		private void pbOk_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			switch (e.ActionType)
@@ -443,7 +409,7 @@ namespace Pelsaria.PelsaLin.Basis
 					RefreshCancelState();
 					if (pbEsc.GetCancelState())
 					{
-						// "abbrechen": throw the changes away
+						// "abbrechen" verwirft die Änderungen
 						e.Handled = true;
 						SendMessage(PM_Populate, 0, 0);
 						e.Return = Populate() ? 1 : 0;
@@ -475,7 +441,7 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 		#endregion
 
-		#region save and load
+		#region Speichern und Laden
 		private SalBoolean Speichern(SalNumber wParam, SalNumber lParam)
 		{
 			if (!inRechteArt)
@@ -536,8 +502,8 @@ namespace Pelsaria.PelsaLin.Basis
 			{
 				return false;
 			}
-			// as SalTblDoDeletes, but the rows stay in the table until the reload: if a later step fails and the work
-			// is rolled back, the list still shows them marked
+			// wie SalTblDoDeletes, aber die Zeilen bleiben bis zum Neuladen stehen: scheitert ein späterer Schritt,
+			// zeigt die Liste sie nach dem Rollback weiter markiert
 			SalNumber row = Sys.TBL_MinRow;
 			while (FindNextRow(ref row, Sys.ROW_MarkDeleted, 0))
 			{
@@ -599,17 +565,12 @@ namespace Pelsaria.PelsaLin.Basis
 			return "\r\nWHERE " + (where.Length > 0 ? where : "1 = 1") + (string)isWhereZusatz;
 		}
 
-		/// <summary>WHERE of UPDATE and DELETE: the firm condition and the row's key as read (csRowID).</summary>
 		private string KeyWhere()
 		{
 			string where = ((string)isWhereFirmRefID).Trim();
 			return "WHERE " + (where.Length > 0 ? "(" + where + ") AND " : "") + keyExpression + " = :" + csRowID.Name;
 		}
 
-		/// <summary>
-		/// The key of a row as text, built from the SELECT list: the database column bound to cnNr, preceded by the firm
-		/// column when a column binds it. Empty when cnNr binds no column.
-		/// </summary>
 		private string KeyExpression(string spalten, string ziele)
 		{
 			string[] s = spalten.Split(new[] { ", " }, StringSplitOptions.None);
@@ -650,7 +611,7 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 		#endregion
 
-		#region helpers
+		#region Hilfsfunktionen
 		private SalBoolean Sortieren(int nSortierung)
 		{
 			if (AnyRows(ROW_Changed | Sys.ROW_MarkDeleted, 0)
@@ -671,7 +632,6 @@ namespace Pelsaria.PelsaLin.Basis
 				: Int.NLSTranslate("sortiert nach Bezeichnung");
 		}
 
-		/// <summary>pbEsc reads "abbrechen" while rows are changed, new or marked deleted.</summary>
 		private void RefreshCancelState()
 		{
 			bool geändert = !IsDisposed && AnyRows(ROW_Changed | Sys.ROW_MarkDeleted, 0);
@@ -710,7 +670,7 @@ namespace Pelsaria.PelsaLin.Basis
 		}
 		#endregion
 
-		#region controls of the class
+		#region Steuerelemente der Klasse
 		private void InitializeComponent()
 		{
 			cSeparator = new clsGlobalLabel();

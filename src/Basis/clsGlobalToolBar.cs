@@ -3,7 +3,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>Tool bar of the Basis windows: a strip at the top of the window that holds buttons and fields.</summary>
 	public class clsGlobalToolBar : SalFrame
 	{
 		public clsGlobalToolBar()
@@ -12,14 +11,13 @@ namespace Pelsaria.PelsaLin.Basis
 			Height = 45;
 		}
 
-		/// <summary>FALSE: the window has no tool bar (the same as Visible, also before the window is shown).</summary>
 		public bool Create
 		{
 			get { return create; }
 			set { Visible = value; }
 		}
 
-		/// <summary>Whether the bar is to be shown (Visible reads FALSE while the window is not shown yet).</summary>
+		// Visible liest FALSE, solange das Fenster nicht gezeigt ist; create merkt sich, ob die Leiste gezeigt wird
 		private bool create = true;
 
 		protected override void SetVisibleCore(bool value)

@@ -4,7 +4,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>A number shown as text on the window's background (read only), in its Format (e.g. "P" = percent).</summary>
 	public class clsGlobalTransparentText : SalBackgroundText
 	{
 		private SalNumber number = SalNumber.Null;
@@ -15,7 +14,6 @@ namespace Pelsaria.PelsaLin.Basis
 			BackColor = System.Drawing.Color.Transparent;
 		}
 
-		/// <summary>Display format of the number (.NET format string); empty shows the plain number.</summary>
 		public string Format { get; set; } = "";
 
 		public SalNumber Number
@@ -28,7 +26,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>Empties the text.</summary>
 		public SalBoolean Clear()
 		{
 			Number = SalNumber.Null;

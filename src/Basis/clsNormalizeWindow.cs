@@ -5,10 +5,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// Button (F12) that puts the columns of its window's table back to the order and widths they had when the window
-	/// was made (its class SAM_Create notes them, its class SAM_Click restores them).
-	/// </summary>
+	// Knopf (F12): stellt Reihenfolge und Breiten der Spalten wieder her, die sie beim Öffnen hatten
 	public class clsNormalizeWindow : clsGlobalPushbutton
 	{
 		private readonly List<KeyValuePair<SalTableColumn, int>> breiten = new List<KeyValuePair<SalTableColumn, int>>();

@@ -4,17 +4,13 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// The program's colours (Var.Statics.GlobalFarbe): the user's colour settings from the profile, section [Farben]
-	/// (key = colour name, value = colour number as SAL writes it, 0x00BBGGRR, decimal or 0x hex). "ZeileAlternierend": every other table row.
-	/// </summary>
+	// Farben des Benutzers aus dem Profil, Abschnitt [Farben]: Name=Farbnummer wie in SAL (0x00BBGGRR), dezimal oder 0x-hex
 	public class fcGlobal_Farbe
 	{
 		private const string Abschnitt = "Farben";
 		private readonly Dictionary<string, SalNumber> farben = new Dictionary<string, SalNumber>();
 		private bool initialisiert;
 
-		/// <summary>Reads the colour settings of the user; TRUE when done.</summary>
 		public SalBoolean Init()
 		{
 			farben.Clear();
@@ -34,7 +30,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>The colour <paramref name="sName"/> set by the user, or <paramref name="nStandard"/>.</summary>
 		internal SalNumber Farbe(string sName, SalNumber nStandard)
 		{
 			if (!initialisiert)

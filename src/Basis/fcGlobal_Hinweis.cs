@@ -4,17 +4,13 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// The "please wait" window (Var.Statics.gGlobalHinweis) shown during long runs: three text lines
-	/// (0 what is done, 1 the subject, 2 a hint) and a progress bar (g_Progress).
-	/// </summary>
+	// "Bitte warten"-Fenster langer Läufe: drei Zeilen (0 was, 1 woran, 2 Hinweis) und ein Fortschrittsbalken
 	public class fcGlobal_Hinweis
 	{
 		private Form fenster;
 		private readonly Label[] zeilen = new Label[3];
 		private ProgressBar fortschritt;
 
-		/// <summary>Shows the window centred on <paramref name="hWndOwner"/>.</summary>
 		public SalBoolean Anzeigen(SalWindowHandle hWndOwner)
 		{
 			if (fenster == null || fenster.IsDisposed)
@@ -34,7 +30,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Sets text line <paramref name="nZeile"/> (0..2).</summary>
 		public SalBoolean SetText(SalString sText, SalNumber nZeile)
 		{
 			int i = (int)nZeile;
@@ -47,7 +42,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Closes the window.</summary>
 		public SalBoolean Schliessen()
 		{
 			if (fenster != null && !fenster.IsDisposed)
@@ -56,7 +50,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>Shows the progress in percent while the window is open.</summary>
 		internal void SetFortschritt(int prozent)
 		{
 			if (fenster == null || fenster.IsDisposed)

@@ -4,10 +4,6 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// The Buchungskreise (gListBuchungskreisAll, table fibu_buchungskreis) or Auswertungskreise (gListAuswertungskreis,
-	/// table fibu_auswertungskreis) of the open firm, read by GlobalStartup. Circle 0 is the standard circle.
-	/// </summary>
 	public class fcGlobal_KreisListe
 	{
 		private readonly string tabelle;
@@ -27,7 +23,6 @@ namespace Pelsaria.PelsaLin.Basis
 			this.spalte = spalte;
 		}
 
-		/// <summary>Reads the circles of the open firm through <paramref name="hSql"/>.</summary>
 		internal SalBoolean Laden(SalSqlHandle hSql)
 		{
 			kreise.Clear();
@@ -47,7 +42,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>TRUE when the firm has no circle but the standard circle 0.</summary>
 		public SalBoolean NurStandardBuchungskreis()
 		{
 			foreach (fcGlobal_Kreis k in kreise)
@@ -56,7 +50,6 @@ namespace Pelsaria.PelsaLin.Basis
 			return true;
 		}
 
-		/// <summary>The circle with number <paramref name="nRefID"/>; an entry with Null number when there is none.</summary>
 		public fcGlobal_Kreis GetItemByRefID(SalNumber nRefID)
 		{
 			foreach (fcGlobal_Kreis k in kreise)

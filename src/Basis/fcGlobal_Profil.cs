@@ -5,20 +5,16 @@ using System.Text;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// The profile store behind the Profile* functions: INI files ([section] key=value) in the user's folder
-	/// (ApplicationData/PelsaLin), or in the program's folder for global settings. Files are read once and
-	/// written through on every change.
-	/// </summary>
+	// INI-Dateien hinter den Profile-Funktionen: im Ordner des Benutzers (ApplicationData/PelsaLin),
+	// global im Ordner des Programms; einmal gelesen, bei jeder Änderung geschrieben
 	internal sealed class fcGlobal_Profil
 	{
-		/// <summary>The file used when a function names none.</summary>
 		internal const string StandardDatei = "PelsaLin";
 
 		private static readonly Dictionary<string, fcGlobal_Profil> geladen = new Dictionary<string, fcGlobal_Profil>(StringComparer.OrdinalIgnoreCase);
 
 		private readonly string pfad;
-		// section -> (key -> value), both case-insensitive, in file order
+		// Abschnitt -> (Schlüssel -> Wert) in der Reihenfolge der Datei
 		private readonly List<KeyValuePair<string, List<KeyValuePair<string, string>>>> abschnitte = new List<KeyValuePair<string, List<KeyValuePair<string, string>>>>();
 
 		private fcGlobal_Profil(string pfad)
@@ -28,7 +24,6 @@ namespace Pelsaria.PelsaLin.Basis
 				Lesen();
 		}
 
-		/// <summary>The profile file <paramref name="datei"/> (without extension) of the user or, with <paramref name="global"/>, of the program.</summary>
 		internal static fcGlobal_Profil Öffnen(string datei, bool global)
 		{
 			if (string.IsNullOrWhiteSpace(datei))
@@ -49,7 +44,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>The value of <paramref name="schlüssel"/> in <paramref name="abschnitt"/>, or null when it is not there.</summary>
 		internal string Lesen(string abschnitt, string schlüssel)
 		{
 			lock (this)
@@ -64,7 +58,6 @@ namespace Pelsaria.PelsaLin.Basis
 			}
 		}
 
-		/// <summary>Sets the value (null removes the key) and writes the file.</summary>
 		internal bool Schreiben(string abschnitt, string schlüssel, string wert)
 		{
 			lock (this)

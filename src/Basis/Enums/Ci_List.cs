@@ -1,6 +1,5 @@
 namespace Pelsaria.PelsaLin.Basis.Enums
 {
-	/// <summary>Slots of the Chefinfo window list (CiFenster): WindowFi_n is slot n.</summary>
 	public enum Ci_List
 	{
 		WindowFi_2 = 2,

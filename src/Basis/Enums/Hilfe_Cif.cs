@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Basis.Enums
 {
-	/// <summary>Help topics of Chefinfo (context numbers in the help of module 1037).</summary>
+	// Kontextnummern der Hilfe von Chefinfo (Modul 1037)
 	public enum Hilfe_Cif
 	{
 		Chefinfo = 1000,

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Basis.Enums
 {
-	/// <summary>Edition bits in Var.Statics.gbOhneFibu beyond 1 (limited licence) and 2 (without FiBu).</summary>
+	// weitere Editionsbits in Var.Statics.gbOhneFibu (1 eingeschränkte Lizenz, 2 ohne FiBu)
 	public enum OhneFibu
 	{
 		Cod_Mini = 4,

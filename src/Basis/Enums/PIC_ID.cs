@@ -1,6 +1,5 @@
 namespace Pelsaria.PelsaLin.Basis.Enums
 {
-	/// <summary>Numbers of the button pictures of the Basis picture library.</summary>
 	public enum PIC_ID
 	{
 		PIC_FLATOk = 1,

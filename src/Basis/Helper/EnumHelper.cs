@@ -4,10 +4,8 @@ using Pelsaria.PelsaLin.Basis.Attributes;
 
 namespace Pelsaria.PelsaLin.Basis.Helper
 {
-	/// <summary>Reads the attributes of enum members.</summary>
 	public static class EnumHelper
 	{
-		/// <summary>The report column name given by [ReportColumnName] on the member; the member's name when it has none.</summary>
 		public static string GetReportColumnName(Enum value)
 		{
 			string member = Enum.GetName(value.GetType(), value);
