@@ -6,8 +6,6 @@ namespace Pelsaria.PelsaLin.Basis
 {
 	public class clsGlobalSpalteGeldbetrag : clsColSpr
 	{
-		public SalNumber nWährungFix = 0;
-
 		public clsGlobalSpalteGeldbetrag()
 		{
 			DataType = DataType.Number;
@@ -16,7 +14,7 @@ namespace Pelsaria.PelsaLin.Basis
 
 		public SalBoolean SetWährungFix(SalNumber nFix)
 		{
-			nWährungFix = nFix;
+			// die Spalte rechnet nie um: sie zeigt stets die eigene Währung
 			return true;
 		}
 	}

@@ -5,6 +5,5 @@ namespace Pelsaria.PelsaLin.Basis
 	public class fcGlobal_Kreis
 	{
 		public SalNumber nRefID = SalNumber.Null;
-		public SalString sName = "";
 	}
 }

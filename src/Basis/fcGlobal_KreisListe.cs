@@ -13,7 +13,6 @@ namespace Pelsaria.PelsaLin.Basis
 		private sealed class LadenLocals
 		{
 			public SalNumber nRefID = 0;
-			public SalString sName = "";
 			public SalNumber nFetch = 0;
 		}
 
@@ -30,14 +29,14 @@ namespace Pelsaria.PelsaLin.Basis
 			using (new SqlContext(l))
 			{
 				if (!hSql.PrepareAndExecute(
-					"SELECT " + spalte + ", c_name\r\n" +
+					"SELECT " + spalte + "\r\n" +
 					"FROM " + tabelle + "\r\n" +
 					"WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + "\r\n" +
 					"ORDER BY " + spalte + "\r\n" +
-					"INTO :nRefID, :sName"))
+					"INTO :nRefID"))
 					return false;
 				while (hSql.FetchNext(ref l.nFetch))
-					kreise.Add(new fcGlobal_Kreis { nRefID = l.nRefID, sName = l.sName });
+					kreise.Add(new fcGlobal_Kreis { nRefID = l.nRefID });
 				return l.nFetch == Sys.FETCH_EOF;
 			}
 		}
