@@ -2,7 +2,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>Message numbers under the names of the report selection form.</summary>
+	// Nachrichtennummern unter den Namen, die frmReportSelektion verwendet
 	public static class ActionSet
 	{
 		public static class SalAction
@@ -19,11 +19,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			public const int PM_Validate = 16685;
 			public const int PM_Hallo = 16686;
 			public const int PM_F2 = 16690;
-			/// <summary>F10 to the MDI window: opens the period choice for the field (wParam) in the mode (lParam 3 periods, 4 per).</summary>
+			// F10 an das MDI-Fenster: Periodenauswahl für das Feld (wParam)
 			public const int PM_DoWZRInit = mdiMain.PM_F10;
 			public const int PM_ShowLabel = General.clsFrmReport.PM_ShowLabel;
 			public const int PM_HideLabel = General.clsFrmReport.PM_HideLabel;
-			/// <summary>Report jobs of the MDI window (Chefinfo's part of the report engine).</summary>
 			public const int PM_AnKrCif = General.clsPbRS.PM_AnKrCif;
 		}
 	}

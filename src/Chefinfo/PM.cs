@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>The program's own messages (PM_*) under the names of the line structure and column windows.</summary>
+	// eigene Nachrichten (PM_*) unter den Namen, die tblVCiLiquiZeilenAufbau und tblFDarSpalte verwenden
 	public static class PM
 	{
 		public const int Sql = 16584;

@@ -1,9 +1,8 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>Messages of the FiBu windows.</summary>
 	public static class PMFI
 	{
-		/// <summary>Asks a drop-down column to show the entry of its number column.</summary>
+		// die Drop-down-Spalte zeigt den Eintrag ihrer Nummernspalte
 		public const int SetValue = General.EnumConstants.Constants.PMFI_SETVALUE;
 	}
 }

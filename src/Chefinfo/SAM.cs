@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>SAL's SAM_ messages as tblFDarSpalte names them.</summary>
+	// SAL-Nachrichten unter den Namen, die tblFDarSpalte verwendet
 	public static class SAM
 	{
 		public const int Create = 8193;

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>The messages the Basis windows send themselves after SAM_Create and at SAM_Destroy.</summary>
+	// die Nachrichten, die sich die Basis-Fenster nach SAM_Create und bei SAM_Destroy senden
 	public static class UMSG
 	{
 		public const int Create = 16393;

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>Windows messages tblVDarstellung sends by name.</summary>
+	// Nachrichten unter den Namen, die tblVDarstellung verwendet
 	public static class WinMsg
 	{
 		public const int SAM_Click = 8198;

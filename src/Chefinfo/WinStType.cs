@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>Kinds of statement the columns build their part of (wParam of PM_Sql).</summary>
+	// Art der SQL-Anweisung (wParam von PM_Sql) unter dem Namen, den tblVDarstellung verwendet
 	public static class WinStType
 	{
 		public const int InsertClause = 2;

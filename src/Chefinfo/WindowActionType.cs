@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>Message numbers tblVDarstellung dispatches on (case labels, so constants).</summary>
+	// Nachrichtennummern, nach denen tblVDarstellung verteilt (case-Marken, daher Konstanten)
 	public static class WindowActionType
 	{
 		public const int SAM_Close = 16;

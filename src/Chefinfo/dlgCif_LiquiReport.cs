@@ -6,17 +6,12 @@ using Pelsaria.PelsaLin.General;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// Dialog of the liquidity report: period from (required) and to, "monatsweise ab" (weeks until this date, months from
-	/// it), an extra column for what is due before the start, the output (preview, printer, archive or table). OK writes
-	/// the answers into the report's fcFi_RSZeitAus: dtVon, dtBis, naWert[1] "monatsweise ab" and naWert[2] the last
-	/// load of the data (ANSI date numbers), naWert[3] the extra column (1/0), nAusgabeArt, sAuswahl.
-	/// </summary>
+	// Dialog des Liquiditätsreports; OK schreibt die Eingaben in den fcFi_RSZeitAus des Reports
 	public class dlgCif_LiquiReport : Basis.clsGlobalDialog
 	{
 		private readonly fcFi_RSZeitAus zeitAus;
 
-		// the entries of the last use in this session
+		// die Eingaben der letzten Verwendung in dieser Sitzung
 		private static SalDateTime letzterVon = SalDateTime.Null;
 		private static SalDateTime letzterBis = SalDateTime.Null;
 		private static SalDateTime letzterMonatlich = SalDateTime.Null;
@@ -41,7 +36,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			InitializeComponent();
 		}
 
-		/// <summary>Asks the report's values; TRUE (1) when the user confirmed them.</summary>
 		public static SalNumber ModalDialog(Control owner, fcFi_RSZeitAus pZeitAus)
 		{
 			return new dlgCif_LiquiReport(pZeitAus).ShowDialog(owner);

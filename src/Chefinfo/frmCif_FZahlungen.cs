@@ -8,9 +8,8 @@ using Pelsaria.PelsaLin.General;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	// Zahlungen bearbeiten: die geladenen Zahlungen der Liquiditätsplanung (cif_li_zahlung), nach Element und
-	// Fälligkeit gefiltert; nur die Korrektur kann geändert werden. Der Drilldown des Liquiditätsreports gibt
-	// "Element~Zeitraum" mit (lParam als String-Handle).
+	// Zahlungen bearbeiten: die geladenen Zahlungen der Liquiditätsplanung (cif_li_zahlung); nur die Korrektur kann
+	// geändert werden. Der Drilldown des Liquiditätsreports gibt "Element~Zeitraum" mit (lParam als String-Handle).
 	public class frmCif_FZahlungen : clsGlobalTblVerwaltung
 	{
 		private const int UMSG_Create = 16393;
@@ -151,7 +150,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			inRechteArt = General.Var.Statics.CiFenster.Recht(CiFensterZahlungen);
 			General.Var.Statics.CiFenster.Create(CiFensterZahlungen, this, ihWndAufrufer);
 			Sal.SendClassMessage(UMSG_Create, Sys.wParam, Sys.lParam);
-			// geändert wird nur die Korrektur
 			foreach (SalTableColumn col in Columns)
 			{
 				if (col != cnKorrektur)

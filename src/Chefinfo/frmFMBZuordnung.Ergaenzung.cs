@@ -4,13 +4,8 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// Parts of frmFMBZuordnung that no built file holds: the control fields (declared in the left-out older designer
-	/// file src/01_Anwendung/01_Fenster/M001_FVe_FMBZuordnung.Designer.cs, created by InitializeComponent in
-	/// src/Chefinfo/GEN/frmFMBZuordnung.designer.cs) and the SAL operators src/Chefinfo1/frmFMBZuordnung.cs calls
-	/// as functions (eq, Not, GE, LT, GT, GetInt, Null), and SAL's SqlUser as src/frmFMBZuordnung.cs and
-	/// src/_55/Chefinfo/0-HA/frmFMBZuordnung.cs name it (Sql.User), which the runtime stand-in does not provide.
-	/// </summary>
+	// Teile von frmFMBZuordnung, die keine gebaute Datei enthält: die Steuerelemente (deklariert in der
+	// ausgelassenen älteren Designer-Datei), SqlUser und die SAL-Operatoren, die der Code als Funktionen aufruft
 	public partial class frmFMBZuordnung
 	{
 		#region Controls
@@ -41,10 +36,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		#endregion
 
 		#region SqlUser
-		/// <summary>SAL's Sql system variables as the converted code names them.</summary>
 		private static class Sql
 		{
-			/// <summary>SqlUser: the user name the database connection signs in with.</summary>
 			public static SalString User
 			{
 				get
@@ -64,21 +57,18 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		#endregion
 
 		#region SAL operators as functions
-		/// <summary>SAL's untyped NULL: becomes NUMBER_Null, STRING_Null or DATETIME_Null where it is used.</summary>
+		// SALs NULL ohne Typ
 		private struct SalNullWert
 		{
 			public static implicit operator SalNumber(SalNullWert n) => SalNumber.Null;
 			public static implicit operator SalString(SalNullWert n) => SalString.Null;
-			public static implicit operator SalDateTime(SalNullWert n) => SalDateTime.Null;
 		}
 
 		private static SalNullWert Null => default(SalNullWert);
 
-		/// <summary>SAL "=": NULL equals NULL.</summary>
 		private static bool eq(SalNumber a, SalNumber b) => a == b;
 		private static bool eq(SalString a, SalString b) => a == b;
 
-		/// <summary>SAL "NOT": NULL and 0 are FALSE.</summary>
 		private static bool Not(SalNumber n) => !n;
 		private static bool Not(SalBoolean b) => !b;
 		private static bool Not(bool b) => !b;
@@ -87,7 +77,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private static bool LT(SalNumber a, SalNumber b) => a < b;
 		private static bool GT(SalNumber a, SalNumber b) => a > b;
 
-		/// <summary>A number as an index.</summary>
 		private static int GetInt(SalNumber n) => (int)n;
 		#endregion
 	}

@@ -4,10 +4,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 	using Pelsaria.PPJ.Runtime;
 	using Pelsaria.PPJ.Runtime.Windows;
 
-	/// <summary>
-	/// mdiMain's message actions: the dispatcher the designer wires (WindowActions), sending each message to the
-	/// handler written for it in the other pieces; what has no handler goes to the base class (clsMDIHera).
-	/// </summary>
+	// verteilt die Nachrichten des MDI-Fensters auf die Handler der anderen Teile; der Rest geht an clsMDIHera
 	public partial class mdiMain : IMDIMenuText
 	{
 		#region Messages of the MDI window
@@ -17,11 +14,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		public const int PM_F7 = 16696;
 		public const int PM_F10 = 16699;
 		public const int PM_F11 = 16700;
-		/// <summary>A report's action (drill-down) for the MDI window: wParam the action, lParam the value.</summary>
 		public const int PM_RSNotify = Sys.SAM_User + 1505;
-		/// <summary>Requests of the reports and plan windows to Chefinfo's MDI window (wParam 1, 2, 4, 8, 16, 32, 64).</summary>
 		public const int PM_AnKrCif = General.clsPbRS.PM_AnKrCif;
-		/// <summary>A report started automatically asks for its selection dialog (wParam the report).</summary>
 		public const int PM_ReportAutomatik = Sys.SAM_User + 1508;
 		#endregion
 
@@ -59,10 +53,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			}
 		}
 
-		/// <summary>
-		/// The account sheet of a report drill-down (action 424, opened through dfZeitAnzKontoblatt) was closed:
-		/// the drill-down is over, its range and firm are cleared.
-		/// </summary>
+		// das Kontoblatt eines Drilldowns (Aktion 424) wurde geschlossen
 		private void dfZeitAnzKontoblatt_OnSAM_Close(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;

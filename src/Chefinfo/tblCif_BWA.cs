@@ -5,13 +5,9 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// Table window of a Chefinfo evaluation (BWA, liquidity) as a table: five fixed columns (kind and level of the row,
-	/// account or element, code, text), the report adds a column per period (CreateColumn) and fills a row per line.
-	/// </summary>
+	// Tabellenfenster einer Chefinfo-Auswertung (BWA, Liquidität): fünf feste Spalten, der Report fügt je Periode eine an
 	public class tblCif_BWA : SalFormTableWindow
 	{
-		/// <summary>The report that filled the table.</summary>
 		public SalWindowHandle hWndAufrufer = SalWindowHandle.Null;
 
 		public Basis.clsColSpr cnArt;
@@ -47,7 +43,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			return c;
 		}
 
-		/// <summary>Opens the table window; Null when it cannot be made.</summary>
 		public static tblCif_BWA CreateWindow(Control owner, SalWindowHandle pAufrufer, SalString sTitel, SalString sModul, SalString sUntertitel)
 		{
 			tblCif_BWA w = new tblCif_BWA(pAufrufer, sTitel, sModul, sUntertitel);

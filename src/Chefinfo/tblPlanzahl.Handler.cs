@@ -4,13 +4,10 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// The four message handlers _imp_tblPlanzahl.cs dispatches that the first commit does not contain: PM_Edit (the
-	/// table holds changes), PM_Enter (save, sent by pbOk), PM_F12 (the MDI's F12) and SAM_Help.
-	/// </summary>
+	// die Handler, die _imp_tblPlanzahl verteilt und die sonst fehlen
 	public partial class tblPlanzahl
 	{
-		/// <summary>PM_Edit: the figures are being changed; pbEsc becomes "abbrechen" (its PM_Hallo).</summary>
+		// die Planzahlen werden geändert: pbEsc wird zu "abbrechen"
 		private void tblPlanzahl_OnPM_Edit(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
@@ -18,33 +15,25 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Return = true;
 		}
 
-		/// <summary>PM_Enter: saves the edited rows (flag 4, not the sum row 128); FALSE when nothing could be saved.</summary>
 		private void tblPlanzahl_OnPM_Enter(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
 			e.Return = Speichern();
 		}
 
-		/// <summary>PM_F12 (the MDI's F12 key): as a click on pbF12.</summary>
 		private void tblPlanzahl_OnPM_F12(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
 			e.Return = pbF12.SendMessage(Sys.SAM_Click, 0, 0);
 		}
 
-		/// <summary>SAM_Help: the help topic of the window (CiFenster 10 or 11).</summary>
 		private void tblPlanzahl_OnSAM_Help(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
 			Basis.fcGlobal_NetHelp.ShowHelp(1037, General.Var.Statics.CiFenster.Help(bPar_Planzahlen ? 10 : 11));
 		}
 
-		/// <summary>
-		/// Writes the edited rows of the year read last (nJahr): with a scenario into cif_planzahl (the columns' PM_Sql
-		/// give dec_plan_n / eur_plan_n; a row is inserted when the account has none yet, otherwise updated), without one
-		/// the balances into fibu_periodensaldo (debit for a positive, credit for a negative balance). Commits, clears the
-		/// change flags and puts pbEsc back to "schließen".
-		/// </summary>
+		// mit Szenario in cif_planzahl, sonst die Salden in fibu_periodensaldo
 		public SalNumber Speichern()
 		{
 			SalNumber nRow = -1;
@@ -123,7 +112,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					bOk = hExists.Execute();
 					if (bOk && hExists.FetchNext() == Sys.FETCH_EOF)
 					{
-						// fibu_periodensaldo: a new row gets its balances by the update that follows
+						// fibu_periodensaldo: die neue Zeile bekommt ihre Salden durch das folgende Update
 						bOk = hInsert.Execute() && ((bool)bPar_Planzahlen || hUpdate.Execute());
 					}
 					else if (bOk)

@@ -6,12 +6,8 @@ using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// Maintenance window of the plan scenarios (cif_szenario: number, name, description) of the open firm, window 9 of
-	/// the Chefinfo register. Opened with a caller (dlgAufbauAuswahl) it is also the chooser: a double click on a row
-	/// header (or pbÜbernahme) closes it and answers the caller PM_Hallo(firm, scenario); closed otherwise it answers
-	/// PM_Hallo(0, 0). Deleting a scenario deletes its plan figures (cif_planzahl) with it.
-	/// </summary>
+	// Szenarien der Planzahlen (cif_szenario), Fenster 9 des Chefinfo-Registers. Mit Aufrufer (dlgAufbauAuswahl) auch
+	// die Auswahl: Doppelklick auf den Zeilenkopf schließt und gibt dem Aufrufer PM_Hallo(Mandant, Szenario).
 	public class tblVSzenario : clsGlobalTblVerwaltung
 	{
 		private const int UMSG_Create = 16393;
@@ -20,14 +16,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private const int PM_Populate = 16585;
 		private const int PM_Hallo = 16686;
 		private const int PM_Enter = 16716;
-		/// <summary>The scenarios in the Chefinfo window register (clsCif_cmbAuswahl.inFenster of the scenario lists).</summary>
 		public const int CiFensterSzenario = 9;
 
 		public SalWindowHandle hPar_WndAufrufer;
 		public clsColSpr csBeschreibung;
-		/// <summary>The next free number (MAX + 1), read when a new row is validated.</summary>
 		public SalNumber nMaxRefID = 0;
-		/// <summary>The caller got its answer (PM_Hallo) already.</summary>
 		private bool bBeantwortet;
 
 		private System.ComponentModel.IContainer components = null;
@@ -102,7 +95,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Return = true;
 		}
 
-		/// <summary>Name given and unique (the class); a new scenario gets the next free number of the firm.</summary>
 		private void tblVSzenario_OnSAM_RowValidate(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
@@ -123,7 +115,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					e.Return = Basis.Int.MessageCancel(Basis.Int.NLSTranslate("Es kann keine Nummer für das Szenario ermittelt werden."));
 					return;
 				}
-				// rows added before and not saved yet hold numbers from the same MAX
+				// vorher angelegte, noch nicht gespeicherte Zeilen haben Nummern aus demselben MAX
 				SalNumber nRow = Sys.TBL_MinRow;
 				SalNumber nNr;
 				while (FindNextRow(ref nRow, Sys.ROW_New, 0))
@@ -139,7 +131,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Return = 1;
 		}
 
-		/// <summary>Before the scenarios marked deleted are deleted: their plan figures.</summary>
+		// mit den Szenarien werden ihre Planzahlen gelöscht
 		private void tblVSzenario_OnPM_Enter(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
@@ -163,7 +155,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Return = bOk;
 		}
 
-		/// <summary>The chosen scenario goes to the caller: the window closes with it (SAM_Close firm, number).</summary>
 		private void tblVSzenario_OnSAM_RowHeaderDoubleClick(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
