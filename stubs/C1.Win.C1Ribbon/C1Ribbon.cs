@@ -1,4 +1,4 @@
-// Stand-in for the ComponentOne ribbon control (C1.Win.C1Ribbon.C1Ribbon): a tab strip over a row of groups of plain Windows Forms buttons.
+// Stellvertreter für das ComponentOne-Ribbon (C1Ribbon): eine Registerleiste über Gruppen einfacher Schaltflächen
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,11 +7,6 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Ribbon
 {
-	/// <summary>
-	/// Shows the application menu button and one strip button per visible tab; below it the groups of the
-	/// selected tab, each a labelled box with its items as buttons in columns of three.
-	/// Changes to tabs, groups and items are gathered and redrawn once the current message is done.
-	/// </summary>
 	public class C1Ribbon : Control, ISupportInitialize
 	{
 		private const int StripHeight = 26;
@@ -54,7 +49,6 @@ namespace C1.Win.C1Ribbon
 			}
 		}
 
-		/// <summary>The tab whose groups are shown: the one chosen last, else the first visible tab.</summary>
 		public RibbonTab SelectedTab
 		{
 			get
@@ -75,7 +69,6 @@ namespace C1.Win.C1Ribbon
 			}
 		}
 
-		/// <summary>Every item of the application menu and of all tabs, the items of split buttons included.</summary>
 		public IEnumerable<RibbonItem> GetAllItems()
 		{
 			var result = new List<RibbonItem>();
@@ -109,6 +102,7 @@ namespace C1.Win.C1Ribbon
 			RequestRebuild();
 		}
 
+		// Änderungen werden gesammelt und nach der laufenden Nachricht einmal neu aufgebaut
 		internal void RequestRebuild()
 		{
 			dirty = true;
@@ -236,7 +230,6 @@ namespace C1.Win.C1Ribbon
 			return item is RibbonSplitButton ? width + ArrowWidth : width;
 		}
 
-		/// <summary>Puts the button (and a split button's arrow) for one item at location, width wide in all.</summary>
 		private void AddItemButtons(Control box, RibbonItem item, Point location, int width)
 		{
 			if (item is RibbonSplitButton)
@@ -309,7 +302,6 @@ namespace C1.Win.C1Ribbon
 			return TextRenderer.MeasureText(text.Length > 0 ? text : " ", Font).Width;
 		}
 
-		/// <summary>Alt plus a tab's key tip selects that tab; plus an item's key tip on the shown tab clicks it.</summary>
 		protected override bool ProcessMnemonic(char charCode)
 		{
 			if ((ModifierKeys & Keys.Alt) == 0 || !Visible || !Enabled)

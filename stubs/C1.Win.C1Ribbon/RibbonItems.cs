@@ -1,4 +1,4 @@
-// Stand-in for the ComponentOne ribbon (C1.Win.C1Ribbon): tabs, groups, buttons and split buttons, written from the designer code that builds them.
+// Stellvertreter für das ComponentOne-Ribbon: Register, Gruppen, Schaltflächen und Split-Schaltflächen, wie der Designer-Code sie aufbaut
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -6,9 +6,6 @@ using System.Drawing;
 
 namespace C1.Win.C1Ribbon
 {
-	/// <summary>
-	/// Common part of everything the ribbon shows. A change to what is shown asks the ribbon to redraw.
-	/// </summary>
 	public abstract class RibbonElement
 	{
 		private string text = "";
@@ -30,7 +27,6 @@ namespace C1.Win.C1Ribbon
 			set { text = value ?? ""; Changed(); }
 		}
 
-		/// <summary>Access key: Alt plus this letter selects the tab or clicks the item.</summary>
 		public string KeyTip
 		{
 			get => keyTip;
@@ -51,9 +47,6 @@ namespace C1.Win.C1Ribbon
 		public override string ToString() => GetType().Name + " " + Name;
 	}
 
-	/// <summary>
-	/// A list of ribbon elements; adding or removing one redraws the ribbon.
-	/// </summary>
 	public class RibbonCollection<T> : Collection<T> where T : RibbonElement
 	{
 		private readonly RibbonElement parent;
@@ -123,9 +116,6 @@ namespace C1.Win.C1Ribbon
 		}
 	}
 
-	/// <summary>
-	/// A page of the ribbon, chosen in the tab strip; holds groups.
-	/// </summary>
 	public class RibbonTab : RibbonElement
 	{
 		public RibbonTab()
@@ -136,9 +126,6 @@ namespace C1.Win.C1Ribbon
 		public RibbonCollection<RibbonGroup> Groups { get; }
 	}
 
-	/// <summary>
-	/// A labelled box of items on a tab.
-	/// </summary>
 	public class RibbonGroup : RibbonElement
 	{
 		public RibbonGroup()
@@ -149,9 +136,6 @@ namespace C1.Win.C1Ribbon
 		public RibbonCollection<RibbonItem> Items { get; }
 	}
 
-	/// <summary>
-	/// Something the user can click on the ribbon.
-	/// </summary>
 	public abstract class RibbonItem : RibbonElement
 	{
 		private bool enabled = true;
@@ -185,7 +169,6 @@ namespace C1.Win.C1Ribbon
 			set { toolTip = value ?? ""; Changed(); }
 		}
 
-		/// <summary>Raises Click as a click by the user would; nothing happens while the item is disabled.</summary>
 		public void PerformClick()
 		{
 			if (enabled)
@@ -202,9 +185,6 @@ namespace C1.Win.C1Ribbon
 	{
 	}
 
-	/// <summary>
-	/// A button with an arrow beside it: the button raises Click, the arrow drops down the Items.
-	/// </summary>
 	public class RibbonSplitButton : RibbonItem
 	{
 		public RibbonSplitButton()
@@ -215,9 +195,6 @@ namespace C1.Win.C1Ribbon
 		public RibbonCollection<RibbonItem> Items { get; }
 	}
 
-	/// <summary>
-	/// The menu button at the start of the tab strip; shows Text and drops down its Items.
-	/// </summary>
 	public class RibbonApplicationMenu : RibbonElement
 	{
 		public RibbonApplicationMenu()

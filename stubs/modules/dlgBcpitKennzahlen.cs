@@ -1,11 +1,10 @@
-// Stand-in for the Business Cockpit's key-figure dialog (dlgBcpitKennzahlen): lists the key figures (fibu_kennzahl) it offers.
+// Stellvertreter für den Kennzahlen-Dialog des Business Cockpits (dlgBcpitKennzahlen): die Kennzahlen (fibu_kennzahl)
 using System.Windows.Forms;
 using Pelsaria.PelsaLin.General;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>The key figures of the open firm (fibu_kennzahl) for the Business Cockpit, modal; Chefinfo window 25.</summary>
 	public class dlgBcpitKennzahlen : frmStandInListe
 	{
 		public const int FensterNummer = 25;

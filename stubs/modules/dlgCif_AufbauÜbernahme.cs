@@ -1,5 +1,5 @@
-// Stand-in for General's dialog "Aufbau übernehmen" (dlgCif_AufbauÜbernahme), which takes a row structure of another
-// firm over into the open firm: a plain list of the other firms' structures; the chosen one is copied.
+// Stellvertreter für den Dialog "Aufbau übernehmen" von General (dlgCif_AufbauÜbernahme): die Aufbauten der
+// anderen Mandanten; der gewählte wird in den offenen Mandanten kopiert
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -23,7 +23,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>Opens the dialog; TRUE when a structure was taken over (and committed).</summary>
 		public static SalNumber ModalDialog(Control owner, SalNumber nHilfe)
 		{
 			using (dlgCif_AufbauÜbernahme dialog = new dlgCif_AufbauÜbernahme())
@@ -61,7 +60,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Copies the chosen structure (its head and lines) into the open firm under the next number.</summary>
 		private void Übernehmen()
 		{
 			if (lbAufbauten.SelectedIndex < 0)

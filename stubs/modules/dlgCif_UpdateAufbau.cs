@@ -1,14 +1,9 @@
-// Stand-in for the dialog that updates the Chefinfo layouts from the FIBU accounts (dlgCif_UpdateAufbau of General): lists the layouts (cif_auswertung).
+// Stellvertreter für dlgCif_UpdateAufbau von General: die Aufbauten (cif_auswertung); das Aktualisieren aus den Konten gehört zur FiBu
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Shows the Chefinfo layouts (cif_auswertung) that an update would take the new FIBU accounts into; the update
-	/// itself belongs to the financial accounting, which this program does not contain: the dialog says so and
-	/// returns 0 (nothing updated).
-	/// </summary>
 	public class dlgCif_UpdateAufbau : frmStandInListe
 	{
 		public static SalNumber ModalDialog(Control owner, SalNumber nHilfe)

@@ -1,4 +1,4 @@
-// Stand-in for the FIBU's dialog before a GuV or Bilanz (dlgFiAGuVBilanz of General): asks range, Auswertungskreis, layout and output.
+// Stellvertreter für den FiBu-Dialog vor einer GuV oder Bilanz (dlgFiAGuVBilanz von General): Zeitraum, Auswertungskreis, Aufbau, Ausgabe
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,11 +7,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Asks for a GuV or Bilanz (nAktion 4 aktuelle GuV, 5 Perioden-GuV, 6 aktuelle Bilanz, 7 Perioden-Bilanz,
-	/// 8 Eröffnungsbilanz) the periods, the Auswertungskreis, the layout (Aufbau) and the output (form window 1,
-	/// table window 4) into ZeitAus. TRUE with OK, FALSE with Abbrechen.
-	/// </summary>
 	public class dlgFiAGuVBilanz : SalForm
 	{
 		private readonly NumericUpDown nJahrVon = new NumericUpDown { Minimum = 1990, Maximum = 2100, Width = 80 };
@@ -71,7 +66,6 @@ namespace Pelsaria.PelsaLin.General
 			CancelButton = abbrechen;
 		}
 
-		/// <summary>The title of an evaluation.</summary>
 		public static string Titel(int aktion)
 		{
 			switch (aktion)
@@ -130,7 +124,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 			else if (aktion == 4 || aktion == 6)
 			{
-				// "aktuell": from the start of the year to the period per
+				// "aktuell": vom Beginn des Jahres bis zur Periode per
 				periodeVon = 1;
 				periodeBis = (int)nPeriodeVon.Value;
 			}

@@ -1,10 +1,9 @@
-// Stand-in for the FIBU debtor account card (dlgFiKont_Debitor of General): the account's row of fibu_konto.
+// Stellvertreter für die Debitorenkarte der FiBu (dlgFiKont_Debitor von General): die Zeile des Kontos in fibu_konto
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The card of one account (Debitor, fibu_konto kind DE) of the open firm; nModus 4 shows it.</summary>
 	public class dlgFiKont_Debitor : frmStandInListe
 	{
 		public static dlgFiKont_Debitor CreateWindow(Control owner, SalNumber nKonto, SalNumber nModus)

@@ -1,10 +1,9 @@
-// Stand-in for the FIBU creditor account card (dlgFiKont_Kreditor of General): the account's row of fibu_konto.
+// Stellvertreter für die Kreditorenkarte der FiBu (dlgFiKont_Kreditor von General): die Zeile des Kontos in fibu_konto
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The card of one account (Kreditor, fibu_konto kind KE) of the open firm; nModus 4 shows it.</summary>
 	public class dlgFiKont_Kreditor : frmStandInListe
 	{
 		public static dlgFiKont_Kreditor CreateWindow(Control owner, SalNumber nKonto, SalNumber nModus)

@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's list of historical open items (dlgOpListeHistorisch of General): fibu_op of the debtors or creditors.
+// Stellvertreter für die historischen OPs der FiBu (dlgOpListeHistorisch von General): fibu_op der Debitoren (nArt 7) oder Kreditoren
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Historical open items (fibu_op) of the debtors (nArt 7) or creditors (nArt 8) of the open firm, modal.</summary>
 	public class dlgOpListeHistorisch : frmStandInListe
 	{
 		public static SalNumber ModalDialog(Control owner, SalNumber nArt, SalNumber nKonto, SalNumber nJahr, SalNumber nPeriode)

@@ -1,10 +1,9 @@
-// Stand-in for the FIBU general ledger account card (dlgSachkonto of General): the account's row of fibu_konto.
+// Stellvertreter für die Sachkontenkarte der FiBu (dlgSachkonto von General): die Zeile des Kontos in fibu_konto
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The card of one account (Sachkonto, fibu_konto kind KO) of the open firm; nModus 4 shows it.</summary>
 	public class dlgSachkonto : frmStandInListe
 	{
 		public static dlgSachkonto CreateWindow(Control owner, SalNumber nKonto, SalNumber nModus)

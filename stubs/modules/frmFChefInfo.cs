@@ -1,6 +1,5 @@
-// Stand-in for Chefinfo's report window frmFChefInfo (the user-defined report with its lines and columns, whose code is
-// not in the repository): it opens for a report of fibu_report, shows its name and description, lets a new one be named
-// and saved, and answers its owner PM_Hallo (TRUE: the report was found and shown) as dlgCifReportVorschalt expects.
+// Stellvertreter für das Report-Fenster frmFChefInfo (benutzerdefinierter Report, dessen Code fehlt): Name und
+// Beschreibung eines Reports aus fibu_report, speichern; dem Besitzer PM_Hallo (TRUE: Report gefunden)
 using System.Drawing;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
@@ -9,16 +8,11 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
-	/// <summary>
-	/// A user-defined report (fibu_report): number, name, description, its structure (Aufbau) and firm. Report 0 is a new
-	/// report, saved with the next free number.
-	/// </summary>
 	public class frmFChefInfo : SalForm
 	{
 		private const int PM_Hallo = 16686;
 
 		public SalNumber nReport = 0;
-		/// <summary>The firm of the report's structure.</summary>
 		public SalNumber inAufbauFirma = 0;
 		public SalDataField dfnAufbau;
 		public SalDataField dfsName;
@@ -69,7 +63,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			felder.Controls.Add(feld);
 		}
 
-		/// <summary>Opens report <paramref name="pReport"/> (0: a new report) for <paramref name="owner"/>.</summary>
 		public static frmFChefInfo CreateWindow(Control owner, SalNumber pReport, SalNumber pKopfNorm)
 		{
 			frmFChefInfo w = new frmFChefInfo(owner, pReport, pKopfNorm);
@@ -77,19 +70,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			return w;
 		}
 
-		[System.Diagnostics.DebuggerStepThrough]
-		public static frmFChefInfo FromHandle(SalWindowHandle handle)
-		{
-			return (frmFChefInfo)SalWindow.FromHandle(handle, typeof(frmFChefInfo));
-		}
-
-		/// <summary>A drill-down from a column of the report: the stand-in has no report columns, so there is none (FALSE).</summary>
+		// ohne Report-Spalten gibt es keinen Drilldown
 		public SalBoolean InitDrilldownPeriodeFromSpalte(SalNumber nSpalte)
 		{
 			return false;
 		}
 
-		/// <summary>Reads the report; FALSE when the firm has no report of that number.</summary>
 		public SalBoolean Laden()
 		{
 			Locals l = new Locals();
@@ -118,7 +104,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			return true;
 		}
 
-		/// <summary>Saves name and description; a new report gets the next free number. FALSE on an error.</summary>
 		public SalBoolean Speichern()
 		{
 			Locals l = new Locals { sName = ((string)dfsName.Text).Trim(), sBeschreibung = dfsBeschreibung.Text };
@@ -177,7 +162,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				Sal.WaitCursor(false);
 				if (!gefunden)
 					Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Der Report ##1 ist nicht vorhanden."), nReport.ToString(0)));
-				// the owner (e.g. the report automation) learns whether the report could be opened
+				// der Besitzer (z. B. die Report-Automatik) erfährt, ob der Report geöffnet werden konnte
 				if (besitzer != null && !(besitzer is Form f && f.IsMdiContainer))
 					SalMessaging.Post(besitzer, PM_Hallo, gefunden ? 1 : 0, nReport);
 				if (!gefunden)

@@ -1,14 +1,9 @@
-// Stand-in for the FIBU account sheet (frmFKtoBlatt of General): the bookings of fibu_buchung of an account in a time range.
+// Stellvertreter für das Kontoblatt der FiBu (frmFKtoBlatt von General): die Buchungen (fibu_buchung) eines Kontos im Zeitraum
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Account sheet: the bookings (fibu_buchung) of account nKonto (0: all accounts) in the range of ZeitAus.
-	/// The field it was opened by gets PMFi_SetValue (lParam TRUE: the range is taken over) when it opens and
-	/// SAM_Close when it is closed.
-	/// </summary>
 	public class frmFKtoBlatt : frmStandInListe
 	{
 		public const int PMFi_SetValue = 16791;

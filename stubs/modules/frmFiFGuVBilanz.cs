@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's GuV/Bilanz form window (frmFiFGuVBilanz of General): the lines of the chosen layout (fibu_aufbau) for the range.
+// Stellvertreter für die GuV/Bilanz als Formular (frmFiFGuVBilanz von General): die Zeilen des Aufbaus (fibu_aufbau)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>A GuV or Bilanz (Formular): the lines of layout ZeitAus.nAufbauID (fibu_aufbau), titled with the range.</summary>
 	public class frmFiFGuVBilanz : frmStandInListe
 	{
 		public static frmFiFGuVBilanz CreateWindow(Control owner, fcFi_ZeitAus zeitAus, SalWindowHandle hWndAufrufer)
@@ -17,7 +16,6 @@ namespace Pelsaria.PelsaLin.General
 			return fenster;
 		}
 
-		/// <summary>The window's handle (SalWindowHandle).</summary>
 		public SalWindowHandle ToWindowHandle()
 		{
 			return this;

@@ -1,11 +1,10 @@
-// Stand-in for the FIBU list and report windows that General opens for the MDI window's actions (Buchungskreise,
-// Auswertungskreise, layouts, Kontenplan, Summen und Salden, VAT reports, journal): a plain list of their table.
+// Stellvertreter für die FiBu-Listen und -Reports, die General für die Aktionen des MDI-Fensters öffnet
+// (Buchungskreise, Auswertungskreise, Aufbauten, Kontenplan, Summen und Salden, UStVA, Journal): ihre Tabelle
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>A FIBU window listing the rows of one table of the open firm, titled for its purpose.</summary>
 	public class frmFiListe : frmStandInListe
 	{
 		public static frmFiListe CreateWindow(Control owner, SalString titel, string tabelle, string schlüssel)
@@ -22,7 +21,6 @@ namespace Pelsaria.PelsaLin.General
 			return fenster;
 		}
 
-		/// <summary>Brings the open window to the front, or opens a new one when it is closed.</summary>
 		public static frmFiListe ÖffnenOderZeigen(frmFiListe offen, Control owner, SalString titel, string tabelle, string schlüssel, string bedingung)
 		{
 			if (offen != null && !offen.IsDisposed)

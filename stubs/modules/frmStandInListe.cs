@@ -1,4 +1,4 @@
-// Plain list window the stand-ins under stubs/modules are built on (the list, card and report windows of the other Hera modules).
+// Listenfenster, auf dem die Stellvertreter unter stubs/modules aufbauen: die Zeilen einer Tabelle des offenen Mandanten
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,12 +9,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// A window titled for its purpose that lists the rows of one table of the open firm, each column as the database
-	/// has it (a plain list; a table the schema does not have shows a line saying so). A window opened for a caller
-	/// answers it with the row the user takes (double click or "Übernehmen"): PM_Hallo with wParam and lParam = the
-	/// row's key.
-	/// </summary>
 	public class frmStandInListe : SalForm
 	{
 		public const int PM_Hallo = 16686;
@@ -26,15 +20,11 @@ namespace Pelsaria.PelsaLin.General
 		protected readonly Button pbSchließen = new Button();
 		private readonly FlowLayoutPanel leiste = new FlowLayoutPanel();
 
-		/// <summary>The window that gets the chosen row (Null: nobody).</summary>
 		public SalWindowHandle hWndAufrufer = SalWindowHandle.Null;
-		/// <summary>The table listed; empty lists nothing.</summary>
 		public string Tabelle = "";
-		/// <summary>The column whose value is the row's key (answered to the caller).</summary>
 		public string Schlüsselspalte = "";
-		/// <summary>Further condition of the rows (SQL, without WHERE).</summary>
+		// Bedingung und Sortierung: SQL ohne WHERE und ORDER BY
 		public string Bedingung = "";
-		/// <summary>Sort order (SQL, without ORDER BY); empty sorts by the key column.</summary>
 		public string Sortierung = "";
 
 		public frmStandInListe()
@@ -66,7 +56,6 @@ namespace Pelsaria.PelsaLin.General
 			Controls.Add(leiste);
 		}
 
-		/// <summary>Sets the window up: title, table, key column, caller.</summary>
 		protected void Einrichten(SalString titel, string tabelle, string schlüssel, SalWindowHandle aufrufer)
 		{
 			Text = titel;
@@ -75,7 +64,6 @@ namespace Pelsaria.PelsaLin.General
 			hWndAufrufer = aufrufer;
 		}
 
-		/// <summary>Shows the window as a child of the MDI window of owner.</summary>
 		protected void Öffnen(Control owner)
 		{
 			Show(owner ?? (Control)Sys.hWndMDI);
@@ -88,10 +76,8 @@ namespace Pelsaria.PelsaLin.General
 			Füllen();
 		}
 
-		/// <summary>The row the user chose, or null.</summary>
 		protected ListViewItem GewählteZeile => liste.SelectedItems.Count > 0 ? liste.SelectedItems[0] : null;
 
-		/// <summary>The key of the chosen row (Null when none is chosen).</summary>
 		public SalNumber GewählterSchlüssel
 		{
 			get
@@ -101,7 +87,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Answers the caller with the chosen row.</summary>
 		protected virtual void Übernehmen()
 		{
 			SalNumber schlüssel = GewählterSchlüssel;
@@ -121,7 +106,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>Reads the rows of the table into the list.</summary>
 		public void Füllen()
 		{
 			liste.BeginUpdate();
@@ -223,7 +207,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Brings the window to the front, choosing the row whose key is schlüssel.</summary>
 		public void Zeigen(SalNumber schlüssel)
 		{
 			foreach (ListViewItem zeile in liste.Items)

@@ -1,5 +1,5 @@
-// Plain base of the stand-ins for the FIBU's period windows (F10: Zeitraum, variable period, period "per", tax period,
-// date "per", the drill-down's period choice): fields for year and period (or a date), OK and Abbrechen.
+// Basis der Stellvertreter für die Periodenfenster der FiBu (F10: Zeitraum, variabler Zeitraum, Periode per,
+// Steuerperiode, Datum per, Periodenauswahl des Drilldowns): Jahr und Periode (oder Datum), OK und Abbrechen
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,10 +8,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// A small window that asks a period (year and period, or from / to) or a date. OK hands the values to
-	/// Übernehmen (which sets the global period) and tells the caller (PM_Hallo); the window then closes.
-	/// </summary>
 	public class frmStandInPeriode : SalForm
 	{
 		public const int PM_Hallo = 16686;
@@ -23,10 +19,9 @@ namespace Pelsaria.PelsaLin.General
 		protected readonly DateTimePicker dtDatum = new DateTimePicker { Format = DateTimePickerFormat.Short, Width = 120 };
 		private readonly TableLayoutPanel felder = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(8) };
 
-		/// <summary>The field the choice is for (gets PM_Hallo); Null: nobody.</summary>
 		public SalWindowHandle hWndFeld = SalWindowHandle.Null;
 
-		/// <summary>1: one period, 2: periods from / to, 3: a date.</summary>
+		// 1: eine Periode, 2: Perioden von/bis, 3: ein Datum
 		protected int art = 2;
 
 		public frmStandInPeriode()
@@ -53,7 +48,6 @@ namespace Pelsaria.PelsaLin.General
 			return new NumericUpDown { Minimum = min, Maximum = max, Width = 80 };
 		}
 
-		/// <summary>Sets the window up: title, kind (1 period, 2 from / to, 3 date), the field it answers and the values shown.</summary>
 		protected void Einrichten(SalString titel, int nArt, SalWindowHandle feld, SalNumber jahrVon, SalNumber periodeVon, SalNumber jahrBis, SalNumber periodeBis)
 		{
 			Text = titel;
@@ -91,7 +85,6 @@ namespace Pelsaria.PelsaLin.General
 			felder.Controls.Add(feld);
 		}
 
-		/// <summary>Shows the window in the MDI window (owner Null: on its own).</summary>
 		protected void Öffnen(Control owner)
 		{
 			Show(owner);
@@ -109,12 +102,10 @@ namespace Pelsaria.PelsaLin.General
 			Close();
 		}
 
-		/// <summary>Sets the global values from the fields.</summary>
 		protected virtual void Übernehmen()
 		{
 		}
 
-		/// <summary>Tells the field the choice is made (PM_Hallo).</summary>
 		protected virtual void Melden()
 		{
 			if (!hWndFeld.IsNull)

@@ -1,14 +1,10 @@
-// Stand-in for the FIBU debtor account window (tblFiKont_Debitor of General): a plain list of fibu_konto (DE).
+// Stellvertreter für das Debitorenfenster der FiBu (tblFiKont_Debitor von General): fibu_konto (DE)
 using System.Windows.Forms;
 using Pelsaria.PelsaLin.Basis;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The Debitoren of the open firm (fibu_konto, kind DE), opened to pick one for the caller in
-	/// fcGlobal_dsWindow.hWndAufrufer: taking a row answers it with PM_Hallo, lParam = the account number.
-	/// </summary>
 	public class tblFiKont_Debitor : tblFiListeMitAufrufer
 	{
 		public static tblFiKont_Debitor CreateWindow(Control owner, fcGlobal_dsWindow window, SalString sWhere)

@@ -1,10 +1,9 @@
-// Stand-in for the FIBU account window of the Sachkonten (tblFiKont_Sachkonto of General): a plain list of fibu_konto (KO).
+// Stellvertreter für das Sachkontenfenster der FiBu (tblFiKont_Sachkonto von General): fibu_konto (KO)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The Sachkonten of the open firm (fibu_konto, kind KO); FIBU window 12 (Var.Statics.FiFenster).</summary>
 	public class tblFiKont_Sachkonto : tblFiListeMitAufrufer
 	{
 		public const int FensterNummer = 12;

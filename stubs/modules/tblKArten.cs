@@ -1,10 +1,9 @@
-// Stand-in for the KORE window of the cost types (tblKArten of the cost accounting): a plain list of kr_kostenart.
+// Stellvertreter für die Kostenarten der KORE (tblKArten): kr_kostenart
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Kostenarten of the open firm (kr_kostenart), narrowed by a report selection (tblKoreListe).</summary>
 	public class tblKArten : tblKoreListe
 	{
 		public static tblKArten CreateWindow(Control owner, SalWindowHandle hWndAufrufer, SalString sWhere)

@@ -1,10 +1,9 @@
-// Stand-in for the KORE window of the cost centres (tblKStellen of the cost accounting): a plain list of kr_kostenstelle.
+// Stellvertreter für die Kostenstellen der KORE (tblKStellen): kr_kostenstelle
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Kostenstellen of the open firm (kr_kostenstelle), narrowed by a report selection (tblKoreListe).</summary>
 	public class tblKStellen : tblKoreListe
 	{
 		public static tblKStellen CreateWindow(Control owner, SalWindowHandle hWndAufrufer, SalString sWhere)

@@ -1,14 +1,9 @@
-// Stand-in for the FIBU window of the account groups (tblKontogruppen of General): a plain list of fibu_gruppierung.
+// Stellvertreter für die Kontogruppen der FiBu (tblKontogruppen von General): fibu_gruppierung
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The groupings of one kind (fibu_gruppierung.si_kennung, Basis.Enums.FI_KontogruppeKennung): Bilanz groups,
-	/// account groups, cost type groups. Taking a row answers the caller with the group's number (PM_Hallo); while
-	/// the window is open Var.Statics.gbKontogruppe is set.
-	/// </summary>
 	public class tblKontogruppen : tblFiListeMitAufrufer
 	{
 		public static tblKontogruppen CreateWindow(Control owner, SalWindowHandle hWndAufrufer, SalNumber nKennung)

@@ -1,14 +1,10 @@
-// Stand-in for the window of the single columns (tblVEinzelspalte of General): a plain list of cif_einzelspalte.
+// Stellvertreter für die Einzelspalten (tblVEinzelspalte von General): cif_einzelspalte
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The single columns of the Chefinfo reports (cif_einzelspalte), Chefinfo window 6 (Var.Statics.CiFenster).
-	/// 16687 from the MDI window (lParam: a key) chooses that row.
-	/// </summary>
 	public class tblVEinzelspalte : frmStandInListe
 	{
 		public const int FensterNummer = 6;
@@ -30,6 +26,7 @@ namespace Pelsaria.PelsaLin.General
 
 		private void tblVEinzelspalte_WindowActions(object sender, WindowActionsEventArgs e)
 		{
+			// vom MDI-Fenster: lParam ist der Schlüssel der Zeile
 			if (e.ActionType == 16687)
 			{
 				e.Handled = true;

@@ -1,10 +1,9 @@
-// Stand-in for the window of the collective evaluations (tblVSammelauswertung): a plain list of cif_sammelauswertung.
+// Stellvertreter für die Sammelauswertungen (tblVSammelauswertung): cif_sammelauswertung
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The collective evaluations of the open firm (cif_sammelauswertung); bÄndern: the user may change them.</summary>
 	public class tblVSammelauswertung : frmStandInListe
 	{
 		public SalBoolean bÄndern;

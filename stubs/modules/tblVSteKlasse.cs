@@ -1,10 +1,9 @@
-// Stand-in for the FIBU window of the tax classes (tblVSteKlasse of the FIBU module): a plain list of fibu_steuerklasse.
+// Stellvertreter für die Steuerklassen der FiBu (tblVSteKlasse): fibu_steuerklasse
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Steuerklassen of the open firm (fibu_steuerklasse); opened by the MDI's hidden field, which it answers.</summary>
 	public class tblVSteKlasse : tblFiListeMitAufrufer
 	{
 		public static tblVSteKlasse CreateWindow(Control owner, SalWindowHandle hWndAufrufer)

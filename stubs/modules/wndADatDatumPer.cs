@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's period window wndADatDatumPer (General, F10 the evaluation date (gdtFi_PerDatum)): asks the values and sets them globally.
+// Stellvertreter für das Periodenfenster wndADatDatumPer von General (F10: Auswertung per Datum, gdtFi_PerDatum)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Auswertung per Datum: sets the evaluation date (gdtFi_PerDatum); the field it was opened for gets PM_Hallo. Var.Statics.gbFi_PerDatumZeige is set while it is open.</summary>
 	public class wndADatDatumPer : frmStandInPeriode
 	{
 		public static wndADatDatumPer CreateWindow(Control owner, SalWindowHandle hWndFeld)

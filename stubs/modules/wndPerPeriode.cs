@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's period window wndPerPeriode (General, F10 the period per (gnFi_PerPeriodeJahr/Periode)): asks the values and sets them globally.
+// Stellvertreter für das Periodenfenster wndPerPeriode von General (F10: Periode per, gnFi_PerPeriodeJahr/Periode)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Periode per: sets the period per (gnFi_PerPeriodeJahr/Periode); the field it was opened for gets PM_Hallo. Var.Statics.gbFi_PerPeriodeZeige is set while it is open.</summary>
 	public class wndPerPeriode : frmStandInPeriode
 	{
 		public static wndPerPeriode CreateWindow(Control owner, SalWindowHandle hWndFeld)

@@ -1,14 +1,10 @@
-// Stand-in for the FIBU's period choice of a drill-down (wndPeriodeAuswahl of General): asks the periods, then lets the field open the account sheet.
+// Stellvertreter für die Periodenauswahl eines Drilldowns (wndPeriodeAuswahl von General); OK öffnet das Kontoblatt
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Asks the periods from / to of a drill-down (the variable period); OK sends the field PM_Edit with the
-	/// action and the value (account) it was opened with, which opens the account sheet.
-	/// </summary>
 	public class wndPeriodeAuswahl : frmStandInPeriode
 	{
 		public const int PM_Edit = 16709;

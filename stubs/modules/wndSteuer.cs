@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's period window wndSteuer (General, F10 the tax period (gnFi_SteuerJahr/Periode)): asks the values and sets them globally.
+// Stellvertreter für das Periodenfenster wndSteuer von General (F10: Steuerperiode, gnFi_SteuerJahr/Periode)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Steuerperiode: sets the tax period (gnFi_SteuerJahr/Periode); the field it was opened for gets PM_Hallo. Var.Statics.gbFi_SteuerZeige is set while it is open.</summary>
 	public class wndSteuer : frmStandInPeriode
 	{
 		public static wndSteuer CreateWindow(Control owner, SalWindowHandle hWndFeld)

@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's period window wndVariabelPer (General, F10 the variable period (gnFi_VariabelPer*)): asks the values and sets them globally.
+// Stellvertreter für das Periodenfenster wndVariabelPer von General (F10: variabler Zeitraum, gnFi_VariabelPer*)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Variabler Zeitraum: sets the variable period (gnFi_VariabelPer*); the field it was opened for gets PM_Hallo. Var.Statics.gbFi_VariabelPerZeige is set while it is open.</summary>
 	public class wndVariabelPer : frmStandInPeriode
 	{
 		public static wndVariabelPer CreateWindow(Control owner, SalWindowHandle hWndFeld)

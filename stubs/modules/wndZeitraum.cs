@@ -1,10 +1,9 @@
-// Stand-in for the FIBU's period window wndZeitraum (General, F10 the period range (gnFi_VariabelPer*)): asks the values and sets them globally.
+// Stellvertreter für das Periodenfenster wndZeitraum von General (F10: Zeitraum, gnFi_VariabelPer*)
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Zeitraum: sets the period range (gnFi_VariabelPer*); the field it was opened for gets PM_Hallo. Var.Statics.gbFi_ZeitraumZeige is set while it is open.</summary>
 	public class wndZeitraum : frmStandInPeriode
 	{
 		public static wndZeitraum CreateWindow(Control owner, SalWindowHandle hWndFeld)
