@@ -1,59 +1,57 @@
--- Chefinfo database (PostgreSQL): the tables the program reads and writes, named as the code names them,
--- and the rows it needs to start (one firm and its values). Each area adds its tables in a section of its own.
--- Column prefixes: i_ INTEGER, si_ SMALLINT, c_ VARCHAR, lc_ TEXT, d_ DATE, dt_ TIMESTAMP, dec_/eur_ NUMERIC.
+-- Datenbank von Chefinfo (PostgreSQL): die Tabellen, die das Programm liest und schreibt, benannt wie im Code,
+-- und die Zeilen, die es zum Start braucht (ein Mandant und seine Werte). Jeder Bereich hat einen eigenen Abschnitt.
+-- Spaltenpräfixe: i_ INTEGER, si_ SMALLINT, c_ VARCHAR, lc_ TEXT, d_ DATE, dt_ TIMESTAMP, dec_/eur_ NUMERIC.
 
 -- == Basis ==
 
--- The firms ("Mandanten"): master data.
 CREATE TABLE fibu_firmendaten (
 	i_firm_refid INTEGER NOT NULL PRIMARY KEY,
 	c_name1 VARCHAR(40) NOT NULL,
 	c_name2 VARCHAR(40),
-	c_landid VARCHAR(3) NOT NULL DEFAULT 'DE',      -- country (ISO code)
-	c_waehrung VARCHAR(3) NOT NULL DEFAULT 'EUR',   -- currency of the books (ISO code)
-	c_verzeichnis VARCHAR(254)                      -- directory of the firm (report templates, import files); empty: the program's
+	c_landid VARCHAR(3) NOT NULL DEFAULT 'DE',      -- Land (ISO-Code)
+	c_waehrung VARCHAR(3) NOT NULL DEFAULT 'EUR',   -- Währung der Bücher (ISO-Code)
+	c_verzeichnis VARCHAR(254)                      -- Verzeichnis des Mandanten (Report-Vorlagen, Importdateien); leer: das des Programms
 );
 
--- The firms' values: bookkeeping periods, modules, place in a firm group.
+-- Werte der Mandanten: Perioden der Buchhaltung, Module, Stellung im Konzern.
 CREATE TABLE fibu_firmenwerte (
 	i_firm_refid INTEGER NOT NULL PRIMARY KEY REFERENCES fibu_firmendaten (i_firm_refid),
-	d_beginn DATE NOT NULL,                         -- start of the bookkeeping
-	d_euro DATE,                                    -- books in Euro from (empty for a EUR firm: from the start)
-	si_abweich_gj SMALLINT NOT NULL DEFAULT 0,      -- first month of a business year other than the calendar year (0: calendar year)
-	d_bebuchbar_von DATE,                           -- periods open for posting (empty: the business year of the current period)
+	d_beginn DATE NOT NULL,                         -- Beginn der Buchhaltung
+	d_euro DATE,                                    -- Bücher in Euro ab (leer bei einem EUR-Mandanten: ab Beginn)
+	si_abweich_gj SMALLINT NOT NULL DEFAULT 0,      -- erster Monat eines abweichenden Geschäftsjahres (0: Kalenderjahr)
+	d_bebuchbar_von DATE,                           -- bebuchbare Perioden (leer: das Geschäftsjahr der aktuellen Periode)
 	d_bebuchbar_bis DATE,
-	d_periode_von DATE,                             -- current period (empty: the current month)
+	d_periode_von DATE,                             -- aktuelle Periode (leer: der laufende Monat)
 	d_periode_bis DATE,
-	si_perioden_bestimmt SMALLINT NOT NULL DEFAULT 0, -- 1: the periods above are set by hand
-	d_letzter_abschluss DATE,                       -- last year-end closing
-	si_kore SMALLINT NOT NULL DEFAULT 0,            -- cost accounting (KORE; 257 KORE Plus)
+	si_perioden_bestimmt SMALLINT NOT NULL DEFAULT 0, -- 1: die Perioden oben sind von Hand gesetzt
+	d_letzter_abschluss DATE,
+	si_kore SMALLINT NOT NULL DEFAULT 0,            -- Kostenrechnung (KORE; 257 KORE Plus)
 	d_kore_start DATE,
-	si_anbu SMALLINT NOT NULL DEFAULT 0,            -- asset accounting (ANBU)
+	si_anbu SMALLINT NOT NULL DEFAULT 0,            -- Anlagenbuchhaltung (ANBU)
 	d_anbu_start DATE,
-	si_opos_sonderstatus SMALLINT NOT NULL DEFAULT 0, -- open items: 1 = as of a given date
-	si_mandantentyp SMALLINT NOT NULL DEFAULT 0,    -- bit 1 Zentralmandant (head of a firm group), bit 2 Konsolidierer
-	i_masterid INTEGER,                             -- head of the group the firm belongs to
-	si_zugang SMALLINT NOT NULL DEFAULT 3,          -- access: bit 1 financial accounting, bit 2 subsidiary ledgers
-	c_kontenrahmen VARCHAR(20)                      -- chart of accounts
+	si_opos_sonderstatus SMALLINT NOT NULL DEFAULT 0, -- offene Posten: 1 = zu einem Stichtag
+	si_mandantentyp SMALLINT NOT NULL DEFAULT 0,    -- Bit 1 Zentralmandant (Kopf eines Konzerns), Bit 2 Konsolidierer
+	i_masterid INTEGER,                             -- Kopf des Konzerns, zu dem der Mandant gehört
+	si_zugang SMALLINT NOT NULL DEFAULT 3,          -- Zugang: Bit 1 Finanzbuchhaltung, Bit 2 Nebenbücher
+	c_kontenrahmen VARCHAR(20)
 );
 
--- Users signed in: one row per running program (its database session).
+-- Angemeldete Benutzer: eine Zeile je laufendem Programm (seiner Datenbanksitzung).
 CREATE TABLE fibu_benutzer (
-	i_sitzung INTEGER NOT NULL PRIMARY KEY,         -- pg_backend_pid() of the program's connection
+	i_sitzung INTEGER NOT NULL PRIMARY KEY,         -- pg_backend_pid() der Verbindung des Programms
 	c_name VARCHAR(63) NOT NULL,
 	i_firm_refid INTEGER,
 	dt_anmeldung TIMESTAMP NOT NULL,
-	dt_aktiv TIMESTAMP NOT NULL                     -- last sign of life
+	dt_aktiv TIMESTAMP NOT NULL                     -- letztes Lebenszeichen
 );
 
--- Rights of the users.
 CREATE TABLE fibu_benutzerrechte (
 	c_name VARCHAR(63) NOT NULL PRIMARY KEY,
-	i_cif_rechte INTEGER NOT NULL DEFAULT 0,        -- Chefinfo: bit 1 sees the reports of all users
-	i_kore_rechte INTEGER NOT NULL DEFAULT 0        -- KORE: bit 0x1000000 may copy layouts
+	i_cif_rechte INTEGER NOT NULL DEFAULT 0,        -- Chefinfo: Bit 1 sieht die Reports aller Benutzer
+	i_kore_rechte INTEGER NOT NULL DEFAULT 0        -- KORE: Bit 0x1000000 darf Aufbauten kopieren
 );
 
--- Buchungskreise (posting circles) and Auswertungskreise (report circles) of a firm; circle 0 is the standard circle.
+-- Buchungskreise und Auswertungskreise eines Mandanten; Kreis 0 ist der Standardkreis.
 CREATE TABLE fibu_buchungskreis (
 	i_firm_refid INTEGER NOT NULL,
 	i_buchungskreis INTEGER NOT NULL,
@@ -68,21 +66,21 @@ CREATE TABLE fibu_auswertungskreis (
 	PRIMARY KEY (i_firm_refid, i_auswertungskreis)
 );
 
--- The firm the program opens (Chefinfo.ini: [Mandant] FirmRefID=1) and its values.
+-- Der Mandant, den das Programm öffnet (Chefinfo.ini: [Mandant] FirmRefID=1), und seine Werte.
 INSERT INTO fibu_firmendaten (i_firm_refid, c_name1, c_name2, c_landid, c_waehrung)
 	VALUES (1, 'Muster GmbH', 'Hauptsitz', 'DE', 'EUR');
 INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, c_kontenrahmen)
 	VALUES (1, DATE '2024-01-01', 'SKR03');
 INSERT INTO fibu_buchungskreis (i_firm_refid, i_buchungskreis, c_name)
 	VALUES (1, 0, 'Standard');
--- the database user of Chefinfo.ini
+-- der Datenbankbenutzer aus Chefinfo.ini
 INSERT INTO fibu_benutzerrechte (c_name, i_cif_rechte, i_kore_rechte)
 	VALUES ('postgres', 1, 16777216);
 
 -- == Planzahl ==
 
--- Accounts of the FiBu (read only here): c_kontoart 'KO' Sachkonto, 'DE' Debitor, 'KE' Kreditor;
--- si_klasse 0 none, 1 Bilanz aktiv, 2 Bilanz passiv, 4 GuV; i_kennung an account code (fibu_kontokennung).
+-- Konten der FiBu (hier nur gelesen): c_kontoart 'KO' Sachkonto, 'DE' Debitor, 'KE' Kreditor;
+-- si_klasse 0 keine, 1 Bilanz aktiv, 2 Bilanz passiv, 4 GuV; i_kennung eine Kontokennung (fibu_kontokennung).
 CREATE TABLE fibu_konto (
 	i_firm_refid INTEGER NOT NULL,
 	c_kontoart VARCHAR(2) NOT NULL DEFAULT 'KO',
@@ -94,13 +92,13 @@ CREATE TABLE fibu_konto (
 	PRIMARY KEY (i_firm_refid, c_kontoart, i_konto)
 );
 
--- Account codes (Kontokennungen); 0 is "no code".
+-- Kontokennungen; 0 ist "keine Kennung".
 CREATE TABLE fibu_kontokennung (
 	i_kennung INTEGER NOT NULL PRIMARY KEY,
 	c_beschreibung VARCHAR(50) NOT NULL
 );
 
--- Balances of the accounts per business year and month (debit, credit; own currency and Euro).
+-- Salden der Konten je Geschäftsjahr und Monat (Soll, Haben; Eigenwährung und Euro).
 CREATE TABLE fibu_periodensaldo (
 	i_firm_refid INTEGER NOT NULL,
 	si_jahr SMALLINT NOT NULL,
@@ -113,7 +111,7 @@ CREATE TABLE fibu_periodensaldo (
 	PRIMARY KEY (i_firm_refid, si_jahr, i_konto, i_buchungskreis)
 );
 
--- Plan values of the cost accounting (KORE) per cost type, month 1..12 fixed and variable (read only here).
+-- Planwerte der Kostenrechnung (KORE) je Kostenart, Monat 1..12 fix und variabel (hier nur gelesen).
 CREATE TABLE kr_planwerte (
 	i_firmid INTEGER NOT NULL,
 	si_art SMALLINT NOT NULL DEFAULT 0,
@@ -123,7 +121,7 @@ CREATE TABLE kr_planwerte (
 	dec_var1 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var2 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var3 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var4 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var5 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var6 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var7 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var8 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var9 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var10 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var11 NUMERIC(15,2) NOT NULL DEFAULT 0, dec_var12 NUMERIC(15,2) NOT NULL DEFAULT 0
 );
 
--- Plan scenarios (tblVSzenario).
+-- Planszenarien (tblVSzenario).
 CREATE TABLE cif_szenario (
 	i_firm_refid INTEGER NOT NULL,
 	i_szenario_refid INTEGER NOT NULL,
@@ -132,7 +130,7 @@ CREATE TABLE cif_szenario (
 	PRIMARY KEY (i_firm_refid, i_szenario_refid)
 );
 
--- Plan figures per scenario, Buchungskreis, business year and account; month 1..12 own currency and Euro.
+-- Planzahlen je Szenario, Buchungskreis, Geschäftsjahr und Konto; Monat 1..12 Eigenwährung und Euro.
 CREATE TABLE cif_planzahl (
 	i_firm_refid INTEGER NOT NULL,
 	i_szenario_refid INTEGER NOT NULL,
@@ -144,7 +142,7 @@ CREATE TABLE cif_planzahl (
 	PRIMARY KEY (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto)
 );
 
--- Plan templates: the share of each month (fractions that add up to 1); firm 0 = global.
+-- Planschablonen: der Anteil jedes Monats (Brüche mit der Summe 1); Mandant 0 = global.
 CREATE TABLE cif_planschablone (
 	i_firm_refid INTEGER NOT NULL,
 	si_schab_refid SMALLINT NOT NULL,
@@ -153,8 +151,8 @@ CREATE TABLE cif_planschablone (
 	PRIMARY KEY (i_firm_refid, si_schab_refid)
 );
 
--- Lines of a row structure (frmFAufbau): si_aufbauid = cif_auswertung.i_auswert_refid, si_index the order,
--- si_ebene the depth, si_art 0 a heading (sums its lines), 1 an account (c_konto); si_vz_umkehr 1 reverses the sign.
+-- Zeilen eines Zeilenaufbaus (frmFAufbau): si_aufbauid = cif_auswertung.i_auswert_refid, si_index die Reihenfolge,
+-- si_ebene die Tiefe, si_art 0 Überschrift (summiert ihre Zeilen), 1 Konto (c_konto); si_vz_umkehr 1 kehrt das Vorzeichen um.
 CREATE TABLE fibu_aufbau (
 	i_firmid INTEGER NOT NULL,
 	si_aufbauid SMALLINT NOT NULL,
@@ -168,7 +166,7 @@ CREATE TABLE fibu_aufbau (
 	PRIMARY KEY (i_firmid, si_aufbauid, si_index)
 );
 
--- Columns of a column layout (tblFDarSpalte): si_spalte 1..90, c_spalte a function column or a single column.
+-- Spalten eines Spaltenaufbaus (tblFDarSpalte): si_spalte 1..90, c_spalte eine Funktions- oder Einzelspalte.
 CREATE TABLE fibu_spalte (
 	i_firmid INTEGER NOT NULL,
 	i_darstellid INTEGER NOT NULL,
@@ -182,7 +180,7 @@ CREATE TABLE fibu_spalte (
 	PRIMARY KEY (i_firmid, i_darstellid, si_spalte)
 );
 
--- Single columns: named column definitions a layout can use by name; firm 0 = global.
+-- Einzelspalten: benannte Spaltendefinitionen, die ein Aufbau über den Namen nutzt; Mandant 0 = global.
 CREATE TABLE cif_einzelspalte (
 	i_firm_refid INTEGER NOT NULL,
 	c_name VARCHAR(30) NOT NULL,
@@ -195,8 +193,8 @@ CREATE TABLE cif_einzelspalte (
 	PRIMARY KEY (i_firm_refid, c_name)
 );
 
--- Extra columns of a column layout (tblFNullSpalte): heading and value; the value may hold the macros ##0 (firm),
--- ##1 (account), ##2 (business year), ##3 (period) and ##4 (Buchungskreis).
+-- Zusatzspalten eines Spaltenaufbaus (tblFNullSpalte): Überschrift und Wert; der Wert kann die Makros ##0 (Mandant),
+-- ##1 (Konto), ##2 (Geschäftsjahr), ##3 (Periode) und ##4 (Buchungskreis) enthalten.
 CREATE TABLE cif_nullspalte (
 	i_firm_refid INTEGER NOT NULL,
 	i_darstell_refid INTEGER NOT NULL,
@@ -207,7 +205,7 @@ CREATE TABLE cif_nullspalte (
 );
 
 INSERT INTO fibu_kontokennung (i_kennung, c_beschreibung) VALUES (0, '(keine)');
--- a small chart of accounts of the firm
+-- ein kleiner Kontenplan des Mandanten
 INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name, si_klasse) VALUES
 	(1, 'KO', 1000, 'Kasse', 1),
 	(1, 'KO', 1200, 'Bank', 1),
@@ -216,10 +214,10 @@ INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name, si_klasse) VA
 	(1, 'KO', 4210, 'Miete', 4),
 	(1, 'KO', 8400, 'Erlöse 19 % USt', 4);
 
--- == MDI (main window: report menu, the windows of the other modules it opens) ==
--- Tables another area may define too are created only if missing.
+-- == MDI (Hauptfenster: Report-Menü, die Fenster der anderen Module, die es öffnet) ==
+-- Tabellen, die auch ein anderer Bereich anlegt, nur wenn sie fehlen.
 
--- User-defined reports of the report menu (MDIGetMenuText); c_benutzer NULL: a report of all users.
+-- Benutzerdefinierte Reports des Report-Menüs (MDIGetMenuText); c_benutzer NULL: ein Report aller Benutzer.
 CREATE TABLE IF NOT EXISTS fibu_report (
 	i_firm_refid INTEGER NOT NULL,
 	si_modulid SMALLINT NOT NULL,
@@ -229,7 +227,7 @@ CREATE TABLE IF NOT EXISTS fibu_report (
 	PRIMARY KEY (i_firm_refid, si_modulid, si_report_refid)
 );
 
--- FiBu master data the MDI's windows list: posting texts, tax classes, tax kinds, tax rates, groupings.
+-- Stammdaten der FiBu, die die Fenster des MDI listen: Buchungstexte, Steuerklassen, -arten, -sätze, Gruppierungen.
 CREATE TABLE IF NOT EXISTS fibu_buchtext (
 	i_firm_refid INTEGER NOT NULL,
 	i_buchtext_refid INTEGER NOT NULL,
@@ -265,7 +263,7 @@ CREATE TABLE IF NOT EXISTS fibu_steuertabelle (
 	si_ustpos SMALLINT,
 	PRIMARY KEY (i_firm_refid, i_steuer_refid, d_gueltig_von)
 );
--- si_kennung: 1 Bilanz groups, 8 account groups (Kontogruppen), 9 cost type groups (Basis.Enums.FI_KontogruppeKennung).
+-- si_kennung: 1 Bilanzgruppen, 8 Kontogruppen, 9 Kostenartengruppen (Basis.Enums.FI_KontogruppeKennung).
 CREATE TABLE IF NOT EXISTS fibu_gruppierung (
 	i_firm_refid INTEGER NOT NULL,
 	i_gruppe_refid INTEGER NOT NULL,
@@ -274,14 +272,14 @@ CREATE TABLE IF NOT EXISTS fibu_gruppierung (
 	c_gruppe VARCHAR(50) NOT NULL,
 	PRIMARY KEY (i_firm_refid, i_gruppe_refid)
 );
--- Buchungskreise of each Auswertungskreis.
+-- Buchungskreise je Auswertungskreis.
 CREATE TABLE IF NOT EXISTS fibu_kreiszuordnung (
 	i_firm_refid INTEGER NOT NULL,
 	i_auswertungskreis INTEGER NOT NULL,
 	i_buchungskreis INTEGER NOT NULL,
 	PRIMARY KEY (i_firm_refid, i_auswertungskreis, i_buchungskreis)
 );
--- Bookings (journal, account sheet), open items, VAT return and EU sales list figures.
+-- Buchungen (Journal, Kontoblatt), offene Posten, Zahlen der UStVA und der Zusammenfassenden Meldung.
 CREATE TABLE IF NOT EXISTS fibu_buchung (
 	i_firm_refid INTEGER NOT NULL,
 	i_buchung_refid INTEGER NOT NULL,
@@ -295,9 +293,9 @@ CREATE TABLE IF NOT EXISTS fibu_buchung (
 	i_buchungskreis INTEGER NOT NULL DEFAULT 0,
 	PRIMARY KEY (i_firm_refid, i_buchung_refid)
 );
--- Open items of the debtors (c_kontoart 'DE') and creditors ('KE'): dec_betrag the open amount of the document,
--- d_ausgeglichen when it was settled (NULL: open), d_netto_faellig its net due date (NULL: the document date); the
--- liquidity planning loads the open ones.
+-- Offene Posten der Debitoren (c_kontoart 'DE') und Kreditoren ('KE'): dec_betrag der offene Betrag des Belegs,
+-- d_ausgeglichen wann er ausgeglichen wurde (NULL: offen), d_netto_faellig seine Nettofälligkeit (NULL: das Belegdatum);
+-- die Liquiditätsplanung lädt die offenen.
 CREATE TABLE IF NOT EXISTS fibu_op (
 	i_firm_refid INTEGER NOT NULL,
 	i_op_refid INTEGER NOT NULL,
@@ -326,7 +324,7 @@ CREATE TABLE IF NOT EXISTS fibu_zm (
 	dec_betrag NUMERIC(15,2) NOT NULL DEFAULT 0,
 	PRIMARY KEY (i_firm_refid, i_jahr, si_periode, c_ustid)
 );
--- Cost accounting (KORE): cost types, cost centres, cost objects.
+-- Kostenrechnung (KORE): Kostenarten, Kostenstellen, Kostenträger.
 CREATE TABLE IF NOT EXISTS kr_kostenart (
 	i_firmid INTEGER NOT NULL,
 	i_koart_refid INTEGER NOT NULL,
@@ -374,7 +372,7 @@ CREATE TABLE IF NOT EXISTS kr_kostentraeger (
 	dt_creation TIMESTAMP,
 	PRIMARY KEY (i_firmid, c_kotr_refid)
 );
--- Collective evaluations (Sammelauswertung): several Chefinfo reports run together.
+-- Sammelauswertungen: mehrere Chefinfo-Reports in einem Lauf.
 CREATE TABLE IF NOT EXISTS cif_sammelauswertung (
 	i_firm_refid INTEGER NOT NULL,
 	i_sammel_refid INTEGER NOT NULL,
@@ -383,9 +381,9 @@ CREATE TABLE IF NOT EXISTS cif_sammelauswertung (
 	PRIMARY KEY (i_firm_refid, i_sammel_refid)
 );
 
--- The firm works with the cost accounting KORE Plus (cost types, cost centres, cost objects).
+-- Der Mandant arbeitet mit KORE Plus.
 UPDATE fibu_firmenwerte SET si_kore = 257, d_kore_start = d_beginn WHERE i_firm_refid = 1;
--- The FiBu layouts of GuV (1), Bilanz (2), Eröffnungsbilanz (3) and GuV by HGB (4) (General.Aw_GuVBilAufbaukennung).
+-- Die FiBu-Aufbauten von GuV (1), Bilanz (2), Eröffnungsbilanz (3) und GuV nach HGB (4) (General.Aw_GuVBilAufbaukennung).
 INSERT INTO fibu_aufbau (i_firmid, si_aufbauid, si_index, si_art, si_ebene, c_konto, c_text) VALUES
 	(1, 1, 1, 1, 1, '8400', 'Umsatzerlöse'),
 	(1, 1, 2, 1, 1, '4120', 'Personalaufwand'),
@@ -407,9 +405,9 @@ INSERT INTO fibu_aufbau (i_firmid, si_aufbauid, si_index, si_art, si_ebene, c_ko
 	(1, 4, 4, 0, 0, NULL, 'Jahresüberschuss');
 
 -- == Reports ==
--- Key figures, user-defined reports, the liquidity planning (elements, line structure, loaded payments, settings).
+-- Kennzahlen, benutzerdefinierte Reports, Liquiditätsplanung (Elemente, Zeilenaufbau, geladene Zahlungen, Einstellungen).
 
--- Key figures (tblVKennzahlen, key-figure report): accounts in [], account groups in {}, + - * / and brackets.
+-- Kennzahlen (tblVKennzahlen, Kennzahlenreport): Konten in [], Kontogruppen in {}, + - * / und Klammern.
 CREATE TABLE IF NOT EXISTS fibu_kennzahl (
 	i_firm_refid INTEGER NOT NULL,
 	i_kennzahl_refid INTEGER NOT NULL,
@@ -419,18 +417,18 @@ CREATE TABLE IF NOT EXISTS fibu_kennzahl (
 	PRIMARY KEY (i_firm_refid, i_kennzahl_refid)
 );
 
--- A user-defined report's description and structure (frmFChefInfo).
+-- Beschreibung und Aufbau eines benutzerdefinierten Reports (frmFChefInfo).
 ALTER TABLE fibu_report ADD COLUMN IF NOT EXISTS c_beschreibung VARCHAR(254);
 ALTER TABLE fibu_report ADD COLUMN IF NOT EXISTS i_auswert_refid INTEGER;
 
--- The accounts of a group (list or ranges, "4000-4999;8400"), as a key figure's {group} sums them.
+-- Die Konten einer Gruppe (Liste oder Bereiche, "4000-4999;8400"), die {Gruppe} einer Kennzahl summiert.
 ALTER TABLE fibu_gruppierung ADD COLUMN IF NOT EXISTS c_konten VARCHAR(254);
 
--- The account codes the liquidity line structure checks for its Debitoren / Kreditoren lines (General.CI_KONTO_KENNUNG).
+-- Die Kontokennungen, die der Zeilenaufbau der Liquidität für Debitoren- und Kreditorenzeilen prüft (General.CI_KONTO_KENNUNG).
 INSERT INTO fibu_kontokennung (i_kennung, c_beschreibung) VALUES (1, 'Forderungen'), (2, 'Verbindlichkeiten') ON CONFLICT DO NOTHING;
 
--- Elements of the liquidity planning; i_typ one bit of General.CI_LIQUI_ElementenTyp (512 Saldo, 32 Manuelle Planung,
--- ...), i_szenario the plan scenario of a manual planning.
+-- Elemente der Liquiditätsplanung; i_typ ein Bit von General.CI_LIQUI_ElementenTyp (512 Saldo, 32 Manuelle Planung,
+-- ...), i_szenario das Planszenario einer manuellen Planung.
 CREATE TABLE IF NOT EXISTS cif_li_element (
 	i_firm_refid INTEGER NOT NULL,
 	i_element_refid INTEGER NOT NULL,
@@ -440,9 +438,9 @@ CREATE TABLE IF NOT EXISTS cif_li_element (
 	PRIMARY KEY (i_firm_refid, i_element_refid)
 );
 
--- Line structure of the liquidity report: i_index the line number and order, i_art 1 heading, 2 data line, 3 sum;
--- si_gueltigkeit 1 data up to the plan limit, 2 plan figures from it, 3 plan figures always; c_datenbereich the accounts;
--- si_zahltag 1 month's start, 2 middle, 3 end, 4 Wednesdays; i_optionen bit 1: changed since the last load.
+-- Zeilenaufbau des Liquiditätsreports: i_index Zeilennummer und Reihenfolge, i_art 1 Überschrift, 2 Datenzeile, 3 Summe;
+-- si_gueltigkeit 1 Daten bis zur Plangrenze, 2 Planzahlen ab ihr, 3 immer Planzahlen; c_datenbereich die Konten;
+-- si_zahltag 1 Monatsanfang, 2 Mitte, 3 Ende, 4 mittwochs; i_optionen Bit 1: seit der letzten Ladung geändert.
 CREATE TABLE IF NOT EXISTS cif_li_zeilenaufbau (
 	i_firm_refid INTEGER NOT NULL,
 	i_aufbau_id INTEGER NOT NULL DEFAULT 1,
@@ -460,7 +458,7 @@ CREATE TABLE IF NOT EXISTS cif_li_zeilenaufbau (
 	PRIMARY KEY (i_firm_refid, i_zeilen_refid)
 );
 
--- Payments loaded for the data lines (dlgCiLiquiLoadData), with the correction entered (frmCif_FZahlungen).
+-- Für die Datenzeilen geladene Zahlungen (dlgCiLiquiLoadData) mit der eingegebenen Korrektur (frmCif_FZahlungen).
 CREATE TABLE IF NOT EXISTS cif_li_zahlung (
 	i_zahlung_refid INTEGER GENERATED BY DEFAULT AS IDENTITY PRIMARY KEY,
 	i_firm_refid INTEGER NOT NULL,
@@ -475,7 +473,7 @@ CREATE TABLE IF NOT EXISTS cif_li_zahlung (
 );
 CREATE INDEX IF NOT EXISTS cif_li_zahlung_zeile ON cif_li_zahlung (i_firm_refid, i_aufbauzeile_id, d_netto_faellig);
 
--- Settings of the liquidity planning per firm: the plan limit (months after a report's start) and the last load.
+-- Einstellungen der Liquiditätsplanung: die Plangrenze (Monate nach Beginn eines Reports) und die letzte Ladung.
 CREATE TABLE IF NOT EXISTS cif_li_einstellung (
 	i_firm_refid INTEGER NOT NULL PRIMARY KEY,
 	si_plangrenze SMALLINT NOT NULL DEFAULT 0,
@@ -484,42 +482,42 @@ CREATE TABLE IF NOT EXISTS cif_li_einstellung (
 INSERT INTO cif_li_einstellung (i_firm_refid, si_plangrenze) VALUES (1, 3);
 
 -- == FMB ==
--- Company areas (Mandantenbereiche) and the Zentralmandant structure: tblVMandBereich, frmFMBZuordnung.
+-- Mandantenbereiche und die Struktur des Zentralmandanten: tblVMandBereich, frmFMBZuordnung.
 
--- Areas of a firm. Area 0 is the firm's Zentralmandant structure; a negative number is an area for the advance
--- VAT return only (tblVMandBereich "Nur UStVA").
+-- Bereiche eines Mandanten. Bereich 0 ist die Struktur des Zentralmandanten; eine negative Nummer ist ein Bereich nur
+-- für die UStVA (tblVMandBereich "Nur UStVA").
 CREATE TABLE cif_bereich_kopf (
 	i_firm_refid INTEGER NOT NULL,
 	i_bereich_id INTEGER NOT NULL,
-	c_name VARCHAR(20) NOT NULL,                    -- unique per firm (the window finds areas by name)
+	c_name VARCHAR(20) NOT NULL,                    -- eindeutig je Mandant (das Fenster findet Bereiche über den Namen)
 	c_beschreibung VARCHAR(254),
-	i_master INTEGER,                               -- area 0: the firm that heads the structure
+	i_master INTEGER,                               -- Bereich 0: der Mandant an der Spitze der Struktur
 	PRIMARY KEY (i_firm_refid, i_bereich_id)
 );
 
--- Members of an area: companies assigned directly (i_bereichno 0, si_bmand 0) and the companies of an area taken
--- in as a whole (i_bereichno = that area, si_bmand 1).
+-- Mitglieder eines Bereichs: direkt zugeordnete Gesellschaften (i_bereichno 0, si_bmand 0) und die Gesellschaften eines
+-- als Ganzes aufgenommenen Bereichs (i_bereichno = dieser Bereich, si_bmand 1).
 CREATE TABLE cif_bereich_mand (
 	i_firm_refid INTEGER NOT NULL,
 	i_bereich_id INTEGER NOT NULL,
-	i_firmno INTEGER NOT NULL,                      -- the member company
-	i_bereichno INTEGER,                            -- area it came from (0: assigned directly)
-	si_bmand SMALLINT,                              -- 1: came with an area
-	d_eintritt DATE,                                -- entry into / exit from the consolidation
+	i_firmno INTEGER NOT NULL,
+	i_bereichno INTEGER,                            -- Bereich, aus dem sie kam (0: direkt zugeordnet)
+	si_bmand SMALLINT,                              -- 1: kam mit einem Bereich
+	d_eintritt DATE,                                -- Eintritt in die / Austritt aus der Konsolidierung
 	d_austritt DATE,
 	c_manipulator VARCHAR(63),
 	dt_manipulation TIMESTAMP,
 	c_creator VARCHAR(63),
 	dt_creation TIMESTAMP,
-	i_konso_deb INTEGER,                            -- intercompany debtor account of the member in the firm's books
-	i_konso_kred INTEGER                            -- intercompany creditor account
+	i_konso_deb INTEGER,                            -- IC-Debitorenkonto der Gesellschaft in den Büchern des Mandanten
+	i_konso_kred INTEGER                            -- IC-Kreditorenkonto
 );
 CREATE INDEX cif_bereich_mand_bereich ON cif_bereich_mand (i_firm_refid, i_bereich_id);
 CREATE INDEX cif_bereich_mand_firmno ON cif_bereich_mand (i_firmno);
 
--- Cost accounting (KORE Plus): its start, which a Zentralmandant moves back to its members' earliest start.
--- (The check reads fibu_konto, fibu_steuerklasse/-art/-tabelle and fibu_gruppierung; the save copies kr_kostenart,
--- kr_kostenstelle and kr_kostentraeger: those tables stand in the sections above.)
+-- Kostenrechnung (KORE Plus): ihr Beginn, den ein Zentralmandant auf den frühesten Beginn seiner Mitglieder vorverlegt.
+-- (Die Prüfung liest fibu_konto, fibu_steuerklasse/-art/-tabelle und fibu_gruppierung; das Speichern kopiert kr_kostenart,
+-- kr_kostenstelle und kr_kostentraeger: diese Tabellen stehen in den Abschnitten oben.)
 CREATE TABLE IF NOT EXISTS kr_einstellung (
 	i_firmid INTEGER NOT NULL PRIMARY KEY,
 	d_beginn DATE,
@@ -528,7 +526,7 @@ CREATE TABLE IF NOT EXISTS kr_einstellung (
 );
 
 -- == Tables ==
--- row structures and column layouts (tblVAuswertung, tblVDarstellung); 0 in i_firm_refid marks a "Global" entry
+-- Zeilen- und Spaltenaufbauten (tblVAuswertung, tblVDarstellung); i_firm_refid 0: ein "Global"-Eintrag
 CREATE TABLE IF NOT EXISTS cif_auswertung (
 	i_firm_refid INTEGER NOT NULL,
 	i_auswert_refid INTEGER NOT NULL,
