@@ -6,7 +6,6 @@ using App = Pelsaria.PelsaLin.Chefinfo.App;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
-	/// <summary>User-defined reports: the ribbon's list, opening one, deleting, report automation.</summary>
 	public class BenutzerReportTests {
 		private const int PM_Populate = 16585;
 

@@ -12,14 +12,11 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
-	/// <summary>
-	/// Company areas (tblVMandBereich, "Mandantenbereiche") and their assignment (frmFMBZuordnung, "Zentralmandant"):
-	/// firm 1 is made a Zentralmandant that consolidates, with companies 941-944 of its country and currency.
-	/// </summary>
 	public class FmbTests {
 		private const int PM_Hallo = 16686;
 
-		/// <summary>Runs the test on firm 1 as a Zentralmandant and Konsolidierer (area 0) with companies 941-944; 944 has another chart of accounts and account 8400 with another code.</summary>
+		// Mandant 1 als Zentralmandant und Konsolidierer (Bereich 0) mit den Gesellschaften 941-944; 944 hat einen
+		// anderen Kontenrahmen und Konto 8400 mit anderer Kennung
 		private static void Konzern(Action test) {
 			Ui.Run(() => {
 				Aufräumen();
@@ -31,7 +28,7 @@ namespace Chefinfo.Tests {
 					"UPDATE fibu_konto SET i_kennung = COALESCE(i_kennung, 0) + 1 WHERE i_firm_refid = 944 AND i_konto = 8400",
 					"INSERT INTO fibu_konto (i_firm_refid, c_kontoart, i_konto, c_name) VALUES (1, 'DE', 10941, 'T Nord'), (1, 'DE', 10942, 'T Süd'), (1, 'KE', 70941, 'T Nord')");
 				Init();
-				// the test is the one user signed in: other test runs on this database would make CheckSingleUser refuse the save
+				// der Test ist der einzige angemeldete Benutzer, sonst verweigert CheckSingleUser das Speichern
 				Assert.True(BasisVar.ghSqlGlobal.PrepareAndExecute("DELETE FROM fibu_benutzer WHERE i_sitzung <> pg_backend_pid()") && BasisVar.ghSqlGlobal.Commit());
 				try {
 					test();
@@ -51,13 +48,12 @@ namespace Chefinfo.Tests {
 			"DELETE FROM fibu_konto WHERE i_firm_refid IN (941, 942, 943, 944) OR (i_firm_refid = 1 AND i_konto IN (10941, 10942, 70941))",
 			"DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (941, 942, 943, 944)", "DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (941, 942, 943, 944)");
 
-		/// <summary>Adds the areas as tblVMandBereich stores them (number, name).</summary>
 		private static void Bereiche(params string[] namen) {
 			for (int i = 0; i < namen.Length; i++)
 				Exec($"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name) VALUES (1, {i + 1}, '{namen[i]}')");
 		}
 
-		/// <summary>Opens the assignment through the MDI's hidden field, as the ribbon (area 0) or an area's double click does.</summary>
+		// über das verborgene Feld des MDI-Fensters, wie das Ribbon (Bereich 0) oder der Doppelklick auf einen Bereich
 		private static frmFMBZuordnung Öffne(int bereich) {
 			App.Statics.mdiMain.dfCiMBZuordnung.SendMessage(Sys.SAM_Click, 1, bereich);
 			return App.Statics.frmFMBZuordnung;
@@ -74,7 +70,6 @@ namespace Chefinfo.Tests {
 
 		private static int Zeile(frmFMBZuordnung.tblMandanten_TableWindow t, int nr) => Nummern(t).IndexOf(nr);
 
-		/// <summary>Selects the rows of these numbers (only them), as the user's clicks do.</summary>
 		private static void Wähle(frmFMBZuordnung.tblMandanten_TableWindow t, params int[] nr) {
 			List<int> n = Nummern(t);
 			for (int i = 0; i < n.Count; i++)
@@ -86,7 +81,6 @@ namespace Chefinfo.Tests {
 			SalMessaging.Send(pb, Sys.SAM_Click, 0, 0);
 		}
 
-		/// <summary>Types a date into a cell (null: clears it) and leaves it, as the user does.</summary>
 		private static void Datum(frmFMBZuordnung f, SalTableColumn col, int nr, DateTime? d) {
 			frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
 			t.SetContextRow(Zeile(t, nr));
@@ -94,7 +88,6 @@ namespace Chefinfo.Tests {
 			col.SendMessage(Sys.SAM_Validate, 0, t.GetContextRow());
 		}
 
-		// ---- tblVMandBereich ------------------------------------------------------------------------------------
 
 		[Fact]
 		public void Bereiche_AnlegenUStVAUmbenennenSpeichern() {
@@ -111,7 +104,7 @@ namespace Chefinfo.Tests {
 				Assert.Empty(Ui.Messages);
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = 1 AND c_name = 'Nord'"));
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = -1 AND c_name = 'Nur USt'"));
-				// ticking "Nur UStVA" on a saved row is refused and reverted; name and description change
+				// "Nur UStVA" wird bei einer gespeicherten Zeile abgelehnt; Name und Beschreibung ändern sich
 				SalNumber r = Markiere(b, "Nord");
 				Ui.Messages.Clear();
 				b.cbUStVA.Number = 1;
@@ -141,12 +134,12 @@ namespace Chefinfo.Tests {
 				} finally {
 					BasisVar.gbOhneFibu = 0;
 				}
-				// (the full version does not ask CheckSingleUser: the result does not hang on other test runs' sign-ins)
+				// die Vollversion fragt CheckSingleUser nicht
 				Klick(b.pbLöschen);
 				Klick(b.pbOk);
 				Assert.Empty(Ui.Messages);
 				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = 1"));
-				// the area's members and the rows that took it in as a whole are gone, other areas stay
+				// die Mitglieder des Bereichs und die Zeilen, die ihn als Ganzes aufnahmen, sind weg; andere Bereiche bleiben
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1"));
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 2"));
 			});
@@ -166,7 +159,6 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		// ---- frmFMBZuordnung ------------------------------------------------------------------------------------
 
 		[Fact]
 		public void Bereich_MandantenZuordnenEntfernenPrüfenSpeichern() {
@@ -204,7 +196,7 @@ namespace Chefinfo.Tests {
 				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandantenbereich aus." }, Ui.Messages);
 				Wähle(f.tblBereiche_verfügbar, 1);
 				Klick(f.pbAddBereich);
-				// West holds 941, already in the structure: refused, it stays available after the next add
+				// West enthält 941, das schon in der Struktur ist: abgelehnt, bleibt verfügbar
 				Wähle(f.tblBereiche_verfügbar, 2);
 				Klick(f.pbAddBereich);
 				Wähle(f.tblBereiche_verfügbar, 3);
@@ -228,13 +220,13 @@ namespace Chefinfo.Tests {
 				frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
 				Klick(f.pbRemove);
 				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandanten oder einen Mandantenbereich aus." }, Ui.Messages);
-				// the last row's dates are checked too (an exit before the entry: nothing is saved)
+				// auch die Daten der letzten Zeile werden geprüft (Austritt vor Eintritt: nichts wird gespeichert)
 				Datum(f, t.dtEintrittsdatum, 942, new DateTime(2025, 6, 1));
 				Datum(f, t.dtAustrittsdatum, 942, new DateTime(2025, 1, 1));
 				Ui.Messages.Clear();
 				Klick(f.pbCheckIt);
 				Assert.Equal("Ein Austrittsdatum muss nach dem Eintrittsdatum liegen!", Ui.Messages.Last());
-				// the entry cannot be cleared while an exit is set; a stored exit in the past is only changed on Yes
+				// der Eintritt lässt sich bei gesetztem Austritt nicht löschen; ein gespeicherter alter Austritt ändert sich nur mit Ja
 				Ui.Messages.Clear();
 				Datum(f, t.dtEintrittsdatum, 942, null);
 				Assert.Equal(new[] { "Es ist bereits ein Austrittsdatum eingegeben. Das Eintrittsdatum kann nicht gelöscht werden." }, Ui.Messages);
@@ -261,7 +253,7 @@ namespace Chefinfo.Tests {
 				Ui.Messages.Clear();
 				f.pbF9.SendMessage(PM_Hallo, 0, 10941);
 				Assert.Equal(new[] { "Das IC-Personenkonto ist bereits einem anderen Mandanten zugeordnet." }, Ui.Messages);
-				// typed: an account that does not exist is taken back, an existing one is kept
+				// getippt: ein fehlendes Konto wird zurückgenommen, ein vorhandenes bleibt
 				t.cnIC_Kreditor.Number = 79999;
 				t.cnIC_Kreditor.SendMessage(Sys.SAM_KillFocus, 0, t.GetContextRow());
 				Assert.NotEqual(79999m, t.cnIC_Kreditor.Number.Value);
@@ -282,7 +274,7 @@ namespace Chefinfo.Tests {
 				frmFMBZuordnung f = Öffne(1);
 				Ui.Answer = text => Sys.IDNO;
 				try {
-					// another chart of accounts: No leaves the company where it is
+					// anderer Kontenrahmen: Nein lässt die Gesellschaft, wo sie ist
 					Wähle(f.tblMandanten_verfügbar, 944);
 					Klick(f.pbAdd);
 					Assert.Single(Ui.Messages);
@@ -305,7 +297,7 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void Struktur_UntergeordneteEbenenUndIhreSperre() {
 			Konzern(() => {
-				// 941 is a Konsolidierer with its own structure (942): it shows one level down and cannot be removed
+				// 941 ist Konsolidierer mit eigener Struktur (942): eine Ebene tiefer gezeigt und nicht zu entfernen
 				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 2 WHERE i_firm_refid = 941",
 					"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name, i_master) VALUES (941, 0, 'Zentralmandant', 941)",
 					"INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (941, 0, 942, 0, 0)");
@@ -315,11 +307,11 @@ namespace Chefinfo.Tests {
 				Wähle(f.tblMandanten_ausgewählt, 942);
 				Klick(f.pbRemove);
 				Assert.Equal(new[] { "Mandanten oder Bereiche untergeordneter Mandantenbereiche können nicht bearbeitet werden." }, Ui.Messages);
-				// only the first level is saved here
+				// gespeichert wird hier nur die erste Ebene
 				Klick(f.pbCheckIt);
 				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 0"));
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 941"));
-				// as Zentralmandant only, in area 5 of 944: a new company goes there once, in area 5, after two saves
+				// nur Zentralmandant, in Bereich 5 von 944: eine neue Gesellschaft kommt nach zwei Speichern einmal in Bereich 5
 				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 1 WHERE i_firm_refid = 1", "INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (944, 5, 1, 0, 0)");
 				Init();
 				f.Close();
@@ -350,7 +342,6 @@ namespace Chefinfo.Tests {
 			col.SendMessage(Sys.SAM_Validate, 0, row);
 		}
 
-		/// <summary>Selects (only) the row of the area, makes it the context row and returns it.</summary>
 		private static SalNumber Markiere(tblVMandBereich b, string name) {
 			b.SetFlagsAnyRows(Sys.ROW_Selected, false, 0, 0);
 			SalNumber r = Sys.TBL_MinRow;

@@ -11,10 +11,7 @@ using App = Pelsaria.PelsaLin.Chefinfo.App;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
-	/// <summary>The key-figure report: formulas, the selection form's checks and where clause, the report from the ribbon.</summary>
 	public class KennzahlTests {
-		/// <summary>Accounts 94000 (material, debit 300 + 400 + 100 in months 1..3 of 2025), 98400 and 98410 (revenue, credit
-		/// 1000, 2000, 500), group 907 "Umsatz" = 98400-98499; key figures 901 Umsatz, 902 Material, 903 Materialquote.</summary>
 		internal static void Daten() {
 			Exec("DELETE FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND i_konto IN (94000, 98400, 98410)",
 				"DELETE FROM fibu_konto WHERE i_firm_refid = 1 AND i_konto IN (94000, 98400, 98410)",
@@ -47,7 +44,7 @@ namespace Chefinfo.Tests {
 					Assert.True(k.EvaluateFormel("[94000] / 0").IsNull);
 					Assert.True(k.EvaluateFormel("[94000] / [91999]").IsNull);
 					Assert.True(k.EvaluateFormel("[94000] +").IsNull);
-					// "per" February: from the first period of the business year to February
+					// "per" Februar: von der ersten Periode des Geschäftsjahres bis Februar
 					k.i_nMyPeriodeVon = 2;
 					k.i_nMyJahrBis = 0;
 					k.i_nMyPeriodeBis = 0;
@@ -156,7 +153,7 @@ namespace Chefinfo.Tests {
 				Assert.True(File.Exists(mrt), "the report file is shipped: " + mrt);
 				frmMrtVorschau v = Kennzahlenreport(new DateTime(2025, 1, 1), new DateTime(2025, 3, 31), 903);
 				Assert.NotNull(v);
-				// a second run (Periode 2-3, Kennzahlen 901-902) leaves the first preview with its own rows
+				// ein zweiter Lauf (Periode 2-3, Kennzahlen 901-902) lässt der ersten Vorschau ihre Zeilen
 				frmMrtVorschau v2 = Kennzahlenreport(new DateTime(2025, 2, 1), new DateTime(2025, 3, 31), 902);
 				Assert.NotSame(v, v2);
 				Assert.Equal(2, Liste(v2).Rows.Count);

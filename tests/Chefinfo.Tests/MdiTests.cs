@@ -13,9 +13,8 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 using GenVar = Pelsaria.PelsaLin.General.Var.Statics;
 
 namespace Chefinfo.Tests {
-	/// <summary>The MDI window's actions as the program dispatches them: ribbon, function keys, report drill-down, and their rules.</summary>
 	public class MdiTests {
-		/// <summary>Ribbon item -> the window (or dialog) it opens; "!" + text: the message it shows instead.</summary>
+		// Ribbon-Eintrag=Fenster (oder Dialog), das er öffnet; "!" und Text: die Meldung, die er stattdessen zeigt
 		private const string Ziele = "rbBuchtexte=tblVBuText rbSteuerklassen=tblVSteKlasse rbSteuerarten=tblVSteArt rbSteuersätze=tblVSteSatz "
 			+ "rbSachkonten=tblFiKont_Sachkonto rbKontogruppen=tblKontogruppen rbReorgSachkonten=!Finanzbuchhaltung rbKoArt=tblKArten "
 			+ "rbKoArtGruppen=tblKontogruppen rbKSt=tblKStellen rbKoTr=tblKTräger rbBuchungskreise=frmFiListe rbAuswertKreise=frmFiListe "
@@ -35,10 +34,8 @@ namespace Chefinfo.Tests {
 
 		private static mdiMain Mdi => App.Statics.mdiMain;
 
-		/// <summary>
-		/// Runs the action and returns "Type 'title'" of each window it opened (a modal dialog is closed once shown, the
-		/// windows are closed after) and, led by "!", the messages it showed.
-		/// </summary>
+		// führt die Aktion aus und gibt "Typ 'Titel'" jedes geöffneten Fensters zurück (modale Dialoge werden gleich
+		// geschlossen), dahinter mit "!" die gezeigten Meldungen
 		private static List<string> Aufruf(Action aktion, bool schließen = true) {
 			HashSet<Form> vorher = new HashSet<Form>(Application.OpenForms.Cast<Form>());
 			List<string> neu = new List<string>();
@@ -73,7 +70,7 @@ namespace Chefinfo.Tests {
 			List<string> fehler = new List<string>();
 			Ui.Run(() => {
 				Dictionary<string, string> ziele = Ziele.Split(' ').ToDictionary(z => z.Split('=')[0], z => z.Split('=')[1]);
-				// the user-defined reports of the split button are the database's (BenutzerReportTests)
+				// die benutzerdefinierten Reports der Split-Schaltfläche kommen aus der Datenbank (BenutzerReportTests)
 				foreach (RibbonItem item in Mdi.RibbonBar.GetAllItems().Where(i => i.Tag is ClickEventData d && d.Msg != 0 && !i.Name.StartsWith("rbBenDefReport"))) {
 					Assert.True(ziele.ContainsKey(item.Name), item.Name + " has no target in the test");
 					List<string> neu = Aufruf(item.PerformClick);
@@ -81,7 +78,7 @@ namespace Chefinfo.Tests {
 					if (!neu.Any(n => ziel.StartsWith("!") ? n.StartsWith("!") && n.Contains(ziel.Substring(1)) : n.StartsWith(ziel + " ")))
 						fehler.Add(item.Name + " -> " + string.Join(" | ", neu));
 				}
-				// the function keys as the MDI's key handling sends them; a report's drill-down on an account opens its card
+				// die Funktionstasten, wie sie das MDI-Fenster sendet; der Drilldown eines Reports auf ein Konto öffnet dessen Karte
 				foreach (var taste in new[] { Tuple.Create(Keys.F5, "tblKArten"), Tuple.Create(Keys.F6, "tblKStellen"), Tuple.Create(Keys.F7, "tblFiKont_Sachkonto"),
 					Tuple.Create(Keys.F10, "wndZeitraum"), Tuple.Create(Keys.F11, "tblKTräger") }) {
 					ClickEventData k = Mdi.MenuShortcuts.ForKey(taste.Item1);
@@ -100,7 +97,7 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void ZweiterAufruf_HoltDasOffeneFensterNachVorn() {
 			Ui.Run(() => {
-				// a Chefinfo window (CiFenster), a FIBU window of a hidden field (hWndAnzeige), a list action, F5, the account sheet
+				// ein Chefinfo-Fenster (CiFenster), ein FiBu-Fenster eines verborgenen Felds (hWndAnzeige), eine Listenaktion, F5, das Kontoblatt
 				foreach (var fall in new[] { Tuple.Create("rbKennzahlFormel", typeof(tblVKennzahlen)), Tuple.Create("rbBuchtexte", typeof(tblVBuText)),
 					Tuple.Create("rbBuchungskreise", typeof(frmFiListe)), Tuple.Create("rbKoArt", typeof(tblKArten)), Tuple.Create("rbKontenblatt", typeof(frmFKtoBlatt)) }) {
 					Aufruf(() => Klick(fall.Item1), false);
@@ -113,7 +110,7 @@ namespace Chefinfo.Tests {
 					erstes.Close();
 					Assert.Single(Aufruf(() => Klick(fall.Item1)));
 				}
-				// F10 replaces its open period window
+				// F10 ersetzt sein offenes Periodenfenster
 				ClickEventData f10 = Mdi.MenuShortcuts.ForKey(Keys.F10);
 				Aufruf(() => Mdi.SendMessage(f10.Msg, f10.WParam, f10.LParam), false);
 				Aufruf(() => Mdi.SendMessage(f10.Msg, f10.WParam, f10.LParam), false);
@@ -144,13 +141,13 @@ namespace Chefinfo.Tests {
 					Application.OpenForms.OfType<tblVSammelauswertung>().Single().Close();
 					Assert.Empty(Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 321, 1)));
 					BasisVar.gbNurLeselizenz = false;
-					// edition: no historical open items in Mini and Compact
+					// Edition: keine historischen OPs in Mini und Kompakt
 					BasisVar.gbOhneFibu = (int)Pelsaria.PelsaLin.Basis.Enums.OhneFibu.Cod_Mini;
 					Assert.Equal(new[] { "!Listen historischer OPs sind in der Mini-Version nicht erreichbar." }, Aufruf(() => Klick("rbStOP_Deb")));
 					BasisVar.gbOhneFibu = (int)Pelsaria.PelsaLin.Basis.Enums.OhneFibu.Cod_Compact;
 					Assert.Equal(new[] { "!Listen historischer OPs sind in der Kompakt-Version nicht erreichbar." }, Aufruf(() => Klick("rbStOP_Kred")));
 					BasisVar.gbOhneFibu = 0;
-					// a firm without access to the subsidiary ledgers: no Buchungskreise; a head firm with Zentralpflege: no period choice
+					// ein Mandant ohne Zugang zu den Nebenbüchern: keine Buchungskreise; ein Kopfmandant mit Zentralpflege: keine Periodenauswahl
 					ReportsHelfer.Exec("DELETE FROM fibu_firmenwerte WHERE i_firm_refid IN (931, 932, 933)", "DELETE FROM fibu_firmendaten WHERE i_firm_refid IN (931, 932, 933)",
 						"INSERT INTO fibu_firmendaten (i_firm_refid, c_name1) VALUES (931, 'Nur Fibu'), (932, 'Kopf'), (933, 'Mitglied')",
 						"INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, si_zugang, si_mandantentyp, i_masterid) VALUES "

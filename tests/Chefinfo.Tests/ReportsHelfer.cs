@@ -7,13 +7,11 @@ using Pelsaria.PPJ.Runtime.Sql;
 using Xunit;
 
 namespace Chefinfo.Tests {
-	/// <summary>Database and window helpers of the report and liquidity tests (run on the UI thread, inside Ui.Run).</summary>
 	public static class ReportsHelfer {
 		private sealed class Wert {
 			public SalNumber n = 0;
 		}
 
-		/// <summary>Runs statements and commits.</summary>
 		public static void Exec(params string[] sql) {
 			SalSqlHandle h = new SalSqlHandle();
 			Assert.True(h.Connect(), h.ErrorText);
@@ -26,7 +24,6 @@ namespace Chefinfo.Tests {
 			}
 		}
 
-		/// <summary>The number the SELECT gives (its first column of the first row).</summary>
 		public static decimal Zahl(string select) {
 			Wert w = new Wert();
 			SalSqlHandle h = new SalSqlHandle();
@@ -43,7 +40,6 @@ namespace Chefinfo.Tests {
 			return w.n.Value;
 		}
 
-		/// <summary>The open window of type T (the last one opened), null when there is none.</summary>
 		public static T Fenster<T>() where T : Form {
 			T gefunden = null;
 			foreach (Form f in Application.OpenForms)
@@ -69,10 +65,8 @@ namespace Chefinfo.Tests {
 			return (DataTable)seiten.TabPages[0].Controls.OfType<DataGridView>().Single().DataSource;
 		}
 
-		/// <summary>
-		/// Runs <paramref name="aktion"/> once a window of type T is shown (for modal dialogs: the code that opens one waits
-		/// until it is closed). Call before the code that opens it.
-		/// </summary>
+		// führt aktion aus, sobald ein Fenster vom Typ T sichtbar ist (ein modaler Dialog hält den Code an, der ihn
+		// öffnet); vor diesem Code aufrufen
 		public static void WennOffen<T>(Action<T> aktion) where T : Form {
 			EventHandler idle = null;
 			idle = (s, e) => {

@@ -6,7 +6,6 @@ using Pelsaria.PPJ.Runtime;
 using Xunit;
 
 namespace Chefinfo.Tests {
-	/// <summary>The program's start: GlobalStartup on the test database, the MDI window with its ribbon, an action.</summary>
 	public class StartTests {
 		[Fact]
 		public void Start_OpensTheMdiWithItsRibbonAndARibbonActionOpensItsWindow() {
