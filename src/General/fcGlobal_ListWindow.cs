@@ -45,9 +45,6 @@ namespace Pelsaria.PelsaLin.General
 		private readonly Dictionary<int, Aktion> aktionen = new Dictionary<int, Aktion>();
 		private readonly Dictionary<int, frmStandInListe> fenster = new Dictionary<int, frmStandInListe>();
 
-		/// <summary>Actions the user may not run (none unless restricted).</summary>
-		public readonly HashSet<int> Gesperrt = new HashSet<int>();
-
 		public fcGlobal_ListWindow(IEnumerable<Aktion> liste)
 		{
 			foreach (Aktion a in liste)
@@ -65,14 +62,14 @@ namespace Pelsaria.PelsaLin.General
 		/// <summary>May the user run action nAktion?</summary>
 		public SalBoolean Recht(SalNumber nAktion)
 		{
-			return !Gesperrt.Contains((int)nAktion);
+			return true;
 		}
 
 		/// <summary>Opens the window of action nAktion (or brings it to the front); lParam: the key to choose in it.</summary>
 		public SalBoolean Open(SalNumber nAktion, Control owner, SalNumber lParam)
 		{
 			Aktion a;
-			if (!aktionen.TryGetValue((int)nAktion, out a) || !Recht(nAktion))
+			if (!aktionen.TryGetValue((int)nAktion, out a))
 			{
 				return false;
 			}

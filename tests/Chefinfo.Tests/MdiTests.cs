@@ -10,7 +10,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 using Xunit;
 using App = Pelsaria.PelsaLin.Chefinfo.App;
 using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
-using GenVar = Pelsaria.PelsaLin.General.Var.Statics;
 
 namespace Chefinfo.Tests {
 	/// <summary>The MDI window's actions as the program dispatches them: ribbon, function keys, report drill-down, and their rules.</summary>
@@ -124,19 +123,10 @@ namespace Chefinfo.Tests {
 		}
 
 		[Fact]
-		public void RechteLizenzEditionUndZugang_SperrenIhreAktionen() {
+		public void LizenzEditionUndZugang_SperrenIhreAktionen() {
 			Ui.Run(() => {
-				fcGlobal_ListWindow liste = GenVar.gCifListWindow;
 				Pelsaria.PelsaLin.Basis.fcGlobal_Mandant mandant = BasisVar.GlobalMandant;
 				try {
-					// right of the action (AktionIstZulässig): Sachkonten stay shut, the Sammelauswertung opens read-only
-					liste.Gesperrt.Add(412);
-					liste.Gesperrt.Add(40);
-					Assert.Empty(Aufruf(() => Klick("rbSachkonten")));
-					Aufruf(() => Klick("rbSammelauswertung"), false);
-					Assert.False((bool)Application.OpenForms.OfType<tblVSammelauswertung>().Single().bÄndern);
-					Application.OpenForms.OfType<tblVSammelauswertung>().Single().Close();
-					liste.Gesperrt.Clear();
 					// read-only licence: read-only Sammelauswertung, no payments from a report
 					BasisVar.gbNurLeselizenz = true;
 					Aufruf(() => Klick("rbSammelauswertung"), false);
@@ -162,7 +152,6 @@ namespace Chefinfo.Tests {
 					Assert.True((bool)BasisVar.GlobalMandant.Init(BasisVar.ghSqlGlobal, 932, SalString.Null, SalNumber.Null, SalNumber.Null));
 					Assert.Empty(Aufruf(() => Mdi.SendMessage(16585, 301, 0)));
 				} finally {
-					liste.Gesperrt.Clear();
 					BasisVar.gbNurLeselizenz = false;
 					BasisVar.gbOhneFibu = 0;
 					BasisVar.GlobalMandant = mandant;
