@@ -5,13 +5,11 @@ namespace Pelsaria.PelsaLin.General
 	{
 		public string Komponente;
 		public bool Sichtbar;
-		public bool PlatzFreigeben;
 
 		public MrtSpalte(string komponente, bool sichtbar, bool platzFreigeben)
 		{
 			Komponente = komponente;
 			Sichtbar = sichtbar;
-			PlatzFreigeben = platzFreigeben;
 		}
 	}
 }

@@ -10,13 +10,9 @@ namespace Pelsaria.PelsaLin.General
 	/// </summary>
 	public class clsCif_ContextBetrag : Basis.clsGlobalSpalteGeldbetrag
 	{
-		/// <summary>Name of the column's context menu.</summary>
-		public SalString isContextmenu = "menuCifBetrag";
-
 		/// <summary>Chooses the context menu: 0 "menuCifBetragEx", otherwise "menuCifBetrag".</summary>
 		public SalBoolean ReinitializeContextmenu(int bPar_Planzahlen)
 		{
-			isContextmenu = bPar_Planzahlen == 0 ? "menuCifBetragEx" : "menuCifBetrag";
 			return true;
 		}
 	}

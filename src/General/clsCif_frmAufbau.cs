@@ -54,8 +54,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalArray<SalString> saNeuKonten = new SalArray<SalString>();
 		public SalArray<SalString> saNeuKontenBez = new SalArray<SalString>();
 		public SalNumber nNeuMax = 0;
-		/// <summary>The window that called the editor (message 16687).</summary>
-		public SalWindowHandle ihWndAufrufer = SalWindowHandle.Null;
 		#endregion
 
 		#region controls
@@ -166,8 +164,6 @@ namespace Pelsaria.PelsaLin.General
 					break;
 				case PM_SetzeAufrufer:
 					e.Handled = true;
-					if (Sys.lParam != 0)
-						ihWndAufrufer = Sys.lParam.ToWindowHandle();
 					Basis.Int.ZeigeFenster(this, SalWindowHandle.Null);
 					e.Return = true;
 					break;

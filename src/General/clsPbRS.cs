@@ -67,8 +67,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalString isRep_Where = "";
 		/// <summary>Document type of an archive print (0: not archived).</summary>
 		public SalNumber i_DMSDruck = 0;
-		/// <summary>Keywords of an archive print.</summary>
-		public SalString isRep_Schlagworte = "";
 		/// <summary>The SELECT of the last run.</summary>
 		public SalString isRep_Select = "";
 		#endregion
@@ -141,7 +139,6 @@ namespace Pelsaria.PelsaLin.General
 			knRep_Ausgabe = s.i_nRepAusgabe.IsNull ? (SalNumber)cbcGlobal_Ausgabe.AUSGABE_Bildschirm : s.i_nRepAusgabe;
 			if (!s.i_sRepFileSelect.IsNull)
 				isRep_FileSelect = s.i_sRepFileSelect;
-			isRep_Schlagworte = s.i_sRepSchlagworte;
 			i_DMSDruck = knRep_Ausgabe == cbcGlobal_Ausgabe.AUSGABE_Archiv ? inRep_DMSRefID : (SalNumber)0;
 			inRep_Count = 0;
 		}

@@ -35,7 +35,6 @@ namespace Pelsaria.PelsaLin.General
 		private sealed class Knoten : System.Windows.Forms.Control
 		{
 			internal readonly System.Collections.Generic.List<Knoten> Kinder = new System.Collections.Generic.List<Knoten>();
-			internal SalNumber bBereich;
 		}
 
 		/// <summary>The nodes directly below the list box (the outline's root is the list box itself).</summary>
@@ -51,7 +50,7 @@ namespace Pelsaria.PelsaLin.General
 			Knoten eltern = hParent.Window == this ? outline : hParent.Window as Knoten;
 			if (eltern == null || (eltern != outline && !Enthält(outline, eltern)))
 				return SalWindowHandle.Null;
-			Knoten neu = new Knoten { Text = sText, bBereich = bBereich };
+			Knoten neu = new Knoten { Text = sText };
 			int i = 0;
 			while (i < eltern.Kinder.Count && string.Compare(eltern.Kinder[i].Text, neu.Text, StringComparison.CurrentCulture) <= 0)
 				i++;

@@ -36,7 +36,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber bGeaendert = 0;
 			public SalString sName = "";
 			public SalDateTime dtDatum = SalDateTime.Null;
-			public SalNumber nFirma = 0;
 			public SalNumber nZeile = 0;
 			public SalNumber nElement = SalNumber.Null;
 			public SalNumber nKonto = SalNumber.Null;
@@ -294,7 +293,6 @@ namespace Pelsaria.PelsaLin.General
 		{
 			Locals l = new Locals
 			{
-				nFirma = BasisVar.gnFirmRefID,
 				nZeile = z.ZeilenRefID,
 				nElement = z.ElementID,
 				nKonto = zahlung.Konto,

@@ -9,8 +9,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalString sAuswahl = "";
 		public SalString sZeitraum = "";
 		public SalString sFile = "";
-		/// <summary>The report's variant (a second layout of the same report file); empty for the standard layout.</summary>
-		public SalString sVariante = "";
 
 		/// <summary>Sets the header: title, selection (what is printed) and period.</summary>
 		public SalBoolean SetHeader(SalString sPar_Titel, SalString sPar_Auswahl, SalString sPar_Zeitraum)
@@ -25,7 +23,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalBoolean SetReport(SalString sPar_File, SalString sPar_Variante)
 		{
 			sFile = sPar_File;
-			sVariante = sPar_Variante;
 			return true;
 		}
 	}

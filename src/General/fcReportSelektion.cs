@@ -17,10 +17,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalNumber i_nRepAusgabe = 0;
 		public SalString i_sRepFileSelect = "";
 		public SalString i_sRepSchlagworte = "";
-		/// <summary>Output kind of a report printed through the MRT engine (Null for others).</summary>
-		public SalNumber i_nRepAusgabeMRT = SalNumber.Null;
-		public IApplicationSpecificReportArguments i_Argumente;
-		public SalNumber i_nOptionen = 0;
 
 		public void SetVariables(SalNumber nRepKreis, SalString sRepWährung, WhereBuilder whereBuilder, SalString sRepPeriode,
 			SalString sRepAuswahl, SalString sRepWhereZusatz, SalNumber nRepAusgabe, SalString sRepFileSelect, SalString sRepSchlagworte,
@@ -35,9 +31,6 @@ namespace Pelsaria.PelsaLin.General
 			i_nRepAusgabe = nRepAusgabe;
 			i_sRepFileSelect = sRepFileSelect;
 			i_sRepSchlagworte = sRepSchlagworte;
-			i_nRepAusgabeMRT = nRepAusgabeMRT;
-			i_Argumente = argumente;
-			i_nOptionen = nOptionen;
 		}
 	}
 }
