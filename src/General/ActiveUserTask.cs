@@ -5,11 +5,8 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Keeps the program's row in the list of active users (fibu_benutzer, entered at sign-in) alive: every minute
-	/// it writes the time into dt_aktiv. Timer ticks run between messages, so no window is in the middle of its
-	/// work when the change is committed.
-	/// </summary>
+	// Hält die Zeile des Programms in fibu_benutzer aktuell (jede Minute dt_aktiv). Der Timer läuft zwischen den
+	// Nachrichten: kein Fenster ist mitten in seiner Arbeit, wenn committet wird.
 	public sealed class ActiveUserTask
 	{
 		private const int Intervall = 60000;
@@ -22,7 +19,6 @@ namespace Pelsaria.PelsaLin.General
 		{
 		}
 
-		/// <summary>Starts refreshing (once; a second call keeps the running timer).</summary>
 		public void StartRefreshingFibuBenutzer()
 		{
 			if (timer != null)
@@ -34,7 +30,6 @@ namespace Pelsaria.PelsaLin.General
 			timer.Start();
 		}
 
-		/// <summary>Stops refreshing.</summary>
 		private void StopRefreshingFibuBenutzer()
 		{
 			if (timer != null)
@@ -45,7 +40,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Writes the current time into the program's row of fibu_benutzer.</summary>
 		public SalBoolean RefreshFibuBenutzer()
 		{
 			SalSqlHandle h = Basis.Var.Statics.ghSqlGlobal;

@@ -1,6 +1,5 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The open windows of the General module (one each), as the MDI window's paths use them.</summary>
 	public static partial class App
 	{
 		public static partial class Statics

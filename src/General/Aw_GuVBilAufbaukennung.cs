@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The FIBU layouts (Aufbau, fibu_aufbau.si_aufbauid) of GuV and Bilanz.</summary>
+	// Aufbauten von GuV und Bilanz (fibu_aufbau.si_aufbauid)
 	public enum Aw_GuVBilAufbaukennung
 	{
 		aw_GuV = 1,

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Account codes (fibu_konto.i_kennung) the liquidity line structure checks.</summary>
+	// Kontokennungen (fibu_konto.i_kennung), die der Liquiditäts-Zeilenaufbau prüft
 	public enum CI_KONTO_KENNUNG
 	{
 		FORDERUNG = 1,

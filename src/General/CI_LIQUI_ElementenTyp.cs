@@ -1,10 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Types of the liquidity planning's elements (cif_li_element.i_typ). The values are single bits, so that a set of
-	/// types is their OR (the loader's choice of elements, dlgCiLiquiLoadData). The maintenance window offers the first ten;
-	/// the other names are the ones the liquidity report and the line structure use for the same types.
-	/// </summary>
+	// Typen der Liquiditätselemente (cif_li_element.i_typ): einzelne Bits, eine Auswahl von Typen ist ihr ODER
 	public enum CI_LIQUI_ElementenTyp
 	{
 		CI_LIQUI_UMSATZERLÖSE = 1,
@@ -18,11 +14,10 @@ namespace Pelsaria.PelsaLin.General
 		CI_LIQUI_EINGANGSRECHNUNG = 256,
 		CI_LIQUI_SALDO = 512,
 
-		/// <summary>Bank balance: the balance of the line's accounts, rolled forward by the report.</summary>
+		// dieselben Typen unter den Namen des Liquiditätsreports
 		Bestand = CI_LIQUI_SALDO,
-		/// <summary>Receivables (outgoing invoices); the report puts the overdue ones into its first column.</summary>
 		ueberFaelligeDebitoren = CI_LIQUI_AUSGANGSRECHNUNG,
-		/// <summary>Types the report knows but the maintenance window does not offer.</summary>
+		// Typen, die nur der Report kennt (das Pflegefenster bietet sie nicht an)
 		ContiBestand = 1024,
 		GesamtBestand = 2048,
 		Kredit = 4096,

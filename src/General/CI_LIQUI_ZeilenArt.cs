@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Kind of a line of the liquidity line structure (cif_li_zeilenaufbau.i_art), under both names the code uses.</summary>
+	// Art einer Zeile des Liquiditäts-Zeilenaufbaus (cif_li_zeilenaufbau.i_art), unter beiden Namen des Codes
 	public enum CI_LIQUI_ZeilenArt
 	{
 		Ueberschrift = 1,

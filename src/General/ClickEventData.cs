@@ -2,11 +2,8 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// What a ribbon item (or a key) does: the message with its wParam (and lParam) that clsMDIHera sends to the
-	/// MDI window when it is clicked. A message of 0 marks an item without a command of its own (a split button:
-	/// a click opens its list).
-	/// </summary>
+	// was ein Ribbon-Eintrag (oder eine Taste) an das MDI-Fenster sendet; Msg 0: ein Eintrag ohne eigenen
+	// Befehl (Split-Button, ein Klick öffnet seine Liste)
 	public class ClickEventData
 	{
 		public ClickEventData(int msg, int wParam)

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Arguments a module adds to a report's selection beyond the common ones (none of Chefinfo's reports has any).</summary>
+	// Argumente, die ein Modul der Auswahl eines Reports hinzufügt (Chefinfo hat keine)
 	public interface IApplicationSpecificReportArguments
 	{
 	}

@@ -1,10 +1,7 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// An action of a report component: clicking component <see cref="Komponente"/> (e.g. "dName", the column Name) sends
-	/// the MDI window PM_RSNotify with the action number and the value, <see cref="Aktion"/> being "number,value" where
-	/// {Table.Column} in the value stands for that column of the row clicked (or of the table's first row).
-	/// </summary>
+	// Aktion einer Report-Komponente (z. B. "dName"): ein Klick sendet der MDI PM_RSNotify. Aktion ist "Nummer,Wert";
+	// {Tabelle.Spalte} im Wert steht für die Spalte der geklickten Zeile (oder der ersten Zeile der Tabelle).
 	public class MrtAktion
 	{
 		public string Komponente;

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>A text of the report's header (a variable of the template, e.g. the title of a column).</summary>
+	// Text des Reportkopfs (eine Variable der Vorlage, z. B. eine Spaltenüberschrift)
 	public class MrtHeaderEintrag
 	{
 		public string Name;

@@ -1,6 +1,5 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>A component (column) of a report shown or hidden; a hidden one gives its room to the others.</summary>
 	public class MrtSpalte
 	{
 		public string Komponente;

@@ -1,3 +1,3 @@
-// Namespaces of the General module that the MDI files import (using directives) without calling anything in them.
-// A using directive needs the namespace to exist.
+// Namensräume des General-Moduls, die die MDI-Dateien mit using einbinden, ohne etwas daraus zu rufen:
+// eine using-Direktive braucht den Namensraum.
 namespace Pelsaria.PelsaLin.General.Text { internal static class NamespaceInfo { } }

@@ -3,7 +3,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The conditions of a report's WHERE clause, collected in parts (each a condition without WHERE, joined by AND).</summary>
+	// Bedingungen der WHERE-Klausel eines Reports, in Teilen gesammelt und mit AND verbunden
 	public class WhereBuilder
 	{
 		private readonly List<string> teile = new List<string>();
@@ -17,7 +17,6 @@ namespace Pelsaria.PelsaLin.General
 			AddPredefinedSql(sSql);
 		}
 
-		/// <summary>Adds a condition as written (it may itself hold "AND ..." lines); an empty one is left out.</summary>
 		public void AddPredefinedSql(SalString sSql)
 		{
 			string s = ((string)sSql).Trim();
@@ -27,10 +26,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>
-		/// The conditions: nArt 1 as a list of conditions ("a = 1 AND b = 2", for a caller that adds WHERE itself),
-		/// otherwise as a clause ("WHERE a = 1 AND b = 2"); empty when there are none.
-		/// </summary>
+		// nArt 1: nur die Bedingungen (der Aufrufer setzt WHERE davor), sonst mit WHERE
 		public SalString GetSql(SalNumber nArt)
 		{
 			string s = string.Join("\r\nAND ", teile);

@@ -5,15 +5,11 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Drop-down list of the Auswertungskreise (report circles) of the open firm, fibu_auswertungskreis; the first entry
-	/// "alle Buchungskreise" (0) stands for the whole firm. Its class SAM_Create fills it.
-	/// </summary>
+	// Auswahlliste der Auswertungskreise des Mandanten (fibu_auswertungskreis); 0 "alle Buchungskreise" ist der ganze Mandant
 	public class cbcFi_Auswertungskreis : Basis.clsGlobalCombo, Basis.IListValue
 	{
 		private readonly List<SalNumber> kreise = new List<SalNumber>();
 
-		/// <summary>The circle chosen first.</summary>
 		public SalNumber nVorgabe = 0;
 
 		private sealed class FüllenLocals
@@ -27,7 +23,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += cbcFi_Auswertungskreis_WindowActions;
 		}
 
-		/// <summary>The chosen circle; 0 (the whole firm) when none is chosen.</summary>
 		public SalNumber GetSelectedValue()
 		{
 			int i = SelectedIndex;

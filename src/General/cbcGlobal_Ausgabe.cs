@@ -4,10 +4,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Drop-down list of a report's output kinds: 2 Bildschirm (preview), 1 Drucker, 8 Archiv, 4 Tabelle (a table window,
-	/// for reports that have one; SetTabelleHidden leaves it out). Its class SAM_Create fills it.
-	/// </summary>
+	// Auswahlliste der Ausgabearten eines Reports; "Tabelle" nur für Reports mit Tabellenfenster (SetTabelleHidden)
 	public class cbcGlobal_Ausgabe : Basis.clsGlobalCombo, Basis.IListValue
 	{
 		public const int AUSGABE_Drucker = 1;
@@ -23,7 +20,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += cbcGlobal_Ausgabe_WindowActions;
 		}
 
-		/// <summary>TRUE leaves "Tabelle" out of the list (before SAM_Create).</summary>
 		public SalBoolean SetTabelleHidden(SalNumber bHidden)
 		{
 			ohneTabelle = bHidden;
@@ -32,14 +28,12 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>The chosen output kind (Bildschirm when none is chosen).</summary>
 		public SalNumber GetSelectedValue()
 		{
 			int i = SelectedIndex;
 			return i >= 0 && i < arten.Count ? arten[i] : AUSGABE_Bildschirm;
 		}
 
-		/// <summary>Chooses output kind <paramref name="nArt"/>; FALSE when the list does not offer it.</summary>
 		public SalBoolean SetSelectedValue(SalNumber nArt)
 		{
 			int i = arten.IndexOf((int)nArt);
@@ -49,7 +43,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>The report goes to the archive.</summary>
 		public SalBoolean IsArchiv()
 		{
 			return GetSelectedValue() == AUSGABE_Archiv;

@@ -3,16 +3,12 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Amount column with a context menu (clsCif_tblContextBetrag): its cells can be distributed over the months of
-	/// their group. ReinitializeContextmenu chooses the menu: "menuCifBetrag" (plan scenario) or "menuCifBetragEx"
-	/// (balances, no previous-year plan).
-	/// </summary>
+	// Betragsspalte mit Kontextmenü (clsCif_tblContextBetrag)
 	public class clsCif_ContextBetrag : Basis.clsGlobalSpalteGeldbetrag
 	{
-		/// <summary>Chooses the context menu: 0 "menuCifBetragEx", otherwise "menuCifBetrag".</summary>
 		public SalBoolean ReinitializeContextmenu(int bPar_Planzahlen)
 		{
+			// das Menü wählt die Tabelle (SetContextMenu)
 			return true;
 		}
 	}

@@ -6,12 +6,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Drop-down list of the rows of a Chefinfo table (isTabelle with key column isRefID, name c_name and description
-	/// c_beschreibung, rows limited by isWhere), sorted by name. Its class SAM_Create fills it, SAM_Click takes the chosen
-	/// row's key into inRefID and its description into isBeschreibung, PMFi_RefID (lParam = key) chooses a row.
-	/// inFenster is the window (CiFenster) that maintains the table.
-	/// </summary>
+	// Auswahlliste der Zeilen einer Chefinfo-Tabelle (isTabelle mit Schlüssel isRefID, c_name, c_beschreibung), nach Namen
 	public class clsCif_cmbAuswahl : Basis.clsGlobalCombo
 	{
 		public const int PMFi_RefID = 16789;
@@ -20,9 +15,7 @@ namespace Pelsaria.PelsaLin.General
 		public SalString isTabelle = "";
 		public SalString isRefID = "";
 		public SalNumber inFenster = 0;
-		/// <summary>Key of the chosen row; 0 when none is chosen.</summary>
 		public SalNumber inRefID = 0;
-		/// <summary>Description of the chosen row.</summary>
 		public SalString isBeschreibung = "";
 
 		private readonly List<SalNumber> refIDs = new List<SalNumber>();
@@ -41,7 +34,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsCif_cmbAuswahl_WindowActions;
 		}
 
-		/// <summary>Setting the text chooses the entry with that name (none for an empty or unknown name).</summary>
 		public override string Text
 		{
 			get { return base.Text; }
@@ -74,7 +66,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Reads the list from the table again (the chosen key stays chosen if it is still there).</summary>
 		public SalBoolean Füllen()
 		{
 			SalNumber nAlt = inRefID;
@@ -118,7 +109,6 @@ namespace Pelsaria.PelsaLin.General
 			return bOk;
 		}
 
-		/// <summary>Chooses the row with key <paramref name="nRefID"/>; FALSE (and nothing chosen) when it is not in the list.</summary>
 		public SalBoolean SelectRefID(SalNumber nRefID)
 		{
 			int i = refIDs.IndexOf(nRefID);
@@ -142,7 +132,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>The background text that labels the list: the one just before it in the tab order.</summary>
+		// beschriftet wird die Liste vom Hintergrundtext vor ihr in der Tab-Reihenfolge
 		private Control Label()
 		{
 			if (Parent == null)

@@ -3,16 +3,12 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Column of a plan template (tblVPlanSchablone): the share of month inMonat (a fraction, the twelve add up to 1),
-	/// stored in cif_planschablone.dec_proz_&lt;inMonat&gt;. PM_Validate makes an empty share 0.
-	/// </summary>
+	// Spalte einer Planschablone: Anteil des Monats inMonat (cif_planschablone.dec_proz_<Monat>), die zwölf ergeben 1
 	public class clsCif_cnPlanproz : Basis.clsColSpr
 	{
 		public const int PM_Sql = 16584;
 		public const int PM_Validate = 16685;
 
-		/// <summary>The month (1..12) of the column, set by the window in SAM_Create.</summary>
 		public SalNumber inMonat = 0;
 
 		public clsCif_cnPlanproz()

@@ -8,16 +8,9 @@ using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Editor of a row structure (frmFAufbau): the lines of structure inAufbau of firm inFirma (fibu_aufbau) as a tree of
-	/// headings (si_art 0) and accounts (si_art 1, c_konto) with their depth (si_ebene), text and sign reversal. The
-	/// structure is chosen in cmbsAuswertung (isAuswertungTabelle / isAuswertungRefID / isAuswertungFirma) or set in
-	/// inFirma / inAufbau with a SAM_Click to dfnAuswertung. The window asks the subclass by PM_Hallo (lParam: a list or
-	/// field): 1 fill the list of accounts, 2 take the chosen account into dfsKonto / dfsText, 3 compose the text of an
-	/// account line, 4 fill the choices of the check, 5 collect the accounts of the chosen kind missing in the structure
-	/// (saKonten / nMax in, saNeuKonten / saNeuKontenBez / nNeuMax out, through hSql); the missing accounts are added
-	/// under a heading of their own. pbOk saves the lines (all written anew).
-	/// </summary>
+	// Editor eines Zeilenaufbaus (fibu_aufbau): Überschriften (si_art 0) und Konten (si_art 1) als Baum. Die
+	// Unterklasse antwortet auf PM_Hallo (lParam: Liste oder Feld): 1 Kontenliste füllen, 2 gewähltes Konto in dfsKonto und
+	// dfsText, 3 Text einer Kontozeile in dfsZeile, 4 Auswahl der Prüfung füllen, 5 fehlende Konten sammeln (saNeuKonten).
 	public class clsCif_frmAufbau : clsGlobalForm
 	{
 		protected const int PM_Hallo = 16686;
@@ -32,7 +25,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalString isAuswertungTabelle = "";
 		public SalString isAuswertungRefID = "";
 		public SalString isAuswertungFirma = "";
-		/// <summary>1: the structures are listed with their description (the reference of a structure).</summary>
 		public SalNumber ibMitBezug = 0;
 		public SalString isNameKonto = "";
 		public SalString isNameKonten = "";
@@ -48,9 +40,7 @@ namespace Pelsaria.PelsaLin.General
 		public SalNumber nMax = 0;
 		public SalNumber bFound = 0;
 		public SalBoolean i_bIsNumeric = false;
-		/// <summary>The accounts of the structure (nMax of them) for the check.</summary>
 		public SalArray<SalString> saKonten = new SalArray<SalString>();
-		/// <summary>The accounts the check found missing (nNeuMax of them), with their names.</summary>
 		public SalArray<SalString> saNeuKonten = new SalArray<SalString>();
 		public SalArray<SalString> saNeuKontenBez = new SalArray<SalString>();
 		public SalNumber nNeuMax = 0;
@@ -81,17 +71,14 @@ namespace Pelsaria.PelsaLin.General
 		public clsGlobalPushbutton pbKontoEinfügen;
 		public clsGlobalCombo cmbPrüfen;
 		public clsGlobalPushbutton pbPrüfen;
-		/// <summary>Receives the composed text of an account line (PM_Hallo 3).</summary>
 		public SalDataField dfsZeile;
 		#endregion
 
-		/// <summary>The tree of the lines; picStdLeaf is the picture the next added lines get (4: a missing account).</summary>
 		public class AufbauListe : TreeView
 		{
 			public SalNumber picStdLeaf = 0;
 		}
 
-		/// <summary>One line of the structure (the Tag of its tree node).</summary>
 		private sealed class Zeile
 		{
 			public int nArt;
@@ -192,7 +179,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Loads the lines of structure inAufbau of firm inFirma into the tree.</summary>
 		public SalBoolean Laden()
 		{
 			lbAufbau.Nodes.Clear();
@@ -247,7 +233,6 @@ namespace Pelsaria.PelsaLin.General
 			return node;
 		}
 
-		/// <summary>The caption of a line: a heading its text, an account as the subclass composes it (PM_Hallo 3).</summary>
 		private string Beschriftung(Zeile z)
 		{
 			string s = z.nArt == ART_Konto ? KontoText(z.sKonto, z.sText) : z.sText.Value;
@@ -291,7 +276,6 @@ namespace Pelsaria.PelsaLin.General
 			dfnAuswertung.SendMessage(Sys.SAM_Click, 0, 0);
 		}
 
-		/// <summary>SAM_Click: (re)loads structure inAufbau of firm inFirma.</summary>
 		private void dfnAuswertung_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType == Sys.SAM_Click)
@@ -305,7 +289,6 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region saving
-		/// <summary>Writes the lines of the tree (depth first) as the structure's lines and commits.</summary>
 		public SalBoolean Speichern()
 		{
 			if (!bGeladen)
@@ -373,7 +356,7 @@ namespace Pelsaria.PelsaLin.General
 		{
 			if (e.ActionType == Sys.SAM_Click && pbEsc.GetCancelState())
 			{
-				// "abbrechen": the structure as saved
+				// "abbrechen": zurück zum gespeicherten Aufbau
 				e.Handled = true;
 				if (Basis.Int.GlobalFrage(Basis.Int.NLSTranslate("Möchten Sie die Änderungen verwerfen?")))
 				{
@@ -396,7 +379,6 @@ namespace Pelsaria.PelsaLin.General
 			return lbAufbau.SelectedNode?.Tag as Zeile;
 		}
 
-		/// <summary>The chosen line's text, account and sign reversal go into the fields below the tree.</summary>
 		private void lbAufbau_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			Zeile z = Gewählt();
@@ -406,7 +388,6 @@ namespace Pelsaria.PelsaLin.General
 			cbVzUmkehr.Checked = z != null && z.bVzUmkehr;
 		}
 
-		/// <summary>Takes the fields into the chosen line.</summary>
 		private void pbÜbernehmen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -433,7 +414,6 @@ namespace Pelsaria.PelsaLin.General
 			e.Return = true;
 		}
 
-		/// <summary>A new heading after the chosen line (at its depth), or at the end.</summary>
 		private void pbNeueZeile_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -449,7 +429,6 @@ namespace Pelsaria.PelsaLin.General
 			e.Return = true;
 		}
 
-		/// <summary>Inserts a node after the chosen one; below it when it is a heading and <paramref name="bUnter"/> is set.</summary>
 		private void Einfügen(TreeNode node, bool bUnter)
 		{
 			TreeNode sel = lbAufbau.SelectedNode;
@@ -463,8 +442,6 @@ namespace Pelsaria.PelsaLin.General
 			lbAufbau.SelectedNode = node;
 		}
 
-		/// <summary>The account chosen in the list of accounts (PM_Hallo 2) becomes a line below the chosen heading: a click
-		/// on "Konto einfügen" or a double click in the list (a single click in the list only chooses).</summary>
 		private void pbKontoEinfügen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (!(sender == pbKontoEinfügen ? e.ActionType == Sys.SAM_Click : e.ActionType == Sys.SAM_DoubleClick))
@@ -500,7 +477,6 @@ namespace Pelsaria.PelsaLin.General
 			e.Return = true;
 		}
 
-		/// <summary>Moves the chosen line before its previous (-1) or after its next (1) line of the same depth.</summary>
 		private SalBoolean Verschieben(int nRichtung)
 		{
 			TreeNode sel = lbAufbau.SelectedNode;
@@ -517,7 +493,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>The chosen line goes below the heading before it (deeper) or up to its heading's depth (after it).</summary>
 		private SalBoolean Einrücken(bool bTiefer)
 		{
 			TreeNode sel = lbAufbau.SelectedNode;
@@ -562,10 +537,6 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region check: missing accounts
-		/// <summary>
-		/// The accounts of the kind chosen in cmbPrüfen that no line of the structure holds (PM_Hallo 5 of the subclass)
-		/// are added at the end under a heading "&lt;choice&gt;", marked as missing.
-		/// </summary>
 		private void pbPrüfen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)

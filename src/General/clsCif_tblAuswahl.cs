@@ -10,35 +10,26 @@ using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Table window of the rows that belong to one chosen layout (the common part of clsCif_tblSpalten and
-	/// clsCif_tblNullSpalte): the tool bar chooses the layout (cmbsAuswahl over isAuswahlTabelle with key isAuswahlID and
-	/// firm isAuswahlFirmID, rows limited by isAuswahlFirma; dfnAuswahl holds the chosen key, its SAM_Click loads it), the
-	/// table shows the layout's rows of the subclass's table (Zeilentabelle, keyed by ZeilenFirma and ZeilenAuswahl) and
-	/// saves them all at once (pbOk): the layout's rows are deleted and written anew. A row flagged for a SAM_RowValidate
-	/// it refuses is not saved.
-	/// </summary>
+	// Tabellenfenster der Zeilen eines gewählten Aufbaus (gemeinsamer Teil von clsCif_tblSpalten und
+	// clsCif_tblNullSpalte); pbOk löscht die Zeilen des Aufbaus und schreibt alle neu.
 	public class clsCif_tblAuswahl : clsGlobalTabelle
 	{
 		protected const int PM_Hallo = 16686;
 		protected const int ROW_Changed = Sys.ROW_Edited | Sys.ROW_New;
 
 		#region settings of the subclass
-		/// <summary>The layout to load first (0: none).</summary>
 		public SalNumber inAuswahl = 0;
 		public SalString isAuswahlTabelle = "";
 		public SalString isAuswahlID = "";
-		/// <summary>Condition on the firm of the layouts, e.g. "(i_firm_refid = 0 OR i_firm_refid = 1)".</summary>
+		// Bedingung auf den Mandanten der Aufbauten, z. B. "(i_firm_refid = 0 OR i_firm_refid = 1)"
 		public SalString isAuswahlFirma = "";
 		public SalString isAuswahlFirmID = "";
-		/// <summary>Further columns of the layout (", a, b") and where they go (", :x, :y").</summary>
+		// weitere Spalten des Aufbaus (", a, b") und ihre Ziele (", :x, :y")
 		public SalString isAuswahlSelect = "";
 		public SalString isAuswahlInto = "";
 		#endregion
 
-		/// <summary>The firm of the loaded layout (its rows are kept under it).</summary>
 		public SalNumber inAuswahlFirma = 0;
-		/// <summary>The name of the loaded layout.</summary>
 		public SalString isAuswahlName = "";
 
 		public clsGlobalLabel lblAuswahl;
@@ -51,7 +42,6 @@ namespace Pelsaria.PelsaLin.General
 		private readonly List<SalNumber> auswahlIDs = new List<SalNumber>();
 		private readonly List<SalNumber> auswahlFirmen = new List<SalNumber>();
 		private int nGeladen = -1;
-		/// <summary>The window's own title (the layout's name is put after it).</summary>
 		private string sTitel;
 
 		private sealed class ListeLocals
@@ -69,16 +59,12 @@ namespace Pelsaria.PelsaLin.General
 		}
 
 		#region what the subclass's rows are
-		/// <summary>The table of the layout's rows.</summary>
 		protected virtual string Zeilentabelle => "";
-		/// <summary>Its firm column and its column of the layout's key.</summary>
 		protected virtual string ZeilenFirma => "";
 		protected virtual string ZeilenAuswahl => "";
-		/// <summary>The report template pbDrucken prints the rows with.</summary>
 		protected virtual string Druckvorlage => "";
-		/// <summary>The table columns that are saved, with their database columns; the first orders the rows.</summary>
+		// die gespeicherten Spalten mit ihrer Datenbankspalte; die erste ordnet die Zeilen
 		protected virtual List<KeyValuePair<SalTableColumn, string>> ZeilenSpalten() => new List<KeyValuePair<SalTableColumn, string>>();
-		/// <summary>Called for each row read (context row set).</summary>
 		protected virtual void ZeileGelesen(SalNumber nRow)
 		{
 		}
@@ -109,7 +95,6 @@ namespace Pelsaria.PelsaLin.General
 		}
 
 		#region choosing and loading a layout
-		/// <summary>Fills cmbsAuswahl with the layouts (isAuswahlTabelle, isAuswahlFirma), sorted by name.</summary>
 		public SalBoolean ListeFüllen()
 		{
 			cmbsAuswahl.Items.Clear();
@@ -148,10 +133,6 @@ namespace Pelsaria.PelsaLin.General
 			return isAuswahlFirmID.IsNull ? "0" : isAuswahlFirmID.Value;
 		}
 
-		/// <summary>
-		/// Loads layout <paramref name="nAuswahl"/>: its firm, name and the subclass's further columns, then PM_Hallo(2),
-		/// then its rows. FALSE (and an empty table) when the layout does not exist.
-		/// </summary>
 		public SalBoolean Laden(SalNumber nAuswahl)
 		{
 			Reset();
@@ -242,7 +223,6 @@ namespace Pelsaria.PelsaLin.General
 			return bOk;
 		}
 
-		/// <summary>When rows are changed: asks whether to save (<paramref name="bSpeichern"/>) or to drop them; FALSE to stay.</summary>
 		protected SalBoolean ÄnderungenAbfragen(bool bSpeichern)
 		{
 			if (nGeladen < 0 || !AnyRows(ROW_Changed, 0) && !bGelöscht)
@@ -283,13 +263,8 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region saving
-		/// <summary>Set when a row was deleted since the load (the table no longer shows it).</summary>
 		protected bool bGelöscht;
 
-		/// <summary>
-		/// Saves the loaded layout's rows: SAM_RowValidate for every row (a refusal stops), then the layout's rows are
-		/// deleted and all rows written again, committed, and reloaded.
-		/// </summary>
 		public SalBoolean Speichern()
 		{
 			if (nGeladen < 0)
@@ -347,7 +322,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>pbEsc reads "abbrechen" while the rows hold changes.</summary>
 		protected void AnzeigeÄnderungen()
 		{
 			bool bGeändert = nGeladen >= 0 && (bGelöscht || AnyRows(ROW_Changed, 0));
@@ -359,7 +333,7 @@ namespace Pelsaria.PelsaLin.General
 		{
 			if (e.ActionType == Sys.SAM_Click && pbEsc.GetCancelState())
 			{
-				// "abbrechen": the layout as saved
+				// "abbrechen": zurück zum gespeicherten Aufbau
 				e.Handled = true;
 				if (ÄnderungenAbfragen(false))
 				{
@@ -369,10 +343,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>
-		/// Prints the rows through the report preview: template Druckvorlage, data source "Zeilen" with the saved columns
-		/// under their database names.
-		/// </summary>
 		private void pbDrucken_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -426,7 +396,6 @@ namespace Pelsaria.PelsaLin.General
 		}
 		#endregion
 
-		/// <summary>The rows in their order (of the first saved column) as the table shows them.</summary>
 		protected List<SalNumber> ZeilenInReihenfolge()
 		{
 			List<SalNumber> zeilen = new List<SalNumber>();
@@ -468,7 +437,7 @@ namespace Pelsaria.PelsaLin.General
 			pbOk.Init(Basis.Int.NLSTranslate("speichern"), Basis.Int.NLSTranslate("Änderungen übernehmen"));
 			pbOk.WindowActions += pbOk_WindowActions;
 			pbEsc.WindowActions += pbEsc_WindowActions;
-			// the base's tool bar items after the layout's: the subclass places pbF12 and dfnRowCount after its buttons
+			// die Knöpfe der Basisklasse hinter die des Aufbaus; pbF12 und dfnRowCount setzt die Unterklasse hinter ihre
 			pbEsc.Location = new Point(326, 7);
 			pbÜbernahme.Visible = false;
 			dfsSortierung.Visible = false;

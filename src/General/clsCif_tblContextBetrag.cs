@@ -8,14 +8,9 @@ using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Form table window of amounts per month (tblPlanzahl): tool bar, status bar, row counter, and the context menu of
-	/// its amount columns (clsCif_ContextBetrag, twelve months in own currency, then twelve in Euro). The menu distributes
-	/// the year's amount of the row's month group over the twelve months: like the previous year's plan (the MDI's
-	/// PM_AnKrCif 32 gives the SELECT through i_sPlanzahlSelect) or by a plan template (PM_AnKrCif 64 opens
-	/// tblVPlanSchablone, which answers with PM_Hallo(firm, template)). Sends itself UMSG_Create after SAM_Create and
-	/// UMSG_Destroy at SAM_Destroy.
-	/// </summary>
+	// Formular-Tabellenfenster der Monatsbeträge (tblPlanzahl): das Kontextmenü der Betragsspalten verteilt die Summe
+	// der zwölf Monate einer Zeile neu, wie die Planzahlen des Vorjahres (PM_AnKrCif 32) oder nach einer Planschablone
+	// (PM_AnKrCif 64: tblVPlanSchablone antwortet mit PM_Hallo).
 	public class clsCif_tblContextBetrag : SalFormTableWindow
 	{
 		public const int UMSG_Create = 16393;
@@ -24,19 +19,15 @@ namespace Pelsaria.PelsaLin.General
 		public const int PM_Populate = 16585;
 		public const int PM_Validate = 16685;
 		public const int PM_Hallo = 16686;
-		/// <summary>The product's messages the window's items answer (named so by tblPlanzahl's handlers).</summary>
 		public const int PM_Mußfeld = Basis.Int.PM_Mußfeld;
 		public const int PMFi_RefID = clsCif_cmbAuswahl.PMFi_RefID;
 		public const int PMFi_ChangeValue = 16792;
 		public const int SAM_ContextMenu = 8264;
-		/// <summary>The MDI's message for the Chefinfo jobs it does for other windows (wParam: the job).</summary>
 		public const int PM_AnKrCif = clsPbRS.PM_AnKrCif;
-		/// <summary>PM_AnKrCif jobs: the previous year's plan as SELECT (32), choose a plan template (64).</summary>
 		public const int ANKR_PlanVorjahr = 32;
 		public const int ANKR_Schablone = 64;
-		/// <summary>Row flag of the sum row (it is left out of the column sums).</summary>
+		// Zeilenflag der Summenzeile
 		public const int ROW_Summe = 128;
-		/// <summary>The change flags the sum row must not keep.</summary>
 		private const int ROW_Änderungen = 8302;
 
 		public clsGlobalToolBar ToolBar;
@@ -45,11 +36,8 @@ namespace Pelsaria.PelsaLin.General
 
 		public SalNumber inRow = 0;
 		public SalWindowHandle ihWndCol = SalWindowHandle.Null;
-		/// <summary>The SELECT of the previous year's plan of the focus row's account (INTO :inaProz[1..12]), set by the MDI.</summary>
 		public SalString i_sPlanzahlSelect = "";
-		/// <summary>Position (0..23) of the column the context menu was opened on among the amount columns.</summary>
 		public SalNumber inPos = 0;
-		/// <summary>The twelve shares (or previous-year amounts) a distribution uses.</summary>
 		public SalArray<SalNumber> inaProz = new SalArray<SalNumber>("1:12");
 
 		private SalString isContextmenu = "";
@@ -103,14 +91,12 @@ namespace Pelsaria.PelsaLin.General
 		}
 
 		#region window and table functions of the converted code
-		/// <summary>SalSetWindowText: the window's title.</summary>
 		public SalBoolean SetText(SalString sText)
 		{
 			Text = sText;
 			return true;
 		}
 
-		/// <summary>SalGetWindowState: 1 normal, 2 minimized, 3 maximized, 4 not visible.</summary>
 		public SalNumber GetWindowState()
 		{
 			if (!Visible)
@@ -118,17 +104,11 @@ namespace Pelsaria.PelsaLin.General
 			return WindowState == FormWindowState.Minimized ? 2 : WindowState == FormWindowState.Maximized ? 3 : 1;
 		}
 
-		/// <summary>SalTblReset: empties the table.</summary>
 		public SalBoolean ResetTable()
 		{
 			return Reset();
 		}
 
-		/// <summary>
-		/// SalTblPopulate: empties the table and fills it with the rows of <paramref name="sSelect"/> (its INTO names the
-		/// columns), sending SAM_FetchRowDone (lParam = row, the context row) for each; FALSE when the SELECT fails.
-		/// <paramref name="nMethod"/> (TBL_FillNormal / TBL_FillAll) does not matter: all rows are read at once.
-		/// </summary>
 		public SalBoolean Populate(SalSqlHandle hSql, SalString sSelect, SalNumber nMethod)
 		{
 			Reset();
@@ -156,17 +136,12 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region context menu
-		/// <summary>SalContextMenuSetPopup: the named menu the table shows on a right click it does not handle itself.</summary>
 		public SalBoolean SetContextMenu(SalString sMenu, SalNumber nFlags)
 		{
 			isContextmenu = sMenu;
 			return true;
 		}
 
-		/// <summary>
-		/// SalTrackPopupMenu: shows the named menu at the mouse position for the cell inRow / ihWndCol:
-		/// "menuCifBetrag" distributes by a plan template or like the previous year's plan, "menuCifBetragEx" by a template.
-		/// </summary>
 		public SalBoolean TrackPopupMenu(SalString sMenu, SalNumber nFlags, SalNumber nX, SalNumber nY)
 		{
 			ContextMenuStrip menu = new ContextMenuStrip();
@@ -189,7 +164,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>The amount columns in the order they were created (months 1..12 own currency, then 1..12 Euro).</summary>
 		public List<clsCif_ContextBetrag> GetBetragsSpalten()
 		{
 			List<clsCif_ContextBetrag> list = new List<clsCif_ContextBetrag>();
@@ -202,7 +176,6 @@ namespace Pelsaria.PelsaLin.General
 			return list;
 		}
 
-		/// <summary>Runs a context menu job on cell <paramref name="nRow"/> / <paramref name="hCol"/>.</summary>
 		public SalBoolean KontextAktion(SalNumber nAktion, SalNumber nRow, SalWindowHandle hCol)
 		{
 			int nPos = GetBetragsSpalten().IndexOf(hCol.Window as clsCif_ContextBetrag);
@@ -225,7 +198,6 @@ namespace Pelsaria.PelsaLin.General
 			return Verteilen(inVerteilRow, inVerteilPos, Basis.Int.NLSTranslate("Für das Vorjahr sind zu diesem Konto keine Planzahlen vorhanden."));
 		}
 
-		/// <summary>PM_Hallo of tblVPlanSchablone: distributes by template <paramref name="nSchablone"/> of firm <paramref name="nFirma"/>.</summary>
 		private SalBoolean SchabloneVerteilen(SalNumber nFirma, SalNumber nSchablone)
 		{
 			string sSql =
@@ -241,7 +213,6 @@ namespace Pelsaria.PelsaLin.General
 			return Verteilen(inVerteilRow, inVerteilPos, Basis.Int.NLSTranslate("Die Schablone enthält keine Verteilung."));
 		}
 
-		/// <summary>Runs a SELECT INTO :inaProz[1..12] at the context row (inaProz is emptied first).</summary>
 		private bool Lesen(SalString sSql)
 		{
 			for (int i = 1; i <= 12; i++)
@@ -259,12 +230,6 @@ namespace Pelsaria.PelsaLin.General
 			return bOk;
 		}
 
-		/// <summary>
-		/// Distributes the sum of the twelve months of the group of column position <paramref name="nPos"/> in row
-		/// <paramref name="nRow"/> by the weights inaProz[1..12] (rounded to cents, the rest to the last weighted month),
-		/// flags the row edited, keeps the sum row (flag 128) and the row sums (PM_Validate to the columns) right and
-		/// puts the window's Esc button into its "changed" state (PM_Hallo).
-		/// </summary>
 		public SalBoolean Verteilen(SalNumber nRow, SalNumber nPos, SalString sKeineVerteilung)
 		{
 			List<clsCif_ContextBetrag> all = GetBetragsSpalten();
@@ -293,6 +258,7 @@ namespace Pelsaria.PelsaLin.General
 				alt[i] = cols[i].Number.Value;
 				nBetrag += alt[i];
 			}
+			// auf Cent gerundet, der Rest geht in den letzten gewichteten Monat
 			decimal[] neu = new decimal[12];
 			decimal nVerteilt = 0m;
 			for (int i = 0; i < 12; i++)

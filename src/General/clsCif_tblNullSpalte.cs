@@ -7,15 +7,9 @@ using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The extra columns (Zusatzspalten, cif_nullspalte) of a column layout (tblFNullSpalte): number, heading and value.
-	/// A value may hold the macros ##0 .. ##4; the column "Beispiel" shows it with the window's sample values
-	/// isNullSpalteWertMakro[0..4] put in. pbNeu adds a column, pbLöschen deletes the focus or the selected columns,
-	/// pbOk saves.
-	/// </summary>
+	// Zusatzspalten eines Spaltenaufbaus (cif_nullspalte); "Beispiel" zeigt den Wert mit isNullSpalteWertMakro für ##0 .. ##4
 	public class clsCif_tblNullSpalte : clsCif_tblAuswahl
 	{
-		/// <summary>Sample values of the macros ##0 .. ##4.</summary>
 		public SalArray<SalString> isNullSpalteWertMakro = new SalArray<SalString>(5);
 
 		public clsGlobalPBFlat pbNeu;
@@ -52,7 +46,6 @@ namespace Pelsaria.PelsaLin.General
 			csBeispiel.Text = Beispiel(csWert.Text);
 		}
 
-		/// <summary>The value with the macros ##0 .. ##4 replaced by the sample values.</summary>
 		public SalString Beispiel(SalString sWert)
 		{
 			string s = sWert;
@@ -70,7 +63,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>A row needs a number no other row has and a heading.</summary>
 		private SalNumber ZeilePrüfen(SalNumber nRow)
 		{
 			SetContextRow(nRow);
@@ -98,7 +90,6 @@ namespace Pelsaria.PelsaLin.General
 			return 1;
 		}
 
-		/// <summary>A new column at the end with the next number.</summary>
 		private void pbNeu_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -126,7 +117,6 @@ namespace Pelsaria.PelsaLin.General
 			e.Return = true;
 		}
 
-		/// <summary>Deletes the selected columns, or the focus column.</summary>
 		private void pbLöschen_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)

@@ -11,21 +11,13 @@ using Pelsaria.PelsaLin.Basis;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The columns of a column layout (fibu_spalte of a cif_darstellung row, tblFDarSpalte): number (si_spalte: 1 up to
-	/// the layout's column count inMaxSpalten, 0 and 99 special), definition (c_spalte: a function column or a formula,
-	/// see Int.CifSpaltePrüfeSpalte), three headings, format and previous year. PM_Hallo(1) asks the window to fill the
-	/// list of definitions, PM_Hallo(2) comes after a layout's head is read. Rows can be inserted, deleted (the numbers
-	/// after them move), moved up and down, exported to and imported from a text file.
-	/// </summary>
+	// Spalten eines Spaltenaufbaus (fibu_spalte): Nummer 1 .. inMaxSpalten (0 und 99 besonders), Definition,
+	// drei Überschriften, Format und Vorjahr
 	public class clsCif_tblSpalten : clsCif_tblAuswahl
 	{
-		/// <summary>Number of columns of the loaded layout (its si_art).</summary>
 		public SalNumber inMaxSpalten = 0;
 		public SalNumber nHilfe = 0;
-		/// <summary>The definition checked last is a previous-year column.</summary>
 		public SalBoolean i_bVorjahresSpalten = false;
-		/// <summary>The elements of the definition checked last (Int.CifSpaltePrüfeSpalte).</summary>
 		public SalArray<SalNumber> naSpaltenElement = new SalArray<SalNumber>();
 
 		public clsGlobalPBFlat pbEinlesen;
@@ -89,7 +81,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>A row is valid with a number that fits the layout and no other row has, and a valid definition.</summary>
 		private SalNumber ZeilePrüfen(SalNumber nRow)
 		{
 			SetContextRow(nRow);
@@ -143,7 +134,6 @@ namespace Pelsaria.PelsaLin.General
 			return nNr >= 1 && nNr <= 90;
 		}
 
-		/// <summary>A new row before the focus row takes its number; the numbers after it move up (at the end: the next number).</summary>
 		private void pbInsertNewRow_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -189,7 +179,6 @@ namespace Pelsaria.PelsaLin.General
 			AnzeigeÄnderungen();
 		}
 
-		/// <summary>Deletes the focus row; the numbers after it move down.</summary>
 		private void pbDeleteBlankRow_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -223,7 +212,6 @@ namespace Pelsaria.PelsaLin.General
 			e.Return = true;
 		}
 
-		/// <summary>Exchanges the focus row's column (all but the number) with the one before (-1) or after (1) it.</summary>
 		private SalBoolean Tauschen(int nRichtung)
 		{
 			SalNumber nFokus = FokusZeile();
@@ -289,7 +277,6 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region export, import
-		/// <summary>Writes the layout's columns into a text file: one line per column, its fields separated by tabs.</summary>
 		private void pbExport_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)
@@ -325,7 +312,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Replaces the columns of the layout by those of a file written by pbExport (saved with pbOk).</summary>
 		private void pbImport_WindowActions(object sender, WindowActionsEventArgs e)
 		{
 			if (e.ActionType != Sys.SAM_Click)

@@ -3,19 +3,13 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden field of the MDI window for a GuV or Bilanz (wParam: 4 aktuelle GuV, 5 Perioden-GuV, 6 aktuelle
-	/// Bilanz, 7 Perioden-Bilanz, 8 Eröffnungsbilanz): a click asks the owner to show it (PMFi_Anzeige), which asks
-	/// the time range into ZeitAus and opens the window (hWndAnzeige).
-	/// </summary>
+	// verstecktes Feld des MDI-Fensters für GuV und Bilanz (wParam 4 .. 8): ein Klick bittet den Besitzer um die Anzeige
 	public class clsFiCi_GuVBilanz : SalDataField
 	{
 		public const int PMFi_Anzeige = Sys.SAM_User + 402;
 
-		/// <summary>Time range, layout and output of the evaluation.</summary>
 		public fcFi_ZeitAus ZeitAus = new fcFi_ZeitAus();
 
-		/// <summary>The window showing the evaluation last.</summary>
 		public SalWindowHandle hWndAnzeige = SalWindowHandle.Null;
 
 		public clsFiCi_GuVBilanz()

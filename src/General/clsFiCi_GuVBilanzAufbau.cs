@@ -4,10 +4,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden field of the MDI window for the FIBU layouts (Aufbau) of GuV and Bilanz: a click with the layout
-	/// (wParam, Aw_GuVBilAufbaukennung) opens its lines (fibu_aufbau), or brings the open window to the front.
-	/// </summary>
+	// verstecktes Feld des MDI-Fensters: öffnet die Zeilen eines Aufbaus (wParam: Aw_GuVBilAufbaukennung)
 	public class clsFiCi_GuVBilanzAufbau : SalDataField
 	{
 		private readonly Dictionary<int, frmFiListe> fenster = new Dictionary<int, frmFiListe>();
@@ -19,7 +16,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsFiCi_GuVBilanzAufbau_WindowActions;
 		}
 
-		/// <summary>The name of a layout (GuV, Bilanz, ...).</summary>
 		public static SalString Bezeichnung(SalNumber kennung)
 		{
 			switch ((Aw_GuVBilAufbaukennung)(int)kennung)
@@ -32,7 +28,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>The title of a layout's window.</summary>
 		public static SalString Titel(SalNumber kennung)
 		{
 			return Basis.Int.NLSTranslate("Aufbau") + " " + Bezeichnung(kennung);

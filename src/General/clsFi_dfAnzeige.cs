@@ -3,16 +3,11 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden field of the MDI window that opens a FIBU window: a click (the MDI's CD_UPDATE_LISTE) brings the window
-	/// it opened to the front, or asks the field's owner to open it (PMFi_Anzeige, handled by the MDI for the field).
-	/// The window opened registers itself in hWndAnzeige.
-	/// </summary>
+	// verstecktes Feld des MDI-Fensters, das ein FIBU-Fenster öffnet; das Fenster trägt sich in hWndAnzeige ein
 	public class clsFi_dfAnzeige : SalDataField
 	{
 		public const int PMFi_Anzeige = Sys.SAM_User + 402;
 
-		/// <summary>The window the field opened (Null: none is open).</summary>
 		public SalWindowHandle hWndAnzeige = SalWindowHandle.Null;
 
 		public clsFi_dfAnzeige()

@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window: Buchungsjournal. A click opens the report window (fibu_buchung of the open firm),
-	/// or brings it to the front.
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters: Buchungsjournal
 	public class clsFi_dfRSBuJo : SalDataField
 	{
 		private frmFiListe fenster;

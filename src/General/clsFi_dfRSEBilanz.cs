@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window: Übergabe der E-Bilanz (die Zeilen des Bilanzaufbaus). A click opens the report window (fibu_aufbau of the open firm),
-	/// or brings it to the front.
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters: Übergabe der E-Bilanz
 	public class clsFi_dfRSEBilanz : SalDataField
 	{
 		private frmFiListe fenster;

@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window for a FiBu report: a click (SAM_Click, also the MDI's CD_UPDATE_LISTE) runs
-	/// the report, which the subclass does; it keeps the dialog's answers (RSZeitAus) and the report's header (RSFibu).
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters für einen FiBu-Report; den Report führt die Unterklasse aus
 	public class clsFi_dfRSFibu : SalDataField
 	{
 		public fcFi_RSZeitAus RSZeitAus = new fcFi_RSZeitAus();

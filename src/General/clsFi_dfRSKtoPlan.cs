@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window: Kontenplan. A click opens the report window (fibu_konto of the open firm),
-	/// or brings it to the front.
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters: Kontenplan
 	public class clsFi_dfRSKtoPlan : SalDataField
 	{
 		private frmFiListe fenster;

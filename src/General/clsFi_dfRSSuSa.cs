@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window: Summen und Salden der Sachkonten. A click opens the report window (fibu_periodensaldo of the open firm),
-	/// or brings it to the front.
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters: Summen und Salden
 	public class clsFi_dfRSSuSa : SalDataField
 	{
 		private frmFiListe fenster;

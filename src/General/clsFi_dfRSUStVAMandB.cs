@@ -4,11 +4,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window for the VAT returns of a firm area: a click opens the report
-	/// (lParam: 0 Umsatzsteuer-Voranmeldung, 460 USt-Verprobung, 421 Dauerfristverlängerung) over the VAT figures
-	/// of the open firm (fibu_ustva), or brings it to the front.
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters: Umsatzsteuer-Voranmeldung und ihre Verprobungen
 	public class clsFi_dfRSUStVAMandB : SalDataField
 	{
 		private readonly Dictionary<int, frmFiListe> fenster = new Dictionary<int, frmFiListe>();

@@ -4,10 +4,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report field of the MDI window for the EU sales list: a click opens the report (lParam: 0
-	/// Zusammenfassende Meldung, 442 ZM-Verprobung) over the figures of the open firm (fibu_zm), or brings it to the front.
-	/// </summary>
+	// verstecktes Reportfeld des MDI-Fensters: Zusammenfassende Meldung
 	public class clsFi_dfRSZM : SalDataField
 	{
 		private readonly Dictionary<int, frmFiListe> fenster = new Dictionary<int, frmFiListe>();

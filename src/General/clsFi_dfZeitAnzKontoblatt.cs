@@ -3,19 +3,11 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden field of the MDI window that opens an account sheet (Kontoblatt) for a time range: a click (wParam the
-	/// action, lParam the account, 0: all accounts) opens frmFKtoBlatt with ZeitAus. In a report drill-down
-	/// (gnFiDrillDownAktion) the range is the one the drill-down set (gFiDrillDownZeitAus), otherwise the variable
-	/// period. The sheet sends SAM_Close to the field when it is closed. A sheet of the same account and range that is
-	/// still open comes to the front instead of opening twice.
-	/// </summary>
+	// verstecktes Feld des MDI-Fensters, das ein Kontoblatt öffnet (wParam: Aktion, lParam: Konto)
 	public class clsFi_dfZeitAnzKontoblatt : SalDataField
 	{
-		/// <summary>Time range of the account sheet; nDrilldownMandant: the firm of a consolidated drill-down.</summary>
 		public fcFi_ZeitAus ZeitAus = new fcFi_ZeitAus();
 
-		/// <summary>The open sheets by account and range.</summary>
 		private readonly System.Collections.Generic.Dictionary<string, frmFKtoBlatt> blätter = new System.Collections.Generic.Dictionary<string, frmFKtoBlatt>();
 
 		public clsFi_dfZeitAnzKontoblatt()

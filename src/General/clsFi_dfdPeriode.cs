@@ -4,16 +4,9 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Date field of a report's period (from / to) with its label: shown and hidden together with the label
-	/// (also by PM_ShowLabel / PM_HideLabel), a released key is sent to it as WM_KEYUP (wParam the key code) for the
-	/// arrow-key steps of the selection forms. When the user leaves a changed field, SAM_Validate gets the window that
-	/// receives the focus in wParam (its handle number, 0 when none); its class accepts a date or an empty field and
-	/// refuses any other text.
-	/// </summary>
+	// Datumsfeld eines Report-Zeitraums mit seinem Label
 	public class clsFi_dfdPeriode : SalDataField
 	{
-		/// <summary>The background text that labels the field.</summary>
 		public Control Label;
 
 		public clsFi_dfdPeriode()
@@ -24,13 +17,11 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsFi_dfdPeriode_WindowActions;
 		}
 
-		/// <summary>Empties the field.</summary>
 		public new SalBoolean Clear()
 		{
 			return ClearField();
 		}
 
-		/// <summary>SalIsWindowVisible.</summary>
 		public SalBoolean IsVisible()
 		{
 			return Visible;
@@ -56,6 +47,7 @@ namespace Pelsaria.PelsaLin.General
 		{
 			if (!IsModified())
 				return;
+			// SAM_Validate bekommt in wParam das Fenster, das den Fokus erhält (0: keines)
 			Control ziel = Fokus(FindForm());
 			SalNumber r = SalMessaging.SendRaw(this, Sys.SAM_Validate, ziel != null && ziel != this ? Sal.WindowHandleToNumber(ziel) : (SalNumber)0, 0);
 			if (!r.IsNull && r == 0)
@@ -66,7 +58,6 @@ namespace Pelsaria.PelsaLin.General
 			SetModified(false);
 		}
 
-		/// <summary>The innermost control that has (or is getting) the focus.</summary>
 		private static Control Fokus(Control c)
 		{
 			while (c is ContainerControl cc && cc.ActiveControl != null && cc.ActiveControl != c)

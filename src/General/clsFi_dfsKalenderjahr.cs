@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Input field for a (fiscal) year. Its class SAM_Create puts in the firm's current fiscal year; PM_Mußfeld with
-	/// wParam TRUE marks it as a field that must be filled.
-	/// </summary>
+	// Eingabefeld eines Jahres, vorbelegt mit dem laufenden Geschäftsjahr
 	public class clsFi_dfsKalenderjahr : Basis.clsGlobalEditNumber
 	{
 		private const int PM_Validate = 16685;

@@ -9,60 +9,41 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Selection form of a report (frmReportSelektion and its kind): period from / to with F10, Auswertungskreis, output
-	/// kind and report file, OK and Esc. The settings of the last use (kind of period, sort order, output) are kept per
-	/// report in the profile ("Chefinfo", Statics.sIniEintrag) and read when the form is made.
-	/// <para>
-	/// OK (its class SAM_Click) starts the check: Statics.bAllesOk is set, the form asks itself PM_AnKrCif 1024 (the
-	/// subclass resets its parameters) and takes the output kind; the subclass then sends its fields PM_Validate, which
-	/// clear bAllesOk on an error. When the form is destroyed after a good OK (SetRepInit), the report that opened it
-	/// (i_hWndAufrufer) gets PM_Hallo(TRUE, group) and the selection in Var.Statics.g_ReportSelektion; otherwise PM_Hallo(FALSE).
-	/// </para>
-	/// </summary>
+	// Auswahlmaske eines Reports (frmReportSelektion). Die Einstellungen der letzten Nutzung stehen je Report im Profil
+	// ("Chefinfo", Statics.sIniEintrag). Nach OK mit SetRepInit bekommt der Report beim Schließen PM_Hallo(TRUE, Gruppe)
+	// und die Auswahl in Var.Statics.g_ReportSelektion, sonst PM_Hallo(FALSE).
 	public class clsFrmReport : Basis.clsGlobalForm
 	{
 		private const int UMSG_Create = 16393;
 		private const int UMSG_Destroy = 16394;
 		private const int PM_Hallo = 16686;
 		private const int PM_F2 = 16690;
-		/// <summary>Shows / hides the label of a period field.</summary>
 		public const int PM_ShowLabel = 16727;
 		public const int PM_HideLabel = 16728;
-		/// <summary>PM_AnKrCif wParam to the form itself: reset the selection's parameters before the fields validate.</summary>
+		// PM_AnKrCif an die Maske selbst: die Unterklasse setzt ihre Parameter zurück
 		public const int ANKR_InitParameter = 1024;
 
-		/// <summary>Settings shared by the selection forms (one is open at a time).</summary>
+		// gemeinsam für die Auswahlmasken (es ist immer nur eine offen)
 		public static class Statics
 		{
-			/// <summary>Kind of period: 64 "per" (a month's end), 3 periods from / to.</summary>
+			// 64 "per" (Monatsende), 3 Perioden von / bis
 			public static SalNumber nZeitraumArt = 64;
-			/// <summary>Kind of period kept in the profile (0 when the report has no settings yet).</summary>
 			public static SalNumber nStatus = 0;
-			/// <summary>Cleared by a field whose PM_Validate fails.</summary>
+			// ein Feld, dessen PM_Validate scheitert, löscht es
 			public static SalNumber bAllesOk = 0;
-			/// <summary>Flags of the output the fields set (16 with depreciation).</summary>
 			public static SalNumber nAusgabe = 0;
-			/// <summary>Sort order: 4 by number, 16 by name.</summary>
+			// Sortierung: 4 nach Nummer, 16 nach Name
 			public static SalNumber nGruppe = 4;
-			/// <summary>Name of the report (archive keyword TX).</summary>
 			public static SalString sReport = "";
-			/// <summary>Profile entry of the report's settings.</summary>
 			public static SalString sIniEintrag = "";
-			/// <summary>The document archive.</summary>
 			public static fcGlobal_DMSArchiv Archiv = new fcGlobal_DMSArchiv();
-			/// <summary>Output kind kept in the profile.</summary>
 			public static SalNumber nAusgabeArt = cbcGlobal_Ausgabe.AUSGABE_Bildschirm;
 		}
 
 		#region fields
-		/// <summary>The report that opened the form (gets PM_Hallo when it closes).</summary>
 		public SalWindowHandle i_hWndAufrufer = SalWindowHandle.Null;
-		/// <summary>The report file (.mrt template) chosen.</summary>
 		public SalString i_sAusgabedatei = "";
-		/// <summary>The report is printed through the MRT engine.</summary>
 		public SalBoolean i_bReportMRT = true;
-		/// <summary>The output kind chosen (cbcGlobal_Ausgabe).</summary>
 		public SalNumber i_nAusgabeart = cbcGlobal_Ausgabe.AUSGABE_Bildschirm;
 		private bool bBestätigt;
 		private bool bProfilGelesen;
@@ -158,7 +139,7 @@ namespace Pelsaria.PelsaLin.General
 		}
 
 		#region profile
-		/// <summary>Reads the report's settings of the last use (before the fields are made, so that their SAM_Create sees them).</summary>
+		// vor den Feldern, damit ihr SAM_Create die Einstellungen sieht
 		private void ProfilLesen()
 		{
 			SalNumber zeitraum = 0, gruppe = 0, ausgabe = 0;
@@ -183,7 +164,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Puts the settings of the last use into the fields (output kind, report file); call when the form is shown.</summary>
 		public SalNumber GetRepInit()
 		{
 			if (Statics.nAusgabeArt > 0)
@@ -193,7 +173,6 @@ namespace Pelsaria.PelsaLin.General
 			return 1;
 		}
 
-		/// <summary>The selection is confirmed: when the form closes, the report runs with it.</summary>
 		public SalNumber SetRepInit()
 		{
 			bBestätigt = true;
@@ -204,7 +183,6 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region report files
-		/// <summary>The report files of the firm's directory that belong to the report (its name, or its name with a suffix).</summary>
 		private void DateienFüllen()
 		{
 			cmbDatei.Items.Clear();
@@ -272,7 +250,6 @@ namespace Pelsaria.PelsaLin.General
 			base.OnLoad(e);
 		}
 
-		/// <summary>Makes the frame as high as its items need and moves what lies below it down by as much.</summary>
 		private void Unterbringen()
 		{
 			int boden = 0;
@@ -329,7 +306,7 @@ namespace Pelsaria.PelsaLin.General
 
 		protected override void Dispose(bool disposing)
 		{
-			// one selection form is open at a time: gone, the MDI may open the next one
+			// es ist immer nur eine Auswahlmaske offen: ist sie weg, darf die MDI die nächste öffnen
 			if (disposing)
 				Var.Statics.gbReport_ZeigeSelektion = false;
 			base.Dispose(disposing);

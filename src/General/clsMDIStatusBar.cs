@@ -4,7 +4,6 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Status bar of the MDI frame: the current message, the open firm and the user.</summary>
 	public class clsMDIStatusBar : StatusStrip, ISupportInitialize
 	{
 		private readonly ToolStripStatusLabel message = new ToolStripStatusLabel { Spring = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
@@ -17,14 +16,12 @@ namespace Pelsaria.PelsaLin.General
 			Items.AddRange(new ToolStripItem[] { message, firm, user });
 		}
 
-		/// <summary>The message text (left part).</summary>
 		public string Message
 		{
 			get => message.Text;
 			set => message.Text = value ?? "";
 		}
 
-		/// <summary>Shows the open firm (number and name) and the user from the Basis globals.</summary>
 		public void ShowFirmAndUser()
 		{
 			firm.Text = (string)Basis.Var.Statics.gsFirmRefID + " " + (string)Basis.Var.Statics.gsFirmaMandantenname;

@@ -6,27 +6,15 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Hidden report button of the MDI window ("Printbase" report). The subclass sets at SAM_Create what the report reads
-	/// (isRep_Name, isRep_Table, SqlBuilder, isRep_File, ...).
-	/// <para>
-	/// A click (SAM_Click, which is also what the MDI's CD_UPDATE_LISTE is) opens the report's selection form through the
-	/// MDI window (PM_AnKrCif 8: may a selection open; 16: open frmReportSelektion for this button). When the form closes
-	/// after OK it answers PM_Hallo(TRUE, group): the button takes the selection (Var.Statics.g_ReportSelektion) and sends
-	/// itself PM_Enter(group, flags of the output). The subclass runs the report on PM_Enter and asks its class for the
-	/// rows with PM_ReportS (8207): the SELECT of SqlBuilder's columns FROM isRep_Table with the selection's WHERE and
-	/// isRep_Order, executed on ihSql1 (the subclass fetches).
-	/// </para>
-	/// </summary>
+	// versteckter Report-Knopf des MDI-Fensters (Printbase-Report). Ein Klick öffnet über die MDI die Auswahlmaske
+	// (PM_AnKrCif 8 und 16); nach OK übernimmt er die Auswahl und sendet sich PM_Enter. Die Unterklasse führt den Report
+	// aus und holt die Zeilen mit PM_ReportS (das SELECT der Spalten von SqlBuilder auf ihSql1).
 	public class clsPbRS : SalPushbutton
 	{
 		private const int PM_Hallo = 16686;
 		private const int PM_Enter = 16716;
-		/// <summary>Asks the class for the report's rows: executes the SELECT on ihSql1 (TRUE when it ran).</summary>
 		public const int PM_ReportS = 8207;
-		/// <summary>Requests of the reports and plan windows to Chefinfo's MDI window.</summary>
 		public const int PM_AnKrCif = Sys.SAM_User + 1506;
-		/// <summary>PM_AnKrCif jobs of the MDI window for a report.</summary>
 		public const int ANKR_SelektionErlaubt = 8;
 		public const int ANKR_SelektionÖffnen = 16;
 
@@ -36,14 +24,10 @@ namespace Pelsaria.PelsaLin.General
 		public SalWindowHandle ihRep_Owner = SalWindowHandle.Null;
 		public SalString isRep_Name = "";
 		public SalString isRep_Table = "";
-		/// <summary>The report's select list and its INTO variables.</summary>
 		public SqlBuilder SqlBuilder;
-		/// <summary>The report's template file.</summary>
 		public SalString isRep_File = "";
-		/// <summary>The template file chosen in the selection (isRep_File unless another one was chosen).</summary>
 		public SalString isRep_FileSelect = "";
 		public SalNumber inRep_DMSRefID = 0;
-		/// <summary>Number of cursors the report needs (ihSql1..3).</summary>
 		public SalNumber inSqlAnzahl = 0;
 		#endregion
 
@@ -56,18 +40,13 @@ namespace Pelsaria.PelsaLin.General
 		public SalSqlHandle ihSql1 = SalSqlHandle.Null;
 		public SalSqlHandle ihSql2 = SalSqlHandle.Null;
 		public SalSqlHandle ihSql3 = SalSqlHandle.Null;
-		/// <summary>Rows the report read.</summary>
 		public SalNumber inRep_Count = 0;
-		/// <summary>The Auswertungskreis chosen (0: the whole firm).</summary>
 		public SalNumber inRep_Kreis = 0;
-		/// <summary>The output kind chosen (cbcGlobal_Ausgabe).</summary>
 		public SalNumber knRep_Ausgabe = cbcGlobal_Ausgabe.AUSGABE_Bildschirm;
 		public SalString isRep_Periode = "";
 		public SalString isRep_Auswahl = "";
 		public SalString isRep_Where = "";
-		/// <summary>Document type of an archive print (0: not archived).</summary>
 		public SalNumber i_DMSDruck = 0;
-		/// <summary>The SELECT of the last run.</summary>
 		public SalString isRep_Select = "";
 		#endregion
 
@@ -79,7 +58,6 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsPbRS_WindowActions;
 		}
 
-		/// <summary>SalSetWindowText.</summary>
 		public SalBoolean SetText(SalString sText)
 		{
 			Text = sText;
@@ -109,7 +87,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Opens the selection form for the report (or shows the one that is open).</summary>
 		private SalBoolean SelektionÖffnen()
 		{
 			if (isRep_Table.IsNull)
@@ -128,7 +105,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Takes the selection the form left in Var.Statics.g_ReportSelektion.</summary>
 		private void SelektionÜbernehmen()
 		{
 			fcReportSelektion s = Var.Statics.g_ReportSelektion;
@@ -143,7 +119,6 @@ namespace Pelsaria.PelsaLin.General
 			inRep_Count = 0;
 		}
 
-		/// <summary>Executes the report's SELECT on ihSql1; the INTO variables are the subclass's fields.</summary>
 		private SalBoolean ZeilenLesen()
 		{
 			if (SqlBuilder == null || !BasisInt.SqlCursorIsValid(ihSql1))

@@ -1,9 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The report variables a report button mixes in (SAL multiple inheritance: clsPbRS is also a clsRSVars).
-	/// <see cref="_derived"/> is the button it belongs to.
-	/// </summary>
+	// Report-Variablen, die ein Report-Knopf beimischt (SAL-Mehrfachvererbung); _derived ist der Knopf
 	public class clsRSVars
 	{
 		public object _derived;

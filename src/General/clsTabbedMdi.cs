@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Tab strip of the MDI frame: one tab per open child window (its title, at most MaxWidth pixels wide);
-	/// clicking a tab brings the window to the front.
-	/// </summary>
+	// Reiterleiste des MDI-Rahmens: ein Reiter je offenem Kindfenster
 	public class clsTabbedMdi : ToolStrip
 	{
 		private readonly Form mdi;
@@ -22,10 +19,8 @@ namespace Pelsaria.PelsaLin.General
 			mdi.MdiChildActivate += (s, e) => Refill();
 		}
 
-		/// <summary>Widest a tab may be, in pixels.</summary>
 		public int MaxWidth { get; set; } = 200;
 
-		/// <summary>Maximizes the active child window (the tabs stay to switch between the windows).</summary>
 		public void MaximizeActive()
 		{
 			if (mdi.ActiveMdiChild != null)

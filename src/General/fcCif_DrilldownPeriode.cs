@@ -2,7 +2,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The period a Chefinfo report runs for: business year and month from / to (to 0: "per" the month, from the year's start).</summary>
+	// Zeitraum eines Chefinfo-Reports; JahrBis / PeriodeBis 0: "per" den Monat, ab Beginn des Geschäftsjahres
 	public class fcCif_DrilldownPeriode
 	{
 		public SalNumber nMyJahrVon = 0;

@@ -2,15 +2,10 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The Chefinfo windows (numbers of Basis.Enums.Ci_List): register of the open windows (fcGlobal_Fenster),
-	/// their names (titles and settings entries), help topics and the user's right on them.
-	/// </summary>
+	// die Chefinfo-Fenster (Nummern von Basis.Enums.Ci_List): Register, Namen, Hilfethemen und Rechte
 	public class fcCif_Fenster : fcGlobal_Fenster
 	{
-		/// <summary>Right: the window can only show its data.</summary>
 		public const int RECHT_Lesen = 0;
-		/// <summary>Right: the window can change its data.</summary>
 		public const int RECHT_Schreiben = 1;
 
 		private static string NameOf(int n)
@@ -39,20 +34,17 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Name of window n (its title, the key of its settings).</summary>
 		public SalString Name(SalNumber n)
 		{
 			return Name(n, 0);
 		}
 
-		/// <summary>Name of window n; nArt 0 is the name in the user's language, otherwise the German name.</summary>
 		public SalString Name(SalNumber n, SalNumber nArt)
 		{
 			string name = NameOf((int)n);
 			return nArt == 0 ? Basis.Int.NLSTranslate(name) : (SalString)name;
 		}
 
-		/// <summary>Help topic of window n.</summary>
 		public SalNumber Help(SalNumber n)
 		{
 			switch ((int)n)
@@ -71,10 +63,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>
-		/// The user's right on window n: RECHT_Schreiben, with a read-only licence (Basis gbNurLeselizenz)
-		/// RECHT_Lesen. No other rights are kept for Chefinfo windows.
-		/// </summary>
+		// Chefinfo führt keine Rechte je Fenster; nur eine Leselizenz erlaubt bloß das Lesen
 		public SalNumber Recht(SalNumber n)
 		{
 			return Basis.Var.Statics.gbNurLeselizenz ? RECHT_Lesen : RECHT_Schreiben;

@@ -5,24 +5,18 @@ using BVar = Pelsaria.PelsaLin.Basis.Var;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The intercompany (IC) accounts of a Zentralmandant's structure: for every company of the structure the debtor
-	/// and the creditor account ("IC-Personenkonto") that stands for it in the open firm's books. An account is marked
-	/// as a company's IC account in fibu_konto.i_intercompany (= the company); the structure keeps the accounts in
-	/// cif_bereich_mand.i_konso_deb / i_konso_kred. This class compares the two, fills gaps from the marks and writes
-	/// the marks when the structure is saved.
-	/// </summary>
+	// IC-Personenkonten der Struktur eines Zentralmandanten: fibu_konto.i_intercompany markiert ein Konto als
+	// IC-Konto eines Mandanten, die Struktur führt sie in cif_bereich_mand.i_konso_deb / i_konso_kred. Die Klasse vergleicht
+	// beide, füllt Lücken aus den Markierungen und schreibt diese beim Speichern.
 	public class fcCif_ICStruktur
 	{
 		private const string Debitor = "DE";
 		private const string Kreditor = "KE";
 
-		/// <summary>Text of the differences Validate_List found (empty: none, or the check could not run).</summary>
 		public SalString Fehlerstatus = "";
 
 		private List<fcFiCif_KopfMandant> liste;
 
-		/// <summary>SQL bind variables.</summary>
 		private sealed class Locals
 		{
 			public SalNumber nMandant = 0;
@@ -31,7 +25,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>Forgets the list and the last result.</summary>
 		public SalBoolean Init()
 		{
 			Fehlerstatus = "";
@@ -39,7 +32,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Takes the structure that Validiere_IC_Pekos checks and save writes.</summary>
 		public SalBoolean Init(List<fcFiCif_KopfMandant> list)
 		{
 			Fehlerstatus = "";
@@ -47,10 +39,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// Fills the IC accounts the structure lacks with the accounts marked for the company in fibu_konto
-		/// (only for a Zentralmandant that consolidates, where the accounts are used). TRUE if any was filled.
-		/// </summary>
 		public bool Hole_IC_Pekos(List<fcFiCif_KopfMandant> list)
 		{
 			bool added = false;
@@ -77,10 +65,7 @@ namespace Pelsaria.PelsaLin.General
 			return added;
 		}
 
-		/// <summary>
-		/// Compares the entered IC accounts with the accounts marked for the companies in fibu_konto. FALSE with the
-		/// differences in Fehlerstatus; FALSE with an empty Fehlerstatus if the accounts could not be read.
-		/// </summary>
+		// FALSE mit leerem Fehlerstatus: die Konten waren nicht lesbar
 		public bool Validate_List(List<fcFiCif_KopfMandant> list)
 		{
 			Fehlerstatus = "";
@@ -102,7 +87,6 @@ namespace Pelsaria.PelsaLin.General
 			return Fehlerstatus == "";
 		}
 
-		/// <summary>No account may stand for two companies; says so and gives FALSE otherwise.</summary>
 		public bool Validiere_IC_Pekos()
 		{
 			if (liste == null)
@@ -118,11 +102,7 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// Writes the marks in fibu_konto for the structure given to Init(list): each company's accounts are marked
-		/// with the company, other accounts lose its mark, and companies no longer in the structure lose theirs.
-		/// Runs in the caller's transaction (no commit). Without a list there is nothing to write.
-		/// </summary>
+		// läuft in der Transaktion des Aufrufers (kein Commit)
 		public bool save()
 		{
 			if (liste == null)
@@ -170,7 +150,6 @@ namespace Pelsaria.PelsaLin.General
 			return h.PrepareAndExecute(BVar.Statics.gsSqlString);
 		}
 
-		/// <summary>The account of kind DE/KE marked for the company (NULL: none); FALSE if it could not be read.</summary>
 		private static bool MarkiertesKonto(SalNumber nMandant, string kontoart, out SalNumber konto)
 		{
 			Locals l = new Locals();
@@ -196,7 +175,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Adds to Fehlerstatus when the entered account differs from the marked one.</summary>
 		private void Vergleiche(SalNumber nICPeko, SalNumber nTabellePeko, SalNumber nMandant)
 		{
 			SalNumber ic = Leer(nICPeko) ? 0 : nICPeko;
@@ -231,7 +209,7 @@ namespace Pelsaria.PelsaLin.General
 				meldung = meldung + ((SalNumber)k).ToString(0) + " \r\n";
 		}
 
-		/// <summary>A company of the structure other than the open firm (the firm is no IC partner of itself).</summary>
+		// der offene Mandant ist nicht sein eigener IC-Partner
 		private static bool IsPartner(fcFiCif_KopfMandant m)
 		{
 			return m != null && !m.nMandant.IsNull && m.nMandant != BVar.Statics.gnFirmRefID;

@@ -9,30 +9,18 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// A key figure (fibu_kennzahl): its formula evaluated for a period. The formula holds accounts in [] ([8400]),
-	/// account groups in {} ({3}: the accounts c_konten of the Bilanz group 3 of fibu_gruppierung), numbers, + - * / and brackets,
-	/// with the usual precedence. An account or group stands for its balance (debit - credit, fibu_periodensaldo) over
-	/// the period, with the plan flag for its plan figures (cif_planzahl of the scenario i_nSzenario, the firm's first
-	/// scenario when 0). A division by zero gives no value (NULL).
-	/// <para>
-	/// The period: business year and calendar month from (i_nMyJahrVon, i_nMyPeriodeVon) to (i_nMyJahrBis,
-	/// i_nMyPeriodeBis); without an end ("per" the month) from the first period of the business year to the month.
-	/// </para>
-	/// </summary>
+	// Kennzahl (fibu_kennzahl): ihre Formel für einen Zeitraum. [Konto], {Kontogruppe} (c_konten der Bilanzgruppe aus
+	// fibu_gruppierung), Zahlen, + - * / und Klammern; Konto und Gruppe stehen für den Saldo (Soll - Haben) bzw. die
+	// Planzahlen des Szenarios (0: das erste des Mandanten). Eine Division durch 0 ergibt NULL.
 	public class fcCif_Kennzahl
 	{
 		public SalNumber i_nMyJahrVon = 0;
 		public SalNumber i_nMyPeriodeVon = 0;
 		public SalNumber i_nMyJahrBis = 0;
 		public SalNumber i_nMyPeriodeBis = 0;
-		/// <summary>0 booked balances, otherwise plan figures.</summary>
 		public SalNumber i_bRep_MitPlan = 0;
-		/// <summary>The Auswertungskreis (0: all Buchungskreise of the firm).</summary>
 		public SalNumber i_nRep_Kreis = 0;
-		/// <summary>The plan scenario (0: the firm's first).</summary>
 		public SalNumber i_nSzenario = 0;
-		/// <summary>Name of the key figure being evaluated.</summary>
 		public SalString i_sName = "";
 
 		private SalSqlHandle hSql = SalSqlHandle.Null;
@@ -45,7 +33,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalString sText = "";
 		}
 
-		/// <summary>Connects the key figure's cursor.</summary>
 		public SalBoolean Init()
 		{
 			werte.Clear();
@@ -56,7 +43,6 @@ namespace Pelsaria.PelsaLin.General
 			return eigeneVerbindung;
 		}
 
-		/// <summary>Releases the cursor.</summary>
 		public SalBoolean DeInit()
 		{
 			werte.Clear();
@@ -67,7 +53,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>The value of formula <paramref name="sFormel"/> for the period; NULL when it cannot be evaluated or divides by zero.</summary>
 		public SalNumber EvaluateFormel(SalString sFormel)
 		{
 			Knoten k;
@@ -94,7 +79,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Checks a formula: it must be readable and name only accounts and groups of the firm.</summary>
 		public SalBoolean PrüfeFormel(SalSqlHandle hPruef, SalString sFormel, ref SalString sMeldung)
 		{
 			Knoten k;
@@ -144,7 +128,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Kind of the groups a formula names (the Bilanz groups the formula's F2 offers).</summary>
 		private static readonly int GruppenKennung = (int)Basis.Enums.FI_KontogruppeKennung.Bilanz;
 
 		private static string GruppenBedingung(string name)
@@ -185,7 +168,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>The balance (or plan figure) of an account or a group over the period; NULL when it cannot be read.</summary>
 		private decimal? Wert(Knoten k)
 		{
 			string schlüssel = k.Art + k.Name + "|" + i_nMyJahrVon + "/" + i_nMyPeriodeVon + "-" + i_nMyJahrBis + "/" + i_nMyPeriodeBis
@@ -208,7 +190,7 @@ namespace Pelsaria.PelsaLin.General
 					werte[schlüssel] = 0m;
 					return 0m;
 				}
-				konten = konten.Substring(4); // without "AND "
+				konten = konten.Substring(4); // ohne "AND "
 			}
 			decimal summe = 0m;
 			foreach (JahrPerioden j in Perioden())
@@ -291,7 +273,6 @@ namespace Pelsaria.PelsaLin.General
 			public int Jahr, Von, Bis;
 		}
 
-		/// <summary>The periods (1..12 of the business year) of the range, per business year.</summary>
 		private List<JahrPerioden> Perioden()
 		{
 			List<JahrPerioden> liste = new List<JahrPerioden>();
@@ -301,7 +282,7 @@ namespace Pelsaria.PelsaLin.General
 			int jahrBis, relBis;
 			if (i_nMyJahrBis.IsNull || i_nMyJahrBis <= 0 || i_nMyPeriodeBis.IsNull || i_nMyPeriodeBis < 1)
 			{
-				// "per": from the first period of the business year to the month
+				// "per": von der ersten Periode des Geschäftsjahres bis zum Monat
 				jahrBis = jahrVon;
 				relBis = relVon;
 				relVon = 1;
@@ -336,7 +317,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>A node of a read formula: 'n' number, '[' account, '{' group, '~' negation, or an operator.</summary>
+		// Art: 'n' Zahl, '[' Konto, '{' Gruppe, '~' Vorzeichenwechsel, sonst der Operator
 		private sealed class Knoten
 		{
 			public char Art;
@@ -357,7 +338,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Reads a formula: Summe := Produkt {(+|-) Produkt}; Produkt := Faktor {(*|/) Faktor}; Faktor := [-|+] (Zahl | [Konto] | {Gruppe} | (Summe)).</summary>
+		// Summe := Produkt {(+|-) Produkt}; Produkt := Faktor {(*|/) Faktor}; Faktor := [-|+] (Zahl | [Konto] | {Gruppe} | (Summe))
 		private sealed class Leser
 		{
 			private readonly string s;

@@ -7,24 +7,11 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Loads the payments of the liquidity planning (cif_li_zahlung) for the data lines of the line structure, from the
-	/// data this program's database holds for each element type:
-	/// <list type="bullet">
-	/// <item>Saldo (Bestand): the balance of each account of the line's data range (fibu_periodensaldo, debit - credit,
-	/// up to the current period), due on the day of the load.</item>
-	/// <item>Manuelle Planung: the plan figures of the element's scenario for the line's accounts (cif_planzahl), each
-	/// month's amount due on the line's payment day (month's start, middle or end, or spread over its Wednesdays).</item>
-	/// <item>Ausgangsrechnungen / Eingangsrechnungen: the open items of the debtors / creditors of the line's data range
-	/// (fibu_op), each on its net due date; creditors as outflow.</item>
-	/// </list>
-	/// The other types take their data from modules this program does not have (e.g. the merchandise system); the
-	/// log says so and nothing is loaded for them. A line's payments are replaced on each load; the corrections entered
-	/// for them are kept for the same account, due date and text unless the option gdat_noXform is set.
-	/// </summary>
+	// Lädt die Zahlungen der Liquiditätsplanung (cif_li_zahlung) für die Datenzeilen des Zeilenaufbaus. Die Daten der
+	// übrigen Elementtypen stammen aus Modulen, die das Programm nicht hat (z. B. Warenwirtschaft): das Protokoll sagt es.
+	// Korrekturen bleiben bei gleichem Konto, Fälligkeit und Text erhalten, außer mit gdat_noXform.
 	public class fcCif_LiDataLoadHandler
 	{
-		/// <summary>What was done, one text per line loaded or skipped.</summary>
 		public fcCif_LiProtokoll i_Success = new fcCif_LiProtokoll();
 
 		private SalString fehlerText = SalString.Null;
@@ -48,14 +35,12 @@ namespace Pelsaria.PelsaLin.General
 			public SalArray<SalNumber> naWert = new SalArray<SalNumber>();
 		}
 
-		/// <summary>A line to load.</summary>
 		private sealed class Zeile
 		{
 			public SalNumber ZeilenRefID, Index, Typ, ElementID, Szenario, ZahlTag;
 			public SalString Text, Datenbereich, Element;
 		}
 
-		/// <summary>A payment to write.</summary>
 		private sealed class Zahlung
 		{
 			public SalNumber Konto;
@@ -65,7 +50,6 @@ namespace Pelsaria.PelsaLin.General
 			public string Text;
 		}
 
-		/// <summary>The reason the last call failed.</summary>
 		public SalString GetErrorText()
 		{
 			return fehlerText;
@@ -77,10 +61,6 @@ namespace Pelsaria.PelsaLin.General
 			return false;
 		}
 
-		/// <summary>
-		/// The element types the data lines of the firm use: (type bit, 1 when a line of the type changed since its last load,
-		/// "type: element names"); null when they cannot be read.
-		/// </summary>
 		public Basis.clsGlobalNumberBoolStringList GetUsedElements(SalSqlHandle hSql)
 		{
 			fehlerText = SalString.Null;
@@ -134,7 +114,6 @@ namespace Pelsaria.PelsaLin.General
 			return liste;
 		}
 
-		/// <summary>When the data were loaded last (Null: never); FALSE when it cannot be read.</summary>
 		public SalBoolean GetLastDataLoadDate(SalSqlHandle hSql, out SalDateTime dtLetzte)
 		{
 			fehlerText = SalString.Null;
@@ -165,7 +144,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Deletes the payments loaded for line <paramref name="nZeilenRefID"/>.</summary>
 		public SalBoolean DeleteDataForAufbauZeile(SalSqlHandle hSql, SalNumber nZeilenRefID)
 		{
 			fehlerText = SalString.Null;
@@ -175,13 +153,7 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// Loads the payments of the data lines of line structure <paramref name="nAufbauID"/> whose element type is in
-		/// <paramref name="nElemente"/> (OR of CI_LIQUI_ElementenTyp), with the options <paramref name="nOptionen"/>
-		/// (CI_LIQUI_LoadOptions). Progress goes to <paramref name="hWndTyp"/> (PM_Hallo TRUE with the line's text as a string
-		/// handle) and <paramref name="hWndFortschritt"/> (PM_Hallo n, total). FALSE with GetErrorText on an error; the caller
-		/// commits or rolls back on <paramref name="hSql"/>.
-		/// </summary>
+		// Commit oder Rollback auf hSql macht der Aufrufer
 		public SalBoolean Load(fcCif_tLiZeilenAufbau aufbau, SalSqlHandle hSql, SalNumber nElemente, SalNumber nOptionen,
 			SalWindowHandle hWndTyp, SalWindowHandle hWndFortschritt, SalNumber nAufbauID)
 		{
@@ -312,10 +284,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// The payments of a line. TRUE with null payments and the reason when the type's data are not in this program;
-		/// FALSE on an error.
-		/// </summary>
 		private bool ZahlungenBilden(SalSqlHandle hSql, Zeile z, SalDateTime jetzt, out List<Zahlung> zahlungen, out string grund)
 		{
 			zahlungen = null;
@@ -345,7 +313,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Saldo: the balance of each account of the data range up to the current period, due today.</summary>
+		// Saldo: Saldo jedes Kontos des Datenbereichs bis zur laufenden Periode, fällig am Tag des Ladens
 		private bool Salden(SalSqlHandle hSql, Zeile z, SalDateTime jetzt, List<Zahlung> zahlungen)
 		{
 			string konten = BasisInt.SqlTranslateListX("i_konto", z.Datenbereich);
@@ -399,7 +367,7 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Manuelle Planung: the plan figures of the element's scenario for the accounts of the data range, on the payment day.</summary>
+		// Manuelle Planung: Planzahlen des Szenarios für die Konten des Datenbereichs, am Zahltag der Zeile
 		private bool Planzahlen(SalSqlHandle hSql, Zeile z, List<Zahlung> zahlungen)
 		{
 			string konten = BasisInt.SqlTranslateListX("i_konto", z.Datenbereich);
@@ -439,10 +407,7 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// The days a month's amount is paid on: the month's first, 15th or last day, or each Wednesday with an equal share
-		/// (the cents left over on the last); without a payment day the month's last day.
-		/// </summary>
+		// ohne Zahltag am Monatsletzten; Wochenmitte: gleiche Anteile an den Mittwochen, der Centrest am letzten
 		public static List<KeyValuePair<DateTime, decimal>> Zahltage(int jahr, int monat, SalNumber nZahlTag, decimal betrag)
 		{
 			List<KeyValuePair<DateTime, decimal>> tage = new List<KeyValuePair<DateTime, decimal>>();

@@ -4,10 +4,7 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Settings of the liquidity planning of the open firm (cif_li_einstellung), read when first asked for the firm:
-	/// the plan limit (months after the start of a report from which plan figures count) and the time of the last load.
-	/// </summary>
+	// Einstellungen der Liquiditätsplanung des Mandanten (cif_li_einstellung), gelesen beim ersten Zugriff
 	public class fcCif_LiEinstellung
 	{
 		private SalString geladenFür = SalString.Null;
@@ -20,20 +17,18 @@ namespace Pelsaria.PelsaLin.General
 			public SalDateTime dtLetzteLadung = SalDateTime.Null;
 		}
 
-		/// <summary>Months from the start of a report to the plan limit (0 when the firm has no setting).</summary>
+		// Monate ab Beginn eines Reports, ab denen Planzahlen gelten
 		public SalNumber i_nPlanGrenze
 		{
 			get { Laden(); return planGrenze; }
 			set { Laden(); planGrenze = value; }
 		}
 
-		/// <summary>When the liquidity data were loaded last (Null: never).</summary>
 		public SalDateTime i_dtLetzteLadung
 		{
 			get { Laden(); return letzteLadung; }
 		}
 
-		/// <summary>Reads the settings again at the next use.</summary>
 		public void Zurücksetzen()
 		{
 			geladenFür = SalString.Null;

@@ -4,7 +4,7 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Access to the elements of the liquidity planning (cif_li_element): one element read by Get, or a list by Prepare/Execute/Fetch.</summary>
+	// Zugriff auf die Liquiditätselemente (cif_li_element): eines mit Get, eine Liste mit Prepare, Execute und Fetch
 	public class fcCif_tLiElement
 	{
 		public SalSqlHandle hSql = SalSqlHandle.Null;
@@ -18,7 +18,6 @@ namespace Pelsaria.PelsaLin.General
 		private string statement = "";
 		private bool eigeneVerbindung;
 
-		/// <summary>Connects the element's cursor (nothing when it is connected).</summary>
 		public SalBoolean Connect()
 		{
 			if (hSql != null && hSql.IsConnected)
@@ -36,7 +35,6 @@ namespace Pelsaria.PelsaLin.General
 			return hSql.Disconnect();
 		}
 
-		/// <summary>Clears the fields.</summary>
 		public void Clear()
 		{
 			i_nElementRefID = SalNumber.Null;
@@ -45,7 +43,6 @@ namespace Pelsaria.PelsaLin.General
 			i_nSzenario = SalNumber.Null;
 		}
 
-		/// <summary>Reads element <paramref name="nElementID"/> of the open firm on <paramref name="h"/> (the element's cursor when that is not connected); FALSE when there is none.</summary>
 		public SalBoolean Get(SalSqlHandle h, SalNumber nElementID)
 		{
 			Clear();
@@ -67,7 +64,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Prepares the list of elements: <paramref name="sFromWhere"/> is the statement from its FROM on ("FROM cif_li_element WHERE ...").</summary>
 		public SalBoolean Prepare(SalString sFromWhere)
 		{
 			if (!Connect())
@@ -79,13 +75,11 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Runs the prepared list (the argument is not used).</summary>
 		public SalBoolean Execute(SalNumber nDummy)
 		{
 			return hSql != null && hSql.IsConnected && hSql.Execute();
 		}
 
-		/// <summary>The next element of the list into the fields; FALSE at the end.</summary>
 		public SalBoolean Fetch()
 		{
 			SalNumber fetch = 0;

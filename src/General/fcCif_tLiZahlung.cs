@@ -4,16 +4,11 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Access to the loaded payments of the liquidity planning (cif_li_zahlung): Get selects the firm's payments (one by its
-	/// number, or those of further conditions "AND ..."), Fetch reads them one by one.
-	/// </summary>
+	// Zugriff auf die geladenen Zahlungen der Liquiditätsplanung (cif_li_zahlung)
 	public class fcCif_tLiZahlung
 	{
 		public SalSqlHandle hSql = SalSqlHandle.Null;
-		/// <summary>The amount loaded, in the firm's currency.</summary>
 		public SalNumber i_nEigenBrutto = 0;
-		/// <summary>The correction entered for it (added in the report).</summary>
 		public SalNumber i_nEigenKorrektur = 0;
 
 		private bool eigeneVerbindung;
@@ -35,7 +30,6 @@ namespace Pelsaria.PelsaLin.General
 			return hSql.Disconnect();
 		}
 
-		/// <summary>Selects the payment <paramref name="nZahlungRefID"/> (Null: all) of the firm that meet <paramref name="sAnd"/> ("AND ..."), by due date.</summary>
 		public SalBoolean Get(SalNumber nZahlungRefID, SalString sAnd)
 		{
 			if (!Connect())
@@ -51,7 +45,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>The next payment into the fields; FALSE at the end.</summary>
 		public SalBoolean Fetch()
 		{
 			SalNumber fetch = 0;

@@ -3,10 +3,7 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Access to the lines of the liquidity line structure (cif_li_zeilenaufbau): Prepare with the statement from its FROM
-	/// on, Execute, then Fetch line by line; each line's element is read into i_Element.
-	/// </summary>
+	// Zugriff auf die Zeilen des Liquiditäts-Zeilenaufbaus (cif_li_zeilenaufbau); i_Element ist das Element der Zeile
 	public class fcCif_tLiZeilenAufbau
 	{
 		public SalSqlHandle hSql = SalSqlHandle.Null;
@@ -20,7 +17,6 @@ namespace Pelsaria.PelsaLin.General
 		public SalString i_sDatenbereich = "";
 		public SalNumber i_nZahlTag = SalNumber.Null;
 		public SalNumber i_nOptionen = 0;
-		/// <summary>The line's element (cleared for lines without one).</summary>
 		public fcCif_tLiElement i_Element = new fcCif_tLiElement();
 
 		private const string Spalten = "SELECT i_index, i_zeilen_refid, c_text, i_art, i_element_id, "
@@ -47,7 +43,6 @@ namespace Pelsaria.PelsaLin.General
 			return hSql.Disconnect();
 		}
 
-		/// <summary>Prepares the lines: <paramref name="sFromWhere"/> is the statement from its FROM on.</summary>
 		public SalBoolean Prepare(SalString sFromWhere)
 		{
 			if (!Connect())
@@ -58,13 +53,11 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Runs the prepared statement (the argument is not used).</summary>
 		public SalBoolean Execute(SalNumber nDummy)
 		{
 			return hSql != null && hSql.IsConnected && hSql.Execute();
 		}
 
-		/// <summary>The next line into the fields, with its element; FALSE at the end.</summary>
 		public SalBoolean Fetch()
 		{
 			SalNumber fetch = 0;

@@ -2,52 +2,35 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// A row of the company-area assignment (frmFMBZuordnung): a company (or, in the list of areas, an area) with its
-	/// place in the structure, and the SQL pieces that read such rows. Every Select... gives the same columns in the
-	/// order of <see cref="Into"/>, so one fetch loop reads all three kinds:
-	/// Select/From: the members of an area (bm cif_bereich_mand, fd fibu_firmendaten, fw fibu_firmenwerte, bk cif_bereich_kopf);
-	/// Select_FW/From_FW: companies (fw, fd); Select_Ber/From_Ber: areas (cif_bereich_kopf, no alias).
-	/// The caller adds WHERE (and ORDER BY); the INTO targets are the fields of the local "mandant".
-	/// </summary>
+	// Zeile der Zuordnung von Mandanten zu Bereichen (frmFMBZuordnung) mit den SQL-Teilen, die solche Zeilen lesen:
+	// jedes Select... liefert die Spalten in der Reihenfolge von Into(), so liest eine Fetch-Schleife alle drei Arten.
 	public class fcFiCif_KopfMandant : Basis.fcGlobal_Mandant
 	{
-		/// <summary>Company name (name lines 1 and 2); for an area its name and description.</summary>
 		public SalString sFirmenname = "";
-		/// <summary>Chart of accounts of the company.</summary>
 		public SalString sKontenrahmen = "";
-		/// <summary>0 Mandant, 1 Zentralmandant, 2 Konsolidierer, 3 both (see Get_Typ).</summary>
+		// 0 Mandant, 1 Zentralmandant, 2 Konsolidierer, 3 beides
 		public SalNumber nTyp = 0;
-		/// <summary>Level in the structure: 1 = direct member, 2.. = member of a member.</summary>
 		public SalNumber nEbene = 1;
-		/// <summary>Area the company came from (cif_bereich_mand.i_bereichno); 0 = assigned directly.</summary>
+		// Bereich, aus dem der Mandant kam (i_bereichno); 0: direkt zugeordnet
 		public SalNumber nBereich = 0;
-		/// <summary>Area whose member the row is (cif_bereich_mand.i_bereich_id); for an area row its number.</summary>
 		public SalNumber nBereichid = SalNumber.Null;
-		/// <summary>Name of the area the company came from (i_bereichno), else of the area it belongs to (i_bereich_id).</summary>
 		public SalString sBereich_Name = "";
-		/// <summary>Head (Zentralmandant) whose central data management the company is under (fibu_firmenwerte.i_masterid); 0/NULL none.</summary>
+		// Zentralmandant der zentralen Stammdatenverwaltung (fibu_firmenwerte.i_masterid)
 		public SalNumber bZSV = SalNumber.Null;
 		public SalDateTime dtEintritt = SalDateTime.Null;
 		public SalDateTime dtAustritt = SalDateTime.Null;
-		/// <summary>Intercompany debtor account of the company (cif_bereich_mand.i_konso_deb).</summary>
 		public SalNumber n_IC_Debitor = SalNumber.Null;
-		/// <summary>Intercompany creditor account of the company (cif_bereich_mand.i_konso_kred).</summary>
 		public SalNumber n_IC_Kreditor = SalNumber.Null;
 		public SalString sCreator = "";
 		public SalDateTime dtCreation = SalDateTime.Null;
 		public SalString sManipulator = "";
 		public SalDateTime dtManipulation = SalDateTime.Null;
-		/// <summary>Changed in the window since it was read.</summary>
 		public bool bgeändert;
-		/// <summary>To be taken out of its list.</summary>
 		public bool blöschen;
-		/// <summary>Selected in its table.</summary>
 		public bool bmarkiert;
 
 		private const string NameFirma = "TRIM(COALESCE(fd.c_name1, '') || ' ' || COALESCE(fd.c_name2, ''))";
 
-		/// <summary>Copies every value of <paramref name="other"/> into this row.</summary>
 		public void Übergabe(fcFiCif_KopfMandant other)
 		{
 			if (other == null)
@@ -74,23 +57,17 @@ namespace Pelsaria.PelsaLin.General
 			bmarkiert = other.bmarkiert;
 		}
 
-		/// <summary>Empties the row (as a new one).</summary>
 		public void Clear()
 		{
 			Übergabe(new fcFiCif_KopfMandant());
 		}
 
-		/// <summary>
-		/// Turns the fetched company type (fibu_firmenwerte.si_mandantentyp: bit 1 Zentralmandant, bit 2 Konsolidierer)
-		/// into nTyp 0..3; NULL (no company, e.g. an area) is 0.
-		/// </summary>
 		public SalNumber Get_Typ()
 		{
 			nTyp = nTyp.IsNull ? 0 : nTyp & 3;
 			return nTyp;
 		}
 
-		/// <summary>Columns of the members of an area (aliases bm, fd, fw, bk of <see cref="From"/>).</summary>
 		public SalString Select()
 		{
 			return "SELECT bm.i_firmno, " + NameFirma + ", fw.c_kontenrahmen, fw.si_mandantentyp,\r\n" +
@@ -105,7 +82,6 @@ namespace Pelsaria.PelsaLin.General
 			return "FROM cif_bereich_mand bm, fibu_firmendaten fd, fibu_firmenwerte fw, cif_bereich_kopf bk\r\n";
 		}
 
-		/// <summary>Columns of a company not (yet) in the area (aliases fw, fd of <see cref="From_FW"/>).</summary>
 		public SalString Select_FW()
 		{
 			return "SELECT fw.i_firm_refid, " + NameFirma + ", fw.c_kontenrahmen, fw.si_mandantentyp,\r\n" +
@@ -119,7 +95,6 @@ namespace Pelsaria.PelsaLin.General
 			return "FROM fibu_firmenwerte fw, fibu_firmendaten fd\r\n";
 		}
 
-		/// <summary>Columns of an area: its number as nMandant, name and description as sFirmenname (no alias).</summary>
 		public SalString Select_Ber()
 		{
 			return "SELECT i_bereich_id, COALESCE(c_name, '') || COALESCE(': ' || NULLIF(c_beschreibung, ''), ''), NULL, NULL,\r\n" +
@@ -133,7 +108,6 @@ namespace Pelsaria.PelsaLin.General
 			return "FROM cif_bereich_kopf\r\n";
 		}
 
-		/// <summary>INTO the fields of the local "mandant", in the order of the Select... columns.</summary>
 		public SalString Into()
 		{
 			return "\r\nINTO :mandant.nMandant, :mandant.sFirmenname, :mandant.sKontenrahmen, :mandant.nTyp,\r\n" +

@@ -3,7 +3,7 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>GuV and Bilanz of the FIBU as Chefinfo opens them: the check before a GuV or Bilanz is shown.</summary>
+	// Prüfung vor der Anzeige einer GuV oder Bilanz: der Aufbau muss Zeilen haben (fibu_aufbau)
 	public class fcFi_GuVBilanz
 	{
 		private sealed class Locals
@@ -13,11 +13,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>
-		/// Can the evaluation nAktion (4 aktuelle GuV, 5 Perioden-GuV, 6 aktuelle Bilanz, 7 Perioden-Bilanz,
-		/// 8 Eröffnungsbilanz) be shown with layout nAufbauID? The layout must have lines (fibu_aufbau); otherwise a
-		/// message says so and the answer is FALSE.
-		/// </summary>
 		public SalBoolean Check(SalNumber nAktion, SalNumber nAuswertungskreis, SalNumber nAufbauID)
 		{
 			if (nAufbauID.IsNull)

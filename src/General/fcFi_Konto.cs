@@ -3,7 +3,6 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>An account of the open firm (fibu_konto): number, name and kind (KO Sachkonto, DE Debitor, KE Kreditor).</summary>
 	public class fcFi_Konto
 	{
 		public SalNumber nKonto = SalNumber.Null;
@@ -18,10 +17,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber nFetch = 0;
 		}
 
-		/// <summary>
-		/// Reads the account nKonto: its name and kind. FALSE when the firm has no such account.
-		/// nArt: 0 any kind, otherwise only Sachkonten (KO).
-		/// </summary>
 		public SalBoolean BestimmeKonto(SalNumber nArt)
 		{
 			if (nKonto.IsNull)

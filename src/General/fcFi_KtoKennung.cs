@@ -4,10 +4,7 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The account codes (Kontokennungen, fibu_konto.i_kennung) of the FiBu with their descriptions, read from
-	/// fibu_kontokennung when first asked. Code 0 stands for "no code"; negative codes are internal and not offered.
-	/// </summary>
+	// Kontokennungen der FiBu (fibu_kontokennung), gelesen beim ersten Zugriff
 	public class fcFi_KtoKennung
 	{
 		private List<SalNumber> kennungen;
@@ -48,21 +45,18 @@ namespace Pelsaria.PelsaLin.General
 			hSql.Disconnect();
 		}
 
-		/// <summary>Number of codes.</summary>
 		public SalNumber ItemCount()
 		{
 			Laden();
 			return kennungen.Count;
 		}
 
-		/// <summary>The code at position <paramref name="nIndex"/> (0-based); NULL outside the list.</summary>
 		public SalNumber Item(SalNumber nIndex)
 		{
 			Laden();
 			return nIndex >= 0 && nIndex < kennungen.Count ? kennungen[(int)nIndex] : SalNumber.Null;
 		}
 
-		/// <summary>The description of code <paramref name="nKennung"/>; empty when there is no such code.</summary>
 		public SalString GetBeschreibung(SalNumber nKennung)
 		{
 			Laden();
@@ -70,7 +64,6 @@ namespace Pelsaria.PelsaLin.General
 			return i >= 0 ? beschreibungen[i] : SalString.Null;
 		}
 
-		/// <summary>The code whose description (as given or translated) is <paramref name="sBeschreibung"/>; 0 when none is.</summary>
 		public SalNumber GetKennung(SalString sBeschreibung)
 		{
 			Laden();

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The report part a FiBu report field mixes in (SAL multiple inheritance); <see cref="_derived"/> is the field.</summary>
+	// Report-Teil, den ein FiBu-Reportfeld beimischt (SAL-Mehrfachvererbung); _derived ist das Feld
 	public class fcFi_RSReport
 	{
 		public object _derived;

@@ -3,12 +3,10 @@ using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>A Sql Handle of its own for a FiBu job (an element of a SalArray is created when first used).</summary>
 	public class fcFi_SqlHandle
 	{
 		public SalSqlHandle hSql = SalSqlHandle.Null;
 
-		/// <summary>Connects hSql (a new cursor on the database); TRUE when it is connected.</summary>
 		public SalBoolean Connect()
 		{
 			if (hSql.IsConnected)
@@ -17,7 +15,6 @@ namespace Pelsaria.PelsaLin.General
 			return hSql.Connect();
 		}
 
-		/// <summary>Closes the cursor.</summary>
 		public SalBoolean Disconnect()
 		{
 			if (!hSql.IsConnected)

@@ -2,14 +2,10 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Time range and output of a FIBU evaluation (GuV, Bilanz, account sheet): the periods (absolute period and
-	/// calendar year from / to, business year), the first date, the kind of range, the Auswertungskreis, the layout
-	/// (Aufbau) and how it is shown (1 form window, 4 table window); in a drill-down the firm it is for.
-	/// </summary>
+	// Zeitraum und Ausgabe einer FIBU-Auswertung (GuV, Bilanz, Kontoblatt)
 	public class fcFi_ZeitAus
 	{
-		/// <summary>Kind of range: 3 periods from / to, 4 one period ("per").</summary>
+		// 3 Perioden von / bis, 4 eine Periode ("per")
 		public SalNumber nZeitArt = 0;
 		public SalNumber nAbsPeriodeVon = SalNumber.Null;
 		public SalNumber nKaJahrVon = SalNumber.Null;
@@ -20,12 +16,11 @@ namespace Pelsaria.PelsaLin.General
 		public SalDateTime dtBis = SalDateTime.Null;
 		public SalNumber i_nAuswertungskreis = 0;
 		public SalNumber nAufbauID = SalNumber.Null;
-		/// <summary>1: form window, 4: table window.</summary>
+		// 1 Formularfenster, 4 Tabellenfenster
 		public SalNumber nAusgabeArt = 1;
-		/// <summary>The firm a drill-down of a consolidated report is for (0: the open firm).</summary>
+		// Mandant des Drilldowns eines konsolidierten Reports (0: der offene)
 		public SalNumber nDrilldownMandant = 0;
 
-		/// <summary>Back to "no range".</summary>
 		public void Clear()
 		{
 			nZeitArt = 0;
@@ -42,7 +37,6 @@ namespace Pelsaria.PelsaLin.General
 			nDrilldownMandant = 0;
 		}
 
-		/// <summary>Sets the range to the periods jahrVon/periodeVon .. jahrBis/periodeBis (calendar months).</summary>
 		public void SetzePerioden(SalNumber jahrVon, SalNumber periodeVon, SalNumber jahrBis, SalNumber periodeBis)
 		{
 			nZeitArt = 3;
@@ -61,7 +55,6 @@ namespace Pelsaria.PelsaLin.General
 			return p < 1 ? 1 : p > 12 ? 12 : p;
 		}
 
-		/// <summary>The range as text ("1/2024 - 12/2024").</summary>
 		public SalString Text()
 		{
 			string von = nAbsPeriodeVon.ToString() + "/" + nKaJahrVon.ToString();

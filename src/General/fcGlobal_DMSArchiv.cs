@@ -2,13 +2,10 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>The document archive (DMS) as the reports address it: the keywords a report is filed under.</summary>
+	// Dokumentenarchiv (DMS): die Schlagworte eines archivierten Reports
 	public class fcGlobal_DMSArchiv
 	{
-		/// <summary>
-		/// The keyword list of an archived report: the document type (DT) and the report's keywords ("GJ=2025;VD=...;"),
-		/// each "name=value" ended by ";", empty values left out.
-		/// </summary>
+		// "DT=<Dokumentart>;" und die Schlagworte "Name=Wert;", leere Werte entfallen
 		public SalString DMS_ErzeugeSchlagworteX(SalString sSchlagworte, SalNumber nDokumentArt)
 		{
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();

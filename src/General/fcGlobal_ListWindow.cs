@@ -4,14 +4,9 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// Actions of the MDI window that open a list window of the FIBU (Buchungskreise, Auswertungskreise, ...):
-	/// which actions it has (IsAktion), the user's right on them (Recht) and opening their window (Open), once per
-	/// action: an open one comes to the front.
-	/// </summary>
+	// Aktionen des MDI-Fensters, die ein Listenfenster der FIBU öffnen (je Aktion eines; ein offenes kommt nach vorn)
 	public class fcGlobal_ListWindow
 	{
-		/// <summary>An action: its title and the table its window lists.</summary>
 		public sealed class Aktion
 		{
 			public Aktion(int nummer, string titel, string tabelle, string schlüssel)
@@ -28,7 +23,6 @@ namespace Pelsaria.PelsaLin.General
 			public string Schlüssel { get; }
 		}
 
-		/// <summary>The list actions of Chefinfo's MDI window.</summary>
 		public static readonly Aktion[] CifAktionen =
 		{
 			new Aktion(420, "Buchungskreise", "fibu_buchungskreis", "i_buchungskreis"),
@@ -36,7 +30,6 @@ namespace Pelsaria.PelsaLin.General
 			new Aktion(463, "Zuordnung Buchungskreise zu Auswertungskreisen", "fibu_kreiszuordnung", "i_auswertungskreis"),
 		};
 
-		/// <summary>The FIBU actions of the report drill-downs.</summary>
 		public static readonly Aktion[] FibuAktionen =
 		{
 			new Aktion(465, "Buchungsjournal", "fibu_buchung", "i_buchung_refid"),
@@ -53,19 +46,17 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Is nAktion one of the list actions?</summary>
 		public SalBoolean IsAktion(SalNumber nAktion)
 		{
 			return aktionen.ContainsKey((int)nAktion);
 		}
 
-		/// <summary>May the user run action nAktion?</summary>
+		// Chefinfo führt keine Rechte je Aktion
 		public SalBoolean Recht(SalNumber nAktion)
 		{
 			return true;
 		}
 
-		/// <summary>Opens the window of action nAktion (or brings it to the front); lParam: the key to choose in it.</summary>
 		public SalBoolean Open(SalNumber nAktion, Control owner, SalNumber lParam)
 		{
 			Aktion a;

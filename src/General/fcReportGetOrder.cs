@@ -2,7 +2,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>In and out of the MDI's PM_AnKrCif 2: report group, name and parameter in; group column, group variable and ORDER BY out.</summary>
+	// Ein- und Ausgaben von PM_AnKrCif 2 der MDI (ORDER BY eines Reports)
 	public class fcReportGetOrder
 	{
 		public SalNumber i_nRepGruppe = 0;

@@ -2,10 +2,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The selection of a report, handed from the report (clsPbRS) to its selection form (through the MDI's PM_AnKrCif 16)
-	/// and back: circle, currency, WHERE conditions, period and selection texts, output kind, report file and archive keywords.
-	/// </summary>
+	// Auswahl eines Reports, vom Report (clsPbRS) über PM_AnKrCif 16 zur Auswahlmaske und zurück
 	public class fcReportSelektion
 	{
 		public SalNumber i_nRepKreis = 0;
@@ -18,6 +15,7 @@ namespace Pelsaria.PelsaLin.General
 		public SalString i_sRepFileSelect = "";
 		public SalString i_sRepSchlagworte = "";
 
+		// nRepAusgabeMRT, argumente und nOptionen braucht kein Chefinfo-Report
 		public void SetVariables(SalNumber nRepKreis, SalString sRepWährung, WhereBuilder whereBuilder, SalString sRepPeriode,
 			SalString sRepAuswahl, SalString sRepWhereZusatz, SalNumber nRepAusgabe, SalString sRepFileSelect, SalString sRepSchlagworte,
 			SalNumber nRepAusgabeMRT, IApplicationSpecificReportArguments argumente, SalNumber nOptionen)

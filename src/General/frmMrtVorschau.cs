@@ -1,5 +1,5 @@
-// Plain stand-in for the report engine behind General.Int.MrtReport (.mrt templates are not rendered): a preview window
-// showing the report's title, period, selection and tables; a click on a row sends the report's action back to the MDI.
+// Einfacher Ersatz für die Report-Engine hinter General.Int.MrtReport (.mrt-Vorlagen werden nicht gerendert): eine
+// Vorschau mit Titel, Zeitraum, Auswahl und Tabellen; ein Klick sendet die Aktion des Reports an die MDI (PM_RSNotify).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,13 +12,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The report preview behind Int.MrtReport (the MRT report engine is not rebuilt): title, period, selection and the
-	/// report's tables. Columns of the first table take their titles from the header tables and header entries whose names
-	/// end with the same number (Wert03 from Ueberschrift103/Ueberschrift203, BezPeriode03). A click on a column the report
-	/// gave an action sends its action to the MDI window as PM_RSNotify (wParam the action, lParam the value as a string
-	/// handle), as the report viewer does.
-	/// </summary>
 	public class frmMrtVorschau : SalForm
 	{
 		private readonly MrtParams p;
@@ -41,7 +34,6 @@ namespace Pelsaria.PelsaLin.General
 			Aufbauen();
 		}
 
-		/// <summary>Shows the report as a child of its parent (the MDI window).</summary>
 		public static frmMrtVorschau Anzeigen(MrtParams p)
 		{
 			frmMrtVorschau f = new frmMrtVorschau(p);
@@ -52,7 +44,7 @@ namespace Pelsaria.PelsaLin.General
 
 		private static string Spaltenname(string komponente)
 		{
-			// template components are named after their column with a leading "d" (dName shows Name)
+			// Komponenten der Vorlage heißen wie ihre Spalte mit "d" davor (dName zeigt Name)
 			return komponente != null && komponente.Length > 1 && komponente[0] == 'd' ? komponente.Substring(1) : komponente ?? "";
 		}
 
@@ -147,7 +139,7 @@ namespace Pelsaria.PelsaLin.General
 			return false;
 		}
 
-		/// <summary>The column's title: the texts the header tables and header entries give for its number, else its name.</summary>
+		// Überschrift aus Kopftabellen und Kopfeinträgen mit derselben Endnummer (Wert03: Ueberschrift103, BezPeriode03)
 		private string Spaltentitel(string spalte)
 		{
 			Match m = Regex.Match(spalte, @"(\d+)$");
@@ -189,10 +181,6 @@ namespace Pelsaria.PelsaLin.General
 				AktionAusführen(spalte, zeile.Row);
 		}
 
-		/// <summary>
-		/// Runs the action of column <paramref name="spalte"/> for row <paramref name="zeile"/> of the first table: sends the
-		/// MDI window PM_RSNotify(action, value). FALSE when the column has no action.
-		/// </summary>
 		public bool AktionAusführen(string spalte, DataRow zeile)
 		{
 			if (!aktionen.TryGetValue(spalte, out MrtAktion a) || string.IsNullOrEmpty(a.Aktion))
@@ -208,7 +196,7 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Replaces {Table.Column} by the column's value in the row (its own table) or in the table's first row.</summary>
+		// {Tabelle.Spalte}: Wert der Spalte in der Zeile (eigene Tabelle) oder in der ersten Zeile der Tabelle
 		private string Ersetzen(string vorlage, DataRow zeile)
 		{
 			return Regex.Replace(vorlage, @"\{([^.}]+)\.([^}]+)\}", m =>

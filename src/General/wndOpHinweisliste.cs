@@ -6,10 +6,9 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>A window with a list of notes (e.g. the actions of a load), a title above it and a button to close it.</summary>
+	// Fenster mit einer Liste von Hinweisen (z. B. den Aktionen eines Ladens)
 	public class wndOpHinweisliste : SalForm
 	{
-		/// <summary>Brings the window to the front and gives it the focus.</summary>
 		public const int PM_SetFocus = 16729;
 
 		public Basis.clsGlobalLabel lblTitel;
@@ -38,7 +37,6 @@ namespace Pelsaria.PelsaLin.General
 			return w;
 		}
 
-		/// <summary>Adds the notes of <paramref name="sHinweise"/>, one per line.</summary>
 		public SalBoolean AddHinweis(SalString sHinweise)
 		{
 			foreach (string zeile in ((string)sHinweise).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
@@ -46,7 +44,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Makes the window as wide as its longest note needs (within the screen).</summary>
 		public SalBoolean SetOptimalDialogWidth()
 		{
 			int breite = TextRenderer.MeasureText(lblTitel.Text ?? "", lblTitel.Font).Width;

@@ -1,6 +1,6 @@
 namespace Pelsaria.PelsaLin.General.EnumConstants
 {
-	/// <summary>Numbers of the Chefinfo windows in the window register (General.Var.Statics.CiFenster).</summary>
+	// Nummern der Chefinfo-Fenster im Register General.Var.Statics.CiFenster
 	public enum CI_FENSTERLISTE
 	{
 		CI_FENSTER_ELEMENT = 18,

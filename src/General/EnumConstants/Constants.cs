@@ -2,7 +2,7 @@ using Pelsaria.PPJ.Runtime;
 
 namespace Pelsaria.PelsaLin.General.EnumConstants
 {
-	/// <summary>Message numbers and table constants under the names of the liquidity element window.</summary>
+	// Nachrichten und Tabellenkonstanten unter den Namen des Fensters der Liquiditätselemente
 	public static class Constants
 	{
 		public const int SAM_CREATE = Sys.SAM_Create;
@@ -15,9 +15,7 @@ namespace Pelsaria.PelsaLin.General.EnumConstants
 		public const int PM_SQL = 16584;
 		public const int PM_POPULATE = 16585;
 		public const int PM_EDIT = 16709;
-		/// <summary>Asks a drop-down column to show the entry of its number column.</summary>
 		public const int PMFI_SETVALUE = 16791;
-		/// <summary>InsertRow: append a new row at the end.</summary>
 		public const int NEW_ROW_APPEND = Sys.TBL_MaxRow;
 	}
 }

@@ -3,11 +3,7 @@ using System.Windows.Forms;
 
 namespace Pelsaria.PelsaLin.General.Shortcuts
 {
-	/// <summary>
-	/// The function keys of the Chefinfo MDI window: each key sends its PM_F message to the MDI window with the
-	/// action number the message's handler expects (F7 checks the right of action 412). The MDI's PM_Populate hands
-	/// an action without a case of its own (35, 36) to the key that carries it.
-	/// </summary>
+	// Funktionstasten des Chefinfo-MDI-Fensters: jede sendet ihre PM_F-Nachricht mit der Aktion, die deren Handler erwartet
 	public class ChefinfoShortcuts
 	{
 		public const int PM_F5 = 16694;
@@ -25,14 +21,12 @@ namespace Pelsaria.PelsaLin.General.Shortcuts
 			{ Keys.F11, new ClickEventData(PM_F11, 37) },	// Kostenträger
 		};
 
-		/// <summary>The command of a key, null if the key has none.</summary>
 		public ClickEventData ForKey(Keys key)
 		{
 			ClickEventData data;
 			return keys.TryGetValue(key, out data) ? data : null;
 		}
 
-		/// <summary>The key command that carries an action number, null if none does.</summary>
 		public ClickEventData ForAction(int action)
 		{
 			foreach (ClickEventData data in keys.Values)
