@@ -632,21 +632,6 @@ namespace Pelsaria.PelsaLin.General
 		#endregion
 
 		#region Liquidity planning
-		/// <summary>
-		/// An amount as the liquidity report keeps it: text in the format gsDecimalFormat (with the user's group and
-		/// decimal separators) back to the number; 0 for an empty text, Null for a text that is no amount.
-		/// </summary>
-		public static SalNumber CifBetragX(SalString sBetrag)
-		{
-			string s = ((string)sBetrag).Trim();
-			if (s.Length == 0)
-				return 0;
-			decimal d;
-			if (decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out d))
-				return d;
-			return SalNumber.Null;
-		}
-
 		/// <summary>Name of an element type (CI_LIQUI_ElementenTyp / CI_LIQUI_ELEMENTE).</summary>
 		public static SalString CifLiquiGetElementenTypX(SalNumber nTyp)
 		{

@@ -149,7 +149,7 @@ namespace Chefinfo.Tests {
 				tab.SetContextRow(5);
 				Assert.Equal("Liquidität", tab.csText.Text);
 				Assert.Equal(5000m + (spalten[0].Item1.Day <= 15 && spalten[0].Item2.Day >= 15 && spalten[0].Item1.Month == spalten[0].Item2.Month ? 1000m : 0m),
-					Pelsaria.PelsaLin.General.Int.CifBetragX(tab.GetColumnText(6)).Value);
+					tab.GetColumnText(6).ToNumber().Value);
 				tab.DestroyWindow();
 			});
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Windows;
 using Pelsaria.PelsaLin.Basis;
@@ -120,6 +121,26 @@ namespace Chefinfo.Tests {
 					t.SetContextRow(Zeile(t, -1));
 					Assert.Equal(150m, t.cnEig12.Number.Value);
 					Assert.Equal(750m, t.cnSumme.Number.Value);
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
+		// die Summenzeile liest die formatierten Zellen ("1,000.00") wieder als Zahl; ein Dezimalkomma trennt die Dezimalen
+		[Fact]
+		public void Planzahlen_GetipptAbTausendUndMitKomma_SummenzeileStimmt() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				tblPlanzahl t = Planzahlen("Basis", 2025);
+				try {
+					foreach (var eingabe in new[] { Tuple.Create(1000, "1000"), Tuple.Create(1200, "450,50") }) {
+						Benutzer.Klick(t.cnEig1, Zeile(t, eingabe.Item1));
+						Benutzer.Tippe(t, eingabe.Item2);
+						Benutzer.Taste(t, Keys.Enter);
+					}
+					t.SetContextRow(Zeile(t, -1));
+					Assert.Equal(1450.5m, t.cnEig1.Number.Value);
 				} finally {
 					Zu(t);
 				}
@@ -283,9 +304,9 @@ namespace Chefinfo.Tests {
 		}
 
 		[Fact]
-		public void Import_SemikolonDateiMitÜberschrift_SchreibtDreiKonten() {
+		public void Import_SemikolonDateiMitÜberschriftUndDezimalkomma_SchreibtDreiKonten() {
 			string datei = Path.Combine(Path.GetTempPath(), "pz_import_ok.csv");
-			File.WriteAllText(datei, "Konto;Jahr;1;2;3;4;5;6;7;8;9;10;11;12\r\n1000;2025;1;2;3;4;5;6;7;8;9;10;11;12\r\n1200;2025;1;1;1;1;1;1;1;1;1;1;1;1\r\n4120;2024;9;9;9;9;9;9;9;9;9;9;9;9\r\n4120;2025;5;5;5;5;5;5;5;5;5;5;5;5\r\n");
+			File.WriteAllText(datei, "Konto;Jahr;1;2;3;4;5;6;7;8;9;10;11;12\r\n1000;2025;1234,56;2;3;4;5;6;7;8;9;10;11;12\r\n1200;2025;1;1;1;1;1;1;1;1;1;1;1;1\r\n4120;2024;9;9;9;9;9;9;9;9;9;9;9;9\r\n4120;2025;5;5;5;5;5;5;5;5;5;5;5;5\r\n");
 			Ui.Run(() => {
 				Szenarien("Basis");
 				tblImportPlan k = Import("Basis");
@@ -293,8 +314,8 @@ namespace Chefinfo.Tests {
 					Assert.Equal(3m, Lies(k, datei, true).Value);
 					k.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 1 AND si_jahr = 2025"));
-					Assert.Equal(78m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
-					Assert.Equal(78m, Zahl($"SELECT SUM({Summe12.Replace("dec_", "eur_")}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
+					Assert.Equal(1311.56m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
+					Assert.Equal(1311.56m, Zahl($"SELECT SUM({Summe12.Replace("dec_", "eur_")}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
 				} finally {
 					Zu(k);
 				}

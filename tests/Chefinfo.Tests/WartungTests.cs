@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Sql;
 using Pelsaria.PPJ.Runtime.Windows;
@@ -287,6 +289,21 @@ namespace Chefinfo.Tests {
 				Assert.Equal(10001m, s.dfnAuswahl.Number.Value);
 				Assert.Equal(12m, s.inMaxSpalten.Value);
 				Schließen(s);
+			});
+		}
+
+		// die Kopie bekommt die Spaltenzahl des Aufbaus (in der neuen, leeren Zeile) und seine Spalten
+		[Fact]
+		public void Spaltenaufbauten_KopieMitIhrenSpalten() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_spalte WHERE i_darstellid >= 10000", "DELETE FROM cif_darstellung",
+					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 10001, 'W Vier', 4)",
+					"INSERT INTO fibu_spalte (i_firmid, i_darstellid, si_spalte, c_spalte) SELECT 1, 10001, n, 'S' || n FROM generate_series(1, 4) n");
+				ImDialog<tblVDarstellung>(307, d => {
+					Wähle(d, Zeile(d, d.csName, "W Vier"));
+					d.pbAuswahl.PerformClick();
+				});
+				Assert.Equal("4 4", Text("SELECT c.si_art || ' ' || COUNT(*) FROM cif_darstellung c JOIN fibu_spalte f ON f.i_darstellid = c.i_darstell_refid WHERE c.c_name = 'Kopie W Vier' GROUP BY c.si_art"));
 			});
 		}
 

@@ -6,7 +6,7 @@ namespace Pelsaria.PPJ.Runtime {
 	/// <summary>
 	/// A SAL Number: a decimal value or NUMBER_Null. A new (default) number is 0, as in SAL.
 	/// Arithmetic counts a NULL operand as 0, division by zero gives 0, NULL equals only NULL,
-	/// an ordering comparison with a NULL operand is false, NULL converts to 0 / false / "".
+	/// an ordering comparison counts NULL as 0, NULL converts to 0 / false / "".
 	/// </summary>
 	public struct SalNumber : IEquatable<SalNumber>, IComparable<SalNumber>, IComparable, IConvertible {
 		private readonly decimal value;
@@ -145,10 +145,10 @@ namespace Pelsaria.PPJ.Runtime {
 		// Comparison
 		public static bool operator ==(SalNumber a, SalNumber b) => a.isNull == b.isNull && a.value == b.value;
 		public static bool operator !=(SalNumber a, SalNumber b) => !(a == b);
-		public static bool operator <(SalNumber a, SalNumber b) => !a.isNull && !b.isNull && a.value < b.value;
-		public static bool operator >(SalNumber a, SalNumber b) => !a.isNull && !b.isNull && a.value > b.value;
-		public static bool operator <=(SalNumber a, SalNumber b) => !a.isNull && !b.isNull && a.value <= b.value;
-		public static bool operator >=(SalNumber a, SalNumber b) => !a.isNull && !b.isNull && a.value >= b.value;
+		public static bool operator <(SalNumber a, SalNumber b) => a.value < b.value;
+		public static bool operator >(SalNumber a, SalNumber b) => a.value > b.value;
+		public static bool operator <=(SalNumber a, SalNumber b) => a.value <= b.value;
+		public static bool operator >=(SalNumber a, SalNumber b) => a.value >= b.value;
 
 		public bool Equals(SalNumber other) => this == other;
 		public override bool Equals(object obj) {

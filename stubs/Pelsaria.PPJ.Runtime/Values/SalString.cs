@@ -213,7 +213,7 @@ namespace Pelsaria.PPJ.Runtime {
 		}
 
 		private static readonly NumberStyles NumberStyle = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite
-			| NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent;
+			| NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent | NumberStyles.AllowThousands;
 
 		private static bool TryParseNumber(string text, out decimal result) {
 			result = 0m;
@@ -221,17 +221,17 @@ namespace Pelsaria.PPJ.Runtime {
 			if (s.Length == 0) {
 				return false;
 			}
-			// SAL accepts a decimal comma as well as a decimal point; no group separators.
-			if (s.IndexOf(',') >= 0) {
-				if (s.IndexOf('.') >= 0 || s.IndexOf(',') != s.LastIndexOf(',')) {
-					return false;
-				}
-				s = s.Replace(',', '.');
+			// Dezimalpunkt oder -komma: das letzte der beiden Zeichen, steht es nur einmal; das andere trennt Tausender
+			// (1,450.00 wie 1.450,00 und 2000,50)
+			string dez = s.LastIndexOf(',') > s.LastIndexOf('.') ? "," : ".";
+			if (s.IndexOf(dez) != s.LastIndexOf(dez)) {
+				dez = dez == "," ? "." : ",";
 			}
-			if (decimal.TryParse(s, NumberStyle, CultureInfo.InvariantCulture, out result)) {
+			NumberFormatInfo format = new NumberFormatInfo { NumberDecimalSeparator = dez, NumberGroupSeparator = dez == "," ? "." : "," };
+			if (decimal.TryParse(s, NumberStyle, format, out result)) {
 				return true;
 			}
-			if (double.TryParse(s, NumberStyle, CultureInfo.InvariantCulture, out double d) && !double.IsInfinity(d)) {
+			if (double.TryParse(s, NumberStyle, format, out double d) && !double.IsInfinity(d)) {
 				try {
 					result = (decimal)d;
 					return true;
@@ -246,7 +246,7 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalNumber ToNumber() => TryParseNumber(Value, out decimal d) ? d : 0m;
 
 		// IConvertible: lets .NET (e.g. a DataTable column) take the text, numbers with group separators included.
-		private decimal ToDecimalValue(IFormatProvider p) => decimal.Parse(Value, System.Globalization.NumberStyles.Number, p ?? System.Globalization.CultureInfo.CurrentCulture);
+		private decimal ToDecimalValue(IFormatProvider p) => TryParseNumber(Value, out decimal d) ? d : throw new FormatException();
 		TypeCode IConvertible.GetTypeCode() => TypeCode.String;
 		bool IConvertible.ToBoolean(IFormatProvider p) => Value.Length > 0;
 		byte IConvertible.ToByte(IFormatProvider p) => (byte)ToDecimalValue(p);

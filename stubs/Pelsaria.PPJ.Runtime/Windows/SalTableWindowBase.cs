@@ -504,14 +504,11 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (s.Length == 0) {
 				return SalNumber.Null;
 			}
-			if (decimal.TryParse(s, NumberStyles.Number | NumberStyles.AllowCurrencySymbol, col.Culture, out decimal d)) {
-				return d;
+			SalString ss = s, prozent = s.Replace("%", "");
+			if (ss.IsValidNumber()) {
+				return ss.ToNumber();
 			}
-			if (col.Format.Contains("%") && decimal.TryParse(s.Replace("%", ""), NumberStyles.Number, col.Culture, out d)) {
-				return d / 100m;
-			}
-			SalString ss = s;
-			return ss.IsValidNumber() ? ss.ToNumber() : SalNumber.Null;
+			return col.Format.Contains("%") && prozent.IsValidNumber() ? prozent.ToNumber() / 100m : SalNumber.Null;
 		}
 
 		private static SalDateTime ParseDate(string s, SalTableColumn col) {

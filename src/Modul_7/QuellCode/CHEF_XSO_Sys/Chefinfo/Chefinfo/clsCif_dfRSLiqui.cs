@@ -927,11 +927,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
             i_ReportDaten[i_nBankBestandIndex].i_asBetrag[lnI] = i_anBankBestand[lnI].ToString(Var.Statics.gsDecimalFormat);
             if (i_SummenZeileMitBankBestand != SalNumber.Null)
             {
-              i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI] = (General.Int.CifBetragX(i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI]) + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
+              i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI] = (i_ReportDaten[i_SummenZeileMitBankBestand].i_asBetrag[lnI].ToNumber() + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
             }
             if (i_nZeilenAufbauIndex != SalNumber.Null)
             {
-              i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI] = (General.Int.CifBetragX(i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI]) + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
+              i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI] = (i_ReportDaten[i_nZeilenAufbauIndex].i_asBetrag[lnI].ToNumber() + i_anBankBestand[lnI]).ToString(Var.Statics.gsDecimalFormat);
             }
           }
         }
