@@ -13,6 +13,7 @@ namespace Pelsaria.PelsaLin.Basis
 		public clsGlobalPbFrmEsc()
 		{
 			Text = Int.NLSTranslate("schli&eßen");
+			AcceleratorKey = Keys.Escape;
 			WindowActions += clsGlobalPbFrmEsc_WindowActions;
 		}
 

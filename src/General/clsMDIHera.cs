@@ -83,6 +83,7 @@ namespace Pelsaria.PelsaLin.General
 			pbF10 = NewFunctionButton("pbF10", "F10 Zeitraum", 1);
 			pbEsc = NewFunctionButton("pbEsc", "Esc Schließen", 2);
 			pbF12 = NewFunctionButton("pbF12", "F12", 3);
+			pbEsc.AcceleratorKey = Keys.Escape;
 			pbF1.WindowActions += pbF1_WindowActions;
 			pbF10.WindowActions += pbF10_WindowActions;
 			pbEsc.WindowActions += pbEsc_WindowActions;

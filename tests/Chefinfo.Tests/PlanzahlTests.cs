@@ -147,6 +147,25 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		// F5 im Fenster ist dessen "füllen (F5)", nicht die Kostenarten des MDI-Fensters
+		[Fact]
+		public void Planzahlen_F5InDerTabelle_FülltNeu() {
+			Ui.Run(() => {
+				Szenarien("Basis");
+				tblPlanzahl t = Planzahlen("Basis", 2025);
+				try {
+					Exec("INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1) VALUES (1, 1, 0, 2025, 1000, 70)");
+					Benutzer.Klick(t.cnEig1, Zeile(t, 1200));
+					Benutzer.Taste(t, Keys.F5);
+					Assert.Null(Fenster<tblKArten>());
+					t.SetContextRow(Zeile(t, 1000));
+					Assert.Equal(70m, t.cnEig1.Number.Value);
+				} finally {
+					Zu(t);
+				}
+			});
+		}
+
 		[Fact]
 		public void Planzahlen_OhneSzenario_UndSchließenMitUngespeichertenÄnderungen_FragenNach() {
 			Ui.Run(() => {

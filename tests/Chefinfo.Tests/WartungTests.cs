@@ -162,17 +162,19 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void Kennzahlen_F2FügtDieKontogruppeAnDerSchreibmarkeEin() {
 			Ui.Run(() => {
-				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1");
+				KennzahlTests.Daten();
 				Ribbon(316);
 				tblVKennzahlen k = App.Statics.tblVKennzahlen;
 				try {
 					SalNumber a = Neu(k);
 					Tippe(k, a, k.csName, "W Gruppe");
-					k.SetFocusCell(a, k.csFormel, 0, -1);
-					k.csFormel.SendMessage(Sys.WM_KEYUP, 113, 0);
-					Assert.NotNull(Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen);
-					Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen.SendMessage(Sys.SAM_Close, 0, 0);
-					k.csFormel.SendMessage(PM_Hallo, 907, 0);
+					Benutzer.Klick(k.csFormel, a);
+					Benutzer.Taste(k, Keys.F2);
+					Form g = Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen;
+					Assert.NotNull(g);
+					ListView liste = (ListView)Benutzer.Gesucht(g, c => c is ListView);
+					liste.Items.Cast<ListViewItem>().Single(i => i.Tag.Equals((SalNumber)907)).Selected = true;
+					((Button)Benutzer.Gesucht(g, c => c is Button && c.Text == "Übernehmen")).PerformClick();
 					Assert.Equal("{907}", k.csFormel.Text);
 					Assert.True(k.GetRowFlags(a, Sys.ROW_New));
 				} finally {

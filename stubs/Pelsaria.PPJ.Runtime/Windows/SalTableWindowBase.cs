@@ -1065,6 +1065,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (editBox != null) {
 				editBox.TextChanged -= EditBox_TextChanged;
 				editBox.KeyPress -= EditBox_KeyPress;
+				editBox.KeyUp -= EditBox_KeyUp;
 				editBox = null;
 			}
 			if (editCombo != null) {
@@ -1084,6 +1085,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				tb.MaxLength = max > 0 ? max : 32767;
 				tb.TextChanged += EditBox_TextChanged;
 				tb.KeyPress += EditBox_KeyPress;
+				tb.KeyUp += EditBox_KeyUp;
 			} else if (e.Control is ComboBox cb) {
 				editCombo = cb;
 				cb.DropDownStyle = col.ComboBox.DropDownStyle;
@@ -1101,6 +1103,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			int at = ((TextBox)sender).SelectionStart;
 			if (at < col.EditMask.Length && col.EditMask[at] == '9' && !char.IsDigit(e.KeyChar)) {
 				e.Handled = true;
+			}
+		}
+
+		// eine losgelassene Taste hört die Spalte der bearbeiteten Zelle als WM_KEYUP
+		private void EditBox_KeyUp(object sender, KeyEventArgs e) {
+			SalTableColumn col = grid.CurrentCell != null ? ColumnOf(grid.CurrentCell.ColumnIndex) : null;
+			if (col != null) {
+				SalMessaging.Send(col, Sys.WM_KEYUP, (int)e.KeyCode, 0);
 			}
 		}
 
