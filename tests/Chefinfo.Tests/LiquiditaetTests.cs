@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PelsaLin.Chefinfo;
 using Pelsaria.PelsaLin.General;
@@ -235,6 +236,32 @@ namespace Chefinfo.Tests {
 					z.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.Contains("Die Angabe der Vorzeichenumkehr ist bei den Überschrifts- bzw. Summenzeilen nicht zulässig.", Ui.Messages);
 				} finally {
+					z.DestroyWindow();
+				}
+			});
+		}
+
+		// das unberührte Kontrollkästchen "VZ-Umkehr" einer neuen Zeile gilt als nicht angekreuzt
+		[Fact]
+		public void Zeilenaufbau_NeueZeileOhneVorzeichenumkehr_WirdGespeichert() {
+			Ui.Run(() => {
+				Daten(3);
+				App.Statics.mdiMain.SendMessage(PM_Populate, 322, 0);
+				tblVCiLiquiZeilenAufbau z = App.Statics.tblVCiLiquiZeilenAufbau;
+				try {
+					z.pbNeu.PerformClick();
+					Benutzer.Tippe(z, "50");
+					Benutzer.Taste(z, Keys.Tab);
+					Benutzer.Tippe(z, "Kopf");
+					Benutzer.Klick(z.csArt, z.inRow);
+					Benutzer.Klick(z.csArt, z.inRow);
+					Benutzer.Taste(z, Keys.Down);
+					Benutzer.Taste(z, Keys.Enter);
+					Ui.Answer = text => Sys.IDNO;
+					z.pbOk.PerformClick();
+					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_li_zeilenaufbau WHERE i_firm_refid = 1 AND c_text = 'Kopf' AND i_art = 1 AND si_vz_umkehr = 0"));
+				} finally {
+					Ui.Answer = text => Sys.IDYES;
 					z.DestroyWindow();
 				}
 			});

@@ -269,6 +269,24 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		// die Auswahlzelle "Kontoprüfung" speichert die Nummer des gewählten Eintrags
+		[Fact]
+		public void Zeilenaufbauten_KontoprüfungAusDerAuswahl() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid >= 10000", "DELETE FROM cif_auswertung");
+				ImDialog<tblVAuswertung>(305, a => {
+					SalNumber r = Neu(a);
+					Tippe(a, r, a.csName, "W Prüfung");
+					Benutzer.Klick(a.csPrüfen, r);
+					Benutzer.Klick(a.csPrüfen, r);
+					Benutzer.Taste(a, Keys.Down);
+					Benutzer.Taste(a, Keys.Enter);
+					Speichern(a);
+				});
+				Assert.Equal("1", Text("SELECT si_pruef::text FROM cif_auswertung WHERE c_name = 'W Prüfung'"));
+			});
+		}
+
 		[Fact]
 		public void Spaltenaufbauten_HöchstensNeunzigSpalten_UndWahlÖffnetDieSpalten() {
 			Ui.Run(() => {

@@ -115,6 +115,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				StandardTab = false,
 			};
 			grid.RowTemplate.Height = 20;
+			// eigener BindingContext: Mono legt ihn sonst beim ersten Aufklappen einer Auswahlzelle an und beendet dabei deren Bearbeitung
+			grid.BindingContext = new BindingContext();
 			// the current cell is shown by the focus frame; ROW_Selected rows are painted as selected
 			grid.DefaultCellStyle.SelectionBackColor = SystemColors.Window;
 			grid.DefaultCellStyle.SelectionForeColor = SystemColors.WindowText;
@@ -577,7 +579,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		/// <summary>SalTblInsertRow: TBL_MaxRow (or any row past the end) appends. The row is ROW_New and becomes the context row.</summary>
 		public SalNumber InsertRow(SalNumber row) {
 			int at = row.IsNull || row < 0 || row > rows.Count ? rows.Count : (int)row;
-			rows.Insert(at, new SalTableRow { Flags = Sys.ROW_New });
+			SalTableRow neu = new SalTableRow { Flags = Sys.ROW_New };
+			// ein Kontrollkästchen der neuen Zeile hält seinen Wert für "nicht angekreuzt"
+			foreach (SalTableColumn c in columnList) {
+				if (c.CellType == CellType.CheckBox) {
+					neu.Cells[c] = Normalize(c.CheckBox.UncheckedValue, c);
+				}
+			}
+			rows.Insert(at, neu);
 			if (focusRow >= at) {
 				focusRow++;
 			}
