@@ -448,9 +448,12 @@ namespace Chefinfo.Tests {
 				tblVPlanSchablone p = App.Statics.tblVPlanSchablone;
 				try {
 					SalNumber r = Neu(p);
-					Tippe(p, r, p.csName, "W Halbjahr");
-					Tippe(p, r, p.cnProz1, "0.5");
-					Tippe(p, r, p.cnProz7, "0.4");
+					// getippt bis Dezember: der Januar, in den die Prüfung führt, ist aus dem Bild gerollt
+					Benutzer.Tippe(p, "W Halbjahr");
+					foreach (string monat in new[] { "0,5", "", "", "", "", "", "0,4", "", "", "", "", "0" }) {
+						Benutzer.Taste(p, Keys.Tab);
+						Benutzer.Tippe(p, monat);
+					}
 					Speichern(p);
 					Assert.Equal(new[] { "Die Verteilung ergibt in der Summe keine 100%." }, Ui.Messages);
 					Tippe(p, r, p.cnProz7, "0.5");

@@ -67,6 +67,20 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					UserMoves--;
 				}
 			}
+			// holt eine verdeckte Spalte ins Bild (im Editor einer verdeckten Zelle bleibt Mono hängen), über die
+			// Bildlaufleiste: FirstDisplayedScrollingColumnIndex und HorizontalScrollingOffset verschieben unter Mono nichts
+			internal void ZeigeSpalte(DataGridViewColumn gc) {
+				if (gc.Frozen || GetColumnDisplayRectangle(gc.Index, true).Width >= gc.Width) {
+					return;
+				}
+				int links = 0;
+				foreach (DataGridViewColumn c in Columns) {
+					if (c.Visible && !c.Frozen && c.DisplayIndex < gc.DisplayIndex) {
+						links += c.Width;
+					}
+				}
+				HorizontalScrollBar.Value = Math.Min(links, HorizontalScrollBar.Maximum);
+			}
 		}
 		private readonly List<SalTableRow> rows = new List<SalTableRow>();
 		private readonly List<SalTableColumn> columnList = new List<SalTableColumn>();
@@ -857,6 +871,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				if (grid.IsCurrentCellInEditMode) {
 					grid.EndEdit();
 				}
+				grid.ZeigeSpalte(col.GridColumn);
 				grid.CurrentCell = grid[col.GridColumn.Index, row];
 				if (edit && col.IsEditable && col.CellType != CellType.CheckBox && grid.CanFocus) {
 					grid.Focus();
