@@ -1071,6 +1071,10 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				return;
 			}
 			string text = Convert.ToString(e.Value, col.Culture) ?? "";
+			// Mono schreibt den vor SAM_Validate gelesenen Text zurück; was der Handler gesetzt hat, zeigt der Editor
+			if (grid.EditingControl is TextBox tb && tb.Text != text) {
+				return;
+			}
 			if (text != GetCellText(e.RowIndex, col)) {
 				UserEdit(e.RowIndex, col, text);
 			}
