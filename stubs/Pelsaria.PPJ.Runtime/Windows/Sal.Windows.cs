@@ -39,7 +39,7 @@ namespace Pelsaria.PPJ.Runtime {
 			Process me = Process.GetCurrentProcess();
 			foreach (Process p in Process.GetProcesses()) {
 				try {
-					if (p.Id != me.Id && p.MainModule != null && Path.GetFileNameWithoutExtension(p.MainModule.FileName).Equals(name, StringComparison.OrdinalIgnoreCase)) {
+					if (p.Id != me.Id && p.MainModule != null && Programm(p).Equals(name, StringComparison.OrdinalIgnoreCase)) {
 						return true;
 					}
 				} catch (Exception) {
@@ -47,6 +47,21 @@ namespace Pelsaria.PPJ.Runtime {
 				}
 			}
 			return false;
+		}
+
+		// unter mono ist das Hauptmodul mono selbst: das Programm ist sein erstes Argument, das keine Option ist
+		private static string Programm(Process p) {
+			string name = Path.GetFileNameWithoutExtension(p.MainModule.FileName);
+			string aufruf = "/proc/" + p.Id + "/cmdline";
+			if (name.StartsWith("mono", StringComparison.Ordinal) && File.Exists(aufruf)) {
+				string[] args = File.ReadAllText(aufruf).Split('\0');
+				for (int i = 1; i < args.Length; i++) {
+					if (!args[i].StartsWith("-", StringComparison.Ordinal)) {
+						return Path.GetFileNameWithoutExtension(args[i]);
+					}
+				}
+			}
+			return name;
 		}
 
 		public static SalNumber WindowHandleToNumber(SalWindowHandle h) => h.ToNumber();
