@@ -67,8 +67,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					UserMoves--;
 				}
 			}
-			// holt eine verdeckte Spalte ins Bild (im Editor einer verdeckten Zelle bleibt Mono hängen), über die
-			// Bildlaufleiste: FirstDisplayedScrollingColumnIndex und HorizontalScrollingOffset verschieben unter Mono nichts
+			// holt eine verdeckte Spalte über die Bildlaufleiste ins Bild (Mono bliebe im 1 Pixel breiten Editor hängen)
 			internal void ZeigeSpalte(DataGridViewColumn gc) {
 				if (gc.Frozen || GetColumnDisplayRectangle(gc.Index, true).Width >= gc.Width) {
 					return;
