@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Sql;
 using Pelsaria.PPJ.Runtime.Windows;
@@ -160,17 +162,19 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void Kennzahlen_F2FügtDieKontogruppeAnDerSchreibmarkeEin() {
 			Ui.Run(() => {
-				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1");
+				KennzahlTests.Daten();
 				Ribbon(316);
 				tblVKennzahlen k = App.Statics.tblVKennzahlen;
 				try {
 					SalNumber a = Neu(k);
 					Tippe(k, a, k.csName, "W Gruppe");
-					k.SetFocusCell(a, k.csFormel, 0, -1);
-					k.csFormel.SendMessage(Sys.WM_KEYUP, 113, 0);
-					Assert.NotNull(Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen);
-					Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen.SendMessage(Sys.SAM_Close, 0, 0);
-					k.csFormel.SendMessage(PM_Hallo, 907, 0);
+					Benutzer.Klick(k.csFormel, a);
+					Benutzer.Taste(k, Keys.F2);
+					Form g = Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen;
+					Assert.NotNull(g);
+					ListView liste = (ListView)Benutzer.Gesucht(g, c => c is ListView);
+					liste.Items.Cast<ListViewItem>().Single(i => i.Tag.Equals((SalNumber)907)).Selected = true;
+					((Button)Benutzer.Gesucht(g, c => c is Button && c.Text == "Übernehmen")).PerformClick();
 					Assert.Equal("{907}", k.csFormel.Text);
 					Assert.True(k.GetRowFlags(a, Sys.ROW_New));
 				} finally {
@@ -265,6 +269,24 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		// die Auswahlzelle "Kontoprüfung" speichert die Nummer des gewählten Eintrags
+		[Fact]
+		public void Zeilenaufbauten_KontoprüfungAusDerAuswahl() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid >= 10000", "DELETE FROM cif_auswertung");
+				ImDialog<tblVAuswertung>(305, a => {
+					SalNumber r = Neu(a);
+					Tippe(a, r, a.csName, "W Prüfung");
+					Benutzer.Klick(a.csPrüfen, r);
+					Benutzer.Klick(a.csPrüfen, r);
+					Benutzer.Taste(a, Keys.Down);
+					Benutzer.Taste(a, Keys.Enter);
+					Speichern(a);
+				});
+				Assert.Equal("1", Text("SELECT si_pruef::text FROM cif_auswertung WHERE c_name = 'W Prüfung'"));
+			});
+		}
+
 		[Fact]
 		public void Spaltenaufbauten_HöchstensNeunzigSpalten_UndWahlÖffnetDieSpalten() {
 			Ui.Run(() => {
@@ -287,6 +309,21 @@ namespace Chefinfo.Tests {
 				Assert.Equal(10001m, s.dfnAuswahl.Number.Value);
 				Assert.Equal(12m, s.inMaxSpalten.Value);
 				Schließen(s);
+			});
+		}
+
+		// die Kopie bekommt die Spaltenzahl des Aufbaus (in der neuen, leeren Zeile) und seine Spalten
+		[Fact]
+		public void Spaltenaufbauten_KopieMitIhrenSpalten() {
+			Ui.Run(() => {
+				Exec("DELETE FROM fibu_spalte WHERE i_darstellid >= 10000", "DELETE FROM cif_darstellung",
+					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 10001, 'W Vier', 4)",
+					"INSERT INTO fibu_spalte (i_firmid, i_darstellid, si_spalte, c_spalte) SELECT 1, 10001, n, 'S' || n FROM generate_series(1, 4) n");
+				ImDialog<tblVDarstellung>(307, d => {
+					Wähle(d, Zeile(d, d.csName, "W Vier"));
+					d.pbAuswahl.PerformClick();
+				});
+				Assert.Equal("4 4", Text("SELECT c.si_art || ' ' || COUNT(*) FROM cif_darstellung c JOIN fibu_spalte f ON f.i_darstellid = c.i_darstell_refid WHERE c.c_name = 'Kopie W Vier' GROUP BY c.si_art"));
 			});
 		}
 
@@ -411,9 +448,12 @@ namespace Chefinfo.Tests {
 				tblVPlanSchablone p = App.Statics.tblVPlanSchablone;
 				try {
 					SalNumber r = Neu(p);
-					Tippe(p, r, p.csName, "W Halbjahr");
-					Tippe(p, r, p.cnProz1, "0.5");
-					Tippe(p, r, p.cnProz7, "0.4");
+					// getippt bis Dezember: der Januar, in den die Prüfung führt, ist aus dem Bild gerollt
+					Benutzer.Tippe(p, "W Halbjahr");
+					foreach (string monat in new[] { "0,5", "", "", "", "", "", "0,4", "", "", "", "", "0" }) {
+						Benutzer.Taste(p, Keys.Tab);
+						Benutzer.Tippe(p, monat);
+					}
 					Speichern(p);
 					Assert.Equal(new[] { "Die Verteilung ergibt in der Summe keine 100%." }, Ui.Messages);
 					Tippe(p, r, p.cnProz7, "0.5");

@@ -67,6 +67,19 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					UserMoves--;
 				}
 			}
+			// holt eine verdeckte Spalte über die Bildlaufleiste ins Bild (Mono bliebe im 1 Pixel breiten Editor hängen)
+			internal void ZeigeSpalte(DataGridViewColumn gc) {
+				if (gc.Frozen || GetColumnDisplayRectangle(gc.Index, true).Width >= gc.Width) {
+					return;
+				}
+				int links = 0;
+				foreach (DataGridViewColumn c in Columns) {
+					if (c.Visible && !c.Frozen && c.DisplayIndex < gc.DisplayIndex) {
+						links += c.Width;
+					}
+				}
+				HorizontalScrollBar.Value = Math.Min(links, HorizontalScrollBar.Maximum);
+			}
 		}
 		private readonly List<SalTableRow> rows = new List<SalTableRow>();
 		private readonly List<SalTableColumn> columnList = new List<SalTableColumn>();
@@ -115,6 +128,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				StandardTab = false,
 			};
 			grid.RowTemplate.Height = 20;
+			// eigener BindingContext: Mono legt ihn sonst beim ersten Aufklappen einer Auswahlzelle an und beendet dabei deren Bearbeitung
+			grid.BindingContext = new BindingContext();
 			// the current cell is shown by the focus frame; ROW_Selected rows are painted as selected
 			grid.DefaultCellStyle.SelectionBackColor = SystemColors.Window;
 			grid.DefaultCellStyle.SelectionForeColor = SystemColors.WindowText;
@@ -504,14 +519,11 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (s.Length == 0) {
 				return SalNumber.Null;
 			}
-			if (decimal.TryParse(s, NumberStyles.Number | NumberStyles.AllowCurrencySymbol, col.Culture, out decimal d)) {
-				return d;
+			SalString ss = s, prozent = s.Replace("%", "");
+			if (ss.IsValidNumber()) {
+				return ss.ToNumber();
 			}
-			if (col.Format.Contains("%") && decimal.TryParse(s.Replace("%", ""), NumberStyles.Number, col.Culture, out d)) {
-				return d / 100m;
-			}
-			SalString ss = s;
-			return ss.IsValidNumber() ? ss.ToNumber() : SalNumber.Null;
+			return col.Format.Contains("%") && prozent.IsValidNumber() ? prozent.ToNumber() / 100m : SalNumber.Null;
 		}
 
 		private static SalDateTime ParseDate(string s, SalTableColumn col) {
@@ -580,7 +592,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		/// <summary>SalTblInsertRow: TBL_MaxRow (or any row past the end) appends. The row is ROW_New and becomes the context row.</summary>
 		public SalNumber InsertRow(SalNumber row) {
 			int at = row.IsNull || row < 0 || row > rows.Count ? rows.Count : (int)row;
-			rows.Insert(at, new SalTableRow { Flags = Sys.ROW_New });
+			SalTableRow neu = new SalTableRow { Flags = Sys.ROW_New };
+			// ein Kontrollkästchen der neuen Zeile hält seinen Wert für "nicht angekreuzt"
+			foreach (SalTableColumn c in columnList) {
+				if (c.CellType == CellType.CheckBox) {
+					neu.Cells[c] = Normalize(c.CheckBox.UncheckedValue, c);
+				}
+			}
+			rows.Insert(at, neu);
 			if (focusRow >= at) {
 				focusRow++;
 			}
@@ -851,6 +870,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				if (grid.IsCurrentCellInEditMode) {
 					grid.EndEdit();
 				}
+				grid.ZeigeSpalte(col.GridColumn);
 				grid.CurrentCell = grid[col.GridColumn.Index, row];
 				if (edit && col.IsEditable && col.CellType != CellType.CheckBox && grid.CanFocus) {
 					grid.Focus();
@@ -1050,6 +1070,10 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				return;
 			}
 			string text = Convert.ToString(e.Value, col.Culture) ?? "";
+			// Mono schreibt den vor SAM_Validate gelesenen Text zurück; was der Handler gesetzt hat, zeigt der Editor
+			if (grid.EditingControl is TextBox tb && tb.Text != text) {
+				return;
+			}
 			if (text != GetCellText(e.RowIndex, col)) {
 				UserEdit(e.RowIndex, col, text);
 			}
@@ -1068,6 +1092,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (editBox != null) {
 				editBox.TextChanged -= EditBox_TextChanged;
 				editBox.KeyPress -= EditBox_KeyPress;
+				editBox.KeyUp -= EditBox_KeyUp;
 				editBox = null;
 			}
 			if (editCombo != null) {
@@ -1087,6 +1112,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				tb.MaxLength = max > 0 ? max : 32767;
 				tb.TextChanged += EditBox_TextChanged;
 				tb.KeyPress += EditBox_KeyPress;
+				tb.KeyUp += EditBox_KeyUp;
 			} else if (e.Control is ComboBox cb) {
 				editCombo = cb;
 				cb.DropDownStyle = col.ComboBox.DropDownStyle;
@@ -1104,6 +1130,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			int at = ((TextBox)sender).SelectionStart;
 			if (at < col.EditMask.Length && col.EditMask[at] == '9' && !char.IsDigit(e.KeyChar)) {
 				e.Handled = true;
+			}
+		}
+
+		// eine losgelassene Taste hört die Spalte der bearbeiteten Zelle als WM_KEYUP
+		private void EditBox_KeyUp(object sender, KeyEventArgs e) {
+			SalTableColumn col = grid.CurrentCell != null ? ColumnOf(grid.CurrentCell.ColumnIndex) : null;
+			if (col != null) {
+				SalMessaging.Send(col, Sys.WM_KEYUP, (int)e.KeyCode, 0);
 			}
 		}
 
