@@ -450,7 +450,7 @@ CREATE TABLE IF NOT EXISTS cif_li_zeilenaufbau (
 	c_beschreibung VARCHAR(254),
 	i_art INTEGER,
 	i_element_id INTEGER,
-	si_vz_umkehr SMALLINT,
+	si_vz_umkehr SMALLINT NOT NULL DEFAULT 0,
 	si_gueltigkeit SMALLINT,
 	c_datenbereich VARCHAR(254),
 	si_zahltag SMALLINT,
