@@ -4,10 +4,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.Basis
 {
-	/// <summary>
-	/// The Esc button of a window: "schließen" closes the window (its class SAM_Click); while the window holds
-	/// unsaved changes it reads "abbrechen" (cancel state), which the window handles itself.
-	/// </summary>
+	// Esc-Knopf: "schließen" schließt das Fenster; bei ungespeicherten Änderungen heißt er "abbrechen", was das Fenster selbst behandelt
 	public class clsGlobalPbFrmEsc : clsGlobalPushbutton
 	{
 		public clsGlobalPbFrmEsc()
@@ -17,19 +14,16 @@ namespace Pelsaria.PelsaLin.Basis
 			WindowActions += clsGlobalPbFrmEsc_WindowActions;
 		}
 
-		/// <summary>TRUE while the button reads "abbrechen" (the window has unsaved changes).</summary>
 		public SalBoolean GetCancelState()
 		{
 			return Int.StrPrepareButtonTextToCompare(Text) == Int.StrPrepareButtonTextToCompare(Int.NLSTranslate("&abbrechen"));
 		}
 
-		/// <summary>Switches between "abbrechen" (TRUE) and "schließen".</summary>
 		public SalBoolean SetCancelState(SalBoolean bCancel)
 		{
 			return SetText(bCancel ? Int.NLSTranslate("&abbrechen") : Int.NLSTranslate("schli&eßen"));
 		}
 
-		/// <summary>SalSetWindowText: the button's text ("&amp;abbrechen" puts it into the cancel state).</summary>
 		public SalBoolean SetText(SalString sText)
 		{
 			Text = sText;

@@ -15,10 +15,8 @@ using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>Functions of the General module that Chefinfo calls (FIBU periods and accounts, the error log, plan figures, reports, liquidity).</summary>
 	public static class Int
 	{
-		/// <summary>Connects a SQL handle of its own to the database (a new cursor on the program's connection).</summary>
 		public static SalBoolean FiConnect(ref SalSqlHandle hSql)
 		{
 			if (hSql != null && hSql != SalSqlHandle.Null && hSql.IsConnected)
@@ -29,37 +27,24 @@ namespace Pelsaria.PelsaLin.General
 			return hSql.Connect();
 		}
 
-		/// <summary>Beeps and shows a FIBU message.</summary>
 		public static SalNumber FiBeep(SalString sText)
 		{
 			Sal.MessageBeep(0);
 			return Basis.Int.MessageInfo(sText);
 		}
 
-		/// <summary>
-		/// Runs the task a jump-list entry of the program started it for ("/JumpList:task"). Chefinfo's jump list
-		/// has no tasks: FALSE, the program starts as usual.
-		/// </summary>
+		// Chefinfo hat keine Aufgaben in der Sprungliste: das Programm startet wie gewohnt
 		public static bool ExecuteJumpListAction(Basis.Enums.Module modul, string[] args)
 		{
 			return false;
 		}
 
-		/// <summary>
-		/// Reorganisation of the Sachkonten and their layout tables. It belongs to the financial accounting (FIBU),
-		/// which this program does not contain: says so and returns FALSE (nothing is changed).
-		/// </summary>
 		public static SalBoolean KontenReorgSachkonten(SalSqlHandle hSqlGlobal, SalSqlHandle hSqlReorg, SalSqlHandle hSqlFind, SalNumber nArt)
 		{
 			Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Die Reorganisation der Sachkonten gehört zur Finanzbuchhaltung, die in diesem Programm nicht enthalten ist."));
 			return false;
 		}
 
-		/// <summary>
-		/// Sets the FIBU's global values from the open firm: the period "per" (the firm's current period), the
-		/// variable period (business year begin to current period), the tax period, and whether the cost accounting
-		/// has cost objects (KORE Plus, 257).
-		/// </summary>
 		public static SalBoolean FiGlobaleWerteSetzen()
 		{
 			SalDateTime aktuell = Basis.Var.Statics.gdtFirmaAktuellePeriodeBis;
@@ -89,10 +74,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// Chefinfo's display formats: the reports use the Basis formats (gsDecimalFormat, gsDateFormat); those
-		/// missing get their standard.
-		/// </summary>
 		public static SalBoolean CifInitFormatVariables()
 		{
 			if (Basis.Var.Statics.gsDecimalFormat.IsNull)
@@ -106,20 +87,13 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// The single-month columns of Chefinfo are titled with the month names (Basis BUCH_Periode1_Str ..
-		/// BUCH_Periode12_Str), which are set when the program starts: nothing is left to set.
-		/// </summary>
+		// die Monatsnamen der Einzelmonatsspalten (BUCH_Periode1_Str ..) setzt der Programmstart
 		public static SalBoolean CifInitSpaltenEinzelmonat()
 		{
 			return !Basis.Var.Statics.BUCH_Periode1_Str.IsNull;
 		}
 
-		#region Error log
-		/// <summary>
-		/// Opens the error log <paramref name="sDatei"/> for writing: emptied when <paramref name="bLöschen"/> is set
-		/// (or when it does not exist yet), else appended to. The directory is created if needed.
-		/// </summary>
+		#region Fehlerdatei
 		public static SalBoolean AnkoÖffneFehlerdatei(ref SalFileHandle hDatei, SalString sDatei, SalBoolean bLöschen)
 		{
 			hDatei = SalFileHandle.Null;
@@ -132,7 +106,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 			catch (Exception)
 			{
-				// the open below reports it
+				// meldet das Öffnen unten
 			}
 			bool anhängen = !bLöschen && File.Exists(sDatei.Value);
 			if (!hDatei.Open(sDatei, anhängen ? SalFileHandle.OF_Append : SalFileHandle.OF_Create | SalFileHandle.OF_Write))
@@ -143,10 +117,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// Writes the head of an error log: the title and, with <paramref name="nKopf"/> not 0, the firm, the user
-		/// and the time of the check.
-		/// </summary>
 		public static SalBoolean AnkoInitFehlerdatei(SalFileHandle hDatei, SalString sTitel, SalNumber nKopf)
 		{
 			hDatei.PutString(sTitel);
@@ -160,14 +130,12 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Writes one error line into the log and counts it in <paramref name="nFehler"/>.</summary>
 		public static SalBoolean AnkoWriteError(SalFileHandle hDatei, SalString sText, ref SalNumber nFehler)
 		{
 			nFehler = (nFehler.IsNull ? 0 : nFehler) + 1;
 			return hDatei.PutString(sText);
 		}
 
-		/// <summary>Writes the number of errors at the end of the log and closes it.</summary>
 		public static SalBoolean AnkoSchließeFehlerdatei(SalFileHandle hDatei, SalString sDatei, SalNumber nFehler)
 		{
 			if (hDatei.IsNull)
@@ -180,7 +148,6 @@ namespace Pelsaria.PelsaLin.General
 			return hDatei.Close();
 		}
 
-		/// <summary>Shows a text file (e.g. an error log) in a window of its own.</summary>
 		public static SalBoolean AnkoZeigeDatei(SalString sDatei)
 		{
 			string text;
@@ -220,10 +187,7 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// The file as it stands on disk: names are compared without regard to case, as on the file systems the
-		/// callers were written for (they build log names with ToUpper()). Parts that do not exist stay as given.
-		/// </summary>
+		// Namen ohne Rücksicht auf Groß- und Kleinschreibung, wie auf den Dateisystemen der Aufrufer (sie bilden sie mit ToUpper())
 		private static SalString DateiPfad(SalString sDatei)
 		{
 			string pfad = sDatei.Value;
@@ -255,24 +219,15 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>The Euro sign.</summary>
 		public static SalString AnkoGetEurosymbol() => "€";
 		#endregion
 
-		/// <summary>
-		/// SQL text that sets who changed a row and when, appended to the SET list of an UPDATE:
-		/// ", c_manipulator = '&lt;user&gt;', dt_manipulation = TIMESTAMP '&lt;now&gt;'".
-		/// </summary>
 		public static SalString SqlManipulationStrX()
 		{
 			return ", c_manipulator = " + BInt.SqlFormatNullString(BVar.Statics.gsFibuBenutzer) +
 				", dt_manipulation = " + BInt.SqlFormatDateTime(SalDateTime.Current);
 		}
 
-		/// <summary>
-		/// Explanation of a company area for display: its description (its name when it has none); an area with a
-		/// negative number is one for the advance VAT return only.
-		/// </summary>
 		public static SalString FiMandantBereichBezeichnungX(SalNumber nBereich, SalString sName, SalString sBeschreibung)
 		{
 			SalString s = sBeschreibung.Trim().IsNull ? sName : sBeschreibung;
@@ -281,7 +236,7 @@ namespace Pelsaria.PelsaLin.General
 			return s;
 		}
 
-		/// <summary>The period of the fiscal year (1..12) that calendar month <paramref name="nMonat"/> (1..12) is.</summary>
+		// Rel: Periode des Geschäftsjahrs (1..12) eines Kalendermonats; Abs: umgekehrt
 		public static SalNumber FiPeriode_GetRel(SalNumber nMonat)
 		{
 			if (nMonat.IsNull || nMonat < 1 || nMonat > 12)
@@ -289,7 +244,6 @@ namespace Pelsaria.PelsaLin.General
 			return ((int)nMonat - BasisInt.Jahresbeginnmonat() + 12) % 12 + 1;
 		}
 
-		/// <summary>The calendar month (1..12) of period <paramref name="nPeriode"/> (1..12) of the fiscal year.</summary>
 		public static SalNumber FiPeriode_GetAbs(SalNumber nPeriode)
 		{
 			if (nPeriode.IsNull || nPeriode < 1 || nPeriode > 12)
@@ -297,7 +251,6 @@ namespace Pelsaria.PelsaLin.General
 			return (BasisInt.Jahresbeginnmonat() - 1 + (int)nPeriode - 1) % 12 + 1;
 		}
 
-		/// <summary>Name of calendar month <paramref name="nMonat"/> (1..12), with <paramref name="bKurz"/> its three-letter short name.</summary>
 		public static SalString FiPeriode_PeriodenName(SalNumber nMonat, SalNumber bKurz)
 		{
 			SalString sName;
@@ -320,14 +273,13 @@ namespace Pelsaria.PelsaLin.General
 			return bKurz ? sName.Left(3) : sName;
 		}
 
-		/// <summary>TRUE when the firm keeps a second currency beside its own: a currency of the European Monetary System other than the Euro.</summary>
 		public static SalBoolean GlobalZweitwährung()
 		{
 			return BasisInt.GlobalFirmaIsEWSTeilnehmer() && BasisVar.gsFirmaWährung != "EUR";
 		}
 
-		#region column definitions of the column layouts
-		/// <summary>Groups of the function columns (CifFunktionsSpalten's first argument is a sum of them).</summary>
+		#region Spaltendefinitionen der Spaltenaufbauten
+		// Gruppen der Funktionsspalten; CifFunktionsSpalten erhält ihre Summe
 		public const int SPALTE_Leer = 1;
 		public const int SPALTE_Anzeige = 2;
 		public const int SPALTE_Ist = 4;
@@ -336,10 +288,6 @@ namespace Pelsaria.PelsaLin.General
 		public const int SPALTE_Abweichung = 64;
 		public const int SPALTE_Prozent = 128;
 
-		/// <summary>
-		/// The function columns a column of a layout can show, with their group. Element n of a definition
-		/// (CifSpaltePrüfeSpalte) is the function column at index n - 1.
-		/// </summary>
 		private static List<KeyValuePair<int, SalString>> FunktionsSpalten()
 		{
 			return new List<KeyValuePair<int, SalString>>
@@ -362,11 +310,7 @@ namespace Pelsaria.PelsaLin.General
 			};
 		}
 
-		/// <summary>
-		/// Adds the function columns of the groups in <paramref name="nGruppen"/> (SPALTE_*) to the list of
-		/// <paramref name="hWndListe"/> (a table column, combo box or list box); returns how many were added.
-		/// <paramref name="nArt"/> 0 lists them by name (the only kind Chefinfo asks for).
-		/// </summary>
+		// nArt 0 (nach Namen) ist die einzige Art, die Chefinfo verlangt
 		public static SalNumber CifFunktionsSpalten(SalNumber nGruppen, SalNumber nArt, SalWindowHandle hWndListe)
 		{
 			int n = 0;
@@ -389,14 +333,7 @@ namespace Pelsaria.PelsaLin.General
 			return n;
 		}
 
-		/// <summary>
-		/// Checks the definition <paramref name="sSpalte"/> of a layout column: a function column (CifFunktionsSpalten, by
-		/// name, written as listed afterwards) or a formula of other columns S1 .. S90 and numbers with + - * / and
-		/// brackets, e.g. "(S2 - S3) / S3 * 100". Sets <paramref name="naElemente"/> [0..] to its elements (the function
-		/// column's number, or the columns the formula uses), <paramref name="nElemente"/> to their count and
-		/// <paramref name="bVorjahr"/> to whether it is a previous-year column. <paramref name="nArt"/> 1: the definition of
-		/// one column. With <paramref name="bMeldung"/> a wrong definition is reported.
-		/// </summary>
+		// eine Funktionsspalte (nach Namen) oder eine Formel aus S1 .. S90, Zahlen, + - * / und Klammern, z. B. "(S2 - S3) / S3 * 100"
 		public static SalBoolean CifSpaltePrüfeSpalte(ref SalBoolean bVorjahr, ref SalString sSpalte, ref SalNumber nElemente,
 			SalArray<SalNumber> naElemente, SalNumber nArt, SalBoolean bMeldung)
 		{
@@ -437,7 +374,6 @@ namespace Pelsaria.PelsaLin.General
 			return pos;
 		}
 
-		/// <summary>Ausdruck = Term { (+|-) Term }.</summary>
 		private static bool Ausdruck(string s, ref int pos, List<int> spalten)
 		{
 			if (!Term(s, ref pos, spalten))
@@ -451,7 +387,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Term = Faktor { (*|/) Faktor }.</summary>
 		private static bool Term(string s, ref int pos, List<int> spalten)
 		{
 			if (!Faktor(s, ref pos, spalten))
@@ -465,7 +400,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>Faktor = [-] ( Zahl | S1..S90 | "(" Ausdruck ")" ).</summary>
 		private static bool Faktor(string s, ref int pos, List<int> spalten)
 		{
 			if (Leer(s, ref pos) < s.Length && s[pos] == '-')
@@ -501,11 +435,7 @@ namespace Pelsaria.PelsaLin.General
 		}
 		#endregion
 
-		#region Report engine
-		/// <summary>
-		/// Shows a report: the MRT engine is not rebuilt, a preview window shows title, period, selection and the report's
-		/// tables; its actions go to the MDI window as PM_RSNotify.
-		/// </summary>
+		#region Report
 		public static SalBoolean MrtReport(MrtParams p)
 		{
 			if (p == null)
@@ -515,8 +445,7 @@ namespace Pelsaria.PelsaLin.General
 		}
 		#endregion
 
-		#region Dates and periods
-		/// <summary>The date of an ANSI date number (yyyymmdd); Null for Null, 0 or a number that is no date.</summary>
+		#region Datum und Perioden
 		public static SalDateTime DateFromANSIInteger(SalNumber nDatum)
 		{
 			if (nDatum.IsNull || nDatum <= 0)
@@ -528,16 +457,11 @@ namespace Pelsaria.PelsaLin.General
 			return new SalDateTime(jahr, monat, tag);
 		}
 
-		/// <summary>The ANSI date number (yyyymmdd) of a date; 0 for Null.</summary>
 		public static SalNumber DateToANSIInteger(SalDateTime dt)
 		{
 			return dt.IsNull ? (SalNumber)0 : (SalNumber)(dt.Value.Year * 10000 + dt.Value.Month * 100 + dt.Value.Day);
 		}
 
-		/// <summary>
-		/// The first (<paramref name="nErster"/> TRUE) or last day of period <paramref name="nPeriode"/> (1..12) of business year
-		/// <paramref name="nJahr"/>. FALSE (and the date Null) when year or period is not given.
-		/// </summary>
 		public static SalBoolean FiPeriode_Datum(SalNumber nJahr, SalNumber nPeriode, SalNumber nErster, ref SalDateTime dtDatum)
 		{
 			if (nJahr.IsNull || nJahr <= 0 || nPeriode.IsNull || nPeriode < 1 || nPeriode > 12)
@@ -550,10 +474,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>
-		/// Checks period <paramref name="nPeriode"/> of business year <paramref name="nJahr"/>: the business year goes to
-		/// <paramref name="nRelJahr"/> and <paramref name="nOk"/> is 1; nOk 0 (year unchanged) when the period is none.
-		/// </summary>
 		public static SalBoolean FiPeriode_BestimmeRel(SalNumber nJahr, SalNumber nPeriode, ref SalNumber nRelJahr, ref SalNumber nOk)
 		{
 			if (nJahr.IsNull || nJahr <= 0 || nPeriode.IsNull || nPeriode < 1 || nPeriode > 12)
@@ -566,7 +486,6 @@ namespace Pelsaria.PelsaLin.General
 			return true;
 		}
 
-		/// <summary>A period as the reports write it: "month/calendar year" (nArt 1 with two-digit month, "03/2025").</summary>
 		public static SalString FiPeriode_BildePeriode(SalNumber nKalenderjahr, SalNumber nMonat, SalNumber nArt)
 		{
 			if (nKalenderjahr.IsNull || nMonat.IsNull)
@@ -575,7 +494,6 @@ namespace Pelsaria.PelsaLin.General
 			return monat + "/" + ((int)nKalenderjahr).ToString();
 		}
 
-		/// <summary>A period for the archive's keywords: "business year/period" with a two-digit period ("2025/03").</summary>
 		public static SalString FormatierePeriodeX(SalNumber nJahr, SalNumber nPeriode)
 		{
 			if (nJahr.IsNull || nPeriode.IsNull)
@@ -584,18 +502,13 @@ namespace Pelsaria.PelsaLin.General
 		}
 		#endregion
 
-		#region Chefinfo tables
+		#region Chefinfo-Tabellen
 		private sealed class MaxLocals
 		{
 			public SalNumber nMax = 0;
 		}
 
-		/// <summary>
-		/// The next free number of column <paramref name="sSpalte"/> of table <paramref name="sTabelle"/> for the open firm
-		/// (its highest number + 1, 1 for the first); 0 when the table cannot be read. Row and column structures
-		/// (cif_auswertung, cif_darstellung) carry the CIF offset: their numbers start at 10001, as tblVAuswertung's and
-		/// tblVDarstellung's Offset() migrates every number below 10000.
-		/// </summary>
+		// Zeilen- und Spaltenaufbauten (cif_auswertung, cif_darstellung) zählen ab dem CIF-Offset: ihre Nummern beginnen bei 10001
 		public static SalNumber CiBestimmeMax(SalString sTabelle, SalString sSpalte)
 		{
 			string tabelle = ((string)sTabelle).Trim().ToLowerInvariant();
@@ -620,10 +533,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>
-		/// Checks a key-figure formula (accounts in [], account groups in {}, numbers, + - * / and brackets): FALSE with the
-		/// reason in <paramref name="sMeldung"/> when it cannot be read or names an account or group the firm does not have.
-		/// </summary>
 		public static SalBoolean CheckFormel(SalSqlHandle hSql, SalString sFormel, ref SalString sMeldung)
 		{
 			fcCif_Kennzahl k = new fcCif_Kennzahl();
@@ -631,8 +540,7 @@ namespace Pelsaria.PelsaLin.General
 		}
 		#endregion
 
-		#region Liquidity planning
-		/// <summary>Name of an element type (CI_LIQUI_ElementenTyp / CI_LIQUI_ELEMENTE).</summary>
+		#region Liquiditätsplanung
 		public static SalString CifLiquiGetElementenTypX(SalNumber nTyp)
 		{
 			switch ((int)nTyp)
@@ -659,7 +567,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>Text of a load option (CI_LIQUI_LoadOptions).</summary>
 		public static SalString CifLiquiGetLoadOptionNameX(SalNumber nOption)
 		{
 			switch ((int)nOption)
@@ -677,10 +584,6 @@ namespace Pelsaria.PelsaLin.General
 			public SalNumber nDa = 0;
 		}
 
-		/// <summary>
-		/// Element types whose data come from the merchandise system (sales orders, purchase orders): TRUE when its table
-		/// is in the database; otherwise a message and FALSE.
-		/// </summary>
 		public static SalNumber CifLiquiCheckAuftragBestellungTable(SalNumber nTyp)
 		{
 			string tabelle = nTyp == (int)CI_LIQUI_ELEMENTE.LiquidiPlanEinzel ? "wws_bestellung" : "wws_auftrag";

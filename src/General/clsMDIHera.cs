@@ -12,30 +12,20 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PelsaLin.General
 {
-	/// <summary>
-	/// The MDI frame of the Hera programs: ribbon (with the application menu of the modules, extras and window
-	/// arrangement), tab strip of the open windows, tool bar (function keys; hidden helper fields of the program
-	/// live in it), status bar (message, firm, user). When the window loads it calls InitRibbonBar, gives every
-	/// item without a caption the text derived from its name, and turns the click on an item tagged
-	/// ClickEventData(msg, wParam) into that message to the MDI window.
-	/// </summary>
+	// MDI-Rahmen der Hera-Programme: Ribbon, Fensterreiter, Funktionstasten, Statuszeile; Einträge ohne Text erhalten ihn aus ihrem Namen
 	public class clsMDIHera : SalForm
 	{
 		private const int PM_Populate = 16585;
 		private const int PM_F12 = 16701;
 
-		#region Controls of the frame
+		#region Elemente des Rahmens
 
-		/// <summary>Tool bar under the ribbon: the function-key buttons; the program's hidden fields are put here too.</summary>
 		public Panel ToolBar;
 
-		/// <summary>The ribbon with the program's tabs.</summary>
 		public C1Ribbon RibbonBar;
 
-		/// <summary>Status bar: message text, firm, user.</summary>
 		public clsMDIStatusBar StatusBar;
 
-		/// <summary>Tab strip of the open MDI child windows.</summary>
 		public clsTabbedMdi TabbedMdi;
 
 		public SalPushbutton pbF1;
@@ -108,7 +98,7 @@ namespace Pelsaria.PelsaLin.General
 			rbSymboleAnordnen = NewMenuButton("rbSymboleAnordnen");
 			rbMaximiertTabs = NewMenuButton("rbMaximiertTabs");
 
-			// Other Hera modules are started as programs of their own; only those installed beside this one are offered.
+			// die anderen Hera-Module und Zusatzprogramme sind eigene Programme: angeboten, wenn sie neben diesem liegen
 			AddModule(rbModulAbi, "Abi");
 			AddModule(rbModulAnbu, "Anbu");
 			AddModule(rbModulChefinfo, null);
@@ -118,7 +108,6 @@ namespace Pelsaria.PelsaLin.General
 			AddModule(rbModulRebu, "Rebu");
 			AddModule(rbModulSQLDex, "SQLDex");
 			AddModule(rbModulSQLGDPdU, "SQLGDPdU");
-			// Extra programs are not set up here: they are offered once their program is found beside this one.
 			AddModule(rbZusatzprogramm1, "Zusatzprogramm1");
 			AddModule(rbZusatzprogramm2, "Zusatzprogramm2");
 			AddModule(rbZusatzprogramm3, "Zusatzprogramm3");
@@ -140,19 +129,16 @@ namespace Pelsaria.PelsaLin.General
 			WindowActions += clsMDIHera_WindowActions;
 		}
 
-		#region Properties
+		#region Eigenschaften
 
-		/// <summary>The ribbon's application menu (the button before the tabs).</summary>
 		public RibbonApplicationMenu RibbonApplicationMenu => RibbonBar.ApplicationMenu;
 
-		/// <summary>The function keys of the program; a key with a command sends it to the MDI window.</summary>
 		public ChefinfoShortcuts MenuShortcuts { get; set; }
 
 		#endregion
 
 		#region Ribbon
 
-		/// <summary>Tags the program's ribbon items (override) and then calls the base, which shows and wires them.</summary>
 		protected virtual void InitRibbonBar()
 		{
 			foreach (RibbonTab tab in RibbonBar.Tabs)
@@ -177,7 +163,6 @@ namespace Pelsaria.PelsaLin.General
 			ribbonInitialized = true;
 		}
 
-		/// <summary>Key tips of the base items (the application menu); the program adds those of its tabs.</summary>
 		public virtual void SetKeyTips()
 		{
 			rbUeberlappend.KeyTip = "U";
@@ -186,17 +171,11 @@ namespace Pelsaria.PelsaLin.General
 			rbMaximiertTabs.KeyTip = "M";
 		}
 
-		/// <summary>Brings a tab of the ribbon to the front.</summary>
 		public void ShowRibbonTab(RibbonTab tab)
 		{
 			RibbonBar.SelectedTab = tab;
 		}
 
-		/// <summary>
-		/// Fills the list of the user-defined reports (the item named "rgalBenDefReports") from the report menu
-		/// (Basis gnaMenuReport/gsaMenuText), which the program's MDIGetMenuText reads from fibu_report. A report
-		/// sends PM_Populate with the list's action (its tag's wParam) and the report's number.
-		/// </summary>
 		public void RefreshEigeneReports()
 		{
 			RibbonSplitButton list = null;
@@ -251,7 +230,6 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>A split button without a command of its own opens its list where the mouse is.</summary>
 		private void ShowItemList(RibbonSplitButton split)
 		{
 			ContextMenuStrip menu = new ContextMenuStrip();
@@ -300,10 +278,6 @@ namespace Pelsaria.PelsaLin.General
 			{ "Ueberlappend", "Überlappend" }, { "SymboleAnordnen", "Symbole anordnen" }, { "MaximiertTabs", "Maximiert mit Reitern" },
 		};
 
-		/// <summary>
-		/// The caption of an item from its name: without the prefix (rb, rsb, rgal, rg, rt), the Hera abbreviations
-		/// written out, otherwise the words of the name.
-		/// </summary>
 		public static string CaptionFromName(string name)
 		{
 			string key = name ?? "";
@@ -340,9 +314,8 @@ namespace Pelsaria.PelsaLin.General
 
 		#endregion
 
-		#region Status bar
+		#region Statuszeile
 
-		/// <summary>Shows a message in the status bar (empty clears it).</summary>
 		public override SalBoolean SetStatusBarText(SalString text)
 		{
 			StatusBar.Message = text;
@@ -351,13 +324,11 @@ namespace Pelsaria.PelsaLin.General
 
 		#endregion
 
-		/// <summary>SalWindowHandleToNumber of the MDI window.</summary>
 		public SalNumber WindowHandleToNumber()
 		{
 			return Sal.WindowHandleToNumber(this);
 		}
 
-		/// <summary>Creates the forms the program opens with its MDI window (none by default).</summary>
 		protected virtual void OnMdiCreateAutomaticForms()
 		{
 		}
@@ -365,7 +336,7 @@ namespace Pelsaria.PelsaLin.General
 		protected override void OnLoad(EventArgs e)
 		{
 			SuspendLayout();
-			// docked from the top: ribbon, tool bar, window tabs; status bar at the bottom; the client area fills the rest
+			// oben Ribbon, Werkzeugleiste und Fensterreiter, unten die Statuszeile; der Arbeitsbereich füllt den Rest
 			Controls.SetChildIndex(RibbonBar, 0);
 			Controls.SetChildIndex(ToolBar, 0);
 			Controls.SetChildIndex(TabbedMdi, 0);
@@ -392,7 +363,7 @@ namespace Pelsaria.PelsaLin.General
 			OnMdiCreateAutomaticForms();
 		}
 
-		/// <summary>The tool bar shows the function-key buttons; the other items in it are helpers and stay hidden.</summary>
+		// die übrigen Elemente der Werkzeugleiste sind verborgene Hilfsfelder des Programms
 		private void ArrangeToolBar()
 		{
 			foreach (Control c in ToolBar.Controls)
@@ -415,7 +386,7 @@ namespace Pelsaria.PelsaLin.General
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
-		#region Message actions of the class
+		#region Nachrichten der Klasse
 
 		private void clsMDIHera_WindowActions(object sender, WindowActionsEventArgs e)
 		{
@@ -427,10 +398,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 		}
 
-		/// <summary>
-		/// The actions the program has no case for: an action a function key carries goes to that key's message;
-		/// the Aruba and Business Cockpit portals are programs of their own.
-		/// </summary>
+		// Aktionen ohne Fall im Programm: die einer Funktionstaste geht an deren Nachricht
 		private void clsMDIHera_OnPM_Populate(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
@@ -457,7 +425,7 @@ namespace Pelsaria.PelsaLin.General
 
 		#endregion
 
-		#region Function-key buttons
+		#region Funktionstasten
 
 		private SalPushbutton NewFunctionButton(string name, string text, int index)
 		{
@@ -521,7 +489,7 @@ namespace Pelsaria.PelsaLin.General
 
 		#endregion
 
-		#region Application menu
+		#region Anwendungsmenü
 
 		private static RibbonButton NewMenuButton(string name)
 		{
@@ -538,7 +506,7 @@ namespace Pelsaria.PelsaLin.General
 		{
 			if (program == null)
 			{
-				// the running module
+				// das laufende Modul
 				button.Visible = false;
 				return;
 			}
