@@ -47,17 +47,30 @@ namespace Chefinfo.Tests {
 
 		public static void Klick(Control c, Point p) {
 			int lParam = p.Y << 16 | p.X & 0xFFFF;
+			// der Klick gibt dem Element den Fokus
+			if (!c.ContainsFocus)
+				c.Focus();
 			Nachricht(c, WM_LBUTTONDOWN, 1, lParam);
 			Nachricht(c, WM_LBUTTONUP, 0, lParam);
 		}
 
 		public static void Klick(SalTableColumn col, int row) {
-			DataGridView grid = (DataGridView)Gesucht(col.TableWindow, c => c is DataGridView);
+			DataGridView grid = ReportsHelfer.Gitter(col.TableWindow);
 			foreach (DataGridViewColumn gc in grid.Columns)
 				if (gc.Tag == col) {
 					Rectangle r = grid.GetCellDisplayRectangle(gc.Index, row, false);
 					Klick(grid, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				}
+		}
+
+		// Klick in die Zelle; ist ihr Editor offen, bekommt er den Fokus und sein Text wird überschrieben; mit Tab weiter
+		public static void Tippe(Control fenster, int row, SalTableColumn col, string text) {
+			Klick(col, row);
+			Control editor = ReportsHelfer.Gitter(fenster).EditingControl;
+			editor?.Focus();
+			(editor as IDataGridViewEditingControl)?.PrepareEditingControlForEdit(true);
+			Tippe(fenster, text);
+			Taste(fenster, Keys.Tab);
 		}
 	}
 }

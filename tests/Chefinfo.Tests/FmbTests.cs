@@ -9,6 +9,7 @@ using Pelsaria.PelsaLin.Chefinfo;
 using Xunit;
 using App = Pelsaria.PelsaLin.Chefinfo.App;
 using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
+using static Chefinfo.Tests.Benutzer;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
@@ -325,34 +326,10 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		private static SalNumber Neu(tblVMandBereich b) {
-			b.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
-			SalNumber row = Sys.TBL_MinRow;
-			SalWindowHandle h = SalWindowHandle.Null;
-			Assert.True(b.QueryFocusCell(ref row, ref h));
-			return row;
-		}
-
-		private static void Tippe(tblVMandBereich b, SalNumber row, SalTableColumn col, string text) {
-			b.SetContextRow(row);
-			col.Text = text;
-			if (!b.GetRowFlags(row, Sys.ROW_New))
-				b.SetRowFlags(row, Sys.ROW_Edited, true);
-			col.SendMessage(Sys.SAM_AnyEdit, 0, row);
-			col.SendMessage(Sys.SAM_Validate, 0, row);
-		}
-
 		private static SalNumber Markiere(tblVMandBereich b, string name) {
-			b.SetFlagsAnyRows(Sys.ROW_Selected, false, 0, 0);
-			SalNumber r = Sys.TBL_MinRow;
-			while (b.FindNextRow(ref r, 0, 0)) {
-				b.SetContextRow(r);
-				if (b.csName.Text == name) {
-					b.SetRowFlags(r, Sys.ROW_Selected, true);
-					return r;
-				}
-			}
-			throw new Exception("no area " + name);
+			SalNumber r = ReportsHelfer.Zeile(b, b.csName, name);
+			ReportsHelfer.Wähle(b, r);
+			return r;
 		}
 	}
 }

@@ -8,17 +8,13 @@ using Pelsaria.PelsaLin.Chefinfo;
 using Pelsaria.PelsaLin.General;
 using Xunit;
 using App = Pelsaria.PelsaLin.Chefinfo.App;
+using static Chefinfo.Tests.Benutzer;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
-	/// <summary>Liquidity planning: loading the data, correcting a payment, the report as preview and table, the drill-down.</summary>
 	public class LiquiditaetTests {
-		private const int PM_Populate = 16585;
-
-		/// <summary>
-		/// Bank element (Saldo) on account 91210 with a balance of 5000, a manual planning on scenario 901 with 1000 a month
-		/// for account 98500 (paid mid-month), a line structure: heading, the two data lines, a sum.
-		/// </summary>
+		// Bank (Saldo) auf Konto 91210 mit 5000, manuelle Planung (Szenario 901) mit 1000 im Monat auf 98500, zahlbar zur
+		// Monatsmitte; Zeilen: Überschrift, die beiden Datenzeilen, Summe
 		internal static void Daten(int gültigkeit) {
 			int jahr = DateTime.Today.Year;
 			Exec("DELETE FROM cif_li_zahlung WHERE i_firm_refid = 1",
@@ -47,7 +43,7 @@ namespace Chefinfo.Tests {
 				if (!d.IsDisposed && d.Visible)
 					d.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
 			});
-			App.Statics.mdiMain.SendMessage(PM_Populate, 320, 0);
+			Klick("rbDatenAktualisieren");
 		}
 
 		[Fact]
@@ -60,7 +56,7 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		/// <summary>The report's columns from today to three months on: the first to Sunday, then weeks Monday to Sunday.</summary>
+		// die Spalten des Reports: die erste bis Sonntag, dann Wochen von Montag bis Sonntag
 		private static List<Tuple<DateTime, DateTime>> Spalten(DateTime von, DateTime bis) {
 			List<Tuple<DateTime, DateTime>> s = new List<Tuple<DateTime, DateTime>>();
 			DateTime a = von, e = von;
@@ -85,7 +81,7 @@ namespace Chefinfo.Tests {
 				d.cmbAusgabe.SetSelectedValue(ausgabe);
 				d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 			});
-			App.Statics.mdiMain.SendMessage(PM_Populate, 323, 0);
+			Klick("rbLiquidReport");
 			return Fenster<frmMrtVorschau>();
 		}
 
@@ -112,12 +108,12 @@ namespace Chefinfo.Tests {
 				Assert.Equal(24m, Zahl("SELECT COUNT(*) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 903 AND EXTRACT(DAY FROM d_netto_faellig) = 15"));
 				Assert.Equal(0m, Zahl("SELECT SUM(i_optionen) FROM cif_li_zeilenaufbau WHERE i_firm_refid = 1"));
 
-				// correct next month's planned payment by +100; shown again on reopening; "abc" is no correction
+				// die Zahlung des nächsten Monats um 100 korrigieren, wieder geöffnet steht sie da; "abc" ist keine Korrektur
 				DateTime nächster15 = new DateTime(heute.Year, heute.Month, 15).AddMonths(1);
 				string korrektur = "SELECT dec_eigen_korrektur FROM cif_li_zahlung WHERE i_firm_refid = 1 AND d_netto_faellig = DATE '" + nächster15.ToString("yyyy-MM-dd") + "'";
 				frmCif_FZahlungen z = Zahlungen(nächster15);
 				Assert.Equal(1, Gitter(z).Rows.Count);
-				Tippe(Gitter(z), 0, "cnKorrektur", "100");
+				Tippe(z, 0, z.cnKorrektur, "100");
 				Assert.EndsWith(Betrag(1100m), z.dfsSumme.Text);
 				z.pbOk.PerformClick();
 				z.DestroyWindow();
@@ -125,7 +121,7 @@ namespace Chefinfo.Tests {
 				z = Zahlungen(nächster15);
 				Assert.Equal(Betrag(100m), Gitter(z)["cnKorrektur", 0].Value);
 				Ui.Messages.Clear();
-				Tippe(Gitter(z), 0, "cnKorrektur", "abc");
+				Tippe(z, 0, z.cnKorrektur, "abc");
 				z.pbOk.PerformClick();
 				Assert.NotEmpty(Ui.Messages);
 				Assert.NotEqual("abc", Gitter(z)["cnKorrektur", 0].Value);
@@ -151,7 +147,7 @@ namespace Chefinfo.Tests {
 					bank += fluss;
 				}
 
-				// an amount of the planned line opens its payments of that column; a second one, with the window open, its own
+				// ein Betrag der Planzeile öffnet die Zahlungen seiner Spalte, ein zweiter bei offenem Fenster die eigenen
 				frmCif_FZahlungen d = null;
 				foreach (DateTime fällig in new[] { nächster15, nächster15.AddMonths(1) }) {
 					int spalte = spalten.FindIndex(s => s.Item1 <= fällig && fällig <= s.Item2);
@@ -165,11 +161,11 @@ namespace Chefinfo.Tests {
 				d.DestroyWindow();
 				v.DestroyWindow();
 
-				// as a table
+				// als Tabelle
 				Report(heute, bis, cbcGlobal_Ausgabe.AUSGABE_Tabelle);
 				tblCif_BWA tab = Fenster<tblCif_BWA>();
 				Assert.NotNull(tab);
-				// the lines, an empty line and the line "Liquidität"
+				// die Zeilen, eine Leerzeile und die Zeile "Liquidität"
 				Assert.Equal(6, tab.Rows.Count);
 				tab.SetContextRow(5);
 				Assert.Equal("Liquidität", tab.csText.Text);
@@ -243,7 +239,7 @@ namespace Chefinfo.Tests {
 		public void Elemente_PrüfenIhreRegeln() {
 			Ui.Run(() => {
 				Daten(3);
-				App.Statics.mdiMain.SendMessage(PM_Populate, 319, 0);
+				Klick("rbElemente");
 				tblVCiLiquiElement e = App.Statics.tblVCiLiquiElement;
 				Assert.NotNull(e);
 				try {
@@ -272,7 +268,7 @@ namespace Chefinfo.Tests {
 		public void Zeilenaufbau_PrüftSeineRegeln() {
 			Ui.Run(() => {
 				Daten(3);
-				App.Statics.mdiMain.SendMessage(PM_Populate, 322, 0);
+				Klick("rbZeilenaufbau");
 				tblVCiLiquiZeilenAufbau z = App.Statics.tblVCiLiquiZeilenAufbau;
 				Assert.NotNull(z);
 				try {
@@ -303,7 +299,7 @@ namespace Chefinfo.Tests {
 		public void Zeilenaufbau_NeueZeileOhneVorzeichenumkehr_WirdGespeichert() {
 			Ui.Run(() => {
 				Daten(3);
-				App.Statics.mdiMain.SendMessage(PM_Populate, 322, 0);
+				Klick("rbZeilenaufbau");
 				tblVCiLiquiZeilenAufbau z = App.Statics.tblVCiLiquiZeilenAufbau;
 				try {
 					z.pbNeu.PerformClick();

@@ -10,6 +10,7 @@ using Pelsaria.PPJ.Runtime.Windows;
 using Xunit;
 using App = Pelsaria.PelsaLin.Chefinfo.App;
 using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
+using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
 	public class MdiTests {
@@ -59,8 +60,6 @@ namespace Chefinfo.Tests {
 				offen.ForEach(f => f.Close());
 			return neu;
 		}
-
-		private static void Klick(string name) => Mdi.RibbonBar.GetAllItems().Single(i => i.Name == name).PerformClick();
 
 		private static int Anzahl<T>() => Application.OpenForms.OfType<T>().Count();
 
@@ -124,7 +123,7 @@ namespace Chefinfo.Tests {
 			Ui.Run(() => {
 				Pelsaria.PelsaLin.Basis.fcGlobal_Mandant mandant = BasisVar.GlobalMandant;
 				try {
-					// read-only licence: read-only Sammelauswertung, no payments from a report
+					// Leselizenz: Sammelauswertung nur lesend, keine Zahlungen aus einem Report
 					BasisVar.gbNurLeselizenz = true;
 					Aufruf(() => Klick("rbSammelauswertung"), false);
 					Assert.False((bool)Application.OpenForms.OfType<tblVSammelauswertung>().Single().bÄndern);

@@ -8,27 +8,14 @@ using Pelsaria.PelsaLin.Chefinfo;
 using Pelsaria.PelsaLin.General;
 using Xunit;
 using App = Pelsaria.PelsaLin.Chefinfo.App;
+using static Chefinfo.Tests.Benutzer;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
-	/// <summary>Plan figures: scenarios, tblPlanzahl (P 311, S 312), fill, print, context menu, import (313), row structures (305).</summary>
 	public class PlanzahlTests {
 		private const string Summe12 = "dec_plan_1+dec_plan_2+dec_plan_3+dec_plan_4+dec_plan_5+dec_plan_6+dec_plan_7+dec_plan_8+dec_plan_9+dec_plan_10+dec_plan_11+dec_plan_12";
 
-		private static void Ribbon(int aktion) => App.Statics.mdiMain.SendMessage(16585, aktion, 0);
-
-		private static void Tippe(SalFormTableWindow t, SalNumber row, SalTableColumn col, string text) {
-			t.SetContextRow(row);
-			col.SendMessage(Sys.SAM_SetFocus, 0, row);
-			col.Text = text;
-			if (!t.GetRowFlags(row, Sys.ROW_New))
-				t.SetRowFlags(row, Sys.ROW_Edited, true);
-			col.SendMessage(Sys.SAM_AnyEdit, 0, row);
-			t.SetFocusCell(row, col);
-			col.SendMessage(Sys.SAM_Validate, 0, row);
-		}
-
-		/// <summary>The row of the account (or of the sum row with -1).</summary>
+		// die Zeile des Kontos, mit -1 die Summenzeile
 		private static SalNumber Zeile(tblPlanzahl t, int konto) {
 			SalNumber row = Sys.TBL_MinRow;
 			while (t.FindNextRow(ref row, 0, 0)) {
@@ -45,32 +32,23 @@ namespace Chefinfo.Tests {
 				Exec($"INSERT INTO cif_szenario VALUES (1, {i + 1}, '{namen[i]}', NULL)");
 		}
 
-		/// <summary>Runs the ribbon action and picks the scenario in the chooser (double click on its row header).</summary>
-		private static void MitSzenario(int aktion, string name) {
+		// der Ribbon-Eintrag, dann im Auswahlfenster das Szenario (Doppelklick auf den Zeilenkopf)
+		private static void MitSzenario(string ribbon, string name) {
 			WennOffen<tblVSzenario>(s => {
-				SalNumber r = Sys.TBL_MinRow;
-				while (s.FindNextRow(ref r, 0, 0)) {
-					s.SetContextRow(r);
-					if (s.csName.Text == name)
-						break;
-				}
+				SalNumber r = ReportsHelfer.Zeile(s, s.csName, name);
+				Wähle(s, r);
 				s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
 			});
-			Ribbon(aktion);
+			Klick(ribbon);
 		}
 
 		private static tblPlanzahl Planzahlen(string szenario, int jahr) {
-			MitSzenario(311, szenario);
+			MitSzenario("rbPlanszenarien", szenario);
 			tblPlanzahl t = App.Statics.tblPlanzahl;
 			Assert.NotNull(t);
 			t.dfnJahr.Number = jahr;
 			t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
 			return t;
-		}
-
-		private static void Zu(SalForm f) {
-			if (f != null && !f.IsDisposed)
-				f.DestroyWindow();
 		}
 
 		[Fact]
@@ -79,22 +57,19 @@ namespace Chefinfo.Tests {
 				Szenarien();
 				WennOffen<tblVSzenario>(s => {
 					foreach (string name in new[] { "Basis", "Optimistisch" }) {
-						s.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
-						SalNumber row = Sys.TBL_MinRow; SalWindowHandle h = SalWindowHandle.Null;
-						Assert.True(s.QueryFocusCell(ref row, ref h));
-						Tippe(s, row, s.csName, name);
+						Tippe(s, Neu(s), s.csName, name);
 					}
 					Assert.True(s.pbOk.SendMessage(Sys.SAM_Click, 0, 0), string.Join("|", Ui.Messages));
 					SalNumber r = Sys.TBL_MinRow;
 					Assert.True(s.FindNextRow(ref r, 0, 0));
 					s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
 				});
-				Ribbon(311);
+				Klick("rbPlanszenarien");
 				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_szenario WHERE i_firm_refid = 1 AND i_szenario_refid IN (1, 2)"));
 				tblPlanzahl t = App.Statics.tblPlanzahl;
 				Assert.NotNull(t);
 				Assert.Equal(1m, t.cmbsSzenario.inRefID.Value);
-				Zu(t);
+				Schließen(t);
 			});
 		}
 
@@ -122,7 +97,7 @@ namespace Chefinfo.Tests {
 					Assert.Equal(150m, t.cnEig12.Number.Value);
 					Assert.Equal(750m, t.cnSumme.Number.Value);
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
@@ -142,7 +117,7 @@ namespace Chefinfo.Tests {
 					t.SetContextRow(Zeile(t, -1));
 					Assert.Equal(1450.5m, t.cnEig1.Number.Value);
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
@@ -161,7 +136,7 @@ namespace Chefinfo.Tests {
 					t.SetContextRow(Zeile(t, 1000));
 					Assert.Equal(70m, t.cnEig1.Number.Value);
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
@@ -189,12 +164,11 @@ namespace Chefinfo.Tests {
 					Assert.False(t.IsDisposed);
 				} finally {
 					Ui.Answer = text => Sys.IDYES;
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
 
-		/// <summary>The fill sources: last year's plan (2), another scenario (3), last year's actuals (4), each times the percentage.</summary>
 		[Fact]
 		public void Auffüllen_AusDenQuellen_MalProzent() {
 			Ui.Run(() => {
@@ -225,7 +199,7 @@ namespace Chefinfo.Tests {
 					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.Equal(165m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 2 AND si_jahr = 2025 AND i_konto = 1000"));
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
@@ -233,7 +207,7 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void AltePeriodensalden_ErfassenSpeichernWiederLaden() {
 			Ui.Run(() => {
-				Ribbon(312);
+				Klick("rbAltePeriodenSalden");
 				tblPlanzahl t = App.Statics.tblPlanzahl;
 				try {
 					Assert.NotNull(t);
@@ -247,7 +221,7 @@ namespace Chefinfo.Tests {
 					t.SetContextRow(Zeile(t, 4120));
 					Assert.Equal(-70m, t.cnEig3.Number.Value);
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
@@ -256,7 +230,7 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void AltePeriodensalden_JahrAbFibuStart_ZurückAufVorjahr() {
 			Ui.Run(() => {
-				Ribbon(312);
+				Klick("rbAltePeriodenSalden");
 				tblPlanzahl t = App.Statics.tblPlanzahl;
 				try {
 					Ui.Messages.Clear();
@@ -268,7 +242,7 @@ namespace Chefinfo.Tests {
 					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.EndsWith("Geschäftsjahr 2023", t.Text);
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
@@ -277,20 +251,26 @@ namespace Chefinfo.Tests {
 		public void Drucken_ZeigtDieVorschauDerPlanzahlen() {
 			Ui.Run(() => {
 				Szenarien("Basis");
-				Exec("INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1) VALUES (1, 1, 0, 2025, 1000, 10)");
+				Exec("INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1, dec_plan_3) VALUES (1, 1, 0, 2025, 1000, 10, 1234.5)");
 				tblPlanzahl t = Planzahlen("Basis", 2025);
 				try {
 					t.pbDrucken.SendMessage(Sys.SAM_Click, 0, 0);
 					frmMrtVorschau v = Fenster<frmMrtVorschau>();
-					Assert.NotNull(v);
+					DataGridView planzahlen = Gitter(t), liste = Gitter(v);
+					Assert.Equal(planzahlen.Rows.Count, liste.Rows.Count);
+					for (int i = 0; i < liste.Rows.Count; i++)
+						for (int m = 0; m <= 13; m++)
+							Assert.Equal(planzahlen[m == 0 ? "csText" : m == 13 ? "cnSumme" : "cnEig" + m, i].FormattedValue,
+								liste[m == 0 ? "Bezeichnung" : m == 13 ? "Zeilensumme" : "Wert" + m.ToString("00"), i].FormattedValue);
+					Assert.Equal("1,234.50", liste["Wert03", 0].FormattedValue);
 					v.Close();
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
 
-		/// <summary>The month's context menu: distribute by a plan template (64, chosen in tblVPlanSchablone), previous year's plan (32).</summary>
+		// Kontextmenü eines Monats: 64 verteilt nach einer Planschablone (in tblVPlanSchablone gewählt), 32 nimmt den Plan des Vorjahrs
 		[Fact]
 		public void Kontextmenü_VerteilenNachSchabloneUndPlanVorjahr() {
 			Ui.Run(() => {
@@ -317,13 +297,13 @@ namespace Chefinfo.Tests {
 					t.SetContextRow(row);
 					Assert.Equal(new[] { 300m, 900m, 0m }, new[] { t.cnEig1.Number.Value, t.cnEig2.Number.Value, t.cnEig4.Number.Value });
 				} finally {
-					Zu(t);
+					Schließen(t);
 				}
 			});
 		}
 
 		private static tblImportPlan Import(string szenario) {
-			MitSzenario(313, szenario);
+			MitSzenario("rbPlanwerte", szenario);
 			tblImportPlan k = Fenster<tblImportPlan>();
 			Assert.NotNull(k);
 			k.cmbJahr.SetListSelectedText(-1, "2025");
@@ -357,12 +337,12 @@ namespace Chefinfo.Tests {
 					Assert.Equal(1311.56m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
 					Assert.Equal(1311.56m, Zahl($"SELECT SUM({Summe12.Replace("dec_", "eur_")}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
 				} finally {
-					Zu(k);
+					Schließen(k);
 				}
 			});
 		}
 
-		/// <summary>Line parsing (token count, year, bad value marked as 0) and the write's choice: insert a new account, update an existing one.</summary>
+		// Zeilen mit falscher Spaltenzahl oder anderem Jahr fallen weg, ein falscher Wert wird als 0 markiert
 		[Fact]
 		public void Import_Zeilen_FehlerhafterWertMarkiert_UndEinfügenOderÄndern() {
 			string datei = Path.Combine(Path.GetTempPath(), "pz_import_bad.csv");
@@ -383,7 +363,7 @@ namespace Chefinfo.Tests {
 					Assert.Equal(84m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND si_jahr = 2025 AND i_konto = 1000"));
 					Assert.Equal(55m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND si_jahr = 2025 AND i_konto = 4120"));
 				} finally {
-					Zu(k);
+					Schließen(k);
 				}
 			});
 		}
@@ -402,7 +382,7 @@ namespace Chefinfo.Tests {
 					Lies(k, "/tmp/pz_gibt_es_nicht.csv", true);
 					Assert.Contains("Das Trennzeichen kann nicht ermittelt werden.", Ui.Messages);
 				} finally {
-					Zu(k);
+					Schließen(k);
 				}
 			});
 		}
@@ -414,15 +394,11 @@ namespace Chefinfo.Tests {
 					"INSERT INTO cif_auswertung VALUES (1, 10001, 'P GuV kurz', 'Test', 0, 0)",
 					"INSERT INTO fibu_aufbau VALUES (1, 10001, 1, 0, 0, NULL, 'Erlöse', NULL, 0), (1, 10001, 2, 1, 1, '8400', 'Erlöse 19 % USt', NULL, 0)");
 				WennOffen<tblVAuswertung>(a => {
-					SalNumber r = Sys.TBL_MinRow;
-					while (a.FindNextRow(ref r, 0, 0)) {
-						a.SetContextRow(r);
-						if (a.csName.Text == "P GuV kurz")
-							break;
-					}
+					SalNumber r = ReportsHelfer.Zeile(a, a.csName, "P GuV kurz");
+					Wähle(a, r);
 					a.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
 				});
-				Ribbon(305);
+				Klick("rbZeilenaufbauten");
 				frmFAufbau f = Fenster<frmFAufbau>();
 				Assert.NotNull(f);
 				try {
@@ -430,13 +406,13 @@ namespace Chefinfo.Tests {
 					f.dfsText.Text = "Kosten";
 					f.pbNeueZeile.SendMessage(Sys.SAM_Click, 0, 0);
 					f.lbKonten.SelectedIndex = f.lbKonten.FindString("4120");
-					f.lbKonten.SendMessage(Sys.SAM_Click, 0, 0);	// choosing in the list inserts nothing yet
+					f.lbKonten.SendMessage(Sys.SAM_Click, 0, 0);	// die Wahl in der Liste fügt noch nichts ein
 					f.pbKontoEinfügen.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.True(f.pbOk.SendMessage(Sys.SAM_Click, 0, 0));
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_text = 'Kosten' AND si_art = 0"));
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_konto = '4120'"));
 				} finally {
-					Zu(f);
+					Schließen(f);
 				}
 			});
 		}

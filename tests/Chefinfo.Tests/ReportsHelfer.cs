@@ -4,12 +4,15 @@ using System.Linq;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
 using Pelsaria.PPJ.Runtime.Sql;
+using Pelsaria.PPJ.Runtime.Windows;
+using Pelsaria.PelsaLin.Basis;
 using Xunit;
 
 namespace Chefinfo.Tests {
 	public static class ReportsHelfer {
 		private sealed class Wert {
 			public SalNumber n = 0;
+			public SalString s = "";
 		}
 
 		public static void Exec(params string[] sql) {
@@ -24,21 +27,25 @@ namespace Chefinfo.Tests {
 			}
 		}
 
-		public static decimal Zahl(string select) {
+		private static Wert Lies(string select, string ziel) {
 			Wert w = new Wert();
 			SalSqlHandle h = new SalSqlHandle();
 			Assert.True(h.Connect(), h.ErrorText);
 			try {
 				using (new SqlContext(w)) {
-					Assert.True(h.PrepareAndExecute(select + "\r\nINTO :n"), h.ErrorText);
+					Assert.True(h.PrepareAndExecute(select + "\r\nINTO " + ziel), h.ErrorText);
 					SalNumber fetch = 0;
 					Assert.True(h.FetchNext(ref fetch), "no row: " + select);
 				}
 			} finally {
 				h.Disconnect();
 			}
-			return w.n.Value;
+			return w;
 		}
+
+		public static decimal Zahl(string select) => Lies(select, ":n").n.Value;
+
+		public static string Text(string select) => Lies(select, ":s").s;
 
 		public static T Fenster<T>() where T : Form {
 			T gefunden = null;
@@ -50,13 +57,39 @@ namespace Chefinfo.Tests {
 
 		public static void Klick(string name) => Pelsaria.PelsaLin.Chefinfo.App.Statics.mdiMain.RibbonBar.GetAllItems().Single(i => i.Name == name).PerformClick();
 
-		public static DataGridView Gitter(Control c) => c as DataGridView ?? c.Controls.Cast<Control>().Select(Gitter).FirstOrDefault(g => g != null);
+		public static DataGridView Gitter(Control c) => (DataGridView)Benutzer.Gesucht(c, g => g is DataGridView);
 
-		// wie der Benutzer: die Zelle bekommt den Fokus, ihr Editor den Text
-		public static void Tippe(DataGridView g, int zeile, string spalte, string text) {
-			g.CurrentCell = g[spalte, zeile];
-			Assert.True(g.BeginEdit(true));
-			g.EditingControl.Text = text;
+		public static SalNumber Fokus(SalFormTableWindow t) {
+			SalNumber row = 0;
+			SalWindowHandle h = SalWindowHandle.Null;
+			Assert.True(t.QueryFocusCell(ref row, ref h));
+			return row;
+		}
+
+		public static SalNumber Neu(clsGlobalTblVerwaltung t) {
+			t.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+			return Fokus(t);
+		}
+
+		public static SalNumber Zeile(SalFormTableWindow t, SalTableColumn col, string text) {
+			SalNumber row = Sys.TBL_MinRow;
+			while (t.FindNextRow(ref row, 0, 0))
+				if (((string)((SalTableWindow)t).GetCellText(row, col)).Trim() == text)
+					return row;
+			return -1;
+		}
+
+		// wie ein Klick auf die Zeile: sie hat den Fokus und ist als einzige markiert
+		public static void Wähle(SalFormTableWindow t, SalNumber row) {
+			t.SetFlagsAnyRows(Sys.ROW_Selected, false, 0, 0);
+			t.SetFocusRow(row);
+			t.SetContextRow(row);
+			t.SetRowFlags(row, Sys.ROW_Selected, true);
+		}
+
+		public static void Schließen(SalForm f) {
+			if (f != null && !f.IsDisposed)
+				f.Close();
 		}
 
 		// die Tabelle, die die Liste auf der ersten Seite einer Reportvorschau zeigt

@@ -2,95 +2,29 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
-using Pelsaria.PPJ.Runtime.Sql;
 using Pelsaria.PPJ.Runtime.Windows;
 using Pelsaria.PelsaLin.Basis;
 using Pelsaria.PelsaLin.Chefinfo;
 using Xunit;
 using App = Pelsaria.PelsaLin.Chefinfo.App;
+using static Chefinfo.Tests.Benutzer;
 using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
-	/// <summary>The maintenance windows: key figures, row structures, column layouts and their columns, extra columns, plan templates.</summary>
 	public class WartungTests {
 		private const int PM_Hallo = 16686;
 
-		/// <summary>Opens a window as its ribbon button does (PM_Populate with the action at the MDI).</summary>
-		private static void Ribbon(int aktion) => App.Statics.mdiMain.SendMessage(16585, aktion, 0);
-
-		/// <summary>What the user's typing does: the cell gets the text, a read row is flagged edited, the column hears SAM_AnyEdit and SAM_Validate.</summary>
-		private static void Tippe(SalFormTableWindow t, SalNumber row, SalTableColumn col, string text) {
-			t.SetContextRow(row);
-			col.Text = text;
-			if (!t.GetRowFlags(row, Sys.ROW_New))
-				t.SetRowFlags(row, Sys.ROW_Edited, true);
-			col.SendMessage(Sys.SAM_AnyEdit, 0, row);
-			col.SendMessage(Sys.SAM_Validate, 0, row);
-		}
-
-		/// <summary>The row whose cell in <paramref name="col"/> reads <paramref name="text"/>, -1 if none.</summary>
-		private static SalNumber Zeile(SalFormTableWindow t, SalTableColumn col, string text) {
-			SalNumber row = Sys.TBL_MinRow;
-			while (t.FindNextRow(ref row, 0, 0))
-				if (((string)((SalTableWindow)t).GetCellText(row, col)).Trim() == text)
-					return row;
-			return -1;
-		}
-
-		/// <summary>A click on the row: it gets the focus and is the only one selected.</summary>
-		private static void Wähle(SalFormTableWindow t, SalNumber row) {
-			t.SetFlagsAnyRows(Sys.ROW_Selected, false, 0, 0);
-			t.SetFocusRow(row);
-			t.SetContextRow(row);
-			t.SetRowFlags(row, Sys.ROW_Selected, true);
-		}
-
-		private sealed class Wort {
-			public SalString s = "";
-		}
-
-		private static string Text(string select) {
-			Wort w = new Wort();
-			SalSqlHandle h = new SalSqlHandle();
-			Assert.True(h.Connect());
-			try {
-				using (new SqlContext(w)) {
-					SalNumber fetch = 0;
-					Assert.True(h.PrepareAndExecute(select + "\r\nINTO :s") && h.FetchNext(ref fetch), select);
-				}
-			} finally {
-				h.Disconnect();
-			}
-			return w.s;
-		}
-
-		private static SalNumber Neu(clsGlobalTblVerwaltung t) {
-			t.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
-			SalNumber row = Sys.TBL_MinRow;
-			SalWindowHandle h = SalWindowHandle.Null;
-			Assert.True(t.QueryFocusCell(ref row, ref h));
-			return row;
-		}
-
-		/// <summary>pbOk (tblVKennzahlen's pbOk does not hand on the base's answer: what counts is the database and the messages).</summary>
+		// tblVKennzahlen gibt die Antwort von pbOk nicht weiter: es zählen Datenbank und Meldungen
 		private static void Speichern(clsGlobalTblVerwaltung t) {
 			Ui.Messages.Clear();
 			t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 		}
 
-		/// <summary>As the window's close box: SAM_Close, then the window closes unless it refused.</summary>
-		private static void Schließen(SalForm f) {
-			if (f != null && !f.IsDisposed)
-				f.Close();
-		}
-
-		// ---- tblVKennzahlen ------------------------------------------------------------------------------------------
-
 		[Fact]
 		public void Kennzahlen_AnlegenÄndernLöschen_UndWiederÖffnen() {
 			Ui.Run(() => {
 				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1");
-				Ribbon(316);
+				Klick("rbKennzahlFormel");
 				tblVKennzahlen k = App.Statics.tblVKennzahlen;
 				try {
 					SalNumber a = Neu(k);
@@ -110,7 +44,7 @@ namespace Chefinfo.Tests {
 				} finally {
 					Schließen(k);
 				}
-				Ribbon(316);
+				Klick("rbKennzahlFormel");
 				k = App.Statics.tblVKennzahlen;
 				try {
 					Assert.Equal(1m, k.dfnRowCount.Number.Value);
@@ -128,7 +62,7 @@ namespace Chefinfo.Tests {
 			Ui.Run(() => {
 				Exec("DELETE FROM fibu_kennzahl WHERE i_firm_refid = 1",
 					"INSERT INTO fibu_kennzahl (i_firm_refid, i_kennzahl_refid, c_name, lc_formel) VALUES (1, 7, 'W Bestand', '1')");
-				Ribbon(316);
+				Klick("rbKennzahlFormel");
 				tblVKennzahlen k = App.Statics.tblVKennzahlen;
 				try {
 					SalNumber a = Neu(k);
@@ -143,7 +77,7 @@ namespace Chefinfo.Tests {
 					Speichern(k);
 					Assert.StartsWith("Die Formel ist fehlerhaft", Assert.Single(Ui.Messages));
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_kennzahl WHERE i_firm_refid = 1"));
-					// the new number follows the highest one; an unsaved row that is deleted needs no valid content
+					// die neue Nummer folgt der höchsten; eine ungespeicherte gelöschte Zeile braucht keinen gültigen Inhalt
 					Tippe(k, a, k.csFormel, "1 + 2");
 					Speichern(k);
 					Assert.Empty(Ui.Messages);
@@ -163,7 +97,7 @@ namespace Chefinfo.Tests {
 		public void Kennzahlen_F2FügtDieKontogruppeAnDerSchreibmarkeEin() {
 			Ui.Run(() => {
 				KennzahlTests.Daten();
-				Ribbon(316);
+				Klick("rbKennzahlFormel");
 				tblVKennzahlen k = App.Statics.tblVKennzahlen;
 				try {
 					SalNumber a = Neu(k);
@@ -184,7 +118,7 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		/// <summary>Firm 1 as a Zentralmandant of 951 and 952: the window saves its own way, for every firm of the group.</summary>
+		// Mandant 1 ist Zentralmandant von 951 und 952
 		[Fact]
 		public void Kennzahlen_ZentralpflegeSpeichertFürAlleMandanten() {
 			Ui.Run(() => {
@@ -194,7 +128,7 @@ namespace Chefinfo.Tests {
 					"INSERT INTO fibu_firmenwerte (i_firm_refid, d_beginn, c_kontenrahmen, i_masterid) VALUES (951, DATE '2024-01-01', 'SKR03', 1), (952, DATE '2024-01-01', 'SKR03', 1)",
 					"INSERT INTO fibu_kennzahl (i_firm_refid, i_kennzahl_refid, c_name, lc_formel) SELECT f, n, c, '1' FROM (VALUES (1), (951), (952)) a (f), (VALUES (5, 'W Alt'), (6, 'W Weg')) b (n, c)");
 				Assert.True((bool)Pelsaria.PelsaLin.Basis.Var.Statics.GlobalMandant.Init(Pelsaria.PelsaLin.Basis.Var.Statics.ghSqlGlobal, SalNumber.Null, SalString.Null, SalNumber.Null, SalNumber.Null));
-				Ribbon(316);
+				Klick("rbKennzahlFormel");
 				tblVKennzahlen k = App.Statics.tblVKennzahlen;
 				try {
 					Tippe(k, Zeile(k, k.csName, "W Alt"), k.csBeschreibung, "Neu");
@@ -217,8 +151,8 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		/// <summary>Runs <paramref name="aktion"/> in the window T that dlgAufbauAuswahl shows after the ribbon button; rethrows its failure.</summary>
-		private static void ImDialog<T>(int aktion, Action<T> arbeit) where T : clsGlobalTblVerwaltung {
+		// arbeit läuft im Fenster T, das dlgAufbauAuswahl nach dem Ribbon-Eintrag zeigt; ihr Fehler wird weitergeworfen
+		private static void ImDialog<T>(string ribbon, Action<T> arbeit) where T : clsGlobalTblVerwaltung {
 			Exception fehler = null;
 			WennOffen<T>(t => {
 				try {
@@ -229,7 +163,7 @@ namespace Chefinfo.Tests {
 					Schließen(t);
 				}
 			});
-			Ribbon(aktion);
+			Klick(ribbon);
 			if (fehler != null)
 				throw new Exception(fehler.Message, fehler);
 		}
@@ -238,7 +172,7 @@ namespace Chefinfo.Tests {
 		public void Zeilenaufbauten_AnlegenLöschenKopieren_UndWahlÖffnetDenAufbau() {
 			Ui.Run(() => {
 				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid >= 10000", "DELETE FROM cif_auswertung");
-				ImDialog<tblVAuswertung>(305, a => {
+				ImDialog<tblVAuswertung>("rbZeilenaufbauten", a => {
 					SalNumber r = Neu(a);
 					Tippe(a, r, a.csName, "W GuV");
 					r = Neu(a);
@@ -255,16 +189,16 @@ namespace Chefinfo.Tests {
 				});
 				Assert.Equal("10001 W GuV|10002 Kopie W GuV", Text("SELECT string_agg(i_auswert_refid || ' ' || c_name, '|' ORDER BY i_auswert_refid) FROM cif_auswertung"));
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10002"));
-				// reopened: no CIF migration, picking a row opens the structure
-				ImDialog<tblVAuswertung>(305, a => {
+				// wieder geöffnet: keine CIF-Migration; die Wahl einer Zeile öffnet den Aufbau
+				ImDialog<tblVAuswertung>("rbZeilenaufbauten", a => {
 					Assert.Equal(2m, a.dfnRowCount.Number.Value);
 					SalNumber r = Zeile(a, a.csName, "W GuV");
 					Wähle(a, r);
 					a.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
 				});
 				Assert.True(App.Statics.frmFAufbau != null && !App.Statics.frmFAufbau.IsDisposed);
-				Assert.Equal(1m, Pelsaria.PelsaLin.Basis.Var.Statics.gnSqlFetch.Value);
-				Assert.Equal(10001m, App.Statics.mdiMain.nHilfe.Value);
+				Assert.StartsWith("Zeilenaufbau: W GuV", App.Statics.frmFAufbau.Text);
+				Assert.Matches("^8400 +Umsatz$", Assert.Single(App.Statics.frmFAufbau.lbAufbau.Nodes.Cast<TreeNode>()).Text);
 				Schließen(App.Statics.frmFAufbau);
 			});
 		}
@@ -274,7 +208,7 @@ namespace Chefinfo.Tests {
 		public void Zeilenaufbauten_KontoprüfungAusDerAuswahl() {
 			Ui.Run(() => {
 				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid >= 10000", "DELETE FROM cif_auswertung");
-				ImDialog<tblVAuswertung>(305, a => {
+				ImDialog<tblVAuswertung>("rbZeilenaufbauten", a => {
 					SalNumber r = Neu(a);
 					Tippe(a, r, a.csName, "W Prüfung");
 					Benutzer.Klick(a.csPrüfen, r);
@@ -291,7 +225,7 @@ namespace Chefinfo.Tests {
 		public void Spaltenaufbauten_HöchstensNeunzigSpalten_UndWahlÖffnetDieSpalten() {
 			Ui.Run(() => {
 				Exec("DELETE FROM fibu_spalte WHERE i_darstellid >= 10000", "DELETE FROM cif_darstellung");
-				ImDialog<tblVDarstellung>(307, d => {
+				ImDialog<tblVDarstellung>("rbSpaltenaufbauten", d => {
 					SalNumber r = Neu(d);
 					Tippe(d, r, d.csName, "W Monate");
 					Tippe(d, r, d.cnSpalten, "91");
@@ -319,7 +253,7 @@ namespace Chefinfo.Tests {
 				Exec("DELETE FROM fibu_spalte WHERE i_darstellid >= 10000", "DELETE FROM cif_darstellung",
 					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 10001, 'W Vier', 4)",
 					"INSERT INTO fibu_spalte (i_firmid, i_darstellid, si_spalte, c_spalte) SELECT 1, 10001, n, 'S' || n FROM generate_series(1, 4) n");
-				ImDialog<tblVDarstellung>(307, d => {
+				ImDialog<tblVDarstellung>("rbSpaltenaufbauten", d => {
 					Wähle(d, Zeile(d, d.csName, "W Vier"));
 					d.pbAuswahl.PerformClick();
 				});
@@ -327,7 +261,7 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		/// <summary>A structure numbered below the CIF offset is moved above it (with its lines) and the window closes.</summary>
+		// ein Aufbau unter dem CIF-Offset wandert mit seinen Zeilen darüber, dann schließt sich das Fenster
 		[Fact]
 		public void Spaltenaufbauten_AlteNummernWerdenVerschoben() {
 			Ui.Run(() => {
@@ -338,7 +272,7 @@ namespace Chefinfo.Tests {
 				System.Windows.Forms.Application.Idle += zu;
 				Ui.Messages.Clear();
 				try {
-					Ribbon(307);
+					Klick("rbSpaltenaufbauten");
 				} finally {
 					System.Windows.Forms.Application.Idle -= zu;
 				}
@@ -348,16 +282,6 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		// ---- tblFDarSpalte, tblFNullSpalte ---------------------------------------------------------------------------
-
-		private static SalNumber Fokus(SalFormTableWindow t) {
-			SalNumber row = 0;
-			SalWindowHandle h = SalWindowHandle.Null;
-			Assert.True(t.QueryFocusCell(ref row, ref h));
-			return row;
-		}
-
-		/// <summary>A column naming a single column takes its headings, format and previous year once its definition is valid.</summary>
 		[Fact]
 		public void Spalten_EinzelspalteGeprüftUndÜbernommen_UndWiederÖffnen() {
 			Ui.Run(() => {
@@ -404,7 +328,7 @@ namespace Chefinfo.Tests {
 			Ui.Run(() => {
 				Exec("DELETE FROM cif_nullspalte WHERE i_darstell_refid = 10008", "DELETE FROM cif_darstellung WHERE i_darstell_refid = 10008",
 					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 10008, 'W Zusatz', 12)");
-				Ribbon(309);
+				Klick("rbZusatzspalten");
 				tblFNullSpalte n = App.Statics.tblFNullSpalte;
 				try {
 					Assert.StartsWith("Zusatzspalten", n.Text);
@@ -426,7 +350,7 @@ namespace Chefinfo.Tests {
 					Schließen(n);
 				}
 				Assert.Null(App.Statics.tblFNullSpalte);
-				Ribbon(309);
+				Klick("rbZusatzspalten");
 				n = App.Statics.tblFNullSpalte;
 				try {
 					Assert.Equal(10008m, n.dfnAuswahl.Number.Value);
@@ -438,13 +362,11 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		// ---- tblVPlanSchablone ----------------------------------------------------------------------------------------
-
 		[Fact]
 		public void Planschablonen_HundertProzent_UndAlsAuswahlAntwortet() {
 			Ui.Run(() => {
 				Exec("DELETE FROM cif_planschablone");
-				Ribbon(310);
+				Klick("rbPlanschablonen");
 				tblVPlanSchablone p = App.Statics.tblVPlanSchablone;
 				try {
 					SalNumber r = Neu(p);
@@ -469,7 +391,7 @@ namespace Chefinfo.Tests {
 					Schließen(p);
 				}
 				Assert.Equal("1 W Halbjahr 0.500000 0.500000", Text("SELECT string_agg(si_schab_refid || ' ' || c_name || ' ' || dec_proz_1 || ' ' || dec_proz_7, '|') FROM cif_planschablone WHERE i_firm_refid = 1"));
-				// as a chooser (tblPlanzahl's F2): the row header answers the caller with PM_Hallo(firm, number)
+				// als Auswahl (F2 in tblPlanzahl): der Zeilenkopf antwortet dem Aufrufer mit PM_Hallo(Mandant, Nummer)
 				SalNumber firma = 0, nr = 0;
 				Pelsaria.PelsaLin.Basis.clsGlobalLabel aufrufer = new Pelsaria.PelsaLin.Basis.clsGlobalLabel();
 				aufrufer.WindowActions += (o, e) => {
