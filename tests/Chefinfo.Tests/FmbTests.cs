@@ -287,7 +287,7 @@ namespace Chefinfo.Tests {
 				} finally {
 					Ui.Answer = text => Sys.IDYES;
 				}
-				Assert.False(f.pbSave.IsWindowEnabled());
+				Assert.False(f.pbSave.Enabled);
 				string log = File.ReadAllText(Directory.GetFiles(BasisVar.gsFehlerVerzeichnis, "CI_MAND.LOG").Single());
 				Assert.True(log.Contains("8400") && !log.Contains("4999"), log);
 				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1"));

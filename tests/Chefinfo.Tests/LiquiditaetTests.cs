@@ -170,7 +170,7 @@ namespace Chefinfo.Tests {
 				tblCif_BWA tab = Fenster<tblCif_BWA>();
 				Assert.NotNull(tab);
 				// the lines, an empty line and the line "Liquidität"
-				Assert.Equal(6, tab.Rows.Count);
+				Assert.Equal(6, Gitter(tab).Rows.Count);
 				tab.SetContextRow(5);
 				Assert.Equal("Liquidität", tab.csText.Text);
 				Assert.Equal(5000m + (spalten[0].Item1.Day <= 15 && spalten[0].Item2.Day >= 15 && spalten[0].Item1.Month == spalten[0].Item2.Month ? 1000m : 0m),

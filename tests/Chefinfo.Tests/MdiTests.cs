@@ -48,7 +48,7 @@ namespace Chefinfo.Tests {
 			Application.Idle += idle;
 			try {
 				aktion();
-				SalMessaging.ProcessPosted();
+				Application.DoEvents();
 			} finally {
 				Application.Idle -= idle;
 			}

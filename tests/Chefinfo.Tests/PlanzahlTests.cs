@@ -184,7 +184,7 @@ namespace Chefinfo.Tests {
 					Ui.Messages.Clear();
 					Ui.Answer = text => Sys.IDNO;
 					t.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
-					SalMessaging.ProcessPosted();
+					Application.DoEvents();
 					Assert.Contains("Möchten Sie die bearbeiteten Zeilen verwerfen?", Ui.Messages);
 					Assert.False(t.IsDisposed);
 				} finally {
@@ -309,7 +309,7 @@ namespace Chefinfo.Tests {
 					Assert.True(s.FindNextRow(ref r, 0, 0));
 					s.SetContextRow(r);
 					s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
-					SalMessaging.ProcessPosted();
+					Application.DoEvents();
 					t.SetContextRow(row);
 					Assert.Equal(new[] { 300m, 0m, 300m }, new[] { t.cnEig1.Number.Value, t.cnEig2.Number.Value, t.cnEig4.Number.Value });
 					Assert.Equal(1200m, t.cnSumme.Number.Value);

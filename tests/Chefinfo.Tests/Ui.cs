@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime;
-using Pelsaria.PPJ.Runtime.Windows;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -62,7 +61,7 @@ namespace Chefinfo.Tests {
 			host.Invoke((Action)(() => {
 				try {
 					result = func();
-					SalMessaging.ProcessPosted();
+					Application.DoEvents();
 				} catch (Exception e) {
 					error = e;
 				}

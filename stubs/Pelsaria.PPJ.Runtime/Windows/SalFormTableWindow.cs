@@ -1,7 +1,6 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalFormTableWindow (a top-level table
 // window), written from its callers.
 using System;
-using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
@@ -48,7 +47,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		#region table functions (SalTbl*) of the form's table
 		public SalTableWindowBase.ColumnCollection Columns => Table.Columns;
-		public ReadOnlyCollection<SalTableRow> Rows => Table.Rows;
 		public SalNumber InsertRow(SalNumber row) => Table.InsertRow(row);
 		public SalBoolean DeleteRow(SalNumber row, SalNumber flags) => Table.DeleteRow(row, flags);
 		public SalBoolean Reset() => Table.Reset();

@@ -27,7 +27,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
 		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
 		public SalBoolean IsWindowVisible() => Visible;
-		public SalBoolean IsWindowEnabled() => Enabled;
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
 		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
 		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);

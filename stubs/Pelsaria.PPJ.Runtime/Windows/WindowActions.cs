@@ -123,22 +123,10 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			};
 			if (target.IsHandleCreated) {
 				target.BeginInvoke(send);
-			} else if (System.Threading.SynchronizationContext.Current != null) {
-				System.Threading.SynchronizationContext.Current.Post(_ => send(), null);
 			} else {
-				pending.Enqueue(send);
+				System.Threading.SynchronizationContext.Current.Post(_ => send(), null);
 			}
 			return true;
-		}
-
-		private static readonly Queue<Action> pending = new Queue<Action>();
-
-		/// <summary>Runs posted messages that had no message loop to go to (and lets Windows Forms run its queue).</summary>
-		public static void ProcessPosted() {
-			Application.DoEvents();
-			while (pending.Count > 0) {
-				pending.Dequeue()();
-			}
 		}
 
 		/// <summary>Sends a message to every child window (SalSendMsgToChildren), items and columns included.</summary>
