@@ -1,7 +1,6 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL Sql Handle (cursor) on PostgreSQL through Npgsql.
 using System;
 using System.Collections.Generic;
-using System.Data;
 using Npgsql;
 
 namespace Pelsaria.PPJ.Runtime.Sql

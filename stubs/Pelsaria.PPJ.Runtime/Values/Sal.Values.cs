@@ -16,15 +16,6 @@ namespace Pelsaria.PPJ.Runtime {
 		/// <summary>SalStrLeftX.</summary>
 		public static SalString StrLeftX(SalString s, SalNumber length) => s.Left(length);
 
-		/// <summary>SalIsNull on a number.</summary>
-		public static SalBoolean IsNull(SalNumber n) => n.IsNull;
-
-		/// <summary>SalIsNull on a string: true when it is empty.</summary>
-		public static SalBoolean IsNull(SalString s) => s.IsNull;
-
-		/// <summary>SalIsNull on a date/time.</summary>
-		public static SalBoolean IsNull(SalDateTime d) => d.IsNull;
-
 		/// <summary>
 		/// SalIsNull on a data field or table column (at its context row): true when its value is NULL or empty.
 		/// Generic so that a field class with its own conversion to a value type still binds here.

@@ -94,11 +94,6 @@ namespace Pelsaria.PPJ.Runtime {
 			set => Set(new[] { index1, index2 }, value);
 		}
 
-		public T this[SalNumber index1, SalNumber index2] {
-			get => Get(new[] { (int)index1, (int)index2 });
-			set => Set(new[] { (int)index1, (int)index2 }, value);
-		}
-
 		/// <summary>
 		/// Flat position of the element, or -1 when the first index is beyond the used rows of a dynamic array
 		/// (or before its lower bound).

@@ -1,6 +1,5 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL boolean type, written from its callers.
 using System;
-using System.Globalization;
 
 namespace Pelsaria.PPJ.Runtime {
 	/// <summary>A SAL Boolean: TRUE or FALSE (a new value is FALSE). As a number it is 1 or 0.</summary>
@@ -13,8 +12,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalBoolean(bool value) {
 			this.value = value;
 		}
-
-		public bool Value => value;
 
 		public static implicit operator SalBoolean(bool b) => new SalBoolean(b);
 		public static implicit operator bool(SalBoolean b) => b.value;
@@ -38,21 +35,5 @@ namespace Pelsaria.PPJ.Runtime {
 
 		/// <summary>"1" or "0", as SAL shows a boolean as a number.</summary>
 		public override string ToString() => value ? "1" : "0";
-
-		// SQL
-		/// <summary>The value for a SQL parameter.</summary>
-		public object ToObject() => value;
-
-		/// <summary>A boolean from a SQL value: a number is TRUE when not 0; null/DBNull give FALSE.</summary>
-		public static SalBoolean FromObject(object o) {
-			switch (o) {
-				case null: return False;
-				case DBNull _: return False;
-				case bool b: return b;
-				case SalBoolean b: return b;
-				case string s: return ((SalString)s).ToNumber().ToBoolean();
-				default: return SalNumber.FromObject(o).ToBoolean();
-			}
-		}
 	}
 }

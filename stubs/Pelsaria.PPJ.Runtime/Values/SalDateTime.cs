@@ -59,7 +59,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public static SalDateTime Current => new SalDateTime(DateTime.Now);
 
 		public static implicit operator SalDateTime(DateTime d) => new SalDateTime(d);
-		public static explicit operator DateTime(SalDateTime d) => d.Value;
 
 		/// <summary>A date used as a condition is TRUE when it is not NULL.</summary>
 		public static explicit operator bool(SalDateTime d) => d.hasValue;
@@ -69,14 +68,7 @@ namespace Pelsaria.PPJ.Runtime {
 
 		// Arithmetic in days
 		public static SalDateTime operator +(SalDateTime d, SalNumber days) => AddDays(d, days);
-		public static SalDateTime operator +(SalNumber days, SalDateTime d) => AddDays(d, days);
 		public static SalDateTime operator -(SalDateTime d, SalNumber days) => AddDays(d, -days);
-		public static SalNumber operator -(SalDateTime a, SalDateTime b) {
-			if (a.IsNull || b.IsNull) {
-				return SalNumber.Null;
-			}
-			return new SalNumber((decimal)(a.value - b.value).Ticks / TimeSpan.TicksPerDay);
-		}
 
 		private static SalDateTime AddDays(SalDateTime d, SalNumber days) {
 			if (d.IsNull || days.IsNull) {
@@ -170,8 +162,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalNumber Year() => IsNull ? SalNumber.Null : value.Year;
 		/// <summary>SalDateMonth.</summary>
 		public SalNumber Month() => IsNull ? SalNumber.Null : value.Month;
-		/// <summary>SalDateDay.</summary>
-		public SalNumber Day() => IsNull ? SalNumber.Null : value.Day;
 		/// <summary>SalDateWeekday: 0 = Saturday, 1 = Sunday, 2 = Monday ... 6 = Friday.</summary>
 		public SalNumber Weekday() => IsNull ? SalNumber.Null : ((int)value.DayOfWeek + 1) % 7;
 		/// <summary>SalDateMonthBegin: the first day of the month, 00:00.</summary>

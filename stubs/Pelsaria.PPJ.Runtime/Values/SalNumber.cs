@@ -62,8 +62,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public static implicit operator int(SalNumber n) => (int)Truncate(n.Value, int.MinValue, int.MaxValue);
 		public static explicit operator long(SalNumber n) => (long)Truncate(n.Value, long.MinValue, long.MaxValue);
 		public static explicit operator short(SalNumber n) => (short)Truncate(n.Value, short.MinValue, short.MaxValue);
-		public static implicit operator decimal(SalNumber n) => n.Value;
-		public static implicit operator double(SalNumber n) => (double)n.Value;
 		public static explicit operator IntPtr(SalNumber n) => new IntPtr((long)n);
 		/// <summary>A number is TRUE when it is neither 0 nor NULL.</summary>
 		public static implicit operator bool(SalNumber n) => !n.isNull && n.value != 0m;
@@ -111,7 +109,6 @@ namespace Pelsaria.PPJ.Runtime {
 			return true;
 		}
 
-
 		private static decimal Truncate(decimal v, decimal min, decimal max) {
 			v = decimal.Truncate(v);
 			return v < min ? min : v > max ? max : v;
@@ -123,9 +120,7 @@ namespace Pelsaria.PPJ.Runtime {
 		public static SalNumber operator *(SalNumber a, SalNumber b) => new SalNumber(a.value * b.value);
 		public static SalNumber operator /(SalNumber a, SalNumber b) => b.value == 0m ? new SalNumber(0m) : new SalNumber(a.value / b.value);
 		public static SalNumber operator -(SalNumber a) => new SalNumber(-a.value);
-		public static SalNumber operator +(SalNumber a) => a;
 		public static SalNumber operator ++(SalNumber a) => new SalNumber(a.value + 1);
-		public static SalNumber operator --(SalNumber a) => new SalNumber(a.value - 1);
 
 		/// <summary>Bitwise AND of the integer parts (SAL &amp;); as the second step of `x &amp;&amp; y` the logical AND (1/0).</summary>
 		public static SalNumber operator &(SalNumber a, SalNumber b) {

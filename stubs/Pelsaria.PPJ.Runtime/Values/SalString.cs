@@ -38,10 +38,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public static SalString operator +(SalString a, SalString b) => new SalString(a.Value + b.Value);
 		public static bool operator ==(SalString a, SalString b) => string.Equals(a.Value, b.Value, StringComparison.Ordinal);
 		public static bool operator !=(SalString a, SalString b) => !(a == b);
-		public static bool operator <(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) < 0;
-		public static bool operator >(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) > 0;
-		public static bool operator <=(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) <= 0;
-		public static bool operator >=(SalString a, SalString b) => string.CompareOrdinal(a.Value, b.Value) >= 0;
 
 		public bool Equals(SalString other) => this == other;
 		public override bool Equals(object obj) {
@@ -107,9 +103,6 @@ namespace Pelsaria.PPJ.Runtime {
 		/// <summary>SalStrUpperX.</summary>
 		public SalString ToUpper() => Value.ToUpper(CultureInfo.CurrentCulture);
 
-		/// <summary>SalStrLowerX.</summary>
-		public SalString ToLower() => Value.ToLower(CultureInfo.CurrentCulture);
-
 		/// <summary>SalStrRepeatX: the string count times.</summary>
 		public SalString Repeat(SalNumber count) {
 			int n = Clamp(count, int.MaxValue);
@@ -121,13 +114,6 @@ namespace Pelsaria.PPJ.Runtime {
 				sb.Append(Value);
 			}
 			return sb.ToString();
-		}
-
-		/// <summary>SalStrReplaceX: replaces length characters from the 0-based position by replacement.</summary>
-		public SalString Replace(SalNumber position, SalNumber length, SalString replacement) {
-			int p = Clamp(position, Value.Length);
-			int n = Clamp(length, Value.Length - p);
-			return Value.Substring(0, p) + replacement.Value + Value.Substring(p + n);
 		}
 
 		/// <summary>
@@ -287,9 +273,6 @@ namespace Pelsaria.PPJ.Runtime {
 		/// <summary>SalStrToDate: the date/time the string holds; DATETIME_Null when it holds none.</summary>
 		public SalDateTime ToDate() => TryParseDate(Value, out DateTime d) ? new SalDateTime(d) : SalDateTime.Null;
 
-		/// <summary>SalStrIsValidDateTime.</summary>
-		public bool IsValidDateTime() => TryParseDate(Value, out _);
-
 		// Strings passed by handle in wParam/lParam (SalHStringToNumber / SalNumberToHString)
 		private static readonly Dictionary<long, string> handles = new Dictionary<long, string>();
 		private static long nextHandle = 1L << 30; // far from window handle numbers, so that a number tells which it is
@@ -322,8 +305,6 @@ namespace Pelsaria.PPJ.Runtime {
 		}
 
 		// SQL
-		/// <summary>The value for a SQL parameter: null for the empty string, as SAL binds it.</summary>
-		public object ToObject() => IsNull ? null : Value;
 
 		/// <summary>A string from a SQL value: null/DBNull give "", numbers and dates their SAL text.</summary>
 		public static SalString FromObject(object o) {

@@ -1,5 +1,4 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the VisTbl* functions of the Vis library.
-using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PPJ.Runtime.Vis {

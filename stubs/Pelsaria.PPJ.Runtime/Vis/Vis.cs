@@ -1,7 +1,6 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the Vis function library and its visual settings,
 // written from the callers in src/.
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Vis {
@@ -23,38 +22,5 @@ namespace Pelsaria.PPJ.Runtime.Vis {
 			}
 			return -1;
 		}
-	}
-
-	/// <summary>A colour as the designer code writes it: RGB, or negative values for a system colour.</summary>
-	public struct VisualColor {
-		public VisualColor(int r, int g, int b) {
-			R = r;
-			G = g;
-			B = b;
-		}
-		public int R { get; }
-		public int G { get; }
-		public int B { get; }
-		public static implicit operator Color(VisualColor c) => c.R < 0 ? SystemColors.Window : Color.FromArgb(c.R & 0xFF, c.G & 0xFF, c.B & 0xFF);
-	}
-
-	/// <summary>The screen resolution a window was designed for.</summary>
-	public struct VisualResolution {
-		public VisualResolution(int width, int height) {
-			Width = width;
-			Height = height;
-		}
-		public int Width { get; }
-		public int Height { get; }
-	}
-
-	public enum VisualAppearance {
-		Default,
-		Flat,
-	}
-
-	public enum VisualQuickNavTrigger {
-		TriggerWhenSelected,
-		TriggerWhenClicked,
 	}
 }

@@ -4,6 +4,5 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		String = 0,
 		Number = 1,
 		DateTime = 2,
-		LongString = 3,
 	}
 }

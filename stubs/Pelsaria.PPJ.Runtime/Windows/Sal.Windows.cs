@@ -7,7 +7,6 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PPJ.Runtime {
 	public static partial class Sal {
-		private static int waitCursors;
 
 		public static SalNumber SendClassMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendClassMessage((int)msg, wParam, lParam);
 
@@ -98,16 +97,6 @@ namespace Pelsaria.PPJ.Runtime {
 			h.Window.Enabled = true;
 			return true;
 		}
-
-		public static SalBoolean DisableWindow(SalWindowHandle h) {
-			if (h.IsNull) {
-				return false;
-			}
-			h.Window.Enabled = false;
-			return true;
-		}
-
-		public static SalBoolean DestroyWindow(SalWindowHandle h) => !h.IsNull && SalWindowDefaults.Destroy(h.Window);
 
 		public static SalBoolean ColorSet(SalWindowHandle h, SalNumber index, SalNumber color) => !h.IsNull && SalWindowDefaults.SetColor(h.Window, index, color);
 

@@ -8,8 +8,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		object Sql.ISqlBindable.GetSqlValue() => Text.Length == 0 ? null : Text;
 		void Sql.ISqlBindable.SetSqlValue(object value) => Text = value == null || value is DBNull ? "" : Convert.ToString(value);
 
-		private bool programmatic;
-
 		public SalComboBox() {
 			DropDownStyle = ComboBoxStyle.DropDownList;
 		}
@@ -50,22 +48,10 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
-		public Vis.VisualResolution DesignResolution { get; set; }
-		public Vis.VisualAppearance VisualAppearance { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
-		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
-		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
 		public SalBoolean HideWindow() { Visible = false; return true; }
-		public SalBoolean ShowWindow() { Visible = true; return true; }
-		public SalBoolean EnableWindow() { Enabled = true; return true; }
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
-		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
-		public SalBoolean IsWindowVisible() => Visible;
-		public SalBoolean IsWindowEnabled() => Enabled;
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
-		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
 		#endregion
 	}

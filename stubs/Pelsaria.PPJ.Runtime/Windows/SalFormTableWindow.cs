@@ -1,6 +1,5 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalFormTableWindow (a top-level table
 // window), written from its callers.
-using System;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
@@ -74,7 +73,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean SetTableFlags(SalNumber flags, SalBoolean on) => Table.SetTableFlags(flags, on);
 		public SalBoolean SetLockedColumns(SalNumber count) => Table.SetLockedColumns(count);
 		public SalBoolean DefineSplitWindow(SalNumber rowCount, SalBoolean dragAdjust) => Table.DefineSplitWindow(rowCount, dragAdjust);
-		public SalBoolean DoInserts(SalSqlHandle hSql, SalBoolean clearFlags) => Table.DoInserts(hSql, clearFlags);
 		public SalBoolean DoInserts(SalSqlHandle hSql, SalBoolean clearFlags, WhenSqlErrorHandler handler) => Table.DoInserts(hSql, clearFlags, handler);
 		public SalBoolean DoUpdates(SalSqlHandle hSql, SalBoolean clearFlags) => Table.DoUpdates(hSql, clearFlags);
 		public SalBoolean DoUpdates(SalSqlHandle hSql, SalBoolean clearFlags, WhenSqlErrorHandler handler) => Table.DoUpdates(hSql, clearFlags, handler);

@@ -265,10 +265,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return i;
 		}
 
-		public SalNumber GetListItemsCount() => ListItems.Count;
-
-		public SalString GetListItemText(SalNumber index) => index >= 0 && index < ListItems.Count ? ListItems[(int)index] : "";
-
 		public SalBoolean ClearList() {
 			ListItems.Clear();
 			Table?.UpdateColumn(this);
@@ -322,45 +318,22 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		/// <summary>Unhandled: SAM_Validate accepts the value (VALIDATE_Ok); the rest as any window.</summary>
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => e.ActionType == Sys.SAM_Validate ? (SalNumber)1 : SalWindowDefaults.Action(this, e);
-		public Vis.VisualResolution DesignResolution { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
 		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
-		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
 		public SalBoolean HideWindow() { Visible = false; return true; }
 		public SalBoolean ShowWindow() { Visible = true; return true; }
 		public SalBoolean EnableWindow() { Enabled = true; return true; }
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
-		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
 		public SalBoolean IsWindowVisible() => columnVisible;
-		public SalBoolean IsWindowEnabled() => Enabled;
 		/// <summary>SalSetFocus on a column: the focus goes to its cell in the context row.</summary>
 		public SalBoolean SetFocus() => Table != null && Table.SetFocusCell(Table.ContextRow, this, 0, -1);
-		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
-		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
 		#endregion
-	}
-
-	/// <summary>A column of data type Number.</summary>
-	public class SalNumberColumn : SalTableColumn {
-		public SalNumberColumn() {
-			DataType = DataType.Number;
-			TextAlign = HorizontalAlignment.Right;
-		}
 	}
 
 	/// <summary>A column of data type String.</summary>
 	public class SalStringColumn : SalTableColumn {
 		public SalStringColumn() {
 			DataType = DataType.String;
-		}
-	}
-
-	/// <summary>A column of data type Date/Time.</summary>
-	public class SalDateTimeColumn : SalTableColumn {
-		public SalDateTimeColumn() {
-			DataType = DataType.DateTime;
 		}
 	}
 }

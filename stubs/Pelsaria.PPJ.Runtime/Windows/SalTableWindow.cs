@@ -1,7 +1,6 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalTableWindow (a child table window),
 // written from its callers.
 using System;
-using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	/// <summary>
@@ -40,22 +39,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		/// <summary>The grid of a form table window has no handlers of its own: its messages go to the form.</summary>
 		public Delegate[] GetWindowActionHandlers() => Owner == null ? windowActions?.GetInvocationList() ?? new Delegate[0] : new Delegate[0];
-		public Vis.VisualResolution DesignResolution { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(TableWindow, (int)msg, wParam, lParam);
-		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(TableWindow, (int)msg, wParam, lParam);
-		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
-		public SalBoolean HideWindow() { Visible = false; return true; }
-		public SalBoolean ShowWindow() { Visible = true; return true; }
-		public SalBoolean EnableWindow() { Enabled = true; return true; }
-		public SalBoolean DisableWindow() { Enabled = false; return true; }
-		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
-		public SalBoolean IsWindowVisible() => Visible;
-		public SalBoolean IsWindowEnabled() => Enabled;
-		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
-		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
-		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
 		#endregion
 	}
 }

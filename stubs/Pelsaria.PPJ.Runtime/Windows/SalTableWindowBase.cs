@@ -165,14 +165,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			internal ColumnCollection(SalTableWindowBase table) {
 				this.table = table;
 			}
-			public int Count => table.columnList.Count;
-			public SalTableColumn this[int index] => table.columnList[index];
 			public void Add(SalTableColumn column) => table.AddColumn(column);
-			public void AddRange(SalTableColumn[] columns) {
-				foreach (SalTableColumn c in columns) {
-					table.AddColumn(c);
-				}
-			}
 			public bool Contains(SalTableColumn column) => table.columnList.Contains(column);
 			public IEnumerator<SalTableColumn> GetEnumerator() => table.columnList.GetEnumerator();
 			IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -995,8 +988,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		/// SalTblDoInserts: executes the prepared statement once for every ROW_New row (context row set to it);
 		/// with clearFlags the rows lose ROW_New and ROW_Edited afterwards. False at the first failing row.
 		/// </summary>
-		public SalBoolean DoInserts(SalSqlHandle hSql, SalBoolean clearFlags) => DoInserts(hSql, clearFlags, null);
-
 		public SalBoolean DoInserts(SalSqlHandle hSql, SalBoolean clearFlags, WhenSqlErrorHandler handler) =>
 			ExecuteForRows(hSql, Sys.ROW_New, Sys.ROW_MarkDeleted, clearFlags ? Sys.ROW_New | Sys.ROW_Edited : 0, false, handler);
 

@@ -32,8 +32,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public static implicit operator SalWindowHandle(Control c) => new SalWindowHandle(c);
 		public static implicit operator Control(SalWindowHandle h) => h.Window;
 		public static implicit operator bool(SalWindowHandle h) => !h.IsNull;
-		public static bool operator true(SalWindowHandle h) => !h.IsNull;
-		public static bool operator false(SalWindowHandle h) => h.IsNull;
 		public static bool operator !(SalWindowHandle h) => h.IsNull;
 		public static bool operator ==(SalWindowHandle a, SalWindowHandle b) => a.Window == b.Window;
 		public static bool operator !=(SalWindowHandle a, SalWindowHandle b) => a.Window != b.Window;
@@ -42,7 +40,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public override int GetHashCode() => Window?.GetHashCode() ?? 0;
 
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(Window, (int)msg, wParam, lParam);
-		public SalNumber SendMessage(SalNumber msg) => SendMessage(msg, 0, 0);
 		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(Window, (int)msg, wParam, lParam);
 
 		/// <summary>SalWindowHandleToNumber: a number that stands for this window while it lives.</summary>
@@ -102,7 +99,6 @@ namespace Pelsaria.PPJ.Runtime {
 		/// <summary>The named item of the window (SalGetFirstChild by name).</summary>
 		public Control FindControl(SalString name) => Window == null ? null : SalWindowTree.FindChild(Window, name);
 		public SalNumber AddListItem(SalString text) => CallNumber("AddListItem", -1, text);
-		public SalNumber AddListItem(SalNumber index, SalString text) => CallNumber("AddListItem", index, text);
 		public SalBoolean ClearList() => CallBool("ClearList");
 		public SalNumber GetListSelectedIndex() => CallNumber("GetListSelectedIndex");
 		public SalBoolean SetListSelectedIndex(SalNumber index) => CallBool("SetListSelectedIndex", index);

@@ -54,7 +54,6 @@ namespace Pelsaria.PPJ.Runtime {
 
 		public static readonly SalNumber NUMBER_Null = SalNumber.Null;
 		public static readonly SalString STRING_Null = SalString.Null;
-		public static readonly SalDateTime DATETIME_Null = SalDateTime.Null;
 		public static readonly SalWindowHandle hWndNULL = SalWindowHandle.Null;
 
 		/// <summary>wParam of the message being processed.</summary>

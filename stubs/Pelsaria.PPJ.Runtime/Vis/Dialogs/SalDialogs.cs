@@ -1,6 +1,5 @@
 // Stand-in for the Pelsaria.PPJ.Runtime converter runtime: its standard dialogs for SQL errors and unhandled exceptions.
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
