@@ -1,13 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the message names the converted code writes as Msg.X.
+// Ersatz für Pelsaria.PPJ.Runtime: die Meldungsnamen Msg.X, die der Code nennt, aber nie festlegt; jede hat den Wert,
+// bei dem sich die Wege des Codes treffen.
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>
-	/// Message numbers the converted code names through Msg but never defines. Each has the value that makes the
-	/// code's own paths meet (DESIGN.md).
-	/// </summary>
 	public static class Msg {
-		/// <summary>"Liste aktualisieren": what the MDI sends to its hidden fields to open their window; they act on SAM_Click.</summary>
+		// "Liste aktualisieren": das MDI schickt es seinen verborgenen Feldern; die öffnen auf SAM_Click ihr Fenster
 		public const int CD_UPDATE_LISTE = Sys.SAM_Click;
-		/// <summary>What mdiMain's PM_Populate hands to its base class for the actions it has no case for: PM_Populate itself.</summary>
+		// mdiMain gibt PM_Populate für Aktionen ohne eigenen Fall so an seine Basisklasse weiter
 		public const int PM_VERLASSEN = 16585;
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: namespaces of the converter runtime that the converted code
-// imports (using directives) without calling anything in them. A using directive needs the namespace to exist.
+// Ersatz für Pelsaria.PPJ.Runtime: Namensräume, die der Code mit using einbindet, ohne etwas daraus aufzurufen (eine
+// using-Anweisung braucht den Namensraum).
 namespace Pelsaria.PPJ { internal static class NamespaceInfo { } }
 namespace Pelsaria.PPJ.Runtime.Api { internal static class NamespaceInfo { } }
 namespace Pelsaria.PPJ.Runtime.Collections { internal static class NamespaceInfo { } }

@@ -9,15 +9,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Chefinfo.Tests {
-	/// <summary>
-	/// Runs test code on one UI thread with a message loop, the way the program runs, started once as the program starts:
-	/// App's start-up (GlobalStartup against the test database chefinfo_test, then the MDI window).
-	/// Message boxes are answered by <see cref="Answer"/> and recorded in <see cref="Messages"/>.
-	/// </summary>
+	// führt den Testcode auf einem UI-Thread mit Nachrichtenschleife aus, einmal gestartet wie das Programm (gegen
+	// chefinfo_test); Meldungsfenster beantwortet Answer (Ja/OK), ihre Texte sammelt Messages
 	public static class Ui {
 		private static readonly Form host;
 		public static readonly List<string> Messages = new List<string>();
-		/// <summary>How message boxes are answered (default: OK / Yes).</summary>
 		public static Func<string, int> Answer = text => Sys.IDYES;
 
 		static Ui() {
@@ -47,7 +43,6 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		/// <summary>Runs the code on the UI thread, then lets the posted messages run.</summary>
 		public static void Run(Action action) {
 			Run<object>(() => {
 				action();

@@ -1,16 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL file dialogs (SalDlgOpenFile), written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Dateidialog SalDlgOpenFile.
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime {
 	public static partial class Sal {
-		/// <summary>
-		/// SalDlgOpenFile: lets the user choose an existing file. <paramref name="filters"/> holds pairs of description
-		/// and pattern, <paramref name="filterCount"/> the number of array elements used. On entry
-		/// <paramref name="path"/> may name the start directory (or a file in it); on OK <paramref name="file"/> receives
-		/// the file name, <paramref name="path"/> the full path and <paramref name="filterIndex"/> the chosen filter (1 = first).
-		/// </summary>
 		public static SalBoolean DlgOpenFile(SalWindowHandle owner, SalString title, SalArray<SalString> filters, SalNumber filterCount,
 			ref SalNumber filterIndex, ref SalString file, ref SalString path) {
 			using (OpenFileDialog dlg = new OpenFileDialog()) {

@@ -1,9 +1,8 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the stack of bind scopes SalContext/SqlContext open.
+// Ersatz für Pelsaria.PPJ.Runtime: der Stapel der Bindebereiche, die SalContext und SqlContext öffnen.
 using System.Collections.Generic;
 
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>What a SQL bind name may refer to: a function's locals and the window the code runs in.</summary>
 	internal sealed class BindScope
 	{
 		[System.ThreadStatic]
@@ -18,14 +17,12 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		internal object Window { get; }
 		internal object Locals { get; }
 
-		/// <summary>The innermost open scope, or null outside any context.</summary>
 		internal static BindScope Current
 		{
 			get { return stack == null || stack.Count == 0 ? null : stack[stack.Count - 1]; }
 		}
 
-		/// <summary>Outside any context: the window whose message is being processed (its form), as SAL binds in the
-		/// scope of the code that runs; null when no message is being processed.</summary>
+		// außerhalb jedes Kontexts bindet SAL in dem Fenster (seiner Form), dessen Nachricht gerade läuft
 		internal static BindScope OfCurrentMessage()
 		{
 			System.Windows.Forms.Control target = Windows.SalMessaging.CurrentTarget;

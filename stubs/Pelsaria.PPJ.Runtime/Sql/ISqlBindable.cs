@@ -1,10 +1,7 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: value holder a SQL bind variable can read and fetch into.
+// Ersatz für Pelsaria.PPJ.Runtime: der Wert eines Felds oder einer Spalte, den eine SQL-Bindevariable liest und in den
+// INTO holt (null ist NULL).
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>
-	/// Implemented by data fields and table columns so that :name binds and INTO :name targets reach them.
-	/// null or DBNull means SQL NULL.
-	/// </summary>
 	public interface ISqlBindable
 	{
 		object GetSqlValue();

@@ -1,13 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: bind scope of a window (and a method's locals) for SQL statements.
+// Ersatz für Pelsaria.PPJ.Runtime: Bindebereich eines Fensters (und lokaler Variablen) für SQL-Anweisungen.
 using System;
 using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PPJ.Runtime.Windows
 {
-	/// <summary>
-	/// While open, statements prepared on a SalSqlHandle resolve :binds against <c>locals</c>, then <c>window</c>
-	/// (and its parents), then the registered globals.
-	/// </summary>
 	public sealed class SalContext : IDisposable
 	{
 		private BindScope scope;

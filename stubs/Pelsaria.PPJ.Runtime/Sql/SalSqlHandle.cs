@@ -1,22 +1,15 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL Sql Handle (cursor) on PostgreSQL through Npgsql.
+// Ersatz für Pelsaria.PPJ.Runtime: das SAL-Sql-Handle (Cursor) auf PostgreSQL über Npgsql.
 using System;
 using System.Collections.Generic;
 using Npgsql;
 
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>
-	/// A SAL Sql Handle: a cursor on the shared connection (<see cref="SqlDatabase"/>). Prepare keeps the SAL text,
-	/// turns :binds into parameters and takes INTO :targets off the statement; binds are resolved in the
-	/// SalContext/SqlContext open at Prepare, inputs at Execute, INTO targets at FetchNext.
-	/// A SELECT's rows are read completely at Execute; FetchNext walks them.
-	/// </summary>
+	// Bindungen gelten im SalContext/SqlContext, der beim Prepare offen ist; ein SELECT wird beim Execute ganz gelesen
 	public class SalSqlHandle
 	{
-		/// <summary>The handle a Sql Handle variable holds before it is connected; it cannot connect.</summary>
 		public static readonly SalSqlHandle Null = new SalSqlHandle(true);
 
-		/// <summary>Reports a failed statement when the call was given no When SqlError handler (set by the application).</summary>
 		public static Func<SalSqlHandle, bool> DefaultErrorHandler { get; set; }
 
 		private const int FetchOk = 0;
@@ -40,27 +33,21 @@ namespace Pelsaria.PPJ.Runtime.Sql
 
 		public bool IsConnected { get; private set; }
 
-		/// <summary>Error code of the last call on this handle (0 after a successful one).</summary>
 		public int ErrorNumber { get; private set; }
 
 		public string ErrorText { get; private set; } = "";
 
-		/// <summary>0-based position in the SAL statement text where the error was found (0 if unknown).</summary>
 		public int ErrorPosition { get; private set; }
 
-		/// <summary>The SAL text of the statement last prepared.</summary>
 		public string LastStatement { get; private set; } = "";
 
-		/// <summary>Rows changed by the last INSERT/UPDATE/DELETE, or rows of the last SELECT.</summary>
 		public long RowsAffected { get; private set; }
 
-		/// <summary>Static fields and properties of <paramref name="staticHolder"/> become bind variables everywhere (SAL globals).</summary>
 		public static void RegisterGlobals(Type staticHolder)
 		{
 			SqlBinder.RegisterGlobals(staticHolder);
 		}
 
-		/// <summary>Attaches the handle to the shared database connection, opening it if needed.</summary>
 		public bool Connect()
 		{
 			ClearError();
@@ -80,7 +67,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 		}
 
-		/// <summary>Closes the cursor; disconnecting the last handle commits and closes the connection.</summary>
 		public SalBoolean Disconnect()
 		{
 			ClearError();
@@ -101,7 +87,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 		}
 
-		/// <summary>Commits the shared transaction (the work of all handles).</summary>
 		public bool Commit(WhenSqlErrorHandler handler = null)
 		{
 			ClearError();
@@ -118,7 +103,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 		}
 
-		/// <summary>Rolls back the shared transaction (the work of all handles).</summary>
 		public bool Rollback()
 		{
 			ClearError();
@@ -135,7 +119,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 		}
 
-		/// <summary>Compiles a SAL statement: binds are looked up later in the context open now.</summary>
 		public SalBoolean Prepare(string sql, WhenSqlErrorHandler handler = null)
 		{
 			ClearError();
@@ -151,7 +134,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return true;
 		}
 
-		/// <summary>Runs the prepared statement with the current values of its binds.</summary>
 		public SalBoolean Execute(WhenSqlErrorHandler handler = null)
 		{
 			ClearError();
@@ -216,10 +198,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return Execute(handler);
 		}
 
-		/// <summary>
-		/// Fetches the next row into the INTO targets. TRUE with <paramref name="fetchResult"/> 0 (FETCH_Ok) for a row,
-		/// FALSE with 1 (FETCH_EOF) at the end, FALSE with -1 on an error.
-		/// </summary>
 		public SalBoolean FetchNext(ref SalNumber fetchResult, WhenSqlErrorHandler handler = null)
 		{
 			int code = Fetch(handler);
@@ -227,10 +205,8 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return code == FetchOk;
 		}
 
-		/// <summary>The values of the row fetched last (for lists filled from a select without INTO).</summary>
 		public object[] CurrentRow { get; private set; }
 
-		/// <summary>Fetches the next row; returns the fetch code: 0 FETCH_Ok, 1 FETCH_EOF, -1 error.</summary>
 		public SalNumber FetchNext()
 		{
 			return Fetch(null);
@@ -300,10 +276,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return false;
 		}
 
-		/// <summary>
-		/// The SQLSTATE as a number: all digits as they stand (23505), otherwise the code of its class (42P01 -> 42000);
-		/// 1 for states without a numeric class.
-		/// </summary>
+		// der SQLSTATE als Zahl: nur Ziffern wie sie stehen (23505), sonst die seiner Klasse (42P01 -> 42000); sonst 1
 		private static int ErrorCode(string sqlState)
 		{
 			int n;

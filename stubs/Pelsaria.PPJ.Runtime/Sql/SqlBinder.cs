@@ -1,4 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: finds SAL bind variables by name and converts their values.
+// Ersatz für Pelsaria.PPJ.Runtime: findet SAL-Bindevariablen nach Namen und wandelt ihre Werte um.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,7 +9,6 @@ using NpgsqlTypes;
 
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>A bind variable, a table column or a data field could not be found or converted.</summary>
 	internal sealed class SqlBindException : Exception
 	{
 		internal SqlBindException(string message) : base(message)
@@ -17,7 +16,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		}
 	}
 
-	/// <summary>Where a bind name points: something that can be read and, for INTO targets, written.</summary>
 	internal abstract class BindLocation
 	{
 		internal abstract Type Type { get; }
@@ -25,7 +23,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		internal abstract void Set(object value);
 	}
 
-	/// <summary>A fixed object (a window found by its type name).</summary>
 	internal sealed class ObjectLocation : BindLocation
 	{
 		private readonly object value;
@@ -40,7 +37,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		internal override void Set(object v) => throw new SqlBindException("A window cannot be fetched into.");
 	}
 
-	/// <summary>A field or property of an object (owner null: a static member).</summary>
 	internal sealed class MemberLocation : BindLocation
 	{
 		private readonly BindLocation owner;
@@ -80,13 +76,12 @@ namespace Pelsaria.PPJ.Runtime.Sql
 					throw new SqlBindException(member.Name + " is read-only.");
 				p.SetValue(target, value, null);
 			}
-			// a struct owner was changed as a boxed copy: write it back
+			// ein struct-Besitzer wurde als Kopie geändert: zurückschreiben
 			if (owner != null && target.GetType().IsValueType)
 				owner.Set(target);
 		}
 	}
 
-	/// <summary>An element of an array variable (SalArray indexer or CLR array).</summary>
 	internal sealed class ElementLocation : BindLocation
 	{
 		private readonly BindLocation array;
@@ -155,7 +150,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		}
 	}
 
-	/// <summary>Resolves bind names as SAL does and converts values between SAL types and PostgreSQL.</summary>
 	internal static class SqlBinder
 	{
 		private static readonly List<Type> globals = new List<Type>();
@@ -167,7 +161,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 				globals.Add(holder);
 		}
 
-		/// <summary>Finds <paramref name="name"/> (":" already removed) in the scope; throws if it is not there.</summary>
 		internal static BindLocation Resolve(BindScope scope, string name)
 		{
 			string path = name;
@@ -216,7 +209,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return (int)(decimal)ToTarget(v, typeof(decimal));
 		}
 
-		/// <summary>locals, window, the window's parents, the registered globals.</summary>
 		private static BindLocation FindRoot(BindScope scope, string name)
 		{
 			if (scope != null)
@@ -258,10 +250,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return p != null && p.GetIndexParameters().Length == 0 ? p.GetValue(window, null) : null;
 		}
 
-		/// <summary>
-		/// :a.b with a the name of a window class: the context window or one of its parents or children,
-		/// else an open form, an MDI child or a window inside them.
-		/// </summary>
+		// :a.b mit a dem Namen einer Fensterklasse: das Kontextfenster, seine Eltern oder Kinder, sonst eine offene Form oder ein Fenster darin
 		private static object FindWindowByTypeName(BindScope scope, string typeName)
 		{
 			if (scope != null && scope.Window != null)
@@ -318,10 +307,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return string.Equals(w.GetType().Name, typeName, StringComparison.OrdinalIgnoreCase);
 		}
 
-		/// <summary>
-		/// A field or property named <paramref name="name"/> (exact case first, then any case), public or not,
-		/// declared by the type or a base type short of the framework's own classes.
-		/// </summary>
 		private static MemberInfo FindMember(Type type, string name, bool staticOnly)
 		{
 			Tuple<Type, string, bool> key = Tuple.Create(type, name.ToLowerInvariant(), staticOnly);
@@ -358,7 +343,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 				|| t.Assembly == typeof(System.ComponentModel.Component).Assembly;
 		}
 
-		/// <summary>The Npgsql parameter for an input bind's current value.</summary>
 		internal static NpgsqlParameter ToParameter(object value, Type declaredType)
 		{
 			if (value is ISqlBindable bindable)
@@ -368,7 +352,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 			if (value is SalNumber n)
 				return n.IsNull ? Null(NpgsqlDbType.Numeric) : Param(NpgsqlDbType.Numeric, n.Value);
-			// text goes untyped, as SQLBase takes a string for a number or date column: PostgreSQL gives it the column's type
+			// Text geht ohne Typ, wie SQLBase einen String für eine Zahl- oder Datumsspalte nimmt: PostgreSQL gibt ihm den Typ der Spalte
 			if (value is SalString s)
 				return s.IsNull ? Null(NpgsqlDbType.Unknown) : Param(NpgsqlDbType.Unknown, s.Value);
 			if (value is SalDateTime d)
@@ -414,7 +398,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return d.Kind == DateTimeKind.Unspecified ? d : DateTime.SpecifyKind(d.Kind == DateTimeKind.Utc ? d.ToLocalTime() : d, DateTimeKind.Unspecified);
 		}
 
-		/// <summary>Writes a fetched column value into an INTO target.</summary>
 		internal static void Fetch(BindLocation target, object dbValue)
 		{
 			if (dbValue is DBNull)
@@ -437,7 +420,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return t.IsValueType || t == typeof(string);
 		}
 
-		/// <summary>Converts a database value (null for NULL) to <paramref name="t"/>; NULL becomes the type's Null.</summary>
 		internal static object ToTarget(object v, Type t)
 		{
 			bool isNull = v == null || v is DBNull;

@@ -1,12 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: bind scope of a function's locals for SQL statements.
+// Ersatz für Pelsaria.PPJ.Runtime: Bindebereich der lokalen Variablen einer Funktion; solange er offen ist, suchen
+// SQL-Anweisungen :Namen in den lokalen Variablen, im Fenster (und seinen Eltern), dann in den Globalen.
 using System;
 
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>
-	/// While open, statements prepared on a SalSqlHandle resolve :binds against <c>locals</c>, then <c>window</c>
-	/// (and its parents), then the registered globals.
-	/// </summary>
 	public sealed class SqlContext : IDisposable
 	{
 		private BindScope scope;

@@ -1,15 +1,12 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the one database connection all SQL handles share, on Npgsql.
+// Ersatz für Pelsaria.PPJ.Runtime: die eine Datenbankverbindung, die alle Sql-Handles teilen (Npgsql).
 using System;
 using System.Data;
 using Npgsql;
 
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>
-	/// The application's database connection. All connected SalSqlHandles share it and its transaction,
-	/// as the cursors of one SQLBase connection do: the first statement after a commit or rollback begins
-	/// a transaction, a commit or rollback on any handle ends it for all.
-	/// </summary>
+	// alle Sql-Handles teilen Verbindung und Transaktion wie die Cursor einer SQLBase-Verbindung: die erste Anweisung
+	// nach Commit oder Rollback beginnt eine, Commit oder Rollback auf irgendeinem Handle beendet sie für alle
 	public static class SqlDatabase
 	{
 		private const string StatementSavepoint = "sal_statement";
@@ -20,8 +17,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 
 		private static string connectionString;
 
-		/// <summary>The Npgsql connection string (built by the Basis module from Chefinfo.ini); another database
-		/// closes the open connection, the next statement connects to the new one.</summary>
 		public static string ConnectionString
 		{
 			get { return connectionString; }
@@ -39,7 +34,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			connectedHandles++;
 		}
 
-		/// <summary>A handle disconnects; with the last one the pending transaction is committed and the connection closed.</summary>
 		internal static void Detach()
 		{
 			if (connectedHandles > 0)
@@ -63,7 +57,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			Close();
 			if (string.IsNullOrEmpty(ConnectionString))
 				throw new InvalidOperationException("No database is configured (SqlDatabase.ConnectionString is empty).");
-			// PostgreSQL's error detail (e.g. the duplicate key) belongs in the error text the user sees
+			// die Einzelheiten des Fehlers (z. B. der doppelte Schlüssel) gehören in den Fehlertext, den der Benutzer sieht
 			NpgsqlConnectionStringBuilder settings = new NpgsqlConnectionStringBuilder(ConnectionString) { IncludeErrorDetail = true };
 			NpgsqlConnection c = new NpgsqlConnection(settings.ConnectionString);
 			c.Open();
@@ -81,7 +75,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 		}
 
-		/// <summary>Runs one statement inside the shared transaction, under a savepoint so that a failure leaves the transaction usable.</summary>
 		internal static T Run<T>(Func<NpgsqlConnection, NpgsqlTransaction, T> statement)
 		{
 			NpgsqlConnection c = Open();
@@ -106,7 +99,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		{
 			if (connection == null || connection.State != ConnectionState.Open)
 			{
-				// the connection broke: what was not committed is gone; the next statement reconnects
+				// die Verbindung ist abgerissen: nicht Festgeschriebenes ist verloren, die nächste Anweisung verbindet neu
 				Close();
 				return;
 			}
@@ -116,7 +109,7 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			}
 			catch (Exception)
 			{
-				// the transaction is no longer usable: end it so that the next statement begins a new one
+				// die Transaktion ist nicht mehr brauchbar: beenden, damit die nächste Anweisung eine neue beginnt
 				try
 				{
 					transaction.Rollback();

@@ -1,14 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: turns a SAL statement's :binds and INTO :targets into PostgreSQL text.
+// Ersatz für Pelsaria.PPJ.Runtime: macht aus den :Bindungen und INTO :Zielen einer SAL-Anweisung PostgreSQL-Text.
 using System;
 using System.Collections.Generic;
 using System.Text;
 
 namespace Pelsaria.PPJ.Runtime.Sql
 {
-	/// <summary>
-	/// A SAL statement split into the text sent to PostgreSQL (binds replaced by $1, $2, ...),
-	/// the input bind names (in $n order) and the INTO targets.
-	/// </summary>
 	internal sealed class SqlStatementText
 	{
 		private readonly List<int> positions = new List<int>();
@@ -21,13 +17,10 @@ namespace Pelsaria.PPJ.Runtime.Sql
 		internal string SalText { get; }
 		internal string CommandText { get; private set; }
 
-		/// <summary>Distinct input bind names; name i is parameter $(i+1).</summary>
 		internal List<string> Inputs { get; } = new List<string>();
 
-		/// <summary>The names after INTO, in order.</summary>
 		internal List<string> Targets { get; } = new List<string>();
 
-		/// <summary>Maps a 1-based position PostgreSQL reports in the command text to a 0-based offset in the SAL text.</summary>
 		internal int ToSalPosition(int commandPosition)
 		{
 			if (commandPosition < 1 || positions.Count == 0)
@@ -115,7 +108,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			CommandText = sb.ToString();
 		}
 
-		/// <summary>Reads ":a, :b, ..." after INTO at <paramref name="start"/>; returns where the list ends (start if there is none).</summary>
 		private int ReadTargets(string s, int start)
 		{
 			int j = SkipSpace(s, start);
@@ -138,7 +130,6 @@ namespace Pelsaria.PPJ.Runtime.Sql
 			return end;
 		}
 
-		/// <summary>Reads a bind at the colon at <paramref name="colon"/>: name, name.member..., optional [index].</summary>
 		private static int ReadBind(string s, int colon, out string name)
 		{
 			int i = colon + 1;

@@ -1,22 +1,16 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL arrays (fixed and dynamic), written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Array (feste und dynamische Grenzen).
 using System;
 
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>
-	/// A SAL array. Bounds are given per dimension: a size n (0..n-1), "low:high", or "*" / "low:*" for a dynamic
-	/// first dimension. A dynamic array grows when an element beyond its upper bound is written; reading beyond it
-	/// gives the default value (0, "", NULL date) without growing. Elements of a class type (functional classes) are
-	/// created when they are first read, as SAL creates the instances of an array of functional classes.
-	/// Outside the bounds of a fixed dimension an IndexOutOfRangeException is thrown.
-	/// </summary>
+	// Grenzen je Dimension: n (0..n-1), "von:bis", "*" oder "von:*" (dynamisch, nur die erste). Lesen über die Grenze
+	// gibt den Anfangswert, Schreiben lässt einen dynamischen Array wachsen; Funktionsklassen entstehen beim ersten Lesen
 	public class SalArray<T> {
 		private readonly int[] lower;
-		private readonly int[] length;   // per dimension; for a dynamic first dimension the number of used rows
+		private readonly int[] length; // je Dimension; bei dynamischer erster Dimension die Zahl der belegten Zeilen
 		private readonly bool dynamic;
-		private readonly int stride;     // elements per row of the first dimension
+		private readonly int stride; // Elemente je Zeile der ersten Dimension
 		private T[] items;
 
-		/// <summary>A dynamic one-dimensional array from index 0 (SAL [*]).</summary>
 		public SalArray() {
 			lower = new[] { 0 };
 			length = new[] { 0 };
@@ -25,7 +19,6 @@ namespace Pelsaria.PPJ.Runtime {
 			items = new T[0];
 		}
 
-		/// <summary>A fixed array with the given number of elements per dimension, each from index 0.</summary>
 		public SalArray(params int[] sizes) {
 			if (sizes == null || sizes.Length == 0) {
 				sizes = new[] { 0 };
@@ -40,7 +33,6 @@ namespace Pelsaria.PPJ.Runtime {
 			items = new T[dynamic ? 0 : checked(length[0] * stride)];
 		}
 
-		/// <summary>An array with SAL bounds per dimension: "n", "low:high", "*" or "low:*" (dynamic, first dimension only).</summary>
 		public SalArray(params string[] bounds) {
 			if (bounds == null || bounds.Length == 0) {
 				bounds = new[] { "*" };
@@ -94,10 +86,6 @@ namespace Pelsaria.PPJ.Runtime {
 			set => Set(new[] { index1, index2 }, value);
 		}
 
-		/// <summary>
-		/// Flat position of the element, or -1 when the first index is beyond the used rows of a dynamic array
-		/// (or before its lower bound).
-		/// </summary>
 		private int Position(int[] index, bool forWrite) {
 			if (index.Length != lower.Length) {
 				throw new IndexOutOfRangeException("SAL array has " + lower.Length + " dimension(s), " + index.Length + " index(es) given.");
@@ -166,13 +154,11 @@ namespace Pelsaria.PPJ.Runtime {
 			items[pos] = value;
 		}
 
-		/// <summary>SalArrayGetUpperBound: the highest index of the dimension (1-based); lower bound - 1 when a dynamic array is empty.</summary>
 		public SalNumber GetUpperBound(SalNumber dimension) {
 			int d = Dimension(dimension);
 			return lower[d] + length[d] - 1;
 		}
 
-		/// <summary>SalArraySetUpperBound: sets the upper bound of the dynamic dimension; -1 (below the lower bound) empties the array.</summary>
 		public SalBoolean SetUpperBound(SalNumber dimension, SalNumber upperBound) {
 			int d = Dimension(dimension);
 			if (d != 0 || !dynamic) {
@@ -189,7 +175,6 @@ namespace Pelsaria.PPJ.Runtime {
 			return true;
 		}
 
-		/// <summary>Empties a dynamic array; sets every element of a fixed one to its default.</summary>
 		internal void Reset() {
 			if (dynamic) {
 				SetUpperBound(1, lower[0] - 1);
@@ -199,7 +184,6 @@ namespace Pelsaria.PPJ.Runtime {
 			}
 		}
 
-		/// <summary>The live element storage (row-major, index 0 is the lower bound), e.g. to pass an element by ref.</summary>
 		public T[] GetArray(SalNumber dimensions) {
 			return items;
 		}

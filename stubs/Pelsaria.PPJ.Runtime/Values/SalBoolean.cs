@@ -1,8 +1,7 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL boolean type, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Typ Boolean (TRUE/FALSE, als Zahl 1/0).
 using System;
 
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>A SAL Boolean: TRUE or FALSE (a new value is FALSE). As a number it is 1 or 0.</summary>
 	public struct SalBoolean : IEquatable<SalBoolean> {
 		private readonly bool value;
 
@@ -15,7 +14,6 @@ namespace Pelsaria.PPJ.Runtime {
 
 		public static implicit operator SalBoolean(bool b) => new SalBoolean(b);
 		public static implicit operator bool(SalBoolean b) => b.value;
-		/// <summary>A number is TRUE when it is neither 0 nor NULL.</summary>
 		public static explicit operator SalBoolean(SalNumber n) => new SalBoolean(n);
 
 		public static bool operator ==(SalBoolean a, SalBoolean b) => a.value == b.value;
@@ -33,7 +31,6 @@ namespace Pelsaria.PPJ.Runtime {
 		}
 		public override int GetHashCode() => value ? 1 : 0;
 
-		/// <summary>"1" or "0", as SAL shows a boolean as a number.</summary>
 		public override string ToString() => value ? "1" : "0";
 	}
 }

@@ -1,4 +1,4 @@
-// Ersatz für die Laufzeitbibliothek Pelsaria.PPJ.Runtime: der SAL-Typ Date (Variablen, die der Code nur deklariert).
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Typ Date (Variablen, die der Code nur deklariert).
 namespace Pelsaria.PPJ.Runtime {
 	public struct SalDate {
 	}

@@ -1,13 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL date/time type and the SalDate* functions, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Typ Date/Time und die SalDate*-Funktionen.
 using System;
 using System.Globalization;
 
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>
-	/// A SAL Date/Time: a date and time or DATETIME_Null. A new (default) value is NULL.
-	/// Adding or subtracting a number moves by days (fractions are parts of a day); the difference of two
-	/// dates is the number of days. A NULL operand gives NULL; NULL equals only NULL; ordering with NULL is false.
-	/// </summary>
+	// NULL ist der Anfangswert. Zahlen zählen Tage (Bruchteile sind Teile des Tags); ein NULL-Operand gibt NULL,
+	// NULL ist nur NULL gleich, Vergleiche der Ordnung mit NULL sind falsch
 	public struct SalDateTime : IEquatable<SalDateTime>, IComparable<SalDateTime>, IComparable {
 		private readonly DateTime value;
 		private readonly bool hasValue;
@@ -19,7 +16,6 @@ namespace Pelsaria.PPJ.Runtime {
 			hasValue = true;
 		}
 
-		/// <summary>SalDateConstruct: months beyond 1..12 carry into the year, the day is kept within the month.</summary>
 		public SalDateTime(SalNumber year, SalNumber month, SalNumber day, SalNumber hour, SalNumber minute, SalNumber second) {
 			this = Construct(year, month, day, hour, minute, second);
 		}
@@ -27,6 +23,7 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalDateTime(SalNumber year, SalNumber month, SalNumber day) : this(year, month, day, 0, 0, 0) {
 		}
 
+		// SalDateConstruct: Monate über 1..12 gehen ins Jahr über, der Tag bleibt im Monat
 		private static SalDateTime Construct(SalNumber year, SalNumber month, SalNumber day, SalNumber hour, SalNumber minute, SalNumber second) {
 			if (year.IsNull || month.IsNull || day.IsNull) {
 				return Null;
@@ -49,24 +46,19 @@ namespace Pelsaria.PPJ.Runtime {
 			return new SalDateTime(dt);
 		}
 
-		/// <summary>True for DATETIME_Null.</summary>
 		public bool IsNull => !hasValue;
 
-		/// <summary>The value; DateTime.MinValue for DATETIME_Null.</summary>
 		public DateTime Value => hasValue ? value : DateTime.MinValue;
 
-		/// <summary>SalDateCurrent: the current date and time.</summary>
 		public static SalDateTime Current => new SalDateTime(DateTime.Now);
 
 		public static implicit operator SalDateTime(DateTime d) => new SalDateTime(d);
 
-		/// <summary>A date used as a condition is TRUE when it is not NULL.</summary>
 		public static explicit operator bool(SalDateTime d) => d.hasValue;
 		public static bool operator true(SalDateTime d) => d.hasValue;
 		public static bool operator false(SalDateTime d) => !d.hasValue;
 		public static bool operator !(SalDateTime d) => !d.hasValue;
 
-		// Arithmetic in days
 		public static SalDateTime operator +(SalDateTime d, SalNumber days) => AddDays(d, days);
 		public static SalDateTime operator -(SalDateTime d, SalNumber days) => AddDays(d, -days);
 
@@ -82,7 +74,6 @@ namespace Pelsaria.PPJ.Runtime {
 			}
 		}
 
-		// Comparison
 		public static bool operator ==(SalDateTime a, SalDateTime b) => a.hasValue == b.hasValue && a.Value == b.Value;
 		public static bool operator !=(SalDateTime a, SalDateTime b) => !(a == b);
 		public static bool operator <(SalDateTime a, SalDateTime b) => a.hasValue && b.hasValue && a.value < b.value;
@@ -101,7 +92,6 @@ namespace Pelsaria.PPJ.Runtime {
 		}
 		public override int GetHashCode() => hasValue ? value.GetHashCode() : -1;
 
-		/// <summary>NULL sorts before every value.</summary>
 		public int CompareTo(SalDateTime other) {
 			if (IsNull || other.IsNull) {
 				return IsNull == other.IsNull ? 0 : IsNull ? -1 : 1;
@@ -110,7 +100,6 @@ namespace Pelsaria.PPJ.Runtime {
 		}
 		int IComparable.CompareTo(object obj) => CompareTo(FromObject(obj));
 
-		/// <summary>SalDateToStr: the date (and the time when it is not midnight) in the current culture; "" for NULL.</summary>
 		public override string ToString() {
 			if (IsNull) {
 				return "";
@@ -119,10 +108,6 @@ namespace Pelsaria.PPJ.Runtime {
 			return value.TimeOfDay == TimeSpan.Zero ? value.ToString("d", c) : value.ToString("G", c);
 		}
 
-		/// <summary>
-		/// SalFmtFormatDateTime with a picture: d/dd/ddd/dddd day, M/MM/MMM/MMMM month, yy/yyyy year, hh hour
-		/// (24-hour, 12-hour with AMPM), mm minute, ss second, AMPM; everything else is copied. "" for NULL.
-		/// </summary>
 		public SalString ToString(SalString picture) {
 			if (IsNull) {
 				return SalString.Null;
@@ -150,28 +135,21 @@ namespace Pelsaria.PPJ.Runtime {
 				}
 			}
 			string format = f.ToString();
-			// A single-letter custom format would be read as a standard format.
+			// ein einzelner Buchstabe würde als Standardformat gelesen
 			if (format.Length == 1) {
 				format = "%" + format;
 			}
 			return value.ToString(format, CultureInfo.CurrentCulture);
 		}
 
-		// SalDate* parts
-		/// <summary>SalDateYear.</summary>
 		public SalNumber Year() => IsNull ? SalNumber.Null : value.Year;
-		/// <summary>SalDateMonth.</summary>
 		public SalNumber Month() => IsNull ? SalNumber.Null : value.Month;
-		/// <summary>SalDateWeekday: 0 = Saturday, 1 = Sunday, 2 = Monday ... 6 = Friday.</summary>
+		// 0 = Samstag, 1 = Sonntag, 2 = Montag ... 6 = Freitag
 		public SalNumber Weekday() => IsNull ? SalNumber.Null : ((int)value.DayOfWeek + 1) % 7;
-		/// <summary>SalDateMonthBegin: the first day of the month, 00:00.</summary>
 		public SalDateTime MonthBegin() => IsNull ? Null : new SalDateTime(new DateTime(value.Year, value.Month, 1));
 
-		// SQL
-		/// <summary>The value for a SQL parameter: null for NULL.</summary>
 		public object ToObject() => IsNull ? null : (object)value;
 
-		/// <summary>A date from a SQL value: null/DBNull give NULL, strings are read as SalStrToDate does.</summary>
 		public static SalDateTime FromObject(object o) {
 			switch (o) {
 				case null: return Null;
@@ -186,9 +164,7 @@ namespace Pelsaria.PPJ.Runtime {
 		}
 	}
 
-	/// <summary>IsNull() as the callers write it on date/time values.</summary>
 	public static class SalDateTimeExtensions {
-		/// <summary>True for DATETIME_Null.</summary>
 		public static bool IsNull(this SalDateTime d) => d.IsNull;
 	}
 }

@@ -1,14 +1,11 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL string type and the SalStr* functions, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Typ String und die SalStr*-Funktionen.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>
-	/// A SAL String: never null; the empty string is STRING_Null. Comparison is ordinal.
-	/// Positions are 0-based as in SalStrMidX/SalStrScan.
-	/// </summary>
+	// nie null: der leere String ist STRING_Null; Vergleiche sind ordinal, Positionen zählen ab 0
 	public struct SalString : IEquatable<SalString>, IComparable<SalString>, IComparable, IConvertible {
 		private readonly string value;
 
@@ -18,19 +15,15 @@ namespace Pelsaria.PPJ.Runtime {
 			this.value = value ?? "";
 		}
 
-		/// <summary>The text; never null.</summary>
 		public string Value => value ?? "";
 
-		/// <summary>True for the empty string (STRING_Null).</summary>
 		public bool IsNull => Value.Length == 0;
 
-		/// <summary>SalStrLength.</summary>
 		public SalNumber Length => Value.Length;
 
 		public static implicit operator SalString(string s) => new SalString(s);
 		public static implicit operator string(SalString s) => s.Value;
 
-		/// <summary>A string used as a condition is TRUE when it is not empty.</summary>
 		public static explicit operator bool(SalString s) => !s.IsNull;
 		public static bool operator true(SalString s) => !s.IsNull;
 		public static bool operator false(SalString s) => s.IsNull;
@@ -60,22 +53,18 @@ namespace Pelsaria.PPJ.Runtime {
 			return n.Value > max ? max : (int)n;
 		}
 
-		/// <summary>SalStrLeftX: the first n characters.</summary>
 		public SalString Left(SalNumber length) => Value.Substring(0, Clamp(length, Value.Length));
 
-		/// <summary>SalStrRightX: the last n characters.</summary>
 		public SalString Right(SalNumber length) {
 			int n = Clamp(length, Value.Length);
 			return Value.Substring(Value.Length - n, n);
 		}
 
-		/// <summary>SalStrMidX: length characters from the 0-based position.</summary>
 		public SalString Mid(SalNumber position, SalNumber length) {
 			int p = Clamp(position, Value.Length);
 			return Value.Substring(p, Clamp(length, Value.Length - p));
 		}
 
-		/// <summary>SalStrTrimX: leading and trailing blanks removed, inner runs of blanks reduced to one.</summary>
 		public SalString Trim() {
 			StringBuilder sb = new StringBuilder(Value.Length);
 			bool blank = false;
@@ -94,16 +83,13 @@ namespace Pelsaria.PPJ.Runtime {
 			return sb.ToString();
 		}
 
-		/// <summary>SalStrTrim: writes the trimmed string to target and returns its length.</summary>
 		public SalNumber Trim(ref SalString target) {
 			target = Trim();
 			return target.Length;
 		}
 
-		/// <summary>SalStrUpperX.</summary>
 		public SalString ToUpper() => Value.ToUpper(CultureInfo.CurrentCulture);
 
-		/// <summary>SalStrRepeatX: the string count times.</summary>
 		public SalString Repeat(SalNumber count) {
 			int n = Clamp(count, int.MaxValue);
 			if (n == 0 || Value.Length == 0) {
@@ -116,10 +102,7 @@ namespace Pelsaria.PPJ.Runtime {
 			return sb.ToString();
 		}
 
-		/// <summary>
-		/// SalStrScan: 0-based position of the first match of pattern, or -1. The match is not case-sensitive;
-		/// % matches any run of characters, _ any one character, \ takes the next character literally.
-		/// </summary>
+		// SalStrScan ohne Groß-/Kleinschreibung: % steht für beliebig viele Zeichen, _ für eines, \ nimmt das nächste wörtlich
 		public SalNumber Scan(SalString pattern) {
 			string s = Value;
 			string p = pattern.Value;
@@ -163,10 +146,6 @@ namespace Pelsaria.PPJ.Runtime {
 			return true;
 		}
 
-		/// <summary>
-		/// SalStrTokenize: characters of startDelimiters before a token are skipped, a token ends at a character of
-		/// endDelimiters or at the end of the string. The tokens go to tokens[0..n-1]; returns n.
-		/// </summary>
 		public SalNumber Tokenize(SalString startDelimiters, SalString endDelimiters, SalArray<SalString> tokens) {
 			string s = Value;
 			string start = startDelimiters.Value;
@@ -228,10 +207,9 @@ namespace Pelsaria.PPJ.Runtime {
 			return false;
 		}
 
-		/// <summary>SalStrToNumber: the number the string holds (decimal comma or point); 0 when it holds none.</summary>
 		public SalNumber ToNumber() => TryParseNumber(Value, out decimal d) ? d : 0m;
 
-		// IConvertible: lets .NET (e.g. a DataTable column) take the text, numbers with group separators included.
+		// IConvertible: damit .NET (z. B. eine DataTable-Spalte) den Text nehmen kann, Zahlen mit Tausendertrennern eingeschlossen
 		private decimal ToDecimalValue(IFormatProvider p) => TryParseNumber(Value, out decimal d) ? d : throw new FormatException();
 		TypeCode IConvertible.GetTypeCode() => TypeCode.String;
 		bool IConvertible.ToBoolean(IFormatProvider p) => Value.Length > 0;
@@ -251,7 +229,6 @@ namespace Pelsaria.PPJ.Runtime {
 		uint IConvertible.ToUInt32(IFormatProvider p) => (uint)ToDecimalValue(p);
 		ulong IConvertible.ToUInt64(IFormatProvider p) => (ulong)ToDecimalValue(p);
 
-		/// <summary>SalStrIsValidNumber.</summary>
 		public bool IsValidNumber() => TryParseNumber(Value, out _);
 
 		private static readonly string[] DateFormats = {
@@ -270,14 +247,12 @@ namespace Pelsaria.PPJ.Runtime {
 				|| DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out result);
 		}
 
-		/// <summary>SalStrToDate: the date/time the string holds; DATETIME_Null when it holds none.</summary>
 		public SalDateTime ToDate() => TryParseDate(Value, out DateTime d) ? new SalDateTime(d) : SalDateTime.Null;
 
-		// Strings passed by handle in wParam/lParam (SalHStringToNumber / SalNumberToHString)
+		// Strings, die als Handle-Nummer in wParam/lParam gehen (SalHStringToNumber / SalNumberToHString)
 		private static readonly Dictionary<long, string> handles = new Dictionary<long, string>();
-		private static long nextHandle = 1L << 30; // far from window handle numbers, so that a number tells which it is
+		private static long nextHandle = 1L << 30; // weit weg von den Nummern der Fensterhandles, damit eine Nummer sagt, was sie ist
 
-		/// <summary>SalHStringToNumber: a number that stands for this string until it is released by FromHandle(h, true).</summary>
 		public SalNumber ToHandle() {
 			lock (handles) {
 				long h = nextHandle++;
@@ -286,10 +261,8 @@ namespace Pelsaria.PPJ.Runtime {
 			}
 		}
 
-		/// <summary>SalNumberToHString: the string a handle number stands for ("" for an unknown handle).</summary>
 		public static SalString FromHandle(SalNumber handle) => FromHandle((long)handle, false);
 
-		/// <summary>The string a handle stands for; release frees the handle.</summary>
 		public static SalString FromHandle(IntPtr handle, bool release) => FromHandle(handle.ToInt64(), release);
 
 		private static SalString FromHandle(long handle, bool release) {
@@ -304,9 +277,6 @@ namespace Pelsaria.PPJ.Runtime {
 			}
 		}
 
-		// SQL
-
-		/// <summary>A string from a SQL value: null/DBNull give "", numbers and dates their SAL text.</summary>
 		public static SalString FromObject(object o) {
 			switch (o) {
 				case null: return Null;

@@ -1,4 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: data types of SAL fields and columns.
+// Ersatz für Pelsaria.PPJ.Runtime: die Datentypen der SAL-Felder und -Spalten.
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public enum DataType {
 		String = 0,

@@ -1,4 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: virtual key codes as SAL's KEY_ constants.
+// Ersatz für Pelsaria.PPJ.Runtime: Tastencodes als SAL-Konstanten KEY_.
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public enum Key {
 		KEY_LEFT = 0x25,

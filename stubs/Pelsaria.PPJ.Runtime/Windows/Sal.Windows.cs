@@ -1,4 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window functions of the Sal class.
+// Ersatz für Pelsaria.PPJ.Runtime: SALs Fensterfunktionen der Klasse Sal.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -7,17 +7,14 @@ using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PPJ.Runtime {
 	public static partial class Sal {
-
 		public static SalNumber SendClassMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendClassMessage((int)msg, wParam, lParam);
 
-		/// <summary>SalWaitCursor: TRUE shows the hourglass, FALSE takes it away again.</summary>
 		public static SalBoolean WaitCursor(SalBoolean on) {
 			Cursor.Current = on ? Cursors.WaitCursor : Cursors.Default;
 			Application.UseWaitCursor = false;
 			return true;
 		}
 
-		/// <summary>SalQuit: ends the application once the current message is processed.</summary>
 		public static SalBoolean Quit() {
 			SalApplication.QuitRequested = true;
 			foreach (Form f in Application.OpenForms) {
@@ -29,7 +26,6 @@ namespace Pelsaria.PPJ.Runtime {
 			return true;
 		}
 
-		/// <summary>SalAppFind: is another instance of the application (by its program name) running?</summary>
 		public static SalBoolean AppFind(SalString appName, SalBoolean activate) {
 			string name = Path.GetFileNameWithoutExtension((string)appName);
 			if (string.IsNullOrEmpty(name)) {
@@ -42,7 +38,7 @@ namespace Pelsaria.PPJ.Runtime {
 						return true;
 					}
 				} catch (Exception) {
-					// processes of other users cannot be looked at
+					// Prozesse anderer Benutzer lassen sich nicht ansehen
 				}
 			}
 			return false;
@@ -105,10 +101,8 @@ namespace Pelsaria.PPJ.Runtime {
 			return true;
 		}
 
-		/// <summary>When set, message boxes are answered by it instead of a person (used by tests).</summary>
 		public static Func<SalString, SalString, SalNumber, SalNumber> MessageBoxAnswer;
 
-		/// <summary>SalMessageBox: returns IDOK, IDCANCEL, IDYES or IDNO.</summary>
 		public static SalNumber MessageBox(SalString text, SalString caption, SalNumber style) {
 			if (MessageBoxAnswer != null) {
 				return MessageBoxAnswer(text, caption, style);

@@ -1,15 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the SAL application object, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: das SAL-Anwendungsobjekt (Start, Nachrichtenschleife, Ende, SQL-Fehler, Ausnahmen).
 using System;
 using System.Threading;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
-	/// <summary>
-	/// Runs a SAL application: fills Sys.strArgArray, calls OnAppStartup, runs the message loop while the MDI window
-	/// (or the first window) lives, calls OnAppExit; SQL errors without a handler reach OnSqlError, unhandled exceptions
-	/// OnUnhandledException.
-	/// </summary>
 	public abstract class SalApplication {
 		public static bool VisualStyles { get; set; }
 		public static bool UseCompatibleTextRendering { get; set; }
@@ -30,7 +25,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		protected virtual void OnUnhandledException(Thread thread, ThreadExceptionEventArgs args) {
 		}
 
-		/// <summary>Starts the application without the message loop (SalApplication's start-up part, used by Run and by tests).</summary>
 		public void Start(string[] args) {
 			Current = this;
 			QuitRequested = false;
@@ -62,7 +56,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return OnAppExit();
 		}
 
-		/// <summary>A SQL error no handler took: OnSqlError sees it with wParam = the SQL handle, lParam = error number and position.</summary>
 		private bool ReportSqlError(SalSqlHandle h) {
 			SalSqlError error = new SalSqlError();
 			SalNumber lParam = (h.ErrorNumber & 0xFFFF) | ((long)(h.ErrorPosition & 0xFFFF) << 16);

@@ -1,10 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalComboBox, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalComboBox (Auswahl schickt SAM_Click, Tippen SAM_AnyEdit;
+// als Bindevariable ist sie ihr Text).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalComboBox : ComboBox, ISalWindow, Sql.ISqlBindable {
-		// SAL combo box: choosing an entry sends SAM_Click, typing sends SAM_AnyEdit; as a bind variable it is its text.
 		object Sql.ISqlBindable.GetSqlValue() => Text.Length == 0 ? null : Text;
 		void Sql.ISqlBindable.SetSqlValue(object value) => Text = value == null || value is DBNull ? "" : Convert.ToString(value);
 
@@ -26,8 +26,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalNumber AddListItem(SalString text) => Items.Add((string)text);
 		public SalNumber InsertListItem(SalNumber index, SalString text) => AddListItem(index, text);
 
-		/// <summary>SalListPopulate: fills the list with the first column of the select's rows (an empty select: the
-		/// statement prepared on the handle).</summary>
 		public SalBoolean PopulateList(Sql.SalSqlHandle hSql, SalString select) {
 			Items.Clear();
 			if (!(select.IsNull ? hSql.Execute() : hSql.PrepareAndExecute(select))) {
@@ -44,7 +42,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalString GetListItemText(SalNumber index) => SalList.Text(Items, index);
 		public SalBoolean ClearList() { Items.Clear(); return true; }
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
@@ -53,6 +50,5 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }

@@ -1,11 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalDataField, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalDataField (Datenfeld: SAM_AnyEdit, SAM_Validate beim
+// Verlassen nach einer Änderung, SAM_SetFocus/SAM_KillFocus, SAM_DoubleClick).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalDataField : TextBox, ISalWindow, Sql.ISqlBindable {
-		// SAL data field: a value of its DataType shown as text; SAM_AnyEdit on each edit, SAM_Validate when a changed
-		// field loses the focus, SAM_SetFocus/SAM_KillFocus, SAM_DoubleClick.
 		private bool programmatic;
 		private bool edited;
 
@@ -15,10 +14,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		public DataType DataType { get; set; } = DataType.String;
 
-		/// <summary>Input mask (a SAL picture such as "9999"); kept for the field, input is checked by SAM_Validate.</summary>
 		public string EditMask { get; set; } = "";
 
-		/// <summary>Display format (a SAL picture such as "#,##0.00" or "dd.MM.yyyy"); empty shows the plain value.</summary>
 		public string Format { get; set; } = "";
 
 		public new string Text {
@@ -100,7 +97,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
@@ -108,6 +104,5 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }

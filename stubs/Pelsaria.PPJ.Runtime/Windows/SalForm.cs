@@ -1,11 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalForm, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalForm (Formfenster, Dialog, MDI-Fenster: SAM_Create,
+// SAM_CreateComplete, SAM_Close, SAM_Destroy).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalForm : Form, ISalWindow {
-		// SAL top-level window (form window, dialog box, MDI window): sends SAM_Create to its items and itself
-		// when it is created, SAM_CreateComplete when shown, SAM_Close when the user closes it, SAM_Destroy at the end.
 		private bool destroying;
 		private SalNumber dialogReturn = 0;
 		private bool created;
@@ -16,7 +15,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			AutoScaleMode = AutoScaleMode.None;
 		}
 
-		/// <summary>Shows the window; owned by an MDI window it becomes its MDI child (SalCreateWindow).</summary>
 		public void Show(Control owner) {
 			Form ownerForm = SalWindowTree.FormOf(owner) as Form;
 			if (ownerForm != null && ownerForm.IsMdiContainer && !IsMdiContainer) {
@@ -26,7 +24,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 				MdiParent = ownerForm.MdiParent;
 				base.Show();
 			} else {
-				// a top-level window the designer gave no place comes up in the middle of the screen
 				if (Location == System.Drawing.Point.Empty) {
 					StartPosition = FormStartPosition.CenterScreen;
 				}
@@ -38,7 +35,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>SalModalDialog: shows the window modal and returns what SalEndDialog gave.</summary>
 		public SalNumber ShowDialog(Control owner) {
 			Form ownerForm = SalWindowTree.FormOf(owner) as Form;
 			if (ownerForm != null) {
@@ -51,7 +47,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return dialogReturn;
 		}
 
-		/// <summary>SalEndDialog: closes a modal window with a return value.</summary>
 		public SalBoolean EndDialog(SalNumber result) {
 			dialogReturn = result;
 			destroying = true;
@@ -63,7 +58,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>Runs SAM_Create once: to the window itself, then to every item (SAM_CreateComplete follows when all are created).</summary>
 		protected void SendCreateMessages() {
 			if (created) {
 				return;
@@ -75,8 +69,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>A push button's accelerator key (e.g. F8) clicks it wherever the focus is in the window; a hidden
-		/// button's accelerator works too (SAL), disabling the button turns it off.</summary>
+		// das Tastenkürzel eines Knopfs klickt ihn, wo immer der Fokus im Fenster ist; auch das eines verborgenen (SAL), eines gesperrten nicht
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
 			if (keyData != Keys.None) {
 				foreach (Control c in SalWindowTree.Children(this)) {
@@ -96,8 +89,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		protected override void OnShown(EventArgs e) {
 			base.OnShown(e);
-			// a modal window is shown before Windows Forms disables the other windows for its loop: windows it opens in
-			// SAM_CreateComplete (a chooser's list) must come after that, or they stay disabled
+			// ein modales Fenster erscheint, bevor Windows Forms die anderen sperrt: was es in SAM_CreateComplete öffnet
+			// (die Liste einer Auswahl), muss danach kommen, sonst bliebe es gesperrt
 			if (Modal) {
 				BeginInvoke((Action)(() => SalMessaging.Send(this, Sys.SAM_CreateComplete, 0, 0)));
 			} else {
@@ -118,8 +111,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		private bool destroyed;
 
-		/// <summary>SAM_Destroy to the window and its items, once, before Windows Forms disposes the window (mono disposes
-		/// an MDI child inside OnClosed).</summary>
+		// SAM_Destroy vor dem Freigeben des Fensters, einmal: mono gibt ein MDI-Kind schon in OnClosed frei
 		protected override void OnClosed(EventArgs e) {
 			if (!destroyed) {
 				destroyed = true;
@@ -135,7 +127,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			base.OnFormClosed(e);
 		}
 
-		/// <summary>Closes the window without SAM_Close (SalDestroyWindow).</summary>
 		internal void DestroyForm() {
 			destroying = true;
 			Close();
@@ -143,7 +134,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		public string IconName { get; set; }
 
-		/// <summary>Shows a text in the window's status bar (the item named StatusBar).</summary>
 		public virtual SalBoolean SetStatusBarText(SalString text) {
 			Control bar = Controls.Find("StatusBar", true).Length > 0 ? Controls.Find("StatusBar", true)[0] : null;
 			if (bar == null) {
@@ -153,7 +143,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
@@ -165,6 +154,5 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
 		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }

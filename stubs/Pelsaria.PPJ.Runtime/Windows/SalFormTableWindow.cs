@@ -1,14 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalFormTableWindow (a top-level table
-// window), written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalFormTableWindow (eine Form, deren Fläche unter der
+// Werkzeugleiste die Tabelle ist; die Nachrichten der Tabelle gehen an die Form).
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
-	/// <summary>
-	/// A SAL form table window: a form whose client area below its tool bar (and above its status bar) is the table.
-	/// Columns added to its Controls become the table's columns (ordered by their Position, else as added). The table's
-	/// messages (SAM_RowValidate, SAM_Click, SAM_DoubleClick, SAM_RowHeaderDoubleClick, ...) come to the form.
-	/// </summary>
 	public class SalFormTableWindow : SalForm {
 		internal readonly SalTableWindow Table;
 		private bool ordering;
@@ -18,7 +13,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			Controls.Add(Table);
 		}
 
-		/// <summary>The table of the form, as SAL code sees a form table window as a table window.</summary>
 		public static explicit operator SalTableWindow(SalFormTableWindow form) => form?.Table;
 
 		protected override void OnControlAdded(ControlEventArgs e) {
@@ -28,7 +22,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>Keeps the table last in the docking order, so that it fills what the tool and status bars leave.</summary>
+		// die Tabelle bleibt zuletzt angedockt und füllt, was Werkzeug- und Statusleiste lassen
 		protected override void OnLayout(LayoutEventArgs levent) {
 			if (!ordering && Table != null && Controls.GetChildIndex(Table) != 0) {
 				ordering = true;
@@ -41,10 +35,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			base.OnLayout(levent);
 		}
 
-		/// <summary>Unhandled: SAM_RowValidate accepts the row; the rest as any form.</summary>
 		public override SalNumber DefaultWindowAction(WindowActionsEventArgs e) => e.ActionType == Sys.SAM_RowValidate ? (SalNumber)1 : base.DefaultWindowAction(e);
 
-		#region table functions (SalTbl*) of the form's table
+		#region Tabellenfunktionen (SalTbl*)
 		public SalTableWindowBase.ColumnCollection Columns => Table.Columns;
 		public SalNumber InsertRow(SalNumber row) => Table.InsertRow(row);
 		public SalBoolean DeleteRow(SalNumber row, SalNumber flags) => Table.DeleteRow(row, flags);

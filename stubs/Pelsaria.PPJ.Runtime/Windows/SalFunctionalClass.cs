@@ -1,6 +1,5 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: base of SAL functional classes.
+// Ersatz für Pelsaria.PPJ.Runtime: Basis der SAL-Funktionsklassen (Objekte ohne Fenster).
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>A SAL functional class: an object with instance variables and functions, no window.</summary>
 	public class SalFunctionalClass {
 	}
 }

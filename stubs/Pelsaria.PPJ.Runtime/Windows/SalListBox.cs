@@ -1,10 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalListBox, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalListBox (Auswahl schickt SAM_Click, Doppelklick SAM_DoubleClick).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalListBox : ListBox, ISalWindow {
-		// SAL list box: choosing an entry sends SAM_Click, a double click SAM_DoubleClick.
 		protected override void OnClick(EventArgs e) {
 			base.OnClick(e);
 			SalMessaging.Send(this, Sys.SAM_Click, 0, 0);
@@ -20,12 +19,10 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean SetListSelectedIndex(SalNumber index) => SalList.Select(this, Items, index);
 		public SalBoolean ClearList() { Items.Clear(); return true; }
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }

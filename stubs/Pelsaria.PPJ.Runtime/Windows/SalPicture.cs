@@ -1,10 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalPicture, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalPicture (ein Klick schickt SAM_Click).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalPicture : PictureBox, ISalWindow {
-		// SAL picture: a click sends SAM_Click.
 		public void BeginInit() => ((System.ComponentModel.ISupportInitialize)this).BeginInit();
 		public void EndInit() => ((System.ComponentModel.ISupportInitialize)this).EndInit();
 
@@ -13,10 +12,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			SalMessaging.Send(this, Sys.SAM_Click, 0, 0);
 		}
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
-		#endregion
 	}
 }

@@ -1,10 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalPushbutton, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalPushbutton (Klick und Tastenkürzel schicken SAM_Click).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalPushbutton : Button, ISalWindow {
-		// SAL push button: a click sends SAM_Click; its accelerator key (e.g. F8) clicks it from anywhere in its window.
 		public Keys AcceleratorKey { get; set; } = Keys.None;
 
 		protected override void OnClick(EventArgs e) {
@@ -12,7 +11,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			SalMessaging.Send(this, Sys.SAM_Click, 0, 0);
 		}
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
@@ -26,6 +24,5 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
 		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }

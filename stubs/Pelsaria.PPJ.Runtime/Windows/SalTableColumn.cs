@@ -1,5 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL table window column (SalTableColumn and its typed kinds),
-// written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die Spalte eines SAL-Tabellenfensters.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,30 +6,23 @@ using System.Globalization;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
-	/// <summary>How a column's cells are edited.</summary>
 	public enum CellType {
 		Standard,
 		CheckBox,
 		ComboBox,
 	}
 
-	/// <summary>The values a check-box column writes into its cell.</summary>
 	public class SalColumnCheckBox {
 		public string CheckedValue { get; set; } = "1";
 		public string UncheckedValue { get; set; } = "0";
 	}
 
-	/// <summary>Settings of a drop-down column.</summary>
 	public class SalColumnComboBox {
 		public ComboBoxStyle DropDownStyle { get; set; } = ComboBoxStyle.DropDownList;
 		public bool Sorted { get; set; }
 	}
 
-	/// <summary>
-	/// A SAL table window column. The control itself is never seen: it holds the column's settings, and Text, Number and
-	/// DateTime read and write the cell at the table's context row. Messages: SAM_AnyEdit, SAM_Validate, SAM_Click (check
-	/// box), SAM_SetFocus and SAM_KillFocus, each with lParam = the row.
-	/// </summary>
+	// das Steuerelement selbst ist unsichtbar: Text, Number und DateTime lesen und schreiben die Zelle der Kontextzeile
 	public class SalTableColumn : Control, ISalWindow, Sql.ISqlBindable {
 		public const int TYPE_TableColumn = 0x1000;
 
@@ -57,7 +49,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			base.Size = new Size(0, 0);
 		}
 
-		/// <summary>The table window the column belongs to: the form of a form table window, else the table window control.</summary>
 		public Control TableWindow => Table?.TableWindow;
 
 		public string Title {
@@ -65,13 +56,11 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			set { title = value ?? ""; Table?.UpdateColumn(this); }
 		}
 
-		/// <summary>Position in the table (1 = first), as the designer gives it; 0 = in the order added.</summary>
 		public int Position {
 			get => GridColumn != null ? Table.QueryColumnPos(this) : position;
 			set { position = value; if (Table != null) Table.SetColumnPos(this, value); }
 		}
 
-		/// <summary>Display width in pixels.</summary>
 		public new int Width {
 			get => GridColumn?.Width ?? width;
 			set {
@@ -82,7 +71,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>Maximum number of characters the user may type in a cell; 0 = no limit.</summary>
 		public int MaxLength {
 			get => maxLength;
 			set => maxLength = Math.Max(0, value);
@@ -101,16 +89,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalColumnCheckBox CheckBox { get; } = new SalColumnCheckBox();
 		public SalColumnComboBox ComboBox { get; } = new SalColumnComboBox();
 
-		/// <summary>Display format: a picture such as "#,##0.00", "0000", "dd.MM.yyyy"; empty shows the plain value.</summary>
 		public string Format {
 			get => format;
 			set { format = value ?? ""; Table?.InvalidateColumn(this); }
 		}
 
-		/// <summary>Input mask: '9' takes a digit, any other character any character; the mask's length limits the input.</summary>
 		public string EditMask { get; set; } = "";
 
-		/// <summary>Culture used to show and read numbers and dates; null = the current culture.</summary>
 		public CultureInfo CultureInfo { get; set; }
 
 		public HorizontalAlignment TextAlign {
@@ -123,7 +108,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			set { titleAlign = value; Table?.UpdateColumn(this); }
 		}
 
-		/// <summary>SalFmtSetFormat on a column.</summary>
 		public SalBoolean SetFormat(SalString picture) {
 			Format = picture;
 			return true;
@@ -146,11 +130,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			Table?.UpdateColumn(this);
 		}
 
-		/// <summary>The column's own colours, set with SetWindowColor (the grid's when empty).</summary>
 		internal Color CellBackColor = Color.Empty;
 		internal Color CellForeColor = Color.Empty;
 
-		/// <summary>SalColorSet on a column: COLOR_IndexWindow sets the cells' background, any other index their text colour.</summary>
 		public SalBoolean SetWindowColor(SalNumber colorIndex, SalNumber color) {
 			if (colorIndex == SalWindowDefaults.COLOR_IndexWindow) {
 				CellBackColor = SalWindowDefaults.ToColor(color);
@@ -161,15 +143,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>Whether the user may edit the column (enabled and COL_Editable).</summary>
 		internal bool IsEditable => (columnFlags & Sys.COL_Editable) != 0 && IsColumnEnabled;
 
-		/// <summary>The column's own enabled state (Control.Enabled also follows the parent).</summary>
+		// Control.Enabled folgt auch dem Elternfenster
 		private bool enabledSelf = true;
 		private bool IsColumnEnabled => enabledSelf;
 
-		#region cell at the context row
-		/// <summary>The cell at the table's context row as text (SalGetWindowText / SalSetWindowText on a column).</summary>
+		#region Zelle der Kontextzeile
 		public override string Text {
 			get => Table == null ? "" : Table.GetCellText(Table.ContextRow, this);
 			set { if (Table != null) Table.SetCellFromText(Table.ContextRow, this, value ?? ""); }
@@ -185,16 +165,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			set { if (Table != null) Table.SetCellValue(Table.ContextRow, this, dataType == DataType.DateTime ? (object)value : FormatDate(value)); }
 		}
 
-		/// <summary>SalIsNull: the cell at the context row is empty.</summary>
 		public SalBoolean IsEmpty() => Table == null || SalTableWindowBase.IsEmptyValue(Table.GetCellValue(Table.ContextRow, this));
 
-		/// <summary>SalIsValidDateTime: the cell at the context row holds a date.</summary>
 		public SalBoolean IsValidDateTime() => !DateTime.IsNull;
 
-		/// <summary>SalQueryFieldEdit: the user (or SetModified) changed the column since the focus came to the row.</summary>
 		public SalBoolean IsModified() => modified;
 
-		/// <summary>SalSetFieldEdit.</summary>
 		public SalBoolean SetModified(SalBoolean on) {
 			modified = on;
 			return true;
@@ -217,21 +193,17 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		#endregion
 
-		#region column functions
-		/// <summary>SalTblQueryColumnID: the column's number in the order the columns were made (1 = first).</summary>
+		#region Spaltenfunktionen
 		public SalNumber GetColumnID() => Table == null ? -1 : ColumnId;
 
-		/// <summary>SalTblQueryColumnPos: the column's current position (1 = first).</summary>
 		public SalNumber GetColumnPosition() => Table == null ? 0 : Table.QueryColumnPos(this);
 
-		/// <summary>SalTblSetColumnFlags: COL_Editable and the other COL_ flags.</summary>
 		public SalBoolean SetColumnFlags(SalNumber flags, SalBoolean on) {
 			columnFlags = on ? columnFlags | (int)flags : columnFlags & ~(int)flags;
 			Table?.UpdateColumn(this);
 			return true;
 		}
 
-		/// <summary>SalTblQueryColumnFlags: true when any of the flags is set.</summary>
 		public SalBoolean QueryColumnFlags(SalNumber flags) => (columnFlags & (int)flags) != 0;
 
 		public SalBoolean SetColumnTitle(SalString text) {
@@ -241,7 +213,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		public SalString GetColumnTitle() => title;
 
-		/// <summary>SalGetNextChild(hWndCol, TYPE_TableColumn): the next column by position, or none.</summary>
 		public SalWindowHandle GetNextChild(SalNumber type) {
 			if (Table == null || ((int)type & TYPE_TableColumn) == 0) {
 				return SalWindowHandle.Null;
@@ -251,7 +222,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return i >= 0 && i + 1 < cols.Count ? cols[i + 1] : SalWindowHandle.Null;
 		}
 
-		/// <summary>SalListInsertItem on a drop-down column: appends; returns the index, negative on failure.</summary>
 		public SalNumber AddListItem(SalString text) => AddListItem(-1, text);
 
 		public SalNumber AddListItem(SalNumber index, SalString text) {
@@ -271,10 +241,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>SalListQuerySelection on a drop-down column: the index of the item the context row's cell holds, -1 if none.</summary>
 		public SalNumber GetListSelectedIndex() => ListItems.IndexOf(Text);
 
-		/// <summary>SalListSetSelect on a drop-down column: puts the item into the context row's cell (-1 empties it).</summary>
 		public SalBoolean SetListSelectedIndex(SalNumber index) {
 			if (index.IsNull || index < 0) {
 				Text = "";
@@ -313,10 +281,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
-		/// <summary>Unhandled: SAM_Validate accepts the value (VALIDATE_Ok); the rest as any window.</summary>
+		// unbehandelt nimmt SAM_Validate den Wert an (VALIDATE_Ok)
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => e.ActionType == Sys.SAM_Validate ? (SalNumber)1 : SalWindowDefaults.Action(this, e);
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
 		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
@@ -325,12 +292,9 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalBoolean EnableWindow() { Enabled = true; return true; }
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
 		public SalBoolean IsWindowVisible() => columnVisible;
-		/// <summary>SalSetFocus on a column: the focus goes to its cell in the context row.</summary>
 		public SalBoolean SetFocus() => Table != null && Table.SetFocusCell(Table.ContextRow, this, 0, -1);
-		#endregion
 	}
 
-	/// <summary>A column of data type String.</summary>
 	public class SalStringColumn : SalTableColumn {
 		public SalStringColumn() {
 			DataType = DataType.String;

@@ -1,5 +1,5 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the SAL table window engine (rows, row flags, context row,
-// focus cell, columns) shared by child table windows and form table windows, on a DataGridView in virtual mode.
+// Ersatz für Pelsaria.PPJ.Runtime: der Kern der SAL-Tabellenfenster (Zeilen, Zeilenflags, Kontextzeile, Fokuszelle,
+// Spalten) auf einem DataGridView im virtuellen Modus.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,19 +10,14 @@ using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
-	/// <summary>One row of a table window: its flags (ROW_*) and its cells.</summary>
 	public sealed class SalTableRow {
 		internal readonly Dictionary<SalTableColumn, object> Cells = new Dictionary<SalTableColumn, object>();
 		internal Color TextColor = Color.Empty;
 		public int Flags { get; internal set; }
 	}
 
-	/// <summary>
-	/// The table part of a SAL table window. Rows are numbered 0..n-1; the context row is where column values are read
-	/// and written; the focus cell is where the user edits. Messages go to <see cref="TableWindow"/>: SAM_RowValidate
-	/// (lParam = row) when the focus leaves an edited or new row, SAM_Click / SAM_DoubleClick (wParam = column, lParam =
-	/// row), SAM_RowHeaderClick / SAM_RowHeaderDoubleClick (lParam = row).
-	/// </summary>
+	// Zeilen zählen ab 0. Nachrichten an TableWindow: SAM_RowValidate, wenn der Fokus eine geänderte oder neue Zeile verlässt,
+	// SAM_Click/SAM_DoubleClick (wParam Spalte, lParam Zeile), SAM_RowHeaderClick/SAM_RowHeaderDoubleClick (lParam Zeile)
 	public class SalTableWindowBase : UserControl {
 		public const int TBL_Adjust = 0;
 		public const int TBL_NoAdjust = 1;
@@ -32,7 +27,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		private readonly SalGrid grid;
 
-		/// <summary>The grid, knowing whether the current cell moves because of the user (mouse or keyboard).</summary>
+		// weiß, ob die aktuelle Zelle durch den Benutzer (Maus oder Tastatur) wechselt
 		private sealed class SalGrid : DataGridView {
 			internal int UserMoves;
 			protected override void OnMouseDown(MouseEventArgs e) {
@@ -92,13 +87,11 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		private int splitRows;
 		private bool splitDragAdjust;
 
-		// focus and edit state
 		private int focusRow = -1;
-		private int quiet;                 // > 0: programmatic change, no messages
+		private int quiet; // > 0: Änderung durch das Programm, keine Nachrichten
 		private bool inValidation;
 		private bool cellEdited;
 		private bool focusMoveQueued;
-		/// <summary>The focus move asked for while a cell or row was validated; it runs once the validation is over.</summary>
 		private Action pendingMove;
 		private TextBox editBox;
 		private ComboBox editCombo;
@@ -130,7 +123,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			grid.RowTemplate.Height = 20;
 			// eigener BindingContext: Mono legt ihn sonst beim ersten Aufklappen einer Auswahlzelle an und beendet dabei deren Bearbeitung
 			grid.BindingContext = new BindingContext();
-			// the current cell is shown by the focus frame; ROW_Selected rows are painted as selected
+			// die aktuelle Zelle zeigt der Fokusrahmen; ausgewählt gemalt werden die Zeilen mit ROW_Selected
 			grid.DefaultCellStyle.SelectionBackColor = SystemColors.Window;
 			grid.DefaultCellStyle.SelectionForeColor = SystemColors.WindowText;
 			grid.CellValueNeeded += Grid_CellValueNeeded;
@@ -143,7 +136,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			grid.CellMouseDown += Grid_CellMouseDown;
 			grid.CellClick += Grid_CellClick;
 			grid.CellDoubleClick += Grid_CellDoubleClick;
-			// Mono raises no RowHeaderMouse(Double)Click: the row header is found by a hit test of the grid's mouse clicks
+			// Mono meldet kein RowHeaderMouse(Double)Click: den Zeilenkopf findet ein HitTest der Mausklicks
 			grid.MouseClick += (s, e) => RowHeaderMaus(e, Grid_RowHeaderMouseClick);
 			grid.MouseDoubleClick += (s, e) => RowHeaderMaus(e, Grid_RowHeaderMouseDoubleClick);
 			grid.CellFormatting += Grid_CellFormatting;
@@ -152,10 +145,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			Controls.Add(grid);
 		}
 
-		/// <summary>The window that gets the table's messages: the form of a form table window, else this control.</summary>
 		public Control TableWindow => Owner ?? this;
 
-		/// <summary>The columns, in the order they were made (a column's ID is its place here, from 1).</summary>
 		public ColumnCollection Columns { get; }
 
 		public ReadOnlyCollection<SalTableRow> Rows { get; }
@@ -171,7 +162,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 		}
 
-		/// <summary>The table of a window: a table window control, a form table window, or a column's table.</summary>
 		public static SalTableWindowBase FromWindow(Control c) {
 			switch (c) {
 				case SalTableWindowBase t: return t;
@@ -181,7 +171,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		#region columns
+		#region Spalten
 		internal void AddColumn(SalTableColumn col) {
 			if (col == null || columnList.Contains(col)) {
 				return;
@@ -230,7 +220,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return gc;
 		}
 
-		/// <summary>Makes the grid column again (the cell type changed).</summary>
 		internal void RebuildColumns() {
 			quiet++;
 			try {
@@ -252,7 +241,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>Carries a column's settings over to the grid.</summary>
 		internal void UpdateColumn(SalTableColumn col) {
 			DataGridViewColumn gc = col.GridColumn;
 			if (gc == null) {
@@ -267,7 +255,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			gc.DefaultCellStyle.SelectionBackColor = col.CellBackColor.IsEmpty ? Color.Empty : col.CellBackColor;
 			gc.DefaultCellStyle.ForeColor = col.CellForeColor;
 			if (gc is DataGridViewComboBoxColumn cc) {
-				// mono refills whatever drop-down editor is open (any column's) with this list: close it first
+				// mono füllt jeden offenen Auswahl-Editor (jeder Spalte) mit dieser Liste: erst schließen
 				if (grid.EditingControl is DataGridViewComboBoxEditingControl) {
 					quiet++;
 					try {
@@ -289,7 +277,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					}
 					gc.Visible = col.ColumnVisible;
 				} catch (InvalidOperationException) {
-					// the current cell cannot move now; the column stays as it is
 				} finally {
 					quiet--;
 				}
@@ -297,7 +284,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			InvalidateColumn(col);
 		}
 
-		/// <summary>Redraws a shown column (mono throws for a hidden one).</summary>
 		internal void InvalidateColumn(SalTableColumn col) {
 			if (col.GridColumn != null && col.GridColumn.Visible && col.GridColumn.Index >= 0) {
 				grid.InvalidateColumn(col.GridColumn.Index);
@@ -312,7 +298,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>Puts the grid's columns into the table's order (the grid's own column order, not DisplayIndex).</summary>
 		private void ApplyOrder() {
 			bool same = grid.Columns.Count == order.Count;
 			for (int i = 0; same && i < order.Count; i++) {
@@ -330,7 +315,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					grid.EndEdit();
 				}
 				grid.CurrentCell = null;
-				// one column at a time: a grid without columns would drop its rows
+				// Spalte für Spalte: ein Gitter ohne Spalten verlöre seine Zeilen
 				for (int i = grid.Columns.Count - 1; i >= 0; i--) {
 					if (!(grid.Columns[i].Tag is SalTableColumn c) || c.GridColumn != grid.Columns[i]) {
 						grid.Columns.RemoveAt(i);
@@ -346,7 +331,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					}
 					grid.Columns.Insert(i, gc);
 				}
-				// the grid shows columns by DisplayIndex, which an insert does not always renumber
+				// das Gitter zeigt die Spalten nach DisplayIndex, den ein Einfügen nicht immer neu zählt
 				for (int i = 0; i < order.Count; i++) {
 					if (order[i].GridColumn.DisplayIndex != i) {
 						order[i].GridColumn.DisplayIndex = i;
@@ -357,7 +342,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					grid.CurrentCell = grid[cur.GridColumn.Index, row];
 				}
 			} catch (InvalidOperationException) {
-				// the grid is validating or editing; the order is put right the next time
+				// das Gitter prüft oder bearbeitet gerade; die Reihenfolge wird beim nächsten Mal gerichtet
 			} finally {
 				quiet--;
 			}
@@ -367,7 +352,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (quiet > 0 || !(e.Column.Tag is SalTableColumn)) {
 				return;
 			}
-			// the user moved a column: take the grid's order
 			order.Sort((a, b) => a.GridColumn.DisplayIndex.CompareTo(b.GridColumn.DisplayIndex));
 		}
 
@@ -381,19 +365,16 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					n++;
 				}
 				if (n == lockedColumns || i == order.Count - 1) {
-					// freezing a column freezes every column before it in display order
+					// eine fixierte Spalte fixiert alle, die vor ihr angezeigt werden
 					order[i].GridColumn.Frozen = true;
 				}
 			}
 		}
 
-		/// <summary>The columns in display order.</summary>
 		internal List<SalTableColumn> ColumnsByPosition() => new List<SalTableColumn>(order);
 
-		/// <summary>SalTblQueryColumnPos: 1 = first.</summary>
 		internal int QueryColumnPos(SalTableColumn col) => order.IndexOf(col) + 1;
 
-		/// <summary>SalTblSetColumnPos: moves the column to the position (1 = first).</summary>
 		internal bool SetColumnPos(SalTableColumn col, int pos) {
 			int i = order.IndexOf(col);
 			if (i < 0 || pos < 1) {
@@ -419,7 +400,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		#endregion
 
-		#region cells
+		#region Zellen
 		internal int ContextRow => contextRow;
 
 		private bool ValidRow(int row) => row >= 0 && row < rows.Count;
@@ -434,14 +415,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		internal string GetCellText(int row, SalTableColumn col) => ValueToText(GetCellValue(row, col), col);
 
-		/// <summary>Stores a value in a cell, converted to the column's data type.</summary>
 		internal bool SetCellValue(int row, SalTableColumn col, object value) {
 			if (!ValidRow(row)) {
 				return false;
 			}
 			rows[row].Cells[col] = Normalize(value, col);
 			if (col.GridColumn != null && row < grid.RowCount) {
-				// a cell open in the editor shows the new value, so that closing the editor does not write the old one back
+				// eine Zelle im Editor zeigt den neuen Wert, damit das Schließen des Editors nicht den alten zurückschreibt
 				if (!userEdit && grid.IsCurrentCellInEditMode && grid.CurrentCell != null && grid.CurrentCell.RowIndex == row
 					&& grid.CurrentCell.ColumnIndex == col.GridColumn.Index && grid.EditingControl is TextBox tb) {
 					quiet++;
@@ -554,7 +534,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		#endregion
 
-		#region rows
+		#region Zeilen
 		private void SyncRowCount() {
 			quiet++;
 			try {
@@ -575,14 +555,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					}
 				}
 			} catch (InvalidOperationException) {
-				// the grid is in the middle of an edit or validation; it will be painted again later
 			} finally {
 				quiet--;
 			}
 			grid.Invalidate();
 		}
 
-		/// <summary>SalTblInsertRow: TBL_MaxRow (or any row past the end) appends. The row is ROW_New and becomes the context row.</summary>
 		public SalNumber InsertRow(SalNumber row) {
 			int at = row.IsNull || row < 0 || row > rows.Count ? rows.Count : (int)row;
 			SalTableRow neu = new SalTableRow { Flags = Sys.ROW_New };
@@ -604,7 +582,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return at;
 		}
 
-		/// <summary>SalTblDeleteRow: removes the row (the flags TBL_Adjust / TBL_NoAdjust change nothing here).</summary>
 		public SalBoolean DeleteRow(SalNumber row, SalNumber flags) {
 			if (row.IsNull || !ValidRow((int)row)) {
 				return false;
@@ -627,7 +604,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					grid.Rows.RemoveAt(row);
 				}
 			} catch (InvalidOperationException) {
-				// the grid refused to move its current cell; the row count is put right below
+				// das Gitter ließ seine aktuelle Zelle nicht wechseln; die Zeilenzahl richtet SyncRowCount
 			} finally {
 				quiet--;
 			}
@@ -637,7 +614,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			SyncRowCount();
 		}
 
-		/// <summary>SalTblReset: removes every row.</summary>
 		public SalBoolean Reset() {
 			quiet++;
 			try {
@@ -660,12 +636,10 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>SalTblQueryRowFlags: true when the row has any of the flags.</summary>
 		public SalBoolean GetRowFlags(SalNumber row, SalNumber flags) => !row.IsNull && ValidRow((int)row) && (rows[(int)row].Flags & (int)flags) != 0;
 
 		public SalBoolean SetRowFlags(SalNumber row, SalNumber flags, SalNumber on) => SetRowFlags(row, flags, (SalBoolean)(bool)on);
 
-		/// <summary>SalTblSetRowFlags.</summary>
 		public SalBoolean SetRowFlags(SalNumber row, SalNumber flags, SalBoolean on) {
 			if (row.IsNull || !ValidRow((int)row)) {
 				return false;
@@ -687,10 +661,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		private bool Matches(SalTableRow r, int flagsOn, int flagsOff) => (flagsOn == 0 || (r.Flags & flagsOn) != 0) && (r.Flags & flagsOff) == 0;
 
-		/// <summary>
-		/// SalTblFindNextRow: the next row after <paramref name="row"/> (TBL_MinRow or -1 starts at the top) that has one of
-		/// flagsOn (any row when 0) and none of flagsOff.
-		/// </summary>
 		public SalBoolean FindNextRow(ref SalNumber row, SalNumber flagsOn, SalNumber flagsOff) {
 			int start = row.IsNull || row < 0 ? 0 : (int)Math.Min((long)row + 1, int.MaxValue);
 			for (int i = start; i < rows.Count; i++) {
@@ -702,7 +672,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return false;
 		}
 
-		/// <summary>SalTblAnyRows: is there a row with one of flagsOn (any when 0) and none of flagsOff?</summary>
 		public SalBoolean AnyRows(SalNumber flagsOn, SalNumber flagsOff) {
 			foreach (SalTableRow r in rows) {
 				if (Matches(r, (int)flagsOn, (int)flagsOff)) {
@@ -712,7 +681,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return false;
 		}
 
-		/// <summary>SalTblSetFlagsAnyRows: sets or clears flags on every row that has one of flagsOn and none of flagsOff.</summary>
 		public SalBoolean SetFlagsAnyRows(SalNumber flags, SalBoolean on, SalNumber flagsOn, SalNumber flagsOff) {
 			bool any = false;
 			for (int i = 0; i < rows.Count; i++) {
@@ -727,7 +695,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return any;
 		}
 
-		/// <summary>SalTblSetContextRow: false when there is no such row.</summary>
 		public SalBoolean SetContextRow(SalNumber row) {
 			if (row.IsNull || !ValidRow((int)row)) {
 				return false;
@@ -738,7 +705,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		public SalNumber GetContextRow() => contextRow;
 
-		/// <summary>SalTblColumnSum: the sum of a column (by ID) over the rows that have one of flagsOn and none of flagsOff.</summary>
 		public SalNumber ColumnSum(SalNumber columnId, SalNumber flagsOn, SalNumber flagsOff) {
 			SalTableColumn col = ColumnById(columnId);
 			if (col == null) {
@@ -755,25 +721,21 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return sum;
 		}
 
-		/// <summary>SalTblSetColumnText: the cell of a column (by ID) in the context row.</summary>
 		public SalBoolean SetColumnText(SalNumber columnId, SalString text) {
 			SalTableColumn col = ColumnById(columnId);
 			return col != null && SetCellFromText(contextRow, col, text);
 		}
 
-		/// <summary>SalTblGetColumnText: the cell of a column (by ID) in the context row.</summary>
 		public SalString GetColumnText(SalNumber columnId) {
 			SalTableColumn col = ColumnById(columnId);
 			return col == null ? "" : GetCellText(contextRow, col);
 		}
 
-		/// <summary>The text of a cell in any row (VisTblGetCell).</summary>
 		public SalString GetCellText(SalNumber row, SalWindowHandle column) {
 			SalTableColumn col = ColumnOf(column);
 			return col == null || row.IsNull ? "" : GetCellText((int)row, col);
 		}
 
-		/// <summary>VisTblSetRowColor: the text colour of a row (a SAL colour 0x00BBGGRR).</summary>
 		public SalBoolean SetRowColor(SalNumber row, SalNumber color) {
 			if (row.IsNull || !ValidRow((int)row)) {
 				return false;
@@ -786,11 +748,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		#endregion
 
-		#region focus
-		/// <summary>
-		/// SalTblSetFocusCell: puts the focus into the cell and starts editing it with the text from editStart to editEnd
-		/// selected (-1 = to the end). The row becomes the context row. No SAM_RowValidate is sent.
-		/// </summary>
+		#region Fokus
+		// SalTblSetFocusCell: setzt auch die Kontextzeile; SAM_RowValidate wird nicht geschickt
 		public SalBoolean SetFocusCell(SalNumber row, SalWindowHandle column, SalNumber editStart, SalNumber editEnd) {
 			SalTableColumn col = ColumnOf(column);
 			if (col == null || row.IsNull || !ValidRow((int)row)) {
@@ -803,7 +762,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		public SalBoolean SetFocusCell(SalNumber row, SalWindowHandle column) => SetFocusCell(row, column, 0, -1);
 
-		/// <summary>SalTblSetFocusRow: the row gets the focus (no cell is edited). No SAM_RowValidate is sent.</summary>
 		public SalBoolean SetFocusRow(SalNumber row) {
 			if (row.IsNull || !ValidRow((int)row)) {
 				return false;
@@ -814,7 +772,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>SalTblQueryFocus: the focus row and column; false when no cell has the focus.</summary>
 		public SalBoolean QueryFocusCell(ref SalNumber row, ref SalWindowHandle column) {
 			if (!ValidRow(focusRow)) {
 				return false;
@@ -827,13 +784,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		private void MoveFocus(int row, SalTableColumn col, bool edit, int start, int end) {
 			if (inValidation) {
-				// the grid cannot move its current cell while it validates: it moves afterwards; the cell being
-				// validated has the focus already, and the user's move away from it goes on
+				// während der Prüfung kann das Gitter die aktuelle Zelle nicht wechseln: das geschieht danach; die geprüfte Zelle
+				// hat den Fokus schon, und der Wechsel des Benutzers weg von ihr geht weiter
 				if (row == focusRow && grid.CurrentCell != null && col != null && col.GridColumn != null
 					&& grid.CurrentCell.ColumnIndex == col.GridColumn.Index) {
 					return;
 				}
-				// (queued only when the validation ends: a message box's loop inside it would run it again and again)
+				// (erst am Ende der Prüfung: die Schleife eines Meldungsfensters darin führte ihn sonst immer wieder aus)
 				focusMoveQueued = true;
 				pendingMove = () => MoveFocus(row, col, edit, start, end);
 				return;
@@ -876,7 +833,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 					}
 				}
 			} catch (InvalidOperationException) {
-				// the grid would not move the focus now
 			} finally {
 				quiet--;
 			}
@@ -896,7 +852,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>SalTblScrollRow: brings the row into view.</summary>
 		public SalBoolean ScrollRow(SalNumber row, SalWindowHandle column, SalNumber position) {
 			if (row.IsNull || !ValidRow((int)row) || (rows[(int)row].Flags & Sys.ROW_Hidden) != 0) {
 				return false;
@@ -910,8 +865,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		#endregion
 
-		#region table settings
-		/// <summary>SalGetFirstChild(hWndTbl, TYPE_TableColumn): the first column by position.</summary>
+		#region Tabelleneinstellungen
 		public SalWindowHandle GetFirstChild(SalNumber type) {
 			if (((int)type & SalTableColumn.TYPE_TableColumn) == 0 || order.Count == 0) {
 				return SalWindowHandle.Null;
@@ -919,7 +873,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return order[0];
 		}
 
-		/// <summary>SalTblGetColumnWindow: the column by position (COL_GetPos) or by ID (COL_GetID), 1 = first.</summary>
 		public SalWindowHandle GetColumnWindow(SalNumber column, SalNumber flags) {
 			if ((int)flags == COL_GetPos) {
 				int i = (int)column;
@@ -929,7 +882,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return col != null ? (SalWindowHandle)col : SalWindowHandle.Null;
 		}
 
-		/// <summary>SalTblCreateColumn: a new string column at the position (width in inches); returns its ID.</summary>
+		// Breite in Zoll
 		public SalNumber CreateColumn(SalNumber position, SalNumber displayWidth, SalNumber maxChars, SalString title) {
 			SalStringColumn col = new SalStringColumn {
 				Title = title,
@@ -943,7 +896,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return col.ColumnId;
 		}
 
-		/// <summary>SalTblSetTableFlags: TBL_Flag_MovableCols and TBL_Flag_SizableCols change the grid; the others are kept.</summary>
 		public SalBoolean SetTableFlags(SalNumber flags, SalBoolean on) {
 			tableFlags = on ? tableFlags | (int)flags : tableFlags & ~(int)flags;
 			grid.AllowUserToOrderColumns = (tableFlags & TBL_Flag_MovableCols) != 0;
@@ -951,14 +903,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>SalTblSetLockedColumns: the first n columns stay in view when the table scrolls sideways.</summary>
 		public SalBoolean SetLockedColumns(SalNumber count) {
 			lockedColumns = count.IsNull ? 0 : Math.Max(0, (int)count);
 			ApplyLockedColumns();
 			return true;
 		}
 
-		/// <summary>SalTblDefineRowHeader: the row header shows the title (or the column's value) in the given width.</summary>
 		public SalBoolean DefineRowHeader(SalString title, SalNumber width, SalNumber flags, SalWindowHandle column) {
 			grid.RowHeadersVisible = width > 0;
 			if (width > 0) {
@@ -968,14 +918,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>SalTblQuerySplitWindow: the rows of the lower split part and whether the user may drag it.</summary>
 		public SalBoolean QuerySplitWindow(ref SalNumber rowCount, ref SalBoolean dragAdjust) {
 			rowCount = splitRows;
 			dragAdjust = splitDragAdjust;
 			return true;
 		}
 
-		/// <summary>SalTblDefineSplitWindow: the number of rows of the lower split part is kept; no split part is drawn.</summary>
+		// die Zeilenzahl wird gemerkt, ein geteiltes Fenster nicht gezeichnet
 		public SalBoolean DefineSplitWindow(SalNumber rowCount, SalBoolean dragAdjust) {
 			splitRows = rowCount.IsNull ? 0 : (int)rowCount;
 			splitDragAdjust = dragAdjust;
@@ -984,20 +933,14 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		#endregion
 
 		#region SQL
-		/// <summary>
-		/// SalTblDoInserts: executes the prepared statement once for every ROW_New row (context row set to it);
-		/// with clearFlags the rows lose ROW_New and ROW_Edited afterwards. False at the first failing row.
-		/// </summary>
 		public SalBoolean DoInserts(SalSqlHandle hSql, SalBoolean clearFlags, WhenSqlErrorHandler handler) =>
 			ExecuteForRows(hSql, Sys.ROW_New, Sys.ROW_MarkDeleted, clearFlags ? Sys.ROW_New | Sys.ROW_Edited : 0, false, handler);
 
-		/// <summary>SalTblDoUpdates: as DoInserts for the ROW_Edited rows that are not ROW_New; clearFlags clears ROW_Edited.</summary>
 		public SalBoolean DoUpdates(SalSqlHandle hSql, SalBoolean clearFlags) => DoUpdates(hSql, clearFlags, null);
 
 		public SalBoolean DoUpdates(SalSqlHandle hSql, SalBoolean clearFlags, WhenSqlErrorHandler handler) =>
 			ExecuteForRows(hSql, Sys.ROW_Edited, Sys.ROW_New | Sys.ROW_MarkDeleted, clearFlags ? Sys.ROW_Edited : 0, false, handler);
 
-		/// <summary>SalTblDoDeletes: executes the prepared statement for every row with one of the flags, then removes those rows.</summary>
 		public SalBoolean DoDeletes(SalSqlHandle hSql, SalNumber flags) => DoDeletes(hSql, flags, null);
 
 		public SalBoolean DoDeletes(SalSqlHandle hSql, SalNumber flags, WhenSqlErrorHandler handler) =>
@@ -1033,7 +976,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 		#endregion
 
-		#region grid events
+		#region Ereignisse des Gitters
 		private SalNumber ColumnHandleNumber(SalTableColumn col) => col != null ? Sal.WindowHandleToNumber(col) : (SalNumber)0;
 
 		private void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e) {
@@ -1152,9 +1095,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>The user changed a cell: store it, flag the row ROW_Edited (unless ROW_New), send SAM_AnyEdit.</summary>
 		private void UserEdit(int row, SalTableColumn col, string text) {
-			// the editor keeps what the user types (it is not rewritten with the formatted value)
+			// der Editor behält, was der Benutzer tippt (er wird nicht mit dem formatierten Wert überschrieben)
 			userEdit = true;
 			try {
 				SetCellFromText(row, col, text);
@@ -1197,10 +1139,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>
-		/// The focus came to a cell. When the user moved it from another row that is edited or new, that row gets
-		/// SAM_RowValidate first; a 0 answer puts the focus back into it (the grid has no row validation of its own on Mono).
-		/// </summary>
+		// verlässt der Benutzer eine geänderte oder neue Zeile, bekommt sie zuerst SAM_RowValidate; 0 setzt den Fokus
+		// zurück (unter Mono prüft das Gitter keine Zeilen)
 		private void Grid_CellEnter(object sender, DataGridViewCellEventArgs e) {
 			if (!ValidRow(e.RowIndex)) {
 				return;
@@ -1249,7 +1189,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		private void Grid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e) {
 			if (e.Button == MouseButtons.Right && ValidRow(e.RowIndex) && e.ColumnIndex >= 0 && ColumnOf(e.ColumnIndex) != null) {
-				// the right mouse button focuses the cell, then the table window gets SAM_ContextMenu (screen x, y)
 				SetFocusCell(e.RowIndex, ColumnOf(e.ColumnIndex), 0, 0);
 				System.Drawing.Point p = Control.MousePosition;
 				SalMessaging.Send(TableWindow, Sys.SAM_ContextMenu, p.X, p.Y);
@@ -1261,7 +1200,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			SalTableColumn col = ColumnOf(e.ColumnIndex);
 			bool ctrl = (ModifierKeys & Keys.Control) != 0;
 			if (col != null && !col.IsEditable && col.CellType != CellType.CheckBox) {
-				// a click on a cell the user cannot edit selects the row
+				// ein Klick auf eine Zelle, die der Benutzer nicht bearbeiten kann, wählt die Zeile aus
 				SelectRow(e.RowIndex, ctrl);
 			} else if (!ctrl) {
 				SetFlagsAnyRows(Sys.ROW_Selected, false, Sys.ROW_Selected, 0);

@@ -1,4 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL's default processing of window functions.
+// Ersatz für Pelsaria.PPJ.Runtime: SALs Standardverhalten der Fensterfunktionen.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,7 +7,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 	public static class SalWindowDefaults {
 		public const int COLOR_IndexWindow = 100;
 
-		/// <summary>Messages no handler took: nothing to do, no return value (SalSendMsg gives 0 for it).</summary>
 		public static SalNumber Action(Control window, WindowActionsEventArgs e) => SalNumber.Null;
 
 		public static SalBoolean SetFocus(Control c) {
@@ -29,7 +28,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
-		/// <summary>SalColorSet: index COLOR_IndexWindow sets the background, any other the text colour; a SAL colour is 0x00BBGGRR.</summary>
 		public static SalBoolean SetColor(Control c, SalNumber index, SalNumber color) {
 			Color col = ToColor(color);
 			if (index == COLOR_IndexWindow) {
@@ -40,6 +38,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return true;
 		}
 
+		// eine SAL-Farbe ist 0x00BBGGRR
 		public static Color ToColor(SalNumber color) {
 			int v = (int)color;
 			return Color.FromArgb(v & 0xFF, (v >> 8) & 0xFF, (v >> 16) & 0xFF);
@@ -60,7 +59,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		}
 	}
 
-	/// <summary>Converts handles to the window classes (the generated FromHandle methods use it).</summary>
 	public class SalWindow {
 		public static object FromHandle(SalWindowHandle handle, Type type) {
 			Control c = handle.Window;

@@ -1,4 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window handle, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: das SAL-Fensterhandle.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PPJ.Runtime {
-	/// <summary>A SAL window handle: refers to a window (form, item or column) or to none.</summary>
 	public struct SalWindowHandle : IEquatable<SalWindowHandle> {
 		private readonly Control window;
 		private readonly object other;
@@ -16,7 +15,7 @@ namespace Pelsaria.PPJ.Runtime {
 			other = null;
 		}
 
-		/// <summary>A handle number that stands for something other than a window (SAL passes SQL handles in wParam).</summary>
+		// SAL reicht auch andere Handles (SQL-Handles) als Nummer in wParam
 		internal SalWindowHandle(object o) {
 			window = o as Control;
 			other = o is Control ? null : o;
@@ -42,12 +41,11 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(Window, (int)msg, wParam, lParam);
 		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(Window, (int)msg, wParam, lParam);
 
-		/// <summary>SalWindowHandleToNumber: a number that stands for this window while it lives.</summary>
 		public SalNumber ToNumber() => HandleNumbers.ToNumber((object)Window ?? other);
 		public static SalWindowHandle FromNumber(SalNumber n) => new SalWindowHandle(HandleNumbers.FromNumber(n));
 		public override string ToString() => Window?.Name ?? "";
 
-		// Window functions called on a handle go to the window the handle refers to (a field, list, column, table or form).
+		// Fensterfunktionen auf einem Handle gehen an das Fenster, auf das es zeigt (Feld, Liste, Spalte, Tabelle oder Form)
 		private object Call(string name, params object[] args) {
 			Control w = Window;
 			if (w == null) {
@@ -96,7 +94,6 @@ namespace Pelsaria.PPJ.Runtime {
 			SalForm f = SalWindowTree.FormOf(Window) as SalForm;
 			return f != null && f.SetStatusBarText(text);
 		}
-		/// <summary>The named item of the window (SalGetFirstChild by name).</summary>
 		public Control FindControl(SalString name) => Window == null ? null : SalWindowTree.FindChild(Window, name);
 		public SalNumber AddListItem(SalString text) => CallNumber("AddListItem", -1, text);
 		public SalBoolean ClearList() => CallBool("ClearList");
@@ -115,7 +112,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public SalWindowHandle GetColumnWindow(SalNumber column, SalNumber flags) => (SalWindowHandle)Call("GetColumnWindow", column, flags);
 	}
 
-	/// <summary>Converts between the SAL value types and .NET values for calls made through a window handle.</summary>
 	internal static class SalValueConvert {
 		public static object To(object v, Type t, out bool fits) {
 			fits = true;
@@ -146,11 +142,9 @@ namespace Pelsaria.PPJ.Runtime {
 	}
 
 	public static class SalWindowHandleConversions {
-		/// <summary>SalNumberToWindowHandle.</summary>
 		public static SalWindowHandle ToWindowHandle(this SalNumber n) => SalWindowHandle.FromNumber(n);
 	}
 
-	/// <summary>Numbers for window handles (SalWindowHandleToNumber / SalNumberToWindowHandle).</summary>
 	internal static class HandleNumbers {
 		private static readonly ConditionalWeakTable<object, object> ids = new ConditionalWeakTable<object, object>();
 		private static readonly Dictionary<int, WeakReference> windows = new Dictionary<int, WeakReference>();

@@ -1,13 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: the SAL window tree (forms, items, columns).
+// Ersatz für Pelsaria.PPJ.Runtime: der SAL-Fensterbaum (Formen, Elemente, Spalten).
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public static class SalWindowTree {
-		/// <summary>
-		/// SAL children of a window: its items wherever a container (tool bar, frame) holds them, without the
-		/// items of other top-level or table windows; a table window's children are its columns.
-		/// </summary>
 		public static List<Control> Children(Control parent) {
 			List<Control> list = new List<Control>();
 			if (parent is SalTableWindowBase tbl) {
@@ -25,7 +21,7 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			foreach (Control c in parent.Controls) {
 				items.Add(c);
 			}
-			// stable by TabIndex: the order of the window's outline
+			// nach TabIndex: die Reihenfolge der Gliederung des Fensters
 			items = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(items, c => c.TabIndex));
 			foreach (Control c in items) {
 				if (c is Form) {
@@ -40,7 +36,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>The top-level window (form) an item belongs to.</summary>
 		public static Control FormOf(Control c) {
 			if (c is SalTableColumn col && col.TableWindow != null) {
 				c = col.TableWindow;
@@ -51,7 +46,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return c;
 		}
 
-		/// <summary>Finds a child item by name (SAL names are case-insensitive).</summary>
 		public static Control FindChild(Control parent, string name) {
 			foreach (Control c in Children(parent)) {
 				if (string.Equals(c.Name, name, System.StringComparison.OrdinalIgnoreCase)) {

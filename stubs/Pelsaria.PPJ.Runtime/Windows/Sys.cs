@@ -1,10 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL system variables and constants, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: SALs Systemvariablen und Konstanten.
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Windows;
 
 namespace Pelsaria.PPJ.Runtime {
 	public static class Sys {
-		// Messages (values as the converted code writes them)
+		// Nachrichten (Werte, wie der konvertierte Code sie schreibt)
 		public const int SAM_Destroy = 2;
 		public const int SAM_Close = 16;
 		public const int SAM_SetFocus = 4103;
@@ -25,7 +25,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public const int SAM_User = 16384;
 		public const int WM_KEYUP = 0x0101;
 
-		// Table windows
 		public const int TBL_MaxRow = 2147423632;
 		public const int TBL_MinRow = -2147423632;
 		public const int TBL_Error = -1;
@@ -38,7 +37,6 @@ namespace Pelsaria.PPJ.Runtime {
 		public const int FETCH_Ok = 0;
 		public const int FETCH_EOF = 1;
 
-		// Message boxes
 		public const int MB_Ok = 0;
 		public const int MB_OkCancel = 1;
 		public const int MB_YesNoCancel = 3;
@@ -56,15 +54,10 @@ namespace Pelsaria.PPJ.Runtime {
 		public static readonly SalString STRING_Null = SalString.Null;
 		public static readonly SalWindowHandle hWndNULL = SalWindowHandle.Null;
 
-		/// <summary>wParam of the message being processed.</summary>
 		public static SalNumber wParam => SalMessaging.CurrentWParam;
-		/// <summary>lParam of the message being processed.</summary>
 		public static SalNumber lParam => SalMessaging.CurrentLParam;
-		/// <summary>The window that receives the message being processed.</summary>
 		public static SalWindowHandle hWndItem => SalMessaging.CurrentTarget;
-		/// <summary>The top-level window of the window that receives the message being processed.</summary>
 		public static SalWindowHandle hWndForm => SalWindowTree.FormOf(SalMessaging.CurrentTarget);
-		/// <summary>The application's MDI window.</summary>
 		public static SalWindowHandle hWndMDI {
 			get {
 				foreach (Form f in Application.OpenForms) {
@@ -76,7 +69,6 @@ namespace Pelsaria.PPJ.Runtime {
 			}
 		}
 
-		/// <summary>The program's command line: [0] the program, then its arguments.</summary>
 		public static SalArray<SalString> strArgArray = new SalArray<SalString>();
 	}
 }

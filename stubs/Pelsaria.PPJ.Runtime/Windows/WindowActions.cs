@@ -1,5 +1,4 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL message actions (SalSendMsg, SalPostMsg,
-// SalSendClassMessage, wParam/lParam), written from the callers in src/.
+// Ersatz für Pelsaria.PPJ.Runtime: SAL-Nachrichten (SalSendMsg, SalPostMsg, SalSendClassMessage, wParam/lParam).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public delegate void WindowActionsEventHandler(object sender, WindowActionsEventArgs e);
 
-	/// <summary>One SAL message as a window's message actions see it.</summary>
 	public class WindowActionsEventArgs : EventArgs {
 		public WindowActionsEventArgs(int actionType, SalNumber wParam, SalNumber lParam) {
 			ActionType = actionType;
@@ -22,18 +20,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalNumber Return { get; set; }
 	}
 
-	/// <summary>A window that has SAL message actions.</summary>
 	public interface ISalWindow {
-		/// <summary>The message-action handlers, base classes first (in the order they subscribed).</summary>
 		Delegate[] GetWindowActionHandlers();
-		/// <summary>Default processing of a message no handler took (SAL's own behaviour).</summary>
 		SalNumber DefaultWindowAction(WindowActionsEventArgs e);
 	}
 
-	/// <summary>
-	/// Dispatches SAL messages: the handlers of a window run most-derived first until one sets Handled;
-	/// Sal.SendClassMessage hands the message on to the next handler up.
-	/// </summary>
+	// die Handler eines Fensters laufen von der abgeleitetsten Klasse an, bis einer Handled setzt;
+	// Sal.SendClassMessage gibt die Nachricht an den nächsten Handler darüber
 	public static class SalMessaging {
 		private sealed class Frame {
 			public Control Target;
@@ -55,7 +48,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return r.IsNull ? (SalNumber)0 : r;
 		}
 
-		/// <summary>Sends a message and gives what the handler returned, NULL when it returned nothing.</summary>
 		public static SalNumber SendRaw(Control target, int msg, SalNumber wParam, SalNumber lParam) {
 			if (target == null || target.IsDisposed) {
 				return 0;
@@ -88,7 +80,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return 0;
 		}
 
-		/// <summary>Runs code as if it handled a message (Sys.wParam/lParam give the values).</summary>
 		public static void RunInFrame(Control target, int msg, SalNumber wParam, SalNumber lParam, Action action) {
 			Frames.Push(new Frame { Target = target, Handlers = new Delegate[0], Index = -1, Message = msg, WParam = wParam, LParam = lParam });
 			try {
@@ -98,7 +89,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		/// <summary>Sends a message to the next class up of the window whose handler is running.</summary>
 		public static SalNumber SendClassMessage(int msg, SalNumber wParam, SalNumber lParam) {
 			if (Frames.Count == 0) {
 				return 0;
@@ -111,7 +101,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			return r.IsNull ? (SalNumber)0 : r;
 		}
 
-		/// <summary>Queues a message; it is sent after the current message has been processed.</summary>
 		public static bool Post(Control target, int msg, SalNumber wParam, SalNumber lParam) {
 			if (target == null || target.IsDisposed) {
 				return false;
@@ -124,12 +113,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			if (target.IsHandleCreated) {
 				target.BeginInvoke(send);
 			} else {
+				// ein Fenster ohne Handle: über die Nachrichtenschleife seines Threads
 				System.Threading.SynchronizationContext.Current.Post(_ => send(), null);
 			}
 			return true;
 		}
 
-		/// <summary>Sends a message to every child window (SalSendMsgToChildren), items and columns included.</summary>
 		public static void SendToChildren(Control parent, int msg, SalNumber wParam, SalNumber lParam) {
 			foreach (Control c in SalWindowTree.Children(parent)) {
 				if (c is ISalWindow) {

@@ -1,10 +1,9 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: its standard dialogs for SQL errors and unhandled exceptions.
+// Ersatz für Pelsaria.PPJ.Runtime: ihre Standarddialoge für SQL-Fehler und unbehandelte Ausnahmen.
 using System;
 using System.Windows.Forms;
 using Pelsaria.PPJ.Runtime.Sql;
 
 namespace Pelsaria.PPJ.Runtime.Vis.Dialogs {
-	/// <summary>Shows a SQL error: its number, text, position and the statement.</summary>
 	public static class dlgSqlError {
 		public static SalNumber ModalDialog(SalWindowHandle owner, SalSqlHandle hSql, SalNumber errorNumber, SalNumber errorPosition) {
 			string text = "SQL-Fehler " + errorNumber.ToString() + "\r\n\r\n" + hSql.ErrorText
@@ -14,7 +13,6 @@ namespace Pelsaria.PPJ.Runtime.Vis.Dialogs {
 		}
 	}
 
-	/// <summary>Shows an unhandled exception with its text; Abort ends the program, Ignore goes on.</summary>
 	public static class __dlgGlobalException {
 		public static DialogResult ModalDialog(Control owner, Exception exception) {
 			if (Sal.MessageBoxAnswer != null) {
