@@ -1,14 +1,12 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalComboBox, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalComboBox (Auswahl schickt SAM_Click, Tippen SAM_AnyEdit;
+// als Bindevariable ist sie ihr Text).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalComboBox : ComboBox, ISalWindow, Sql.ISqlBindable {
-		// SAL combo box: choosing an entry sends SAM_Click, typing sends SAM_AnyEdit; as a bind variable it is its text.
 		object Sql.ISqlBindable.GetSqlValue() => Text.Length == 0 ? null : Text;
 		void Sql.ISqlBindable.SetSqlValue(object value) => Text = value == null || value is DBNull ? "" : Convert.ToString(value);
-
-		private bool programmatic;
 
 		public SalComboBox() {
 			DropDownStyle = ComboBoxStyle.DropDownList;
@@ -28,8 +26,6 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalNumber AddListItem(SalString text) => Items.Add((string)text);
 		public SalNumber InsertListItem(SalNumber index, SalString text) => AddListItem(index, text);
 
-		/// <summary>SalListPopulate: fills the list with the first column of the select's rows (an empty select: the
-		/// statement prepared on the handle).</summary>
 		public SalBoolean PopulateList(Sql.SalSqlHandle hSql, SalString select) {
 			Items.Clear();
 			if (!(select.IsNull ? hSql.Execute() : hSql.PrepareAndExecute(select))) {
@@ -46,27 +42,13 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 		public SalString GetListItemText(SalNumber index) => SalList.Text(Items, index);
 		public SalBoolean ClearList() { Items.Clear(); return true; }
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
-		public Vis.VisualResolution DesignResolution { get; set; }
-		public Vis.VisualAppearance VisualAppearance { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
-		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
-		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
 		public SalBoolean HideWindow() { Visible = false; return true; }
-		public SalBoolean ShowWindow() { Visible = true; return true; }
-		public SalBoolean EnableWindow() { Enabled = true; return true; }
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
-		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
-		public SalBoolean IsWindowVisible() => Visible;
-		public SalBoolean IsWindowEnabled() => Enabled;
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
-		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }

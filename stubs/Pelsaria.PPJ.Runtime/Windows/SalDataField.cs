@@ -1,11 +1,10 @@
-// Stand-in for the Pelsaria.PPJ.Runtime converter runtime: SAL window class SalDataField, written from its callers.
+// Ersatz für Pelsaria.PPJ.Runtime: die SAL-Fensterklasse SalDataField (Datenfeld: SAM_AnyEdit, SAM_Validate beim
+// Verlassen nach einer Änderung, SAM_SetFocus/SAM_KillFocus, SAM_DoubleClick).
 using System;
 using System.Windows.Forms;
 
 namespace Pelsaria.PPJ.Runtime.Windows {
 	public class SalDataField : TextBox, ISalWindow, Sql.ISqlBindable {
-		// SAL data field: a value of its DataType shown as text; SAM_AnyEdit on each edit, SAM_Validate when a changed
-		// field loses the focus, SAM_SetFocus/SAM_KillFocus, SAM_DoubleClick.
 		private bool programmatic;
 		private bool edited;
 
@@ -15,10 +14,8 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 
 		public DataType DataType { get; set; } = DataType.String;
 
-		/// <summary>Input mask (a SAL picture such as "9999"); kept for the field, input is checked by SAM_Validate.</summary>
 		public string EditMask { get; set; } = "";
 
-		/// <summary>Display format (a SAL picture such as "#,##0.00" or "dd.MM.yyyy"); empty shows the plain value.</summary>
 		public string Format { get; set; } = "";
 
 		public new string Text {
@@ -100,27 +97,12 @@ namespace Pelsaria.PPJ.Runtime.Windows {
 			}
 		}
 
-		#region SAL window (common to every SAL window class)
 		public event WindowActionsEventHandler WindowActions;
 		public Delegate[] GetWindowActionHandlers() => WindowActions?.GetInvocationList() ?? new Delegate[0];
 		public virtual SalNumber DefaultWindowAction(WindowActionsEventArgs e) => SalWindowDefaults.Action(this, e);
-		public Vis.VisualResolution DesignResolution { get; set; }
-		public Vis.VisualAppearance VisualAppearance { get; set; }
 		public SalNumber SendMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Send(this, (int)msg, wParam, lParam);
-		public SalBoolean PostMessage(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.Post(this, (int)msg, wParam, lParam);
-		public void SendMessageToChildren(SalNumber msg, SalNumber wParam, SalNumber lParam) => SalMessaging.SendToChildren(this, (int)msg, wParam, lParam);
-		public SalBoolean HideWindow() { Visible = false; return true; }
-		public SalBoolean ShowWindow() { Visible = true; return true; }
-		public SalBoolean EnableWindow() { Enabled = true; return true; }
 		public SalBoolean DisableWindow() { Enabled = false; return true; }
-		public SalBoolean EnableWindow(SalBoolean enable) { Enabled = enable; return true; }
-		public SalBoolean IsWindowVisible() => Visible;
-		public SalBoolean IsWindowEnabled() => Enabled;
 		public SalBoolean SetFocus() => SalWindowDefaults.SetFocus(this);
-		public SalBoolean SetWindowText(SalString text) { Text = text; return true; }
-		public SalBoolean DestroyWindow() => SalWindowDefaults.Destroy(this);
-		public SalWindowHandle GetParent() => SalWindowDefaults.ParentOf(this);
 		public SalNumber ToNumber() => Sal.WindowHandleToNumber(this);
-		#endregion
 	}
 }
