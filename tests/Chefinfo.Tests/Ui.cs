@@ -32,15 +32,21 @@ namespace Chefinfo.Tests {
 			t.Start();
 			ready.WaitOne();
 			host = h;
-			Run(() => {
-				Sal.MessageBoxAnswer = (text, caption, style) => {
-					Messages.Add(text);
-					int a = Answer(text);
-					int buttons = (int)style & 7;
-					return buttons == Sys.MB_Ok ? Sys.IDOK : a;
-				};
-				new Pelsaria.PelsaLin.Chefinfo.App().Start(new string[0]);
-			});
+		}
+
+		// startet erst nach dem statischen Konstruktor: eine Meldung beim Start (etwa "bereits gestartet", wenn ein
+		// anderes Chefinfo läuft) braucht Messages und Answer und wartete sonst auf ihn
+		private static bool gestartet;
+
+		private static void Start() {
+			Sal.MessageBoxAnswer = (text, caption, style) => {
+				Messages.Add(text);
+				int a = Answer(text);
+				int buttons = (int)style & 7;
+				return buttons == Sys.MB_Ok ? Sys.IDOK : a;
+			};
+			new Pelsaria.PelsaLin.Chefinfo.App().Start(new string[0]);
+			Messages.Clear();
 		}
 
 		public static void Run(Action action) {
@@ -53,6 +59,10 @@ namespace Chefinfo.Tests {
 		public static T Run<T>(Func<T> func) {
 			Exception error = null;
 			T result = default(T);
+			if (!gestartet) {
+				gestartet = true;
+				Run(Start);
+			}
 			host.Invoke((Action)(() => {
 				try {
 					result = func();
