@@ -176,7 +176,7 @@ namespace Pelsaria.PelsaLin.General
 			return list;
 		}
 
-		public SalBoolean KontextAktion(SalNumber nAktion, SalNumber nRow, SalWindowHandle hCol)
+		private SalBoolean KontextAktion(SalNumber nAktion, SalNumber nRow, SalWindowHandle hCol)
 		{
 			int nPos = GetBetragsSpalten().IndexOf(hCol.Window as clsCif_ContextBetrag);
 			if (nPos < 0 || nRow.IsNull || !SetContextRow(nRow))

@@ -181,7 +181,7 @@ namespace Pelsaria.PelsaLin.General
 				AktionAusführen(spalte, zeile.Row);
 		}
 
-		public bool AktionAusführen(string spalte, DataRow zeile)
+		private bool AktionAusführen(string spalte, DataRow zeile)
 		{
 			if (!aktionen.TryGetValue(spalte, out MrtAktion a) || string.IsNullOrEmpty(a.Aktion))
 				return false;

@@ -7,8 +7,6 @@ using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
 	public class BenutzerReportTests {
-		private const int PM_Populate = 16585;
-
 		private static string[] MenüTexte() {
 			App.Statics.mdiMain.RefreshEigeneReports();
 			int n = (int)Pelsaria.PelsaLin.Basis.Var.Statics.gnaMenuReport.GetUpperBound(1);
@@ -28,7 +26,7 @@ namespace Chefinfo.Tests {
 				Daten();
 				Assert.Contains("UR Kostenblick", MenüTexte());
 
-				App.Statics.mdiMain.SendMessage(PM_Populate, 302, 901);
+				Klick("rbBenDefReport901");
 				frmFChefInfo f = Fenster<frmFChefInfo>();
 				Assert.NotNull(f);
 				Assert.Equal("UR Bilanzübersicht", f.dfsName.Text);

@@ -14,8 +14,6 @@ using static Chefinfo.Tests.ReportsHelfer;
 
 namespace Chefinfo.Tests {
 	public class FmbTests {
-		private const int PM_Hallo = 16686;
-
 		// Mandant 1 als Zentralmandant und Konsolidierer (Bereich 0) mit den Gesellschaften 941-944; 944 hat einen
 		// anderen Kontenrahmen und Konto 8400 mit anderer Kennung
 		private static void Konzern(Action test) {
@@ -54,10 +52,20 @@ namespace Chefinfo.Tests {
 				Exec($"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name) VALUES (1, {i + 1}, '{namen[i]}')");
 		}
 
-		// über das verborgene Feld des MDI-Fensters, wie das Ribbon (Bereich 0) oder der Doppelklick auf einen Bereich
-		private static frmFMBZuordnung Öffne(int bereich) {
-			App.Statics.mdiMain.dfCiMBZuordnung.SendMessage(Sys.SAM_Click, 1, bereich);
+		// über das Ribbon (Zentralmandant) oder den Doppelklick auf einen Bereich
+		private static frmFMBZuordnung Öffne(string bereich = null) {
+			if (bereich == null)
+				ReportsHelfer.Klick("rbZentralMandant");
+			else {
+				tblVMandBereich b = Mandantenbereiche();
+				Doppelklick(b, ReportsHelfer.Zeile(b, b.csName, bereich));
+			}
 			return App.Statics.frmFMBZuordnung;
+		}
+
+		private static tblVMandBereich Mandantenbereiche() {
+			ReportsHelfer.Klick("rbMandbereiche");
+			return App.Statics.tblVMandBereich;
 		}
 
 		private static List<int> Nummern(frmFMBZuordnung.tblMandanten_TableWindow t) {
@@ -77,30 +85,26 @@ namespace Chefinfo.Tests {
 				t.SetRowFlags(i, Sys.ROW_Selected, nr.Contains(n[i]));
 		}
 
-		private static void Klick(Control pb) {
+		private static void Klick(Button pb) {
 			Ui.Messages.Clear();
-			SalMessaging.Send(pb, Sys.SAM_Click, 0, 0);
+			pb.PerformClick();
 		}
 
 		private static void Datum(frmFMBZuordnung f, SalTableColumn col, int nr, DateTime? d) {
 			frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
-			t.SetContextRow(Zeile(t, nr));
-			col.DateTime = d.HasValue ? (SalDateTime)d.Value : SalDateTime.Null;
-			col.SendMessage(Sys.SAM_Validate, 0, t.GetContextRow());
+			Tippe(t, Zeile(t, nr), col, d?.ToString("dd.MM.yyyy") ?? "");
 		}
 
 
 		[Fact]
 		public void Bereiche_AnlegenUStVAUmbenennenSpeichern() {
 			Konzern(() => {
-				App.Statics.mdiMain.SendMessage(16585, 303, 0);
-				tblVMandBereich b = App.Statics.tblVMandBereich;
+				tblVMandBereich b = Mandantenbereiche();
 				SalNumber a = Neu(b);
 				Tippe(b, a, b.csName, "  Nord");
 				SalNumber u = Neu(b);
 				Tippe(b, u, b.csName, "Nur USt");
-				b.SetContextRow(u);
-				b.cbUStVA.Number = 1;
+				Benutzer.Klick(b.cbUStVA, u);
 				Klick(b.pbOk);
 				Assert.Empty(Ui.Messages);
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_kopf WHERE i_firm_refid = 1 AND i_bereich_id = 1 AND c_name = 'Nord'"));
@@ -108,8 +112,7 @@ namespace Chefinfo.Tests {
 				// "Nur UStVA" wird bei einer gespeicherten Zeile abgelehnt; Name und Beschreibung ändern sich
 				SalNumber r = Markiere(b, "Nord");
 				Ui.Messages.Clear();
-				b.cbUStVA.Number = 1;
-				b.cbUStVA.SendMessage(Sys.SAM_AnyEdit, 0, r);
+				Benutzer.Klick(b.cbUStVA, r);
 				Assert.Equal(new[] { "Sie können die Option nur bei einem neu anzulegenden Mandantenbereich setzen." }, Ui.Messages);
 				Assert.Equal(0m, b.cbUStVA.Number.Value);
 				Tippe(b, r, b.csName, "Norden");
@@ -124,8 +127,7 @@ namespace Chefinfo.Tests {
 			Konzern(() => {
 				Bereiche("Nord", "West");
 				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 1, 941, 0, 0), (1, 0, 1, 0, 1), (1, 2, 941, 0, 0)");
-				App.Statics.mdiMain.SendMessage(16585, 303, 0);
-				tblVMandBereich b = App.Statics.tblVMandBereich;
+				tblVMandBereich b = Mandantenbereiche();
 				try {
 					BasisVar.gbOhneFibu = 2;
 					Exec("INSERT INTO fibu_benutzer (i_sitzung, c_name, dt_anmeldung, dt_aktiv) VALUES (-1, 'Andere', now(), now())");
@@ -150,11 +152,7 @@ namespace Chefinfo.Tests {
 		public void Bereich_DoppelklickÖffnetSeineZuordnung() {
 			Konzern(() => {
 				Bereiche("Nord", "West");
-				App.Statics.mdiMain.SendMessage(16585, 303, 0);
-				tblVMandBereich b = App.Statics.tblVMandBereich;
-				SalNumber r = Markiere(b, "West");
-				b.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
-				frmFMBZuordnung f = App.Statics.frmFMBZuordnung;
+				frmFMBZuordnung f = Öffne("West");
 				Assert.Equal("West", f.cmbBereich.Text);
 				Assert.Equal(2m, f.nBereich.Value);
 			});
@@ -165,7 +163,7 @@ namespace Chefinfo.Tests {
 		public void Bereich_MandantenZuordnenEntfernenPrüfenSpeichern() {
 			Konzern(() => {
 				Bereiche("Nord");
-				frmFMBZuordnung f = Öffne(1);
+				frmFMBZuordnung f = Öffne("Nord");
 				Klick(f.pbAdd);
 				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandanten aus." }, Ui.Messages);
 				Wähle(f.tblMandanten_verfügbar, 941, 942, 943);
@@ -180,7 +178,7 @@ namespace Chefinfo.Tests {
 				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND i_bereich_id = 1 AND i_firmno IN (941, 942) AND i_bereichno = 0 AND si_bmand = 0"));
 				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1"));
 				f.Close();
-				Assert.Equal(new[] { 941, 942 }, Nummern(Öffne(1).tblMandanten_ausgewählt));
+				Assert.Equal(new[] { 941, 942 }, Nummern(Öffne("Nord").tblMandanten_ausgewählt));
 			});
 		}
 
@@ -189,8 +187,7 @@ namespace Chefinfo.Tests {
 			Konzern(() => {
 				Bereiche("Nord", "West", "Ost");
 				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 1, 941, 0, 0), (1, 2, 941, 0, 0), (1, 3, 942, 0, 0)");
-				App.Statics.mdiMain.SendMessage(16585, 304, 0);
-				frmFMBZuordnung f = App.Statics.frmFMBZuordnung;
+				frmFMBZuordnung f = Öffne();
 				Assert.Equal(0m, f.nBereich.Value);
 				Assert.Equal(new[] { 1 }, Nummern(f.tblMandanten_ausgewählt));
 				Klick(f.pbAddBereich);
@@ -217,7 +214,7 @@ namespace Chefinfo.Tests {
 		public void Zentralmandant_DatumsprüfungenUndLeereAuswahl() {
 			Konzern(() => {
 				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (1, 0, 942, 0, 0)");
-				frmFMBZuordnung f = Öffne(0);
+				frmFMBZuordnung f = Öffne();
 				frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
 				Klick(f.pbRemove);
 				Assert.Equal(new[] { "Wählen Sie zuerst einen Mandanten oder einen Mandantenbereich aus." }, Ui.Messages);
@@ -233,7 +230,7 @@ namespace Chefinfo.Tests {
 				Assert.Equal(new[] { "Es ist bereits ein Austrittsdatum eingegeben. Das Eintrittsdatum kann nicht gelöscht werden." }, Ui.Messages);
 				Assert.Equal(new DateTime(2025, 6, 1), t.dtEintrittsdatum.DateTime.Value);
 				Datum(f, t.dtAustrittsdatum, 941, new DateTime(2025, 3, 1));
-				Klick(f.pbCheckIt);
+				Klick(f.pbSave);
 				Assert.Equal("Ein Austrittsdatum kann nur angegeben werden, wenn auch ein Eintrittsdatumangegeben ist!", Ui.Messages.Last());
 				Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 1 AND d_austritt IS NOT NULL"));
 			});
@@ -243,23 +240,27 @@ namespace Chefinfo.Tests {
 		public void Zentralmandant_ICKontenPerF9UndGetippt() {
 			Konzern(() => {
 				Exec("INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (1, 0, 942, 0, 0)");
-				frmFMBZuordnung f = Öffne(0);
+				frmFMBZuordnung f = Öffne();
 				frmFMBZuordnung.tblMandanten_TableWindow t = f.tblMandanten_ausgewählt;
-				t.SetContextRow(Zeile(t, 941));
-				Klick(f.pbF9);
-				Assert.Contains(Application.OpenForms.Cast<Form>(), x => x.GetType().Name == "tblFiKont_Debitor");
-				f.pbF9.SendMessage(PM_Hallo, 0, 10941);
+				Benutzer.Klick(t.cnIC_Debitor, Zeile(t, 941));
+				Taste(f, Keys.F9);
+				Form kartei = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "tblFiKont_Debitor");
+				Übernimm(kartei, 10941);
 				Assert.Equal(10941m, t.cnIC_Debitor.Number.Value);
 				t.SetContextRow(Zeile(t, 942));
 				Ui.Messages.Clear();
-				f.pbF9.SendMessage(PM_Hallo, 0, 10941);
+				Übernimm(kartei, 10941);
 				Assert.Equal(new[] { "Das IC-Personenkonto ist bereits einem anderen Mandanten zugeordnet." }, Ui.Messages);
 				// getippt: ein fehlendes Konto wird zurückgenommen, ein vorhandenes bleibt
-				t.cnIC_Kreditor.Number = 79999;
-				t.cnIC_Kreditor.SendMessage(Sys.SAM_KillFocus, 0, t.GetContextRow());
-				Assert.NotEqual(79999m, t.cnIC_Kreditor.Number.Value);
-				t.cnIC_Kreditor.Number = 70941;
-				t.cnIC_Kreditor.SendMessage(Sys.SAM_KillFocus, 0, t.GetContextRow());
+				// getippt, dann ein Klick in die Zeile darüber: die Zelle verliert den Fokus
+				void IC(string konto) {
+					Benutzer.Klick(t.cnIC_Kreditor, Zeile(t, 942));
+					Tippe(t, konto);
+					Benutzer.Klick(t.cnIC_Kreditor, Zeile(t, 941));
+				}
+				IC("79999");
+				Assert.NotEqual("79999", Gitter(t)["cnIC_Kreditor", Zeile(t, 942)].FormattedValue);
+				IC("70941");
 				Assert.Equal(70941m, f.Mandanten_ausgewählt.Single(m => m.nMandant == 942).n_IC_Kreditor.Value);
 				WennOffen<Form>(d => { if (d.Modal) d.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick(); });
 				Klick(f.pbCheckIt);
@@ -272,7 +273,7 @@ namespace Chefinfo.Tests {
 		public void Prüfen_MeldetAbweichendeKontenUndKontenrahmen() {
 			Konzern(() => {
 				Bereiche("Nord");
-				frmFMBZuordnung f = Öffne(1);
+				frmFMBZuordnung f = Öffne("Nord");
 				Ui.Answer = text => Sys.IDNO;
 				try {
 					// anderer Kontenrahmen: Nein lässt die Gesellschaft, wo sie ist
@@ -302,7 +303,7 @@ namespace Chefinfo.Tests {
 				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 2 WHERE i_firm_refid = 941",
 					"INSERT INTO cif_bereich_kopf (i_firm_refid, i_bereich_id, c_name, i_master) VALUES (941, 0, 'Zentralmandant', 941)",
 					"INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (941, 0, 942, 0, 0)");
-				frmFMBZuordnung f = Öffne(0);
+				frmFMBZuordnung f = Öffne();
 				Assert.Equal(new[] { 1, 941, 942 }, Nummern(f.tblMandanten_ausgewählt));
 				Assert.True(f.Mandanten_ausgewählt.Select(m => m.nEbene.Value).SequenceEqual(new[] { 1m, 1m, 2m }), string.Join(";", f.Mandanten_ausgewählt.Select(m => m.nMandant + "/" + m.nTyp + "/" + m.nEbene + "/" + m.nBereich)));
 				Wähle(f.tblMandanten_ausgewählt, 942);
@@ -316,7 +317,7 @@ namespace Chefinfo.Tests {
 				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 1 WHERE i_firm_refid = 1", "INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (944, 5, 1, 0, 0)");
 				Init();
 				f.Close();
-				f = Öffne(0);
+				f = Öffne();
 				Wähle(f.tblMandanten_verfügbar, 943);
 				Klick(f.pbAdd);
 				Klick(f.pbCheckIt);

@@ -60,19 +60,16 @@ namespace Chefinfo.Tests {
 			frmReportSelektion alt = App.Statics.frmReportSelektion;
 			if (alt != null)
 				alt.DestroyWindow();
-			App.Statics.mdiMain.pbRepKennzahl.SendMessage(Sys.SAM_Click, 0, 0);
+			Klick("rbKennzahlenReport");
 			frmReportSelektion f = App.Statics.frmReportSelektion;
 			Assert.NotNull(f);
 			return f;
 		}
 
 		private static void Periode(frmReportSelektion f, DateTime von, DateTime bis) {
-			f.cmbZeitArt.SetListSelectedIndex(1);
-			f.cmbZeitArt.SendMessage(Sys.SAM_Click, 0, 0);
-			f.dfdPeriodeVon.DateTime = von;
-			f.dfdPeriodeVon.SendMessage(Sys.SAM_Validate, f.pbOk.ToNumber(), 0);
-			f.dfdPeriodeBis.DateTime = bis;
-			f.dfdPeriodeBis.SendMessage(Sys.SAM_Validate, f.pbOk.ToNumber(), 0);
+			Benutzer.Wähle(f.cmbZeitArt, "Periode");
+			Benutzer.Feld(f.dfdPeriodeVon, von.ToString("dd.MM.yyyy"));
+			Benutzer.Feld(f.dfdPeriodeBis, bis.ToString("dd.MM.yyyy"));
 		}
 
 		[Fact]
@@ -86,20 +83,17 @@ namespace Chefinfo.Tests {
 					Assert.True(f.dfdPeriodeBis.IsEmpty());
 
 					Ui.Messages.Clear();
-					f.dfdPeriodeVon.DateTime = new DateTime(2023, 5, 1);
-					f.dfdPeriodeVon.SendMessage(Sys.SAM_Validate, f.pbOk.ToNumber(), 0);
+					Benutzer.Feld(f.dfdPeriodeVon, "01.05.2023");
 					Assert.Contains(Ui.Messages, m => m.Contains("wird erst seit dem 01.01.2024 eingesetzt"));
 
-					f.SendMessage(General_PM_AnKrCif, clsFrmReport.ANKR_InitParameter, 0);
-					f.dfnVon.Number = 901;
-					f.dfnBis.Clear();
-					f.dfnVon.SendMessage(16685, 0, 0);
+					// ohne Zeitraum bleibt die Auswahl offen; die Bedingung der Kennzahlen steht schon
+					Benutzer.Feld(f.dfnVon, "901");
+					Benutzer.Feld(f.dfnBis, "");
+					Benutzer.Feld(f.dfdPeriodeVon, "");
+					Ui.Messages.Clear();
+					f.pbOk.PerformClick();
 					Assert.EndsWith("AND i_kennzahl_refid >= 901", ((string)f.sRPar_WhereClause).Trim());
 					Assert.Equal("Kennzahl ab 901", (string)f.sRPar_AuswahlText);
-
-					Ui.Messages.Clear();
-					f.dfdPeriodeVon.Clear();
-					f.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
 					Assert.Contains(Ui.Messages, m => m.Contains("Bitte geben Sie den Zeitraum ein"));
 					Assert.False(f.IsDisposed);
 				} finally {
@@ -109,21 +103,17 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		private const int General_PM_AnKrCif = clsPbRS.PM_AnKrCif;
-
 		[Fact]
 		public void Auswahl_F2SuchtDieKennzahlInDenKennzahlen() {
 			Ui.Run(() => {
 				Daten();
 				frmReportSelektion f = Auswahl();
 				try {
-					f.dfnVon.SendMessage(16690, 0, 0);	// PM_F2
+					Benutzer.Klick(f.dfnVon);
+					Benutzer.Taste(f, Keys.F2);
 					tblVKennzahlen k = App.Statics.tblVKennzahlen;
 					Assert.NotNull(k);
-					SalNumber row = Sys.TBL_MinRow;
-					while (k.FindNextRow(ref row, 0, 0) && k.SetContextRow(row) && k.cnNr.Number != 902) {
-					}
-					k.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, row);
+					Benutzer.Doppelklick(k, Zeile(k, k.cnNr, "902"));
 					Assert.Equal(902m, f.dfnVon.Number.Value);
 					Assert.Equal("KZ Material", f.dfsVon.Text);
 					if (!k.IsDisposed)
@@ -140,7 +130,7 @@ namespace Chefinfo.Tests {
 			f.rbName.Checked = true;
 			f.dfnVon.Number = 901;
 			f.dfnBis.Number = kennzahlBis;
-			f.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+			f.pbOk.PerformClick();
 			Assert.True(f.IsDisposed || !f.Visible);
 			return Fenster<frmMrtVorschau>();
 		}
@@ -163,7 +153,7 @@ namespace Chefinfo.Tests {
 				Assert.Equal(800m, (decimal)t.Rows[0]["Wert"]);
 				Assert.Equal(3500m, (decimal)t.Rows[2]["Wert"]);
 
-				Assert.True(v.AktionAusführen("Name", t.Rows[2]));
+				Benutzer.Klick(Gitter(v), "Name", 2);
 				Assert.NotNull(App.Statics.tblVKennzahlen);
 				App.Statics.tblVKennzahlen.DestroyWindow();
 				v.DestroyWindow();

@@ -39,9 +39,9 @@ namespace Chefinfo.Tests {
 			Ui.Messages.Clear();
 			WennOffen<dlgCiLiquiLoadData>(d => {
 				d.lbElement.SetListSelectedItems(-1, alle);
-				d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+				d.pbOk.PerformClick();
 				if (!d.IsDisposed && d.Visible)
-					d.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+					d.pbEsc.PerformClick();
 			});
 			Klick("rbDatenAktualisieren");
 		}
@@ -79,7 +79,7 @@ namespace Chefinfo.Tests {
 				d.dfdMonatlich.ClearField();
 				d.cbExtraSpalte.Checked = fälligVor;
 				d.cmbAusgabe.SetSelectedValue(ausgabe);
-				d.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+				d.pbOk.PerformClick();
 			});
 			Klick("rbLiquidReport");
 			return Fenster<frmMrtVorschau>();
@@ -151,7 +151,7 @@ namespace Chefinfo.Tests {
 				frmCif_FZahlungen d = null;
 				foreach (DateTime fällig in new[] { nächster15, nächster15.AddMonths(1) }) {
 					int spalte = spalten.FindIndex(s => s.Item1 <= fällig && fällig <= s.Item2);
-					Assert.True(v.AktionAusführen("Wert" + (spalte + 1).ToString("00"), Zeile(t, "Umsatz geplant")));
+					Klick(Gitter(v), "Wert" + (spalte + 1).ToString("00"), t.Rows.IndexOf(Zeile(t, "Umsatz geplant")));
 					d = Fenster<frmCif_FZahlungen>();
 					Assert.Equal("Umsatzplanung", d.cmbElement.Text);
 					Assert.Equal(spalten[spalte].Item1, d.dfdVon.DateTime.Value);
@@ -199,7 +199,7 @@ namespace Chefinfo.Tests {
 				Assert.Equal(0m, (decimal)Zeile(t, "Forderungen")["Wert02"]);
 				Assert.Equal(-595m, (decimal)Zeile(t, "Verbindlichkeiten")["Wert" + spalte.ToString("00")]);
 
-				Assert.True(v.AktionAusführen("Wert01", Zeile(t, "Forderungen")));
+				Klick(Gitter(v), "Wert01", t.Rows.IndexOf(Zeile(t, "Forderungen")));
 				frmCif_FZahlungen d = Fenster<frmCif_FZahlungen>();
 				Assert.Equal(1, Gitter(d).Rows.Count);
 				Assert.Equal("AR-911", Gitter(d)["csName", 0].Value);
@@ -243,19 +243,15 @@ namespace Chefinfo.Tests {
 				tblVCiLiquiElement e = App.Statics.tblVCiLiquiElement;
 				Assert.NotNull(e);
 				try {
-					e.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
-					e.SetContextRow(e.inRow);
-					e.csName.Text = "Planung ohne Szenario";
-					e.csTyp.Text = Pelsaria.PelsaLin.General.Int.CifLiquiGetElementenTypX((int)CI_LIQUI_ElementenTyp.CI_LIQUI_MANUELLE_PLANUNG);
-					e.csTyp.SendMessage(Sys.SAM_AnyEdit, 0, e.inRow);
+					e.pbNeu.PerformClick();
+					Tippe(e, e.inRow, e.csName, "Planung ohne Szenario");
+					Wähle(e.csTyp, e.inRow, Pelsaria.PelsaLin.General.Int.CifLiquiGetElementenTypX((int)CI_LIQUI_ElementenTyp.CI_LIQUI_MANUELLE_PLANUNG));
 					Ui.Messages.Clear();
-					e.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					e.pbOk.PerformClick();
 					Assert.True(Ui.Messages.Contains("Bei Elementen vom Typ 'Manuelle Planung' muss ein Szenario angegeben werden."), string.Join(" || ", Ui.Messages));
-					e.SetContextRow(e.inRow);
-					e.csSzenario.Text = "Liqui-Plan";
-					e.csSzenario.SendMessage(Sys.SAM_AnyEdit, 0, e.inRow);
+					Wähle(e.csSzenario, e.inRow, "Liqui-Plan");
 					Ui.Messages.Clear();
-					e.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					e.pbOk.PerformClick();
 					Assert.Empty(Ui.Messages);
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_li_element WHERE i_firm_refid = 1 AND c_bezeichnung = 'Planung ohne Szenario' AND i_typ = 32 AND i_szenario = 901"));
 				} finally {
@@ -272,21 +268,17 @@ namespace Chefinfo.Tests {
 				tblVCiLiquiZeilenAufbau z = App.Statics.tblVCiLiquiZeilenAufbau;
 				Assert.NotNull(z);
 				try {
-					z.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
-					z.SetContextRow(z.inRow);
-					z.cnNr.Number = 50;
-					z.csText.Text = "Zeile ohne Element";
-					z.csArt.Text = "Datenzeile";
-					z.csArt.SendMessage(Sys.SAM_AnyEdit, 0, z.inRow);
+					z.pbNeu.PerformClick();
+					Tippe(z, z.inRow, z.cnNr, "50");
+					Tippe(z, z.inRow, z.csText, "Zeile ohne Element");
+					Wähle(z.csArt, z.inRow, "Datenzeile");
 					Ui.Messages.Clear();
-					z.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					z.pbOk.PerformClick();
 					Assert.Contains("Bitte wählen Sie ein Element aus.", Ui.Messages);
-					z.SetContextRow(z.inRow);
-					z.csArt.Text = "Überschrift";
-					z.csArt.SendMessage(Sys.SAM_AnyEdit, 0, z.inRow);
-					z.cbVorzeichenUmkehr.Number = 1;
+					Wähle(z.csArt, z.inRow, "Überschrift");
+					Klick(z.cbVorzeichenUmkehr, z.inRow);
 					Ui.Messages.Clear();
-					z.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					z.pbOk.PerformClick();
 					Assert.Contains("Die Angabe der Vorzeichenumkehr ist bei den Überschrifts- bzw. Summenzeilen nicht zulässig.", Ui.Messages);
 				} finally {
 					z.DestroyWindow();

@@ -76,17 +76,22 @@ namespace Chefinfo.Tests {
 					if (!neu.Any(n => ziel.StartsWith("!") ? n.StartsWith("!") && n.Contains(ziel.Substring(1)) : n.StartsWith(ziel + " ")))
 						fehler.Add(item.Name + " -> " + string.Join(" | ", neu));
 				}
-				// die Funktionstasten, wie sie das MDI-Fenster sendet; der Drilldown eines Reports auf ein Konto öffnet dessen Karte
+				// die Funktionstasten; der Drilldown eines Reports auf ein Konto (in der Vorschau der Planzahlen) öffnet dessen Karte
 				foreach (var taste in new[] { Tuple.Create(Keys.F5, "tblKArten"), Tuple.Create(Keys.F6, "tblKStellen"), Tuple.Create(Keys.F7, "tblFiKont_Sachkonto"),
 					Tuple.Create(Keys.F10, "wndZeitraum"), Tuple.Create(Keys.F11, "tblKTräger") }) {
-					ClickEventData k = Mdi.MenuShortcuts.ForKey(taste.Item1);
-					List<string> neu = Aufruf(() => Mdi.SendMessage(k.Msg, k.WParam, k.LParam));
+					List<string> neu = Aufruf(() => Benutzer.Taste(Mdi, taste.Item1));
 					if (!neu.Any(n => n.StartsWith(taste.Item2 + " ")))
 						fehler.Add(taste.Item1 + " -> " + string.Join(" | ", neu));
 				}
 				ReportsHelfer.Exec("DELETE FROM fibu_konto WHERE i_firm_refid = 1 AND i_konto IN (91234, 71234)",
 					"INSERT INTO fibu_konto (i_firm_refid, i_konto, c_name, si_klasse, c_kontoart) VALUES (1, 91234, 'Kasse MDI', 1, 'KO'), (1, 71234, 'Kunde MDI', 1, 'DE')");
-				Assert.Equal(new[] { "dlgSachkonto 'Sachkonto 91234'" }, Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 413, ((SalString)"91234").ToHandle())));
+				PlanzahlTests.Szenarien("Basis");
+				tblPlanzahl t = PlanzahlTests.Planzahlen("Basis", 2025);
+				t.pbDrucken.PerformClick();
+				frmMrtVorschau v = Fenster<frmMrtVorschau>();
+				Assert.Equal(new[] { "dlgSachkonto 'Sachkonto 91234'" }, Aufruf(() => Benutzer.Klick(Gitter(v), "Bezeichnung", PlanzahlTests.Zeile(t, 91234))));
+				v.Close();
+				t.Close();
 				Assert.Equal(new[] { "dlgFiKont_Debitor 'Debitor 71234'" }, Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 415, ((SalString)"71234").ToHandle())));
 			});
 			Assert.True(fehler.Count == 0, string.Join("\n", fehler));
@@ -109,9 +114,8 @@ namespace Chefinfo.Tests {
 					Assert.Single(Aufruf(() => Klick(fall.Item1)));
 				}
 				// F10 ersetzt sein offenes Periodenfenster
-				ClickEventData f10 = Mdi.MenuShortcuts.ForKey(Keys.F10);
-				Aufruf(() => Mdi.SendMessage(f10.Msg, f10.WParam, f10.LParam), false);
-				Aufruf(() => Mdi.SendMessage(f10.Msg, f10.WParam, f10.LParam), false);
+				Aufruf(() => Benutzer.Taste(Mdi, Keys.F10), false);
+				Aufruf(() => Benutzer.Taste(Mdi, Keys.F10), false);
 				Assert.Equal(1, Anzahl<wndZeitraum>());
 				foreach (Form f in Mdi.MdiChildren)
 					f.Close();
@@ -124,11 +128,15 @@ namespace Chefinfo.Tests {
 				Pelsaria.PelsaLin.Basis.fcGlobal_Mandant mandant = BasisVar.GlobalMandant;
 				try {
 					// Leselizenz: Sammelauswertung nur lesend, keine Zahlungen aus einem Report
+					LiquiditaetTests.Daten(3);
+					LiquiditaetTests.Laden(true);
+					frmMrtVorschau v = LiquiditaetTests.Report(DateTime.Today, DateTime.Today.AddMonths(1), cbcGlobal_Ausgabe.AUSGABE_Bildschirm);
 					BasisVar.gbNurLeselizenz = true;
 					Aufruf(() => Klick("rbSammelauswertung"), false);
 					Assert.False((bool)Application.OpenForms.OfType<tblVSammelauswertung>().Single().bÄndern);
 					Application.OpenForms.OfType<tblVSammelauswertung>().Single().Close();
-					Assert.Empty(Aufruf(() => Mdi.SendMessage(mdiMain.PM_RSNotify, 321, 1)));
+					Assert.Empty(Aufruf(() => Benutzer.Klick(Gitter(v), "Bezeichnung", 2)));
+					v.Close();
 					BasisVar.gbNurLeselizenz = false;
 					// Edition: keine historischen OPs in Mini und Kompakt
 					BasisVar.gbOhneFibu = (int)Pelsaria.PelsaLin.Basis.Enums.OhneFibu.Cod_Mini;

@@ -16,7 +16,7 @@ namespace Chefinfo.Tests {
 		private const string Summe12 = "dec_plan_1+dec_plan_2+dec_plan_3+dec_plan_4+dec_plan_5+dec_plan_6+dec_plan_7+dec_plan_8+dec_plan_9+dec_plan_10+dec_plan_11+dec_plan_12";
 
 		// die Zeile des Kontos, mit -1 die Summenzeile
-		private static SalNumber Zeile(tblPlanzahl t, int konto) {
+		internal static SalNumber Zeile(tblPlanzahl t, int konto) {
 			SalNumber row = Sys.TBL_MinRow;
 			while (t.FindNextRow(ref row, 0, 0)) {
 				t.SetContextRow(row);
@@ -26,7 +26,7 @@ namespace Chefinfo.Tests {
 			throw new Exception("no row " + konto);
 		}
 
-		private static void Szenarien(params string[] namen) {
+		internal static void Szenarien(params string[] namen) {
 			Exec("DELETE FROM cif_planzahl WHERE i_firm_refid = 1", "DELETE FROM cif_szenario WHERE i_firm_refid = 1");
 			for (int i = 0; i < namen.Length; i++)
 				Exec($"INSERT INTO cif_szenario VALUES (1, {i + 1}, '{namen[i]}', NULL)");
@@ -34,20 +34,16 @@ namespace Chefinfo.Tests {
 
 		// der Ribbon-Eintrag, dann im Auswahlfenster das Szenario (Doppelklick auf den Zeilenkopf)
 		private static void MitSzenario(string ribbon, string name) {
-			WennOffen<tblVSzenario>(s => {
-				SalNumber r = ReportsHelfer.Zeile(s, s.csName, name);
-				Wähle(s, r);
-				s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
-			});
+			WennOffen<tblVSzenario>(s => Doppelklick(s, ReportsHelfer.Zeile(s, s.csName, name)));
 			Klick(ribbon);
 		}
 
-		private static tblPlanzahl Planzahlen(string szenario, int jahr) {
+		internal static tblPlanzahl Planzahlen(string szenario, int jahr) {
 			MitSzenario("rbPlanszenarien", szenario);
 			tblPlanzahl t = App.Statics.tblPlanzahl;
 			Assert.NotNull(t);
 			t.dfnJahr.Number = jahr;
-			t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+			t.pbEinlesen.PerformClick();
 			return t;
 		}
 
@@ -59,10 +55,8 @@ namespace Chefinfo.Tests {
 					foreach (string name in new[] { "Basis", "Optimistisch" }) {
 						Tippe(s, Neu(s), s.csName, name);
 					}
-					Assert.True(s.pbOk.SendMessage(Sys.SAM_Click, 0, 0), string.Join("|", Ui.Messages));
-					SalNumber r = Sys.TBL_MinRow;
-					Assert.True(s.FindNextRow(ref r, 0, 0));
-					s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+					s.pbOk.PerformClick();
+					Doppelklick(s, 0);
 				});
 				Klick("rbPlanszenarien");
 				Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM cif_szenario WHERE i_firm_refid = 1 AND i_szenario_refid IN (1, 2)"));
@@ -87,9 +81,9 @@ namespace Chefinfo.Tests {
 					t.SetContextRow(Zeile(t, -1));
 					Assert.Equal(600m, t.cnEig1.Number.Value);
 					Ui.Messages.Clear();
-					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbOk.PerformClick();
 					Assert.Equal(750m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 1 AND si_jahr = 2025"));
-					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEinlesen.PerformClick();
 					t.SetContextRow(Zeile(t, 1200));
 					Assert.Equal(200m, t.cnEig1.Number.Value);
 					Assert.Equal(250m, t.cnSumme.Number.Value);
@@ -150,15 +144,14 @@ namespace Chefinfo.Tests {
 					Ui.Messages.Clear();
 					t.cmbsSzenario.SetListSelectedIndex(-1);
 					t.cmbsSzenario.inRefID = 0;
-					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEinlesen.PerformClick();
 					Assert.Contains("Bitte wählen Sie zuerst ein Szenario aus.", Ui.Messages);
-					t.cmbsSzenario.SetListSelectedText(-1, "Basis");
-					t.cmbsSzenario.SendMessage(Sys.SAM_Click, 0, 0);
-					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					Wähle(t.cmbsSzenario, "Basis");
+					t.pbEinlesen.PerformClick();
 					Tippe(t, Zeile(t, 1000), t.cnEig3, "70");
 					Ui.Messages.Clear();
 					Ui.Answer = text => Sys.IDNO;
-					t.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEsc.PerformClick();
 					Application.DoEvents();
 					Assert.Contains("Möchten Sie die bearbeiteten Zeilen verwerfen?", Ui.Messages);
 					Assert.False(t.IsDisposed);
@@ -179,12 +172,10 @@ namespace Chefinfo.Tests {
 				tblPlanzahl t = Planzahlen("Zweit", 2025);
 				try {
 					void Fülle(string art, decimal prozent) {
-						t.cmbsAuffüllArt.SetListSelectedText(-1, art);
-						t.cmbsAuffüllArt.SendMessage(Sys.SAM_Click, 0, 0);
-						t.cmbsKopierSzenario.SetListSelectedText(-1, "Basis");
-						t.cmbsKopierSzenario.SendMessage(Sys.SAM_Click, 0, 0);
+						Wähle(t.cmbsAuffüllArt, art);
+						Wähle(t.cmbsKopierSzenario, "Basis");
 						t.dfnProzent.Number = prozent;
-						t.pbAuffüllen.SendMessage(Sys.SAM_Click, 0, 0);
+						t.pbAuffüllen.PerformClick();
 						t.SetContextRow(Zeile(t, 1000));
 					}
 					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Szenario_Str, 110);
@@ -196,7 +187,7 @@ namespace Chefinfo.Tests {
 					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Vorjahr_Str, 100);
 					Assert.Equal(200m, t.cnEig1.Number.Value);
 					Fülle(Pelsaria.PelsaLin.Basis.Var.Statics.CIF_Plan_Füll_Szenario_Str, 110);
-					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbOk.PerformClick();
 					Assert.Equal(165m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 2 AND si_jahr = 2025 AND i_konto = 1000"));
 				} finally {
 					Schließen(t);
@@ -213,11 +204,11 @@ namespace Chefinfo.Tests {
 					Assert.NotNull(t);
 					int jahr = (int)t.dfnJahr.Number;
 					Exec($"DELETE FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND si_jahr = {jahr}");
-					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEinlesen.PerformClick();
 					Tippe(t, Zeile(t, 4120), t.cnEig3, "-70");
-					t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbOk.PerformClick();
 					Assert.Equal(-70m, Zahl($"SELECT SUM(dec_soll_3 - dec_haben_3) FROM fibu_periodensaldo WHERE i_firm_refid = 1 AND si_jahr = {jahr} AND i_konto = 4120"));
-					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEinlesen.PerformClick();
 					t.SetContextRow(Zeile(t, 4120));
 					Assert.Equal(-70m, t.cnEig3.Number.Value);
 				} finally {
@@ -239,7 +230,7 @@ namespace Chefinfo.Tests {
 					t.pbEinlesen.Focus();
 					Assert.Contains("Es kann nur ein Geschäftsjahr vor dem Startdatum der Fibu verwendet werden.", Ui.Messages);
 					Assert.Equal(2023m, t.dfnJahr.Number.Value);
-					t.pbEinlesen.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbEinlesen.PerformClick();
 					Assert.EndsWith("Geschäftsjahr 2023", t.Text);
 				} finally {
 					Schließen(t);
@@ -254,7 +245,7 @@ namespace Chefinfo.Tests {
 				Exec("INSERT INTO cif_planzahl (i_firm_refid, i_szenario_refid, i_buchungskreis, si_jahr, i_konto, dec_plan_1, dec_plan_3) VALUES (1, 1, 0, 2025, 1000, 10, 1234.5)");
 				tblPlanzahl t = Planzahlen("Basis", 2025);
 				try {
-					t.pbDrucken.SendMessage(Sys.SAM_Click, 0, 0);
+					t.pbDrucken.PerformClick();
 					frmMrtVorschau v = Fenster<frmMrtVorschau>();
 					DataGridView planzahlen = Gitter(t), liste = Gitter(v);
 					Assert.Equal(planzahlen.Rows.Count, liste.Rows.Count);
@@ -282,18 +273,14 @@ namespace Chefinfo.Tests {
 				try {
 					SalNumber row = Zeile(t, 1000);
 					Tippe(t, row, t.cnEig1, "1200");
-					Assert.True(t.KontextAktion(64, row, t.cnEig1));
+					Kontextmenü(t.cnEig1, row, "Betrag nach Schablone verteilen...");
 					tblVPlanSchablone s = Fenster<tblVPlanSchablone>();
 					Assert.NotNull(s);
-					SalNumber r = Sys.TBL_MinRow;
-					Assert.True(s.FindNextRow(ref r, 0, 0));
-					s.SetContextRow(r);
-					s.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
-					Application.DoEvents();
+					Doppelklick(s, 0);
 					t.SetContextRow(row);
 					Assert.Equal(new[] { 300m, 0m, 300m }, new[] { t.cnEig1.Number.Value, t.cnEig2.Number.Value, t.cnEig4.Number.Value });
 					Assert.Equal(1200m, t.cnSumme.Number.Value);
-					Assert.True(t.KontextAktion(32, row, t.cnEig1));
+					Kontextmenü(t.cnEig1, row, "Betrag wie Planzahlen des Vorjahres verteilen");
 					t.SetContextRow(row);
 					Assert.Equal(new[] { 300m, 900m, 0m }, new[] { t.cnEig1.Number.Value, t.cnEig2.Number.Value, t.cnEig4.Number.Value });
 				} finally {
@@ -316,7 +303,7 @@ namespace Chefinfo.Tests {
 			Ui.Messages.Clear();
 			Ui.Answer = text => text.Contains("Überschriftzeile") && !überschrift ? Sys.IDNO : Sys.IDYES;
 			try {
-				k.pbFüllen.SendMessage(Sys.SAM_Click, 0, 0);
+				k.pbFüllen.PerformClick();
 			} finally {
 				Ui.Answer = text => Sys.IDYES;
 			}
@@ -332,7 +319,7 @@ namespace Chefinfo.Tests {
 				tblImportPlan k = Import("Basis");
 				try {
 					Assert.Equal(3m, Lies(k, datei, true).Value);
-					k.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					k.pbOk.PerformClick();
 					Assert.Equal(3m, Zahl("SELECT COUNT(*) FROM cif_planzahl WHERE i_firm_refid = 1 AND i_szenario_refid = 1 AND si_jahr = 2025"));
 					Assert.Equal(1311.56m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
 					Assert.Equal(1311.56m, Zahl($"SELECT SUM({Summe12.Replace("dec_", "eur_")}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND i_konto = 1000"));
@@ -359,7 +346,7 @@ namespace Chefinfo.Tests {
 					k.SetContextRow(row);
 					Assert.Equal("4120", k.cnKonto.Text.Trim());
 					Assert.Equal(0m, k.cn_Plan3.Number.Value);
-					k.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					k.pbOk.PerformClick();
 					Assert.Equal(84m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND si_jahr = 2025 AND i_konto = 1000"));
 					Assert.Equal(55m, Zahl($"SELECT SUM({Summe12}) FROM cif_planzahl WHERE i_szenario_refid = 1 AND si_jahr = 2025 AND i_konto = 4120"));
 				} finally {
@@ -393,22 +380,17 @@ namespace Chefinfo.Tests {
 				Exec("DELETE FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001", "DELETE FROM cif_auswertung WHERE i_firm_refid = 1 AND i_auswert_refid = 10001",
 					"INSERT INTO cif_auswertung VALUES (1, 10001, 'P GuV kurz', 'Test', 0, 0)",
 					"INSERT INTO fibu_aufbau VALUES (1, 10001, 1, 0, 0, NULL, 'Erlöse', NULL, 0), (1, 10001, 2, 1, 1, '8400', 'Erlöse 19 % USt', NULL, 0)");
-				WennOffen<tblVAuswertung>(a => {
-					SalNumber r = ReportsHelfer.Zeile(a, a.csName, "P GuV kurz");
-					Wähle(a, r);
-					a.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
-				});
+				WennOffen<tblVAuswertung>(a => Doppelklick(a, ReportsHelfer.Zeile(a, a.csName, "P GuV kurz")));
 				Klick("rbZeilenaufbauten");
 				frmFAufbau f = Fenster<frmFAufbau>();
 				Assert.NotNull(f);
 				try {
 					f.lbAufbau.SelectedNode = f.lbAufbau.Nodes[0];
 					f.dfsText.Text = "Kosten";
-					f.pbNeueZeile.SendMessage(Sys.SAM_Click, 0, 0);
-					f.lbKonten.SelectedIndex = f.lbKonten.FindString("4120");
-					f.lbKonten.SendMessage(Sys.SAM_Click, 0, 0);	// die Wahl in der Liste fügt noch nichts ein
-					f.pbKontoEinfügen.SendMessage(Sys.SAM_Click, 0, 0);
-					Assert.True(f.pbOk.SendMessage(Sys.SAM_Click, 0, 0));
+					f.pbNeueZeile.PerformClick();
+					Wähle(f.lbKonten, "4120");	// die Wahl in der Liste fügt noch nichts ein
+					f.pbKontoEinfügen.PerformClick();
+					f.pbOk.PerformClick();
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_text = 'Kosten' AND si_art = 0"));
 					Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM fibu_aufbau WHERE i_firmid = 1 AND si_aufbauid = 10001 AND c_konto = '4120'"));
 				} finally {

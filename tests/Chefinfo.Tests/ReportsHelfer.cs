@@ -67,7 +67,7 @@ namespace Chefinfo.Tests {
 		}
 
 		public static SalNumber Neu(clsGlobalTblVerwaltung t) {
-			t.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+			t.pbNeu.PerformClick();
 			return Fokus(t);
 		}
 
@@ -96,6 +96,12 @@ namespace Chefinfo.Tests {
 		public static DataTable Liste(Form vorschau) {
 			TabControl seiten = vorschau.Controls.OfType<TabControl>().Single();
 			return (DataTable)seiten.TabPages[0].Controls.OfType<DataGridView>().Single().DataSource;
+		}
+
+		// wählt im Suchfenster (Stellvertreter unter stubs/modules) die Zeile mit dem Schlüssel und übernimmt sie
+		public static void Übernimm(Form f, SalNumber schlüssel) {
+			((ListView)Benutzer.Gesucht(f, c => c is ListView)).Items.Cast<ListViewItem>().Single(i => i.Tag.Equals(schlüssel)).Selected = true;
+			((Button)Benutzer.Gesucht(f, c => c is Button && c.Text == "Übernehmen")).PerformClick();
 		}
 
 		// führt aktion aus, sobald ein Fenster vom Typ T sichtbar ist (ein modaler Dialog hält den Code an, der ihn

@@ -17,7 +17,7 @@ namespace Chefinfo.Tests {
 		// tblVKennzahlen gibt die Antwort von pbOk nicht weiter: es zählen Datenbank und Meldungen
 		private static void Speichern(clsGlobalTblVerwaltung t) {
 			Ui.Messages.Clear();
-			t.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+			t.pbOk.PerformClick();
 		}
 
 		[Fact]
@@ -38,7 +38,7 @@ namespace Chefinfo.Tests {
 					Assert.Equal(2m, Zahl("SELECT COUNT(*) FROM fibu_kennzahl WHERE i_firm_refid = 1 AND i_kennzahl_refid IN (1, 2)"));
 					Tippe(k, Zeile(k, k.csName, "W Umsatz"), k.csBeschreibung, "Erlöse");
 					Wähle(k, Zeile(k, k.csName, "W Kosten"));
-					k.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					k.pbLöschen.PerformClick();
 					Speichern(k);
 					Assert.Empty(Ui.Messages);
 				} finally {
@@ -83,7 +83,7 @@ namespace Chefinfo.Tests {
 					Assert.Empty(Ui.Messages);
 					Assert.Equal(8m, Zahl("SELECT i_kennzahl_refid FROM fibu_kennzahl WHERE i_firm_refid = 1 AND c_name = 'W Neu'"));
 					SalNumber b = Neu(k);
-					k.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					k.pbLöschen.PerformClick();
 					Assert.True(k.GetRowFlags(b, Sys.ROW_MarkDeleted));
 					Speichern(k);
 					Assert.Empty(Ui.Messages);
@@ -106,13 +106,11 @@ namespace Chefinfo.Tests {
 					Benutzer.Taste(k, Keys.F2);
 					Form g = Pelsaria.PelsaLin.General.App.Statics.tblKontogruppen;
 					Assert.NotNull(g);
-					ListView liste = (ListView)Benutzer.Gesucht(g, c => c is ListView);
-					liste.Items.Cast<ListViewItem>().Single(i => i.Tag.Equals((SalNumber)907)).Selected = true;
-					((Button)Benutzer.Gesucht(g, c => c is Button && c.Text == "Übernehmen")).PerformClick();
+					Übernimm(g, 907);
 					Assert.Equal("{907}", k.csFormel.Text);
 					Assert.True(k.GetRowFlags(a, Sys.ROW_New));
 				} finally {
-					k.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+					k.pbEsc.PerformClick();
 					Schließen(k);
 				}
 			});
@@ -133,7 +131,7 @@ namespace Chefinfo.Tests {
 				try {
 					Tippe(k, Zeile(k, k.csName, "W Alt"), k.csBeschreibung, "Neu");
 					Wähle(k, Zeile(k, k.csName, "W Weg"));
-					k.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					k.pbLöschen.PerformClick();
 					SalNumber a = Neu(k);
 					Tippe(k, a, k.csName, "W Neu");
 					Tippe(k, a, k.csFormel, "[8400]");
@@ -180,11 +178,11 @@ namespace Chefinfo.Tests {
 					Speichern(a);
 					Assert.Empty(Ui.Messages);
 					Wähle(a, Zeile(a, a.csName, "W Bilanz"));
-					a.pbLöschen.SendMessage(Sys.SAM_Click, 0, 0);
+					a.pbLöschen.PerformClick();
 					Speichern(a);
 					Exec("INSERT INTO fibu_aufbau (i_firmid, si_aufbauid, si_index, si_art, si_ebene, c_konto, c_text) VALUES (1, 10001, 1, 1, 1, '8400', 'Umsatz')");
 					Wähle(a, Zeile(a, a.csName, "W GuV"));
-					a.pbKopieren.SendMessage(Sys.SAM_Click, 0, 0);
+					a.pbKopieren.PerformClick();
 					Assert.Equal(2m, a.dfnRowCount.Number.Value);
 				});
 				Assert.Equal("10001 W GuV|10002 Kopie W GuV", Text("SELECT string_agg(i_auswert_refid || ' ' || c_name, '|' ORDER BY i_auswert_refid) FROM cif_auswertung"));
@@ -192,9 +190,7 @@ namespace Chefinfo.Tests {
 				// wieder geöffnet: keine CIF-Migration; die Wahl einer Zeile öffnet den Aufbau
 				ImDialog<tblVAuswertung>("rbZeilenaufbauten", a => {
 					Assert.Equal(2m, a.dfnRowCount.Number.Value);
-					SalNumber r = Zeile(a, a.csName, "W GuV");
-					Wähle(a, r);
-					a.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, r);
+					Doppelklick(a, Zeile(a, a.csName, "W GuV"));
 				});
 				Assert.True(App.Statics.frmFAufbau != null && !App.Statics.frmFAufbau.IsDisposed);
 				Assert.StartsWith("Zeilenaufbau: W GuV", App.Statics.frmFAufbau.Text);
@@ -235,7 +231,7 @@ namespace Chefinfo.Tests {
 					Speichern(d);
 					Assert.Empty(Ui.Messages);
 					Wähle(d, Zeile(d, d.csName, "W Monate"));
-					d.pbÄndern.SendMessage(Sys.SAM_Click, 0, 0);
+					d.pbÄndern.PerformClick();
 				});
 				Assert.Equal("10001 W Monate 12", Text("SELECT string_agg(i_darstell_refid || ' ' || c_name || ' ' || si_art, '|') FROM cif_darstellung"));
 				tblFDarSpalte s = App.Statics.tblFDarSpalte;
@@ -292,20 +288,20 @@ namespace Chefinfo.Tests {
 				tblFDarSpalte s = tblFDarSpalte.CreateWindow(App.Statics.mdiMain, 10009);
 				try {
 					Assert.Equal("Spaltendarstellung: W Spalten", s.Text);
-					s.pbInsertNewRow.SendMessage(Sys.SAM_Click, 0, 0);
+					s.pbInsertNewRow.PerformClick();
 					SalNumber a = Fokus(s);
 					Tippe(s, a, s.csSpalte, "W Vorjahr");
-					s.pbInsertNewRow.SendMessage(Sys.SAM_Click, 0, 0);
+					s.pbInsertNewRow.PerformClick();
 					SalNumber b = Fokus(s);
 					Tippe(s, b, s.csSpalte, "W Kaputt");
 					Ui.Messages.Clear();
-					s.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					s.pbOk.PerformClick();
 					Assert.Equal(new[] { "Bitte geben Sie eine zulässige Spalte an." }, Ui.Messages);
 					Assert.Equal(0m, Zahl("SELECT COUNT(*) FROM fibu_spalte WHERE i_darstellid = 10009"));
 					Tippe(s, b, s.csSpalte, "S2 * 2");
 					Tippe(s, b, s.csÜberschrift1, "Doppelt");
 					Ui.Messages.Clear();
-					s.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					s.pbOk.PerformClick();
 					Assert.Empty(Ui.Messages);
 				} finally {
 					Schließen(s);
@@ -332,20 +328,19 @@ namespace Chefinfo.Tests {
 				tblFNullSpalte n = App.Statics.tblFNullSpalte;
 				try {
 					Assert.StartsWith("Zusatzspalten", n.Text);
-					n.cmbsAuswahl.SelectedIndex = n.cmbsAuswahl.Items.IndexOf("W Zusatz");
-					n.cmbsAuswahl.SendMessage(Sys.SAM_Click, 0, 0);
+					Wähle(n.cmbsAuswahl, "W Zusatz");
 					Assert.Equal(10008m, n.dfnAuswahl.Number.Value);
-					n.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+					n.pbNeu.PerformClick();
 					Tippe(n, Fokus(n), n.csÜberschrift, "Mandant");
-					n.pbNeu.SendMessage(Sys.SAM_Click, 0, 0);
+					n.pbNeu.PerformClick();
 					SalNumber b = Fokus(n);
 					Tippe(n, b, n.csWert, "Jahr ##2");
 					Assert.Equal("Jahr 1997", n.csBeispiel.Text);
 					Ui.Messages.Clear();
-					n.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					n.pbOk.PerformClick();
 					Assert.Equal(new[] { "Bitte geben Sie die Überschrift ein." }, Ui.Messages);
 					Tippe(n, b, n.csÜberschrift, "Jahr");
-					n.pbOk.SendMessage(Sys.SAM_Click, 0, 0);
+					n.pbOk.PerformClick();
 				} finally {
 					Schließen(n);
 				}
@@ -386,7 +381,7 @@ namespace Chefinfo.Tests {
 					Tippe(p, r, p.cnProz12, "1");
 					Speichern(p);
 					Assert.Equal(new[] { "Die Bezeichnung existiert bereits!\r\nBitte geben Sie einen anderen Namen für die Schablone ein." }, Ui.Messages);
-					p.pbEsc.SendMessage(Sys.SAM_Click, 0, 0);
+					p.pbEsc.PerformClick();
 				} finally {
 					Schließen(p);
 				}
@@ -403,9 +398,7 @@ namespace Chefinfo.Tests {
 				App.Statics.mdiMain.Controls.Add(aufrufer);
 				try {
 					p = tblVPlanSchablone.CreateWindow(App.Statics.mdiMain, aufrufer);
-					SalNumber z = Zeile(p, p.csName, "W Halbjahr");
-					Wähle(p, z);
-					p.SendMessage(Sys.SAM_RowHeaderDoubleClick, 0, z);
+					Doppelklick(p, Zeile(p, p.csName, "W Halbjahr"));
 					Assert.Equal(1m, firma.Value);
 					Assert.Equal(1m, nr.Value);
 				} finally {
