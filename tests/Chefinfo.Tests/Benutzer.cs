@@ -96,9 +96,9 @@ namespace Chefinfo.Tests {
 			Klick(feld);
 			feld.SelectAll();
 			Tippe(feld, text);
-			Taste(feld, text.Length == 0 ? Keys.Delete : Keys.Tab);
 			if (text.Length == 0)
-				Taste(feld, Keys.Tab);
+				Taste(feld, Keys.Delete);
+			Taste(feld, Keys.Tab);
 		}
 
 		// Doppelklick auf den Zeilenkopf
