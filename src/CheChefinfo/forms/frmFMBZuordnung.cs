@@ -308,7 +308,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						foreach (var item in Mandanten_ausgewählt)
 						{
 							a.nFirmNo = item.nMandant;
-							if (a.nFirmNo != Basis.Var.Statics.gnFirmRefID)
+							if (((Basis.Var.Statics.gbOhneFibu == 2) && (a.nFirmNo != Basis.Var.Statics.GlobalMandant.nMaster)) || ((Basis.Var.Statics.gbOhneFibu != 2) && (a.nFirmNo != Basis.Var.Statics.gnFirmRefID)))
 							{
 								if (!a.hSqlChild.Execute())
 								{

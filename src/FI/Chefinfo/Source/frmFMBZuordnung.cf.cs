@@ -182,7 +182,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 foreach (fcFiCif_KopfMandant Mand in Mandanten_ausgewählt)
                 {
                     locals.nFirmNo = Mand.nMandant;
-                    if (locals.nFirmNo != Var.Statics.gnFirmRefID)
+                    if (locals.nFirmNo != Var.Statics.GlobalMandant.nMaster)
                     {
                         if (!locals.hSqlChild.Execute())
                         {
