@@ -261,9 +261,9 @@ namespace Chefinfo.Tests {
 		[Fact]
 		public void Spaltenaufbauten_AlteNummernWerdenVerschoben() {
 			Ui.Run(() => {
-				Exec("DELETE FROM fibu_spalte WHERE i_darstellid IN (5, 10005)", "DELETE FROM cif_darstellung",
-					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 5, 'W Alt', 1)",
-					"INSERT INTO fibu_spalte (i_firmid, i_darstellid, si_spalte, c_spalte) VALUES (1, 5, 1, 'Saldo')");
+				Exec("DELETE FROM fibu_spalte WHERE i_darstellid IN (5, 10005, 10007, 20007)", "DELETE FROM cif_darstellung",
+					"INSERT INTO cif_darstellung (i_firm_refid, i_darstell_refid, c_name, si_art) VALUES (1, 5, 'W Alt', 1), (1, 10007, 'W Neu', 1)",
+					"INSERT INTO fibu_spalte (i_firmid, i_darstellid, si_spalte, c_spalte) VALUES (1, 5, 1, 'Saldo'), (1, 10007, 1, 'Saldo')");
 				EventHandler zu = (o, e) => Schließen(Fenster<tblVDarstellung>());
 				System.Windows.Forms.Application.Idle += zu;
 				Ui.Messages.Clear();
@@ -275,6 +275,8 @@ namespace Chefinfo.Tests {
 				Assert.StartsWith("Die Spaltenaufbauten wurden erfolgreich an den CIF-Offset angepasst.", Assert.Single(Ui.Messages));
 				Assert.Null(Fenster<tblVDarstellung>());
 				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_darstellung c JOIN fibu_spalte s ON s.i_darstellid = c.i_darstell_refid WHERE c.i_darstell_refid = 10005"));
+				// ein Aufbau über dem Offset bleibt, wo er ist
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_darstellung c JOIN fibu_spalte s ON s.i_darstellid = c.i_darstell_refid WHERE c.i_darstell_refid = 10007"));
 			});
 		}
 

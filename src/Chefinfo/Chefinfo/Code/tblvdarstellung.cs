@@ -84,7 +84,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			SqlLocals.OffsetLocals locals = new SqlLocals.OffsetLocals();
 			using (new SalContext(this, locals))
 			{
-				Var.Statics.gsSqlString = "SELECT i_darstell_refid\r\nFROM " + isTableName + "\r\n" + "INTO :nRefID";
+				Var.Statics.gsSqlString = "SELECT i_darstell_refid\r\nFROM " + isTableName + "\r\n" + "WHERE i_darstell_refid < 10000\r\n" + "INTO :nRefID";
 				if (!Var.Statics.ghSqlFind.PrepareAndExecute(Var.Statics.gsSqlString))
 				{
 					Basis.Int.MessageCancel(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Die Spaltenaufbauten können nicht an den CIF-Offset angepasst werden (##1)."), isTableName));
