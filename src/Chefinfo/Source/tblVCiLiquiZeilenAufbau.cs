@@ -740,7 +740,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 			General.Var.Statics.CiFenster.Destroy(22);
 
-			w_Element.Connect();
+			w_Element.Disconnect();
 		}
 		#endregion
 
