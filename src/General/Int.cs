@@ -574,7 +574,7 @@ namespace Pelsaria.PelsaLin.General
 				case (int)CI_LIQUI_LoadOptions.gdat_selected: return BasisInt.NLSTranslate("Alle Zeilen der ausgewählten Elemente laden");
 				case (int)CI_LIQUI_LoadOptions.gdat_change: return BasisInt.NLSTranslate("Nur geänderte Zeilen der ausgewählten Elemente laden");
 				case (int)CI_LIQUI_LoadOptions.gdat_noXform: return BasisInt.NLSTranslate("Korrekturen der Zahlungen nicht übernehmen");
-				case (int)CI_LIQUI_LoadOptions.gdat_noLog: return BasisInt.NLSTranslate("Protokoll der ausgeführten Aktionen anzeigen");
+				case (int)CI_LIQUI_LoadOptions.gdat_noLog: return BasisInt.NLSTranslate("Kein Protokoll der ausgeführten Aktionen anzeigen");
 				default: return SalString.Null;
 			}
 		}

@@ -103,6 +103,10 @@ namespace Chefinfo.Tests {
 				Daten(3);
 				Laden(true);
 				Assert.Contains("Das Laden von Daten wurde erfolgreich beendet.", Ui.Messages);
+				// ohne "Kein Protokoll" zeigt das Laden seine Aktionen
+				wndOpHinweisliste protokoll = Fenster<wndOpHinweisliste>();
+				Assert.Contains("Zeile 30 'Umsatz geplant': 24 Zahlungen geladen.", protokoll.lbHinweise.Items.Cast<string>());
+				Klick(protokoll.pbSchließen);
 				DateTime heute = DateTime.Today;
 				Assert.Equal(5000m, Zahl("SELECT SUM(dec_eigen_brutto) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 902 AND d_netto_faellig = CURRENT_DATE"));
 				Assert.Equal(24m, Zahl("SELECT COUNT(*) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 903 AND EXTRACT(DAY FROM d_netto_faellig) = 15"));

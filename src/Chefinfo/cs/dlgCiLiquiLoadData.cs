@@ -519,7 +519,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
             }
 
             if( ( (Boolean)w_DataLoader.i_Success.Count(  ) &&
-                  (Boolean)( w_nOptions & (SalNumber)(Enum)(CI_LIQUI_LoadOptions.gdat_noLog))
+                  (Boolean)!( w_nOptions & (SalNumber)(Enum)(CI_LIQUI_LoadOptions.gdat_noLog))
                 ) )
             {
                 wndOpHinweisliste l_wHinweis = wndOpHinweisliste.CreateWindow(
