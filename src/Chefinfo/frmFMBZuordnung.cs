@@ -244,7 +244,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			     }
 			 }
 
-			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = GetRowFlags(GetContextRow(), (SalNumber)4);
+			 if (nIndex >= 0) frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = GetRowFlags(GetContextRow(), (SalNumber)4);
 			}
 
 
@@ -277,7 +277,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			     }
 			 }
 
-			 frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = GetRowFlags(GetContextRow(), (SalNumber)4);
+			 if (nIndex >= 0) frmFMBZuordnung.Mandanten_ausgewählt[nIndex].bgeändert = GetRowFlags(GetContextRow(), (SalNumber)4);
 			}
 
 
