@@ -59,14 +59,14 @@ namespace Pelsaria.PelsaLin.General
 			SalDateTime beginn = Basis.Var.Statics.gdtGeschäftsjahresbeginn;
 			if (beginn.IsNull || beginn > aktuell)
 			{
-				beginn = new DateTime(aktuell.Value.Year, 1, 1);
+				beginn = BasisInt.GlobalGetJahresbeginn(BasisInt.GlobalErmJahr(aktuell));
 			}
-			Var.Statics.gnFi_PerPeriodeJahr = aktuell.Value.Year;
-			Var.Statics.gnFi_PerPeriodePeriode = aktuell.Value.Month;
-			Var.Statics.gnFi_VariabelPerJahrVon = beginn.Value.Year;
-			Var.Statics.gnFi_VariabelPerPeriodeVon = beginn.Value.Month;
-			Var.Statics.gnFi_VariabelPerJahrBis = aktuell.Value.Year;
-			Var.Statics.gnFi_VariabelPerPeriodeBis = aktuell.Value.Month;
+			Var.Statics.gnFi_PerPeriodeJahr = BasisInt.GlobalErmJahr(aktuell);
+			Var.Statics.gnFi_PerPeriodePeriode = FiPeriode_GetRel(aktuell.Value.Month);
+			Var.Statics.gnFi_VariabelPerJahrVon = BasisInt.GlobalErmJahr(beginn);
+			Var.Statics.gnFi_VariabelPerPeriodeVon = FiPeriode_GetRel(beginn.Value.Month);
+			Var.Statics.gnFi_VariabelPerJahrBis = BasisInt.GlobalErmJahr(aktuell);
+			Var.Statics.gnFi_VariabelPerPeriodeBis = FiPeriode_GetRel(aktuell.Value.Month);
 			Var.Statics.gnFi_SteuerJahr = aktuell.Value.Year;
 			Var.Statics.gnFi_SteuerPeriode = aktuell.Value.Month;
 			Var.Statics.gdtFi_PerDatum = aktuell;
