@@ -22,7 +22,7 @@ namespace Pelsaria.PelsaLin.General
 			string s = ((string)sSql).Trim();
 			if (s.Length > 0)
 			{
-				teile.Add(s);
+				teile.Add("(" + s + ")");
 			}
 		}
 
