@@ -124,7 +124,10 @@ namespace Pelsaria.PelsaLin.General
 			}
 			hSql.Disconnect();
 			if (nGeladen >= 0)
-				cmbsAuswahl.SelectedIndex = auswahlIDs.IndexOf(inAuswahl);
+			{
+				nGeladen = auswahlIDs.IndexOf(inAuswahl);
+				cmbsAuswahl.SelectedIndex = nGeladen;
+			}
 			return bOk;
 		}
 
