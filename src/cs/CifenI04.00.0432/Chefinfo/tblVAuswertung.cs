@@ -93,6 +93,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				Var.Statics.gsSqlString = (SalString)(		//< <SQL=84E17A4EC0388FF1FB3367EA06A00919F8V4Uot9JBJOXU1upk62KkS1wxPTNO0HIsF6XNMNwvpLXMkci9mKDSEGkQqYhP4m5sjX9Oa6cH1Ybidmoex0Zso9HCjIAn>
 					"SELECT i_firm_refid, i_auswert_refid\r\n" +
 					"FROM " + this.isTableName + "\r\n" +
+					"WHERE i_auswert_refid < 10000\r\n" +
 					"INTO :nFirmRefID, :nRefID"
 					//> >SQL<
 				);
