@@ -385,6 +385,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							kMand.Remove(n);
 						}
 					}
+					else
+					{
+						foreach (var tMandant_loopVar in Mandanten_ausgewählt)
+						{
+							kMand.Remove(((fcGlobal_Mandant)tMandant_loopVar).nMandant);
+						}
+					}
 
 					//Lösche alle Einträge aus cif_bereich_mand aus denen der aktuelle Mandanten noch übergeordnet ist (bereichno > 0)
 					C.gsSqlString = "Delete FROM cif_bereich_mand WHERE i_firmno = :nbereich_über AND i_firm_refid <> " + C.gsFirmRefID;

@@ -210,6 +210,20 @@ namespace Chefinfo.Tests {
 			});
 		}
 
+		// ein Zentralmandant, den keine andere Struktur enthält: die Zuordnungen seiner weiter gewählten Mandanten in
+		// fremden Strukturen bleiben
+		[Fact]
+		public void Zentralmandant_SpeichernBehältFremdeZuordnungenGewählterMandanten() {
+			Konzern(() => {
+				Exec("UPDATE fibu_firmenwerte SET si_mandantentyp = 1 WHERE i_firm_refid = 1",
+					"INSERT INTO cif_bereich_mand (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand) VALUES (1, 0, 1, 0, 0), (1, 0, 941, 0, 0), (944, 0, 941, 0, 0)");
+				Init();
+				Klick(Öffne().pbCheckIt);
+				Assert.Equal("Der Mandantenbereich wurde erfolgreich gespeichert.", Ui.Messages.Last());
+				Assert.Equal(1m, Zahl("SELECT COUNT(*) FROM cif_bereich_mand WHERE i_firm_refid = 944 AND i_firmno = 941"));
+			});
+		}
+
 		[Fact]
 		public void Zentralmandant_DatumsprüfungenUndLeereAuswahl() {
 			Konzern(() => {
