@@ -16,6 +16,7 @@ namespace Pelsaria.PPJ.Runtime {
 		public const int SAM_Validate = 8204;
 		public const int SAM_RowHeaderClick = 8212;
 		public const int SAM_RowHeaderDoubleClick = 8213;
+		public const int SAM_EndCellTab = 8216;
 		public const int SAM_RowValidate = 8221;
 		public const int SAM_RowSetContext = 8222;
 		public const int SAM_FetchRowDone = 8237;

@@ -15,6 +15,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 {
 	public class tblVDarstellung : clsGlobalTblVerwaltung, IContextmenu
 	{
+		private const int UMSG_Create = 16393;
+		private const int UMSG_Destroy = 16394;
+		private const int PM_Sql = 16584;
+		private const int PM_Populate = 16585;
+		private const int PM_Hallo = 16686;
+		private const int PM_Edit = 16709;
+		private const int PM_Enter = 16716;
 		public SalWindowHandle hWndAufrufer;
 
 
@@ -133,40 +140,40 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.UMsgCreate:
+				case UMSG_Create:
 					tblVDarstellung_OnUMSG_Create(sender, e);
 					break;
-				case WindowActionType.SAM_CreateComplete:
+				case Sys.SAM_CreateComplete:
 					tblVDarstellung_OnSAM_CreateComplete(sender, e);
 					break;
-				case WindowActionType.SAM_Close:
+				case Sys.SAM_Close:
 					tblVDarstellung_OnSAM_Close(sender, e);
 					break;
-				case WindowActionType.UMsgDestroy:
+				case UMSG_Destroy:
 					tblVDarstellung_OnUMSG_Destroy(sender, e);
 					break;
-				case WindowActionType.PM_Populate:
+				case PM_Populate:
 					tblVDarstellung_OnPM_Populate(sender, e);
 					break;
-				case WindowActionType.SAM_FetchRowDone:
+				case Sys.SAM_FetchRowDone:
 					tblVDarstellung_OnSAM_FetchRowDone(sender, e);
 					break;
-				case WindowActionType.SAM_RowHeaderDoubleClick:
+				case Sys.SAM_RowHeaderDoubleClick:
 					tblVDarstellung_OnSAM_RowHeaderDoubleClick(sender, e);
 					break;
-				case WindowActionType.SAM_DoubleClick:
+				case Sys.SAM_DoubleClick:
 					tblVDarstellung_OnSAM_DoubleClick(sender, e);
 					break;
-				case WindowActionType.PM_Edit:
+				case PM_Edit:
 					tblVDarstellung_OnPM_Edit(sender, e);
 					break;
-				case WindowActionType.SAM_EndCellTab:
+				case Sys.SAM_EndCellTab:
 					tblVDarstellung_OnSAM_EndCellTab(sender, e);
 					break;
-				case WindowActionType.SAM_RowValidate:
+				case Sys.SAM_RowValidate:
 					tblVDarstellung_OnSAM_RowValidate(sender, e);
 					break;
-				case WindowActionType.PM_Enter:
+				case PM_Enter:
 					tblVDarstellung_OnPM_Enter(sender, e);
 					break;
 			}
@@ -189,26 +196,26 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			bOffset = (SalNumber) 0;
 			bSpaltenanzahl = (SalNumber) 0;
 			alsMRT = true;
-			Sal.SendClassMessage(WinAct.UMsgCreate, Sys.wParam, Sys.lParam);
+			Sal.SendClassMessage(UMSG_Create, Sys.wParam, Sys.lParam);
 		}
 
 		private void tblVDarstellung_OnSAM_CreateComplete(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Sal.SendClassMessage(WinAct.SAM_CreateComplete, Sys.wParam, Sys.lParam);
+			Sal.SendClassMessage(Sys.SAM_CreateComplete, Sys.wParam, Sys.lParam);
 			if ((SalBoolean) bOffset)
 			{
 				if ((SalBoolean) Offset())
 				{
 					Basis.Int.MessageInfo(Basis.Int.NLSTranslate("Die Spaltenaufbauten wurden erfolgreich an den CIF-Offset angepasst.\r\nBitte rufen Sie den Dialog erneut auf."));
 				}
-				pbEsc.SendMessage((SalNumber)WinMsg.SAM_Click, (SalNumber)0, (SalNumber)0);
+				pbEsc.SendMessage((SalNumber)Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
 			}
 			else
 			{
 				if ((SalBoolean) bSpaltenanzahl)
 				{
-					pbOk.SendMessage((SalNumber)WinMsg.SAM_Click, (SalNumber)0, (SalNumber)1);
+					pbOk.SendMessage((SalNumber)Sys.SAM_Click, (SalNumber)0, (SalNumber)1);
 				}
 			}
 		}
@@ -216,14 +223,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void tblVDarstellung_OnSAM_Close(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Sal.SendClassMessage(WinAct.SAM_Close, Sys.wParam, Sys.lParam);
-			hWndAufrufer.SendMessage(WinAct.ForceRead, (SalNumber)0, Sys.lParam);
+			Sal.SendClassMessage(Sys.SAM_Close, Sys.wParam, Sys.lParam);
+			hWndAufrufer.SendMessage(PM_Hallo, (SalNumber)0, Sys.lParam);
 		}
 
 		private void tblVDarstellung_OnUMSG_Destroy(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Sal.SendClassMessage(WinAct.UMsgDestroy, Sys.wParam, Sys.lParam);
+			Sal.SendClassMessage(UMSG_Destroy, Sys.wParam, Sys.lParam);
 			General.Var.Statics.CiFenster.Destroy(4/*Spaltenaufbau*/);
 		}
 
@@ -243,7 +250,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void tblVDarstellung_OnSAM_FetchRowDone(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Sal.SendClassMessage(WinAct.SAM_FetchRowDone, Sys.wParam, Sys.lParam);
+			Sal.SendClassMessage(Sys.SAM_FetchRowDone, Sys.wParam, Sys.lParam);
 			if ((SalBoolean) Var.Statics.GlobalOption.GetNumber(24))
 			{
 				cnNr.SetWindowColor(100, Var.Statics.GlobalOption.GetNumber(24));
@@ -273,7 +280,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			e.Handled = true;
 			if ((SalBoolean) dfnRowCount)
 			{
-				SendMessage(WinAct.SAM_Close, (SalNumber)0, cnNr);
+				SendMessage(Sys.SAM_Close, (SalNumber)0, cnNr);
 			}
 		}
 
@@ -291,7 +298,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			}
 			else
 			{
-				if ((SalBoolean) AnyRows(WinRows.Read, (SalNumber)0))
+				if ((SalBoolean) AnyRows(Sys.ROW_New, (SalNumber)0))
 				{
 					++nMaxRefID;
 				}
@@ -301,7 +308,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				}
 				if ((SalBoolean) nMaxRefID)
 				{
-					inRow = InsertRow(WinAct.AP_Last);
+					inRow = InsertRow(Sys.TBL_MaxRow);
 					if ((SalBoolean) Var.Statics.GlobalOption.GetNumber(24))
 					{
 						cnNr.SetWindowColor(100, Var.Statics.GlobalOption.GetNumber(24));
@@ -375,8 +382,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					e.Return = (SalNumber) (false);
 					return;
 				}
-				inRow = WinAct.AP_First;
-				while ((SalBoolean) FindNextRow(ref inRow, WinRows.All, (SalNumber)0))
+				inRow = Sys.TBL_MinRow;
+				while ((SalBoolean) FindNextRow(ref inRow, Sys.ROW_MarkDeleted, (SalNumber)0))
 				{
 					SetContextRow(inRow);
 					if (!Var.Statics.ghSqlGlobal.Execute())
@@ -392,8 +399,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				e.Return = (SalNumber) (false);
 				return;
 			}
-			inRow = WinAct.AP_First;
-			while ((SalBoolean) FindNextRow(ref inRow, WinRows.Changed, (SalNumber)0))
+			inRow = Sys.TBL_MinRow;
+			while ((SalBoolean) FindNextRow(ref inRow, Sys.ROW_Edited, (SalNumber)0))
 			{
 				SetContextRow(inRow);
 				if (!Var.Statics.ghSqlGlobal.Execute())
@@ -410,8 +417,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					e.Return = (SalNumber) (false);
 					return;
 				}
-				inRow = WinAct.AP_First;
-				while ((SalBoolean) FindNextRow(ref inRow, WinRows.Changed, (SalNumber)0))
+				inRow = Sys.TBL_MinRow;
+				while ((SalBoolean) FindNextRow(ref inRow, Sys.ROW_Edited, (SalNumber)0))
 				{
 					SetContextRow(inRow);
 					if (!Var.Statics.ghSqlGlobal.Execute())
@@ -428,10 +435,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.SAM_Create:
+				case Sys.SAM_Create:
 					cnNr_OnSAM_Create(sender, e);
 					break;
-				case WindowActionType.PM_Sql:
+				case PM_Sql:
 					cnNr_OnPM_Sql(sender, e);
 					break;
 			}
@@ -460,7 +467,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.PM_Sql:
+				case PM_Sql:
 					csName_OnPM_Sql(sender, e);
 					break;
 			}
@@ -476,7 +483,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.PM_Sql:
+				case PM_Sql:
 					cnZusatz_OnPM_Sql(sender, e);
 					break;
 			}
@@ -492,7 +499,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.PM_Sql:
+				case PM_Sql:
 					csBeschreibung_OnPM_Sql(sender, e);
 					break;
 			}
@@ -508,7 +515,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.PM_Sql:
+				case PM_Sql:
 					cnFirmRefid_OnPM_Sql(sender, e);
 					break;
 			}
@@ -524,7 +531,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.SAM_Click:
+				case Sys.SAM_Click:
 					pbKopieren_OnSAM_Click(sender, e);
 					break;
 			}
@@ -534,7 +541,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			e.Handled = true;
 			SalBoolean bHatZeilen = (SalBoolean) dfnRowCount;
-			if ((SalBoolean) (bHatZeilen && AnyRows(WinRows.Selected, (SalNumber)0)))
+			if ((SalBoolean) (bHatZeilen && AnyRows(Sys.ROW_Selected, (SalNumber)0)))
 			{
 				if ((SalBoolean) dfnRowCount)
 				{
@@ -548,15 +555,15 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							nCopySpalten = cnZusatz;
 							nCopyFirma = cnFirmRefid;
 							nCopyBeschreibung = (SalString) csBeschreibung.Text;
-							pbEsc.SendMessage(WinAct.ForceRead, (SalNumber)0, (SalNumber)0);
-							SendMessage(WinAct.PM_Edit, (SalNumber)0, (SalNumber)0);
+							pbEsc.SendMessage(PM_Hallo, (SalNumber)0, (SalNumber)0);
+							SendMessage(PM_Edit, (SalNumber)0, (SalNumber)0);
 							csName.Text = Sal.StrLeftX(Basis.Int.NLSTranslate("Kopie ") + sCopyName, (SalNumber) 30);
 							QueryFocusCell(ref inRow, ref ihWndCol);
 							if (cnSpalten < nCopySpalten)
 							{
 								cnSpalten.Number = nCopySpalten;
 							}
-							if ((SalBoolean) SendMessage(WinAct.SAM_RowValidate, (SalNumber)0, inRow))
+							if ((SalBoolean) SendMessage(Sys.SAM_RowValidate, (SalNumber)0, inRow))
 							{
 								if (cnSpalten < nCopySpalten)
 								{
@@ -564,7 +571,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								}
 								csBeschreibung.Text = nCopyBeschreibung;
 								Basis.Int.SqlStart();
-								SendMessageToChildren(WinAct.PM_Sql, WinStType.InsertClause, (SalNumber) 1);
+								SendMessageToChildren(PM_Sql, (SalNumber)2, (SalNumber) 1);
 								Var.Statics.gsSqlString = "INSERT INTO " + isTableName + "\r\n" + "	(" + Var.Statics.gsSqlColumns + ")\r\n" + "VALUES (" + Var.Statics.gsSqlIntoVars + ")";
 								Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString);
 								if ((SalBoolean) DoInserts(Var.Statics.ghSqlGlobal, false, (SalSqlHandle hSqlDel) => (SalBoolean)Basis.Int.SqlCheckError(ihSqlTbl, this, isSelect, 2)))
@@ -573,7 +580,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 									if ((SalBoolean) Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString, (SalSqlHandle hSqlDel) => (SalBoolean)Basis.Int.SqlCheckError(Var.Statics.ghSqlGlobal, SalWindowHandle.Null, "", 0)))
 									{
 										Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
-										SendMessage(WinAct.PM_Populate, (SalNumber)0, (SalNumber)0);
+										SendMessage(PM_Populate, (SalNumber)0, (SalNumber)0);
 										Populate();
 									}
 									else
@@ -606,7 +613,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case WindowActionType.SAM_Click:
+				case Sys.SAM_Click:
 					pbÄndern_OnSAM_Click(sender, e);
 					break;
 			}
@@ -615,7 +622,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void pbÄndern_OnSAM_Click(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			SendMessage(WinAct.SAM_RowHeaderDoubleClick, cnNr, cnFirmRefid);
+			SendMessage(Sys.SAM_RowHeaderDoubleClick, cnNr, cnFirmRefid);
 		}
 
 		private void InitializeComponent()
