@@ -170,7 +170,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 dlgCiLiquiLoadData_OnUMSG_Create( sender, e );
             }
             break;
-            case 8248:
+            case Sys.SAM_CreateComplete:
             {
                 dlgCiLiquiLoadData_OnSAM_CreateComplete( sender, e );
             }
@@ -180,7 +180,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 dlgCiLiquiLoadData_OnUMSG_Destroy( sender, e );
             }
             break;
-            case 8220:
+            case Sys.SAM_Help:
             {
                 dlgCiLiquiLoadData_OnSAM_Help( sender, e );
             }
@@ -290,12 +290,12 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
     {
         switch( e.ActionType )
         {
-            case 8193:
+            case Sys.SAM_Create:
             {
                 pbSelectChanged_OnSAM_Create( sender, e );
             }
             break;
-            case 8198:
+            case Sys.SAM_Click:
             {
                 pbSelectChanged_OnSAM_Click( sender, e );
             }
@@ -312,7 +312,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
 
         pbSelectChanged.Init( Basis.Int.NLSTranslate( "Nur Elemente zu geänderten Aufbauzeilen selektieren" ) );
 
-        Sal.SendClassMessage( (SalNumber)8193, Sys.wParam, Sys.lParam );
+        Sal.SendClassMessage( Sys.SAM_Create, Sys.wParam, Sys.lParam );
     } // pbSelectChanged_OnSAM_Create
 
     /// <include file="Documentation.cs.xml" path="doc/Pelsaria.PelsaLin.Chefinfo/pbSelectChanged.pbSelectChanged_OnSAM_Click/*" />
@@ -320,7 +320,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
     {
         e.Handled = true;
 
-        lbElement.SendMessage( (SalNumber)8193, 0, 0 );
+        lbElement.SendMessage( Sys.SAM_Create, 0, 0 );
     } // pbSelectChanged_OnSAM_Click
 
     /// <include file="Documentation.cs.xml" path="doc/Pelsaria.PelsaLin.Chefinfo/lbElement.lbElement_WindowActions/*" />
@@ -342,7 +342,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
         if( (Boolean)!this.IsVisible(  ) &&
             (Boolean)!GetElemente(  ) )
         {
-            pbSelectAll.SendMessage( (SalNumber)8198, 0, 0 );
+            pbSelectAll.SendMessage( Sys.SAM_Click, 0, 0 );
         }
     } // lbElement_OnSAM_Create
 
@@ -351,12 +351,12 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
     {
         switch( e.ActionType )
         {
-            case 8193:
+            case Sys.SAM_Create:
             {
                 lbOption_OnSAM_Create( sender, e );
             }
             break;
-            case 8198:
+            case Sys.SAM_Click:
             {
                 lbOption_OnSAM_Click( sender, e );
             }
@@ -428,7 +428,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
     {
         switch( e.ActionType )
         {
-            case 8193:
+            case Sys.SAM_Create:
             {
                 ccProgress_OnSAM_Create( sender, e );
             }
@@ -534,7 +534,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
 
             if( (Boolean)w_bChange )
             {
-                pbEsc.SendMessage( (SalNumber)8198, 0, 0 );
+                pbEsc.SendMessage( Sys.SAM_Click, 0, 0 );
             }
         }
         catch( Exception l_exc )

@@ -61,7 +61,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					this.frmFAufbau_OnUMSG_Create(sender,e);
 					break;
 				}
-				case 8248:
+				case Sys.SAM_CreateComplete:
 				{
 					this.frmFAufbau_OnSAM_CreateComplete(sender,e);
 					break;
@@ -117,7 +117,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void frmFAufbau_OnSAM_CreateComplete(object sender,Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{
 				e.Handled = true;
-				Sal.SendClassMessage(8248,Sys.wParam,Sys.lParam);
+				Sal.SendClassMessage(Sys.SAM_CreateComplete,Sys.wParam,Sys.lParam);
 				//jetzt kann es angezeigt werden
 				ShowWindow();
 

@@ -300,7 +300,7 @@ SET i_intercompany = " + iMandant.ToString(0) + @"
                this.frmFMBZuordnung_OnUMSG_Create(sender, e);
                break;
 
-            case 8248:
+            case Sys.SAM_CreateComplete:
                this.frmFMBZuordnung_OnSAM_CreateComplete(sender, e);
                break;
 
@@ -310,7 +310,7 @@ SET i_intercompany = " + iMandant.ToString(0) + @"
 
             case 16687:
                cmbBereich.Text = GetBereichStrX(Sys.lParam);
-               cmbBereich.SendMessage(8198, 0, 0);
+               cmbBereich.SendMessage(Sys.SAM_Click, 0, 0);
                break;
          }
       }
@@ -407,7 +407,7 @@ WHERE i_firm_refid = " + Var.Statics.gsFirmRefID + @"
             cmbBereich.SetListSelectedIndex(0);
             nPar_MandBereich = GetBereichIDStrX(cmbBereich.Text).ToNumber();
          }
-         cmbBereich.SendMessage(8198, 0, 0);
+         cmbBereich.SendMessage(Sys.SAM_Click, 0, 0);
 
          erzeuge_Mandanten_Liste(Mandanten_ausgewählt, Mandanten_ausgewählt_Ursprung);
 

@@ -114,7 +114,7 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Create
-          case 8193:
+          case Sys.SAM_Create:
             
             tv_OnSAM_Create(sender, e);
             
@@ -131,7 +131,7 @@ Setpbsave_und_pbcheck(false);
     private void tv_OnSAM_Create(object sender, WindowActionsEventArgs e)
     {
       e.Handled = true;
-      Sal.SendClassMessage((SalNumber)(8193), Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
     
     private void tv_OnPMFi_FillList(object sender, WindowActionsEventArgs e)
@@ -188,13 +188,13 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Create
-          case 8193:
+          case Sys.SAM_Create:
             
             pbRemove_OnSAM_Create(sender, e);
             
             break;
           //# Message: OnSAM_Click
-          case 8198:
+          case Sys.SAM_Click:
             
             pbRemove_OnSAM_Click(sender, e);
             
@@ -246,13 +246,13 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Create
-          case 8193:
+          case Sys.SAM_Create:
             
             pbCheckIt_OnSAM_Create(sender, e);
             
             break;
           //# Message: OnSAM_Click
-          case 8198:
+          case Sys.SAM_Click:
             
             pbCheckIt_OnSAM_Click(sender, e);
             
@@ -281,7 +281,7 @@ Setpbsave_und_pbcheck(false);
         // Bereich gleich speichern?
         if( (Boolean)Basis.Int.GlobalFrage(Basis.Int.NLSTranslate((SalString)("Die Prüfung war erfolgreich. Soll der Bereich gleich gespeichert werden?")))) {
           Setpbsave_und_pbcheck(true);
-          pbSave.SendMessage((SalNumber)(8198), (SalNumber)(0), (SalNumber)(0));
+          pbSave.SendMessage(Sys.SAM_Click, (SalNumber)(0), (SalNumber)(0));
         };
         e.Return = (SalNumber)(true); return;
       }
@@ -295,13 +295,13 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Create
-          case 8193:
+          case Sys.SAM_Create:
             
             pbSave_OnSAM_Create(sender, e);
             
             break;
           //# Message: OnSAM_Click
-          case 8198:
+          case Sys.SAM_Click:
             
             pbSave_OnSAM_Click(sender, e);
             
@@ -397,7 +397,7 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Click
-          case 8198:
+          case Sys.SAM_Click:
             
             pbEsc_OnSAM_Click(sender, e);
             
@@ -409,9 +409,9 @@ Setpbsave_und_pbcheck(false);
     {
       e.Handled = true;
       if( (Boolean)eq(Basis.Int.StrPrepareButtonTextToCompare((SalString)((Control)pbEsc).Text), Basis.Int.StrPrepareButtonTextToCompare(Basis.Int.NLSTranslate((SalString)("&abbrechen"))))) {
-        e.Return = (SalNumber)(cmbBereich.SendMessage((SalNumber)(8198), (SalNumber)(0), (SalNumber)(0))); return;
+        e.Return = (SalNumber)(cmbBereich.SendMessage(Sys.SAM_Click, (SalNumber)(0), (SalNumber)(0))); return;
       };
-     Sal.SendClassMessage((SalNumber)(8198), Sys.wParam, Sys.lParam);
+     Sal.SendClassMessage(Sys.SAM_Click, Sys.wParam, Sys.lParam);
     }
     
     private void pbF8_WindowActions(object sender, WindowActionsEventArgs e)
@@ -419,7 +419,7 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Click
-          case 8198:
+          case Sys.SAM_Click:
           case 16697:
             
             pbF8_PM_F8(sender, e);
@@ -485,7 +485,7 @@ Setpbsave_und_pbcheck(false);
         switch (e.ActionType) 
         {
           //# Message: OnSAM_Click
-          case 8198:
+          case Sys.SAM_Click:
           case 16698:
             
             pbF9_PM_F9(sender, e);

@@ -32,10 +32,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiKennzahl_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiKennzahl_OnSAM_Click(sender, e);
                 break;
             }
@@ -65,10 +65,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiSchablone_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiSchablone_OnSAM_Click(sender, e);
                 break;
             }
@@ -97,10 +97,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiPlanzahl_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiPlanzahl_OnSAM_Click(sender, e);
                 break;
             }
@@ -132,10 +132,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiPerSalden_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiPerSalden_OnSAM_Click(sender, e);
                 break;
             }
@@ -164,10 +164,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiPlanImport_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiPlanImport_OnSAM_Click(sender, e);
                 break;
             }
@@ -199,10 +199,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiLiquiElement_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiLiquiElement_OnSAM_Click(sender, e);
                 break;
             }
@@ -232,10 +232,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiLiquiZahlungen_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiLiquiZahlungen_OnSAM_Click(sender, e);
                 break;
             }
@@ -265,10 +265,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiLiquiZeilenAufbau_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiLiquiZeilenAufbau_OnSAM_Click(sender, e);
                 break;
             }
@@ -298,10 +298,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfBcpitKennzahl_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfBcpitKennzahl_OnSAM_Click(sender, e);
                 break;
             }
@@ -331,10 +331,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiMandBereich_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiMandBereich_OnSAM_Click(sender, e);
                 break;
             }
@@ -367,10 +367,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiMBZuordnung_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiMBZuordnung_OnSAM_Click(sender, e);
                 break;
             }
@@ -403,10 +403,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 8193:
+            case Sys.SAM_Create:
                 dfCiBWA_OnSAM_Create(sender, e);
                 break;
-            case 8198:
+            case Sys.SAM_Click:
                 dfCiBWA_OnSAM_Click(sender, e);
                 break;
             }

@@ -77,16 +77,16 @@ namespace Pelsaria.PelsaLin.Chefinfo
             if (this.nPar_Auswahl)
             {
                 this.dfnAuswahl.Number = this.nPar_Auswahl;
-                this.dfnAuswahl.SendMessage(8198, 0, 0);
+                this.dfnAuswahl.SendMessage(Sys.SAM_Click, 0, 0);
             }
             else if (Basis.Int.ProfileRead3Numbers("Chefinfo", General.Var.Statics.CiFenster.Name(7, 0) + "1_" + Basis.Var.Statics.gsFirmRefID, ref this.nHilfe1, ref this.nHilfe2, ref this.nHilfe3))
             {
                 this.dfnAuswahl.Number = this.nHilfe1;
-                this.dfnAuswahl.SendMessage(8198, 0, 0);
+                this.dfnAuswahl.SendMessage(Sys.SAM_Click, 0, 0);
             }
             else
             {
-                this.pbF12.SendMessage(8198, 0, 0);
+                this.pbF12.SendMessage(Sys.SAM_Click, 0, 0);
             }
 
 

@@ -124,7 +124,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 8193:
+				case Sys.SAM_Create:
 					cnSumme_OnSAM_Create( sender, e );
 					return;
 				case 16685:
@@ -182,7 +182,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 8193:
+				case Sys.SAM_Create:
 					cnEurSumme_OnSAM_Create( sender, e );
 					return;
 				case 16685:

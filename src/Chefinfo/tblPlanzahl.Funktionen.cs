@@ -158,7 +158,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			using (new SalContext(this))
 			{
 				cmbsAuffüllArt.Text = Basis.Var.Statics.CIF_Plan_Füll_Vorjahr_Str;
-				cmbsAuffüllArt.SendMessage((SalNumber)8198, (SalNumber)0, (SalNumber)0);
+				cmbsAuffüllArt.SendMessage(Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
 			}
 #pragma warning disable 0162
 			return (SalNumber)0;

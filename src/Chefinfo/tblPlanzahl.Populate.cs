@@ -241,7 +241,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                             pbArchiv.EnableWindow();
                             pbEsc.SetText(X.NLSTranslate((SalString)"schli&eßen"));
                         }
-                        pbSumme.SendMessage((SalNumber)8198, (SalNumber)0, (SalNumber)0);
+                        pbSumme.SendMessage(Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
                         Sal.WaitCursor(false);
                         e.Return = true;
                         return;

@@ -116,10 +116,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
             case 16393:
                tblPlanzahl_OnUMSG_Create(sender, e);
                break;
-            case 8248:
+            case Sys.SAM_CreateComplete:
                tblPlanzahl_OnSAM_CreateComplete(sender, e);
                break;
-            case 16:
+            case Sys.SAM_Close:
                tblPlanzahl_OnSAM_Close(sender, e);
                break;
             case 16394:
@@ -128,7 +128,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             case 16585:
                tblPlanzahl_OnPM_Populate(sender, e);
                break;
-            case 8237:
+            case Sys.SAM_FetchRowDone:
                tblPlanzahl_OnSAM_FetchRowDone(sender, e);
                break;
             case 16709:
@@ -140,7 +140,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             case 16701:
                tblPlanzahl_OnPM_F12(sender, e);
                break;
-            case 8220:
+            case Sys.SAM_Help:
                tblPlanzahl_OnSAM_Help(sender, e);
                break;
             case 17886:
@@ -149,7 +149,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             case 8206:
                tblPlanzahl_OnSAM_ReportFetchNext(sender, e);
                break;
-            case 8264:
+            case Sys.SAM_ContextMenu:
                tblPlanzahl_OnSAM_ContextMenu(sender, e);
                break;
             default:

@@ -1338,7 +1338,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				if (w_bFlagRefresh && Basis.Int.GlobalFrage(Basis.Int.NLSTranslate("Es wurden Änderungen getätigt, die ein erneutes Einlesen der betreffenden Daten erfordert. Soll dies jetzt durchgeführt werden?\r\nHinweis: Sie können die Aktualisierung auch später über 'Daten laden' durchführen.")))
 				{
 					//Aktualisieren durchführen
-					SendMessage(16, 0, 0);
+					SendMessage(Sys.SAM_Close, 0, 0);
 					Sys.hWndMDI.PostMessage((int)PM.Populate, 320, 0);
 				}
 			}

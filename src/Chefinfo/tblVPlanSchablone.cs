@@ -95,18 +95,18 @@ namespace Pelsaria.PelsaLin.Chefinfo {
     private void tblVPlanSchablone_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
         case 16393: tblVPlanSchablone_OnUMSG_Create(sender, e); break;
-        case 8248: tblVPlanSchablone_OnSAM_CreateComplete(sender, e); break;
+        case Sys.SAM_CreateComplete: tblVPlanSchablone_OnSAM_CreateComplete(sender, e); break;
         case 16585: tblVPlanSchablone_OnPM_Populate(sender, e); break;
-        case 8237: tblVPlanSchablone_OnSAM_FetchRowDone(sender, e); break;
-        case 8221: tblVPlanSchablone_OnSAM_RowValidate(sender, e); break;
-        case 8213: tblVPlanSchablone_OnSAM_RowHeaderDoubleClick(sender, e); break;
-        case 8201: tblVPlanSchablone_OnSAM_DoubleClick(sender, e); break;
-        case 8216: tblVPlanSchablone_OnSAM_EndCellTab(sender, e); break;
+        case Sys.SAM_FetchRowDone: tblVPlanSchablone_OnSAM_FetchRowDone(sender, e); break;
+        case Sys.SAM_RowValidate: tblVPlanSchablone_OnSAM_RowValidate(sender, e); break;
+        case Sys.SAM_RowHeaderDoubleClick: tblVPlanSchablone_OnSAM_RowHeaderDoubleClick(sender, e); break;
+        case Sys.SAM_DoubleClick: tblVPlanSchablone_OnSAM_DoubleClick(sender, e); break;
+        case Sys.SAM_EndCellTab: tblVPlanSchablone_OnSAM_EndCellTab(sender, e); break;
         case 16716: tblVPlanSchablone_OnPM_Enter(sender, e); break;
         case 16709: tblVPlanSchablone_OnPM_Edit(sender, e); break;
         case 8247: tblVPlanSchablone_OnSAM_RowSetContext(sender, e); break;
         case 16711: tblVPlanSchablone_OnPM_Upd0(sender, e); break;
-        case 16: tblVPlanSchablone_OnSAM_Close(sender, e); break;
+        case Sys.SAM_Close: tblVPlanSchablone_OnSAM_Close(sender, e); break;
         case 16394: tblVPlanSchablone_OnUMSG_Destroy(sender, e); break;
       }
     }
@@ -145,7 +145,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void tblVPlanSchablone_OnSAM_CreateComplete(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
-      if (!Sal.SendClassMessage(8248, Sys.wParam, Sys.lParam)) {
+      if (!Sal.SendClassMessage(Sys.SAM_CreateComplete, Sys.wParam, Sys.lParam)) {
         if ((bool)ihWndAufrufer == true) {
           ihWndAufrufer.SendMessage(16686, 0, 0);
         }
@@ -169,7 +169,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void tblVPlanSchablone_OnSAM_FetchRowDone(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
-      Sal.SendClassMessage(8237, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_FetchRowDone, Sys.wParam, Sys.lParam);
       if ((bool)Var.Statics.GlobalOption.GetNumber(24) == true) {
         cnNr.SetWindowColor(100, Var.Statics.GlobalOption.GetNumber(24));
       }
@@ -233,7 +233,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
     private void tblVPlanSchablone_OnSAM_RowHeaderDoubleClick(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       if ((bool)dfnRowCount.Number == true && (bool)ihWndAufrufer == true) {
-        SendMessage(16, cnFirmRefID.Number, cnNr.Number);
+        SendMessage(Sys.SAM_Close, cnFirmRefID.Number, cnNr.Number);
       }
     }
 
@@ -273,7 +273,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void tblVPlanSchablone_OnSAM_Close(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
-      Sal.SendClassMessage(16, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Close, Sys.wParam, Sys.lParam);
       if ((bool)ihWndAufrufer == true) {
         ihWndAufrufer.SendMessage(16686, Sys.wParam, Sys.lParam);
       }
@@ -287,7 +287,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void cnNr_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnNr_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnNr_OnSAM_Create(sender, e); break;
         case 16584: cnNr_OnPM_Sql(sender, e); break;
       }
     }
@@ -333,10 +333,10 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void cnZusatz_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnZusatz_OnSAM_Create(sender, e); break;
-        case 4103: cnZusatz_OnSAM_SetFocus(sender, e); break;
-        case 8196: cnZusatz_OnSAM_AnyEdit(sender, e); break;
-        case 8204: cnZusatz_OnSAM_Validate(sender, e); break;
+        case Sys.SAM_Create: cnZusatz_OnSAM_Create(sender, e); break;
+        case Sys.SAM_SetFocus: cnZusatz_OnSAM_SetFocus(sender, e); break;
+        case Sys.SAM_AnyEdit: cnZusatz_OnSAM_AnyEdit(sender, e); break;
+        case Sys.SAM_Validate: cnZusatz_OnSAM_Validate(sender, e); break;
       }
     }
 
@@ -373,164 +373,164 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void cnProz1_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz1_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz1_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz1_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz1.inMonat = 1;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz2_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz2_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz2_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz2_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz2.inMonat = 2;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz3_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz3_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz3_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz3_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz3.inMonat = 3;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz4_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz4_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz4_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz4_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz4.inMonat = 4;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz5_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz5_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz5_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz5_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz5.inMonat = 5;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz6_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz6_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz6_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz6_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz6.inMonat = 6;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz7_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz7_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz7_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz7_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz7.inMonat = 7;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz8_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz8_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz8_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz8_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz8.inMonat = 8;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz9_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz9_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz9_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz9_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz9.inMonat = 9;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz10_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz10_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz10_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz10_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz10.inMonat = 10;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz11_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz11_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz11_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz11_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz11.inMonat = 11;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void cnProz12_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8193: cnProz12_OnSAM_Create(sender, e); break;
+        case Sys.SAM_Create: cnProz12_OnSAM_Create(sender, e); break;
       }
     }
 
     private void cnProz12_OnSAM_Create(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       cnProz12.inMonat = 12;
-      Sal.SendClassMessage(8193, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Create, Sys.wParam, Sys.lParam);
     }
 
     private void pbNeu_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 8198: pbNeu_OnSAM_Click(sender, e); break;
+        case Sys.SAM_Click: pbNeu_OnSAM_Click(sender, e); break;
       }
     }
 
     private void pbNeu_OnSAM_Click(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
-      if ((bool)ibNeu == true && !pbOk.SendMessage(8198, 0, 0)) {
+      if ((bool)ibNeu == true && !pbOk.SendMessage(Sys.SAM_Click, 0, 0)) {
         if (Var.Statics.gbOhneFibu == 2) {
           cbFirmRefID.SetColumnFlags(2, (SalBoolean)false);
         }
         e.Return = 0;
         return;
       }
-      Sal.SendClassMessage(8198, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(Sys.SAM_Click, Sys.wParam, Sys.lParam);
     }
 
     public SalNumber bOk = 0;
