@@ -165,7 +165,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
     {
         switch( e.ActionType )
         {
-            case 16393:
+            case UMSG.Create:
             {
                 dlgCiLiquiLoadData_OnUMSG_Create( sender, e );
             }
@@ -175,7 +175,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 dlgCiLiquiLoadData_OnSAM_CreateComplete( sender, e );
             }
             break;
-            case 16394:
+            case UMSG.Destroy:
             {
                 dlgCiLiquiLoadData_OnUMSG_Destroy( sender, e );
             }
@@ -236,7 +236,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
             (Boolean)Pelsaria.PelsaLin.General.Var.Statics.CiFenster.Open( (SalNumber)20 ) )
         {
             Pelsaria.PelsaLin.General.Var.Statics.CiFenster.haWndFenster[20].PostMessage(
-                (SalNumber)16686, (SalNumber)0, (SalNumber)0 );
+                PM.Hallo, (SalNumber)0, (SalNumber)0 );
         } // if
 
         Basis.Int.ProfileWriteNumber( "Offene Posten", Basis.Int.StrGetItemNameX( this ), this.GetOptions(  ) );
@@ -433,7 +433,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
                 ccProgress_OnSAM_Create( sender, e );
             }
             break;
-            case 16686:
+            case PM.Hallo:
             {
                 ccProgress_OnPM_Hallo( sender, e );
             }

@@ -88,7 +88,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				dfsStand.Text = stand.IsNull
 					? Basis.Int.NLSTranslate("Es wurden noch keine Daten geladen.")
 					: Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Datenbestand zuletzt aktualisiert am ##1"), stand.ToString(Basis.Var.Statics.gsDateFormat));
-				Sal.SendClassMessage(16393, e.WParam, e.LParam);
+				Sal.SendClassMessage(UMSG.Create, e.WParam, e.LParam);
 			}
 		}
 

@@ -56,7 +56,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch(e.ActionType)
 			{
-				case 16393:
+				case UMSG.Create:
 				{
 					this.frmFAufbau_OnUMSG_Create(sender,e);
 					break;
@@ -66,12 +66,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					this.frmFAufbau_OnSAM_CreateComplete(sender,e);
 					break;
 				}
-				case 16394:
+				case UMSG.Destroy:
 				{
 					this.frmFAufbau_OnUMSG_Destroy(sender,e);
 					break;
 				}
-				case 16686:
+				case PM.Hallo:
 				{
 					this.frmFAufbau_OnPM_Hallo(sender,e);
 					break;
@@ -107,7 +107,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				inHilfeNr = (SalNumber) Pelsaria.PelsaLin.Basis.Enums.Hilfe_Cif.Aufbau;
 
 				//Setze die Fenstergroesse und Position auf bekannte Werte
-				Sal.SendClassMessage(16393,Sys.wParam,Sys.lParam);
+				Sal.SendClassMessage(UMSG.Create,Sys.wParam,Sys.lParam);
 				General.Var.Statics.CiFenster.Create(2,this,Sys.hWndMDI);
 
 				//Fenster ist noch verborgen
@@ -132,7 +132,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 				e.Handled = true;
 				General.Var.Statics.CiFenster.Destroy(2);
-				Sal.SendClassMessage(16394,Sys.wParam,Sys.lParam);
+				Sal.SendClassMessage(UMSG.Destroy,Sys.wParam,Sys.lParam);
 		}
 		private void frmFAufbau_OnPM_Hallo(object sender,Pelsaria.PPJ.Runtime.Windows.WindowActionsEventArgs e)
 		{

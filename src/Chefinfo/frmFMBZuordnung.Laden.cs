@@ -296,7 +296,7 @@ SET i_intercompany = " + iMandant.ToString(0) + @"
       {
          switch (e.ActionType)
          {
-            case 16393:
+            case UMSG.Create:
                this.frmFMBZuordnung_OnUMSG_Create(sender, e);
                break;
 
@@ -304,7 +304,7 @@ SET i_intercompany = " + iMandant.ToString(0) + @"
                this.frmFMBZuordnung_OnSAM_CreateComplete(sender, e);
                break;
 
-            case 16394:
+            case UMSG.Destroy:
                this.frmFMBZuordnung_OnUMSG_Destroy(sender, e);
                break;
 
@@ -321,7 +321,7 @@ SET i_intercompany = " + iMandant.ToString(0) + @"
 
          General.Var.Statics.CiFenster.Create(14, this, SalWindowHandle.Null);
 
-         Sal.SendClassMessage(16393, Sys.wParam, Sys.lParam);
+         Sal.SendClassMessage(UMSG.Create, Sys.wParam, Sys.lParam);
 
          nMandanten.Clear();
       }

@@ -426,7 +426,7 @@ Setpbsave_und_pbcheck(false);
             
             break;
           //# Message: OnPM_Hallo
-          case 16686:
+          case PM.Hallo:
             
             pbF8_Hallo(sender, e);
             
@@ -492,7 +492,7 @@ Setpbsave_und_pbcheck(false);
             
             break;
           //# Message: OnPM_Hallo
-          case 16686:
+          case PM.Hallo:
             
             pbF9_Hallo(sender, e);
             

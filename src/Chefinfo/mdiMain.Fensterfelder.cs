@@ -429,7 +429,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-            case 16709:
+            case PM.Edit:
                 dfAnzKtoblatt_OnPM_Edit(sender, e);
                 break;
             case 16791:

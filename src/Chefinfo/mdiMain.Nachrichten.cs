@@ -148,7 +148,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					if ((nToken == 2 || nToken == 3) && App.Statics.frmFChefInfo.InitDrilldownPeriodeFromSpalte(saToken[1].ToNumber()))
 					{
 						//ZeitAus
-						dfAnzKtoblatt.SendMessage(16709, 301, saToken[0].ToNumber());
+						dfAnzKtoblatt.SendMessage(PM.Edit, 301, saToken[0].ToNumber());
 					} // If ------------------------------------------------------------------------------
 					break;
 				case 460: 
@@ -156,14 +156,14 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					break;
 				case 321:	// Vorzeitige Programmbeendigung
 					if (!Basis.Var.Statics.gbNurLeselizenz)
-						SendMessage(16585, 321, Sys.lParam);
+						SendMessage(PM.Populate, 321, Sys.lParam);
 					break;
 				case 465:	//pro Buchführungsjahr
 					if (General.Var.Statics.gFibuListWindow.Recht(Sys.wParam))
 					{
 						dfFiBuJo.SendMessage(Sys.SAM_Click, 0, Sys.lParam);
 					} // If ------------------------------------------------------------------------------
-					SendMessage(16585, Sys.wParam, Sys.lParam);
+					SendMessage(PM.Populate, Sys.wParam, Sys.lParam);
 					break;
 				default: //Alle anderen Nachrichten für den CompilerModulhandle weiterschicken...
 					Sal.SendClassMessage(17889, Sys.wParam, Sys.lParam);

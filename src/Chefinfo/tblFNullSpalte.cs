@@ -36,13 +36,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             switch (e.ActionType)
             {
-                case 16393:
+                case UMSG.Create:
                     tblFNullSpalte_OnUMSG_Create(sender, e);
                     break;
                 case Sys.SAM_CreateComplete:
                     tblFNullSpalte_OnSAM_CreateComplete(sender, e);
                     break;
-                case 16394:
+                case UMSG.Destroy:
                     tblFNullSpalte_OnUMSG_Destroy(sender, e);
                     break;
             }
@@ -61,7 +61,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             this.isHilfedatei = fcGlobal_NetHelp.GetHilfePfad(1037);
             this.inHilfeNr = (SalNumber)930;
 
-            Sal.SendClassMessage(16393, Sys.wParam, Sys.lParam);
+            Sal.SendClassMessage(UMSG.Create, Sys.wParam, Sys.lParam);
             General.Var.Statics.CiFenster.Create(7, this, Sys.hWndMDI);
 
             this.isNullSpalteWertMakro[0] = Basis.Var.Statics.gsFirmRefID;
@@ -103,7 +103,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
         {
             e.Handled = true;
 
-            Sal.SendClassMessage(16394, Sys.wParam, Sys.lParam);
+            Sal.SendClassMessage(UMSG.Destroy, Sys.wParam, Sys.lParam);
 
             //Basis
             this.nHilfe1 = this.dfnAuswahl.Number;

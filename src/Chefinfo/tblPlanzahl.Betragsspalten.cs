@@ -127,10 +127,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				case Sys.SAM_Create:
 					cnSumme_OnSAM_Create( sender, e );
 					return;
-				case 16685:
+				case PM_Validate:
 					cnSumme_OnPM_Validate( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnSumme_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -185,10 +185,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				case Sys.SAM_Create:
 					cnEurSumme_OnSAM_Create( sender, e );
 					return;
-				case 16685:
+				case PM_Validate:
 					cnEurSumme_OnPM_Validate( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEurSumme_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -239,10 +239,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig1_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig1_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -279,10 +279,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig2_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig2_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -319,10 +319,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig3_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig3_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -359,10 +359,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig4_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig4_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -399,10 +399,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig5_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig5_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -439,10 +439,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig6_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig6_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -479,10 +479,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig7_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig7_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -519,10 +519,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig8_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig8_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -559,10 +559,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig9_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig9_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -599,10 +599,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig10_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig10_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -639,10 +639,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig11_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig11_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -679,10 +679,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEig12_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEig12_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -719,10 +719,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEur1_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEur1_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -759,10 +759,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEur2_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEur2_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -799,10 +799,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEur3_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEur3_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -839,10 +839,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEur4_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEur4_OnPMFi_ChangeValue( sender, e );
 					return;
 			}
@@ -878,10 +878,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch ( e.ActionType )
 			{
-				case 16584:
+				case PM_Sql:
 					cnEur5_OnPM_Sql( sender, e );
 					return;
-				case 16792:
+				case PMFi_ChangeValue:
 					cnEur5_OnPMFi_ChangeValue( sender, e );
 					return;
 			}

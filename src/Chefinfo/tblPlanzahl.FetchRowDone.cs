@@ -412,8 +412,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					cnEur12.Number = 0;
 					SetRowFlags(Pelsaria.PPJ.Runtime.Sys.lParam, 4, true);
 				}
-				cnSumme.SendMessage(16685, 0, 0);
-				cnEurSumme.SendMessage(16685, 0, 0);
+				cnSumme.SendMessage(PM_Validate, 0, 0);
+				cnEurSumme.SendMessage(PM_Validate, 0, 0);
 				if ((bool) Statics.GlobalOption.GetNumber(24))
 				{
 					cnKontoNr.SetWindowColor(100, Statics.GlobalOption.GetNumber(24));

@@ -295,15 +295,15 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					else
 						nValue = ColumnSum(hWndCol.GetColumnID(), (SalNumber)0, (SalNumber)128);
 					SetColumnText(hWndCol.GetColumnID(), nValue.ToString(Basis.Var.Statics.gsDecimalFormat));
-					cnSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
-					cnEurSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
+					cnSumme.SendMessage(PM_Validate, (SalNumber)0, (SalNumber)0);
+					cnEurSumme.SendMessage(PM_Validate, (SalNumber)0, (SalNumber)0);
 
 					SetRowFlags(nRowSum, (SalNumber)8302, (SalBoolean)false);
 					SetFocusCell(nRow, hWndCol, (SalNumber)0, (SalNumber)0);
 					SetContextRow(nRow);
-					cnSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
-					cnEurSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
-					pbEsc.SendMessage((SalNumber)16686, (SalNumber)0, (SalNumber)0);
+					cnSumme.SendMessage(PM_Validate, (SalNumber)0, (SalNumber)0);
+					cnEurSumme.SendMessage(PM_Validate, (SalNumber)0, (SalNumber)0);
+					pbEsc.SendMessage(PM_Hallo, (SalNumber)0, (SalNumber)0);
 					return (SalNumber)1;
 				}
 			}

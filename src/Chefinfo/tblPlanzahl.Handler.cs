@@ -11,7 +11,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		private void tblPlanzahl_OnPM_Edit(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			pbEsc.SendMessage(16686, 0, 0);
+			pbEsc.SendMessage(PM_Hallo, 0, 0);
 			e.Return = true;
 		}
 

@@ -89,7 +89,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     pbEsc_OnSAM_Click(sender, e);
                     break;
 
-                case 16686:
+                case PM_Hallo:
                     pbEsc_OnPM_Hallo(sender, e);
                     break;
 
@@ -149,7 +149,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
             e.Handled = true;
             //Alle untergeordneten Fenster 
-            this.SendMessageToChildren((SalNumber)16792, (SalNumber)0, (SalNumber)0);
+            this.SendMessageToChildren(PMFi_ChangeValue, (SalNumber)0, (SalNumber)0);
 #pragma warning disable 0253
 
         }
@@ -167,7 +167,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
 
 
-            if ((bool)base.SendMessage((SalNumber)16585, (SalNumber)0, (SalNumber)0))
+            if ((bool)base.SendMessage(PM_Populate, (SalNumber)0, (SalNumber)0))
             {
                 InitAuffüllArt();
             }
@@ -230,7 +230,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             }
 
             Sal.WaitCursor(true);
-            base.SendMessage((SalNumber)16716, (SalNumber)0, (SalNumber)0);
+            base.SendMessage(PM.Enter, (SalNumber)0, (SalNumber)0);
             Sal.WaitCursor(false);
 
 #pragma warning disable 0253
@@ -471,8 +471,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
             this.cnEur11.Number = base.ColumnSum(this.cnEur11.GetColumnID(), (SalNumber)0, (SalNumber)128);
             this.cnEur12.Number = base.ColumnSum(this.cnEur12.GetColumnID(), (SalNumber)0, (SalNumber)128);
 
-            this.cnSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
-            this.cnEurSumme.SendMessage((SalNumber)16685, (SalNumber)0, (SalNumber)0);
+            this.cnSumme.SendMessage(PM_Validate, (SalNumber)0, (SalNumber)0);
+            this.cnEurSumme.SendMessage(PM_Validate, (SalNumber)0, (SalNumber)0);
 
 
 

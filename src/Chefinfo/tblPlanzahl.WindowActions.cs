@@ -113,7 +113,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
          switch (e.ActionType)
          {
-            case 16393:
+            case UMSG_Create:
                tblPlanzahl_OnUMSG_Create(sender, e);
                break;
             case Sys.SAM_CreateComplete:
@@ -122,19 +122,19 @@ namespace Pelsaria.PelsaLin.Chefinfo
             case Sys.SAM_Close:
                tblPlanzahl_OnSAM_Close(sender, e);
                break;
-            case 16394:
+            case UMSG_Destroy:
                tblPlanzahl_OnUMSG_Destroy(sender, e);
                break;
-            case 16585:
+            case PM_Populate:
                tblPlanzahl_OnPM_Populate(sender, e);
                break;
             case Sys.SAM_FetchRowDone:
                tblPlanzahl_OnSAM_FetchRowDone(sender, e);
                break;
-            case 16709:
+            case PM.Edit:
                tblPlanzahl_OnPM_Edit(sender, e);
                break;
-            case 16716:
+            case PM.Enter:
                tblPlanzahl_OnPM_Enter(sender, e);
                break;
             case 16701:
@@ -172,7 +172,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
          e.Handled = true;
 
          //F12-Button
-         pbF12.SendMessage((SalNumber)16585, (SalNumber)0, (SalNumber)0);
+         pbF12.SendMessage(PM_Populate, (SalNumber)0, (SalNumber)0);
 
          //Spalten reinitialisieren
          Basis.Int.ProfileRekonstruiereAussehenRS("Chefinfo", Cif_Fenster.Planzahlen.Name(), this);
@@ -201,7 +201,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
          DefineSplitWindow(1, false);
 
-         Sal.SendClassMessage((SalNumber)16393, Sys.wParam, Sys.lParam);
+         Sal.SendClassMessage(UMSG_Create, Sys.wParam, Sys.lParam);
 
          #endregion
       }
@@ -227,7 +227,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
          }
 
          // alle Controls zur Aktion auffordern
-         SendMessageToChildren((SalNumber)16792, (SalNumber)0, (SalNumber)0);
+         SendMessageToChildren(PMFi_ChangeValue, (SalNumber)0, (SalNumber)0);
          SetzeMonatsspalten();
          InitAuffüllArt();
          //War der Aufruf aus dem Szenario-Fenster?

@@ -94,20 +94,20 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void tblVPlanSchablone_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 16393: tblVPlanSchablone_OnUMSG_Create(sender, e); break;
+        case UMSG.Create: tblVPlanSchablone_OnUMSG_Create(sender, e); break;
         case Sys.SAM_CreateComplete: tblVPlanSchablone_OnSAM_CreateComplete(sender, e); break;
-        case 16585: tblVPlanSchablone_OnPM_Populate(sender, e); break;
+        case PM.Populate: tblVPlanSchablone_OnPM_Populate(sender, e); break;
         case Sys.SAM_FetchRowDone: tblVPlanSchablone_OnSAM_FetchRowDone(sender, e); break;
         case Sys.SAM_RowValidate: tblVPlanSchablone_OnSAM_RowValidate(sender, e); break;
         case Sys.SAM_RowHeaderDoubleClick: tblVPlanSchablone_OnSAM_RowHeaderDoubleClick(sender, e); break;
         case Sys.SAM_DoubleClick: tblVPlanSchablone_OnSAM_DoubleClick(sender, e); break;
         case Sys.SAM_EndCellTab: tblVPlanSchablone_OnSAM_EndCellTab(sender, e); break;
-        case 16716: tblVPlanSchablone_OnPM_Enter(sender, e); break;
-        case 16709: tblVPlanSchablone_OnPM_Edit(sender, e); break;
+        case PM.Enter: tblVPlanSchablone_OnPM_Enter(sender, e); break;
+        case PM.Edit: tblVPlanSchablone_OnPM_Edit(sender, e); break;
         case 8247: tblVPlanSchablone_OnSAM_RowSetContext(sender, e); break;
         case 16711: tblVPlanSchablone_OnPM_Upd0(sender, e); break;
         case Sys.SAM_Close: tblVPlanSchablone_OnSAM_Close(sender, e); break;
-        case 16394: tblVPlanSchablone_OnUMSG_Destroy(sender, e); break;
+        case UMSG.Destroy: tblVPlanSchablone_OnUMSG_Destroy(sender, e); break;
       }
     }
 
@@ -140,14 +140,14 @@ namespace Pelsaria.PelsaLin.Chefinfo {
       "INTO :tblVPlanSchablone.nMaxRefID";
       alsMRT = true;
       General.Var.Statics.CiFenster.Create(8, (System.Windows.Forms.Control)this);
-      Sal.SendClassMessage(16393, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(UMSG.Create, Sys.wParam, Sys.lParam);
     }
 
     private void tblVPlanSchablone_OnSAM_CreateComplete(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
       if (!Sal.SendClassMessage(Sys.SAM_CreateComplete, Sys.wParam, Sys.lParam)) {
         if ((bool)ihWndAufrufer == true) {
-          ihWndAufrufer.SendMessage(16686, 0, 0);
+          ihWndAufrufer.SendMessage(PM.Hallo, 0, 0);
         }
       }
     }
@@ -275,20 +275,20 @@ namespace Pelsaria.PelsaLin.Chefinfo {
       e.Handled = true;
       Sal.SendClassMessage(Sys.SAM_Close, Sys.wParam, Sys.lParam);
       if ((bool)ihWndAufrufer == true) {
-        ihWndAufrufer.SendMessage(16686, Sys.wParam, Sys.lParam);
+        ihWndAufrufer.SendMessage(PM.Hallo, Sys.wParam, Sys.lParam);
       }
     }
 
     private void tblVPlanSchablone_OnUMSG_Destroy(object sender, WindowActionsEventArgs e) {
       e.Handled = true;
-      Sal.SendClassMessage(16394, Sys.wParam, Sys.lParam);
+      Sal.SendClassMessage(UMSG.Destroy, Sys.wParam, Sys.lParam);
       General.Var.Statics.CiFenster.Destroy(8);
     }
 
     private void cnNr_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
         case Sys.SAM_Create: cnNr_OnSAM_Create(sender, e); break;
-        case 16584: cnNr_OnPM_Sql(sender, e); break;
+        case PM.Sql: cnNr_OnPM_Sql(sender, e); break;
       }
     }
 
@@ -309,7 +309,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void cnUnterNr_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 16584: cnUnterNr_OnPM_Sql(sender, e); break;
+        case PM.Sql: cnUnterNr_OnPM_Sql(sender, e); break;
       }
     }
 
@@ -322,7 +322,7 @@ namespace Pelsaria.PelsaLin.Chefinfo {
 
     private void csName_WindowActions(object sender, WindowActionsEventArgs e) {
       switch (e.ActionType) {
-        case 16584: csName_OnPM_Sql(sender, e); break;
+        case PM.Sql: csName_OnPM_Sql(sender, e); break;
       }
     }
 
