@@ -5,8 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using BInt = Pelsaria.PelsaLin.Basis.Int;
-using BVar = Pelsaria.PelsaLin.Basis.Var;
 using System.Collections.Generic;
 using System.Globalization;
 using Pelsaria.PPJ.Runtime.Windows;
@@ -111,7 +109,7 @@ namespace Pelsaria.PelsaLin.General
 			bool anhängen = !bLöschen && File.Exists(sDatei.Value);
 			if (!hDatei.Open(sDatei, anhängen ? SalFileHandle.OF_Append : SalFileHandle.OF_Create | SalFileHandle.OF_Write))
 			{
-				BInt.MessageStop(BInt.NLSStrReplaceX(BInt.NLSTranslate("Die Fehlerdatei ##1 kann nicht geöffnet werden."), sDatei));
+				BasisInt.MessageStop(BasisInt.NLSStrReplaceX(BasisInt.NLSTranslate("Die Fehlerdatei ##1 kann nicht geöffnet werden."), sDatei));
 				return false;
 			}
 			return true;
@@ -123,9 +121,9 @@ namespace Pelsaria.PelsaLin.General
 			hDatei.PutString(new string('=', Math.Max(1, sTitel.Length)));
 			if (nKopf)
 			{
-				hDatei.PutString(BInt.NLSTranslate("Mandant") + ": " + BVar.Statics.gsFirmRefID + " " + BVar.Statics.gsFirmaMandantenname);
-				hDatei.PutString(BInt.NLSTranslate("Benutzer") + ": " + BVar.Statics.gsFibuBenutzer);
-				hDatei.PutString(BInt.NLSTranslate("Datum") + ": " + DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss"));
+				hDatei.PutString(BasisInt.NLSTranslate("Mandant") + ": " + BasisVar.gsFirmRefID + " " + BasisVar.gsFirmaMandantenname);
+				hDatei.PutString(BasisInt.NLSTranslate("Benutzer") + ": " + BasisVar.gsFibuBenutzer);
+				hDatei.PutString(BasisInt.NLSTranslate("Datum") + ": " + DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss"));
 			}
 			return true;
 		}
@@ -142,9 +140,9 @@ namespace Pelsaria.PelsaLin.General
 				return false;
 			hDatei.PutString(SalString.Null);
 			if (nFehler.IsNull || nFehler == 0)
-				hDatei.PutString(BInt.NLSTranslate("Es wurden keine Fehler gefunden."));
+				hDatei.PutString(BasisInt.NLSTranslate("Es wurden keine Fehler gefunden."));
 			else
-				hDatei.PutString(BInt.NLSTranslate("Anzahl der Fehler: ##1", nFehler));
+				hDatei.PutString(BasisInt.NLSTranslate("Anzahl der Fehler: ##1", nFehler));
 			return hDatei.Close();
 		}
 
@@ -157,7 +155,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 			catch (Exception)
 			{
-				BInt.MessageStop(BInt.NLSStrReplaceX(BInt.NLSTranslate("Die Datei ##1 kann nicht gelesen werden."), sDatei));
+				BasisInt.MessageStop(BasisInt.NLSStrReplaceX(BasisInt.NLSTranslate("Die Datei ##1 kann nicht gelesen werden."), sDatei));
 				return false;
 			}
 			Form f = new Form
@@ -224,15 +222,15 @@ namespace Pelsaria.PelsaLin.General
 
 		public static SalString SqlManipulationStrX()
 		{
-			return ", c_manipulator = " + BInt.SqlFormatNullString(BVar.Statics.gsFibuBenutzer) +
-				", dt_manipulation = " + BInt.SqlFormatDateTime(SalDateTime.Current);
+			return ", c_manipulator = " + BasisInt.SqlFormatNullString(BasisVar.gsFibuBenutzer) +
+				", dt_manipulation = " + BasisInt.SqlFormatDateTime(SalDateTime.Current);
 		}
 
 		public static SalString FiMandantBereichBezeichnungX(SalNumber nBereich, SalString sName, SalString sBeschreibung)
 		{
 			SalString s = sBeschreibung.Trim().IsNull ? sName : sBeschreibung;
 			if (!nBereich.IsNull && nBereich < 0)
-				s = s + " (" + BInt.NLSTranslate("nur UStVA") + ")";
+				s = s + " (" + BasisInt.NLSTranslate("nur UStVA") + ")";
 			return s;
 		}
 
