@@ -8,9 +8,9 @@ using Pelsaria.PPJ.Runtime.Windows;
 using Pelsaria.PPJ.Runtime.XSal;
 using Pelsaria.PelsaLin.Basis;
 using static Pelsaria.PelsaLin.Basis.Int;
-using I = Pelsaria.PelsaLin.Basis.Int;
+using BasisInt = Pelsaria.PelsaLin.Basis.Int;
 using Pelsaria.PelsaLin.General;
-using C = Pelsaria.PelsaLin.Basis.Var.Statics;
+using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 
 namespace Pelsaria.PelsaLin.Chefinfo
 {
@@ -43,7 +43,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					return 0;
 				}
 
-				if (nBereich >= 0 && C.GlobalMandant.IsMaster() && Int.CheckSingleUser(C.ghSqlFind) == false)
+				if (nBereich >= 0 && BasisVar.GlobalMandant.IsMaster() && Int.CheckSingleUser(BasisVar.ghSqlFind) == false)
 				{
 					MessageCancel(NLSTranslate("Es kann keine Zuordnung in einem Mandantenbereich geändert werden, solange noch andere Benutzer auf der Datenbank aktiv sind."));
 					return 0;
@@ -56,55 +56,55 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				}
 
 				/* Löschen der alten Daten für desen Bereich */
-				C.gsSqlString = "DELETE FROM cif_bereich_mand\r\n" +
-								"WHERE i_firm_refid = " + C.gsFirmRefID + "\r\n" +
+				BasisVar.gsSqlString = "DELETE FROM cif_bereich_mand\r\n" +
+								"WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
 								"AND i_bereich_id = " + nBereich.ToString(0);
-				if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+				if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 				{
 					return 0;
 				}
 
-				C.gsSqlString = "INSERT INTO cif_bereich_mand\r\n" +
+				BasisVar.gsSqlString = "INSERT INTO cif_bereich_mand\r\n" +
 								"	(i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand, d_eintritt, d_austritt, " +
 								"    c_manipulator, dt_manipulation, c_creator, dt_creation, i_konso_deb, i_konso_kred)\r\n" +
-								"VALUES (" + C.gsFirmRefID + ", " + nBereich.ToString(0) + ", :mandant.nMandant, :mandant.nBereich,  " +
+								"VALUES (" + BasisVar.gsFirmRefID + ", " + nBereich.ToString(0) + ", :mandant.nMandant, :mandant.nBereich,  " +
 								":bbereich, :mandant.dtEintritt, :mandant.dtAustritt," +
 								":mandant.sManipulator, :mandant.dtManipulation, :mandant.sCreator, :mandant.dtCreation, :mandant.n_IC_Debitor, :mandant.n_IC_Kreditor)";
-				if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
+				if (!BasisVar.ghSqlGlobal.Prepare(BasisVar.gsSqlString))
 					return 0;
 				foreach (var tMandant_loopVar in Mandanten_ausgewählt)
 				{
 					tMandant = tMandant_loopVar;
-					if (tMandant.sCreator == SalString.Null) tMandant.sCreator = C.gsFibuBenutzer;
+					if (tMandant.sCreator == SalString.Null) tMandant.sCreator = BasisVar.gsFibuBenutzer;
 					if (tMandant.dtCreation == SalDateTime.Null) tMandant.dtCreation = SalDateTime.Current;
-					tMandant.sManipulator = C.gsFibuBenutzer;
+					tMandant.sManipulator = BasisVar.gsFibuBenutzer;
 					tMandant.dtManipulation = SalDateTime.Current;
 					if (tMandant.nEbene == 1)
 					{
 						_l.mandant.Übergabe(tMandant);
 						_l.bbereich = tMandant.nBereich > 0 ? 1 : 0;
-						if (!C.ghSqlGlobal.Execute())
+						if (!BasisVar.ghSqlGlobal.Execute())
 							return 0;
 					}
 				}
 
-				C.gsSqlString = "UPDATE cif_bereich_mand \r\n" +
+				BasisVar.gsSqlString = "UPDATE cif_bereich_mand \r\n" +
 								"SET i_konso_deb = :mandant.n_IC_Debitor, i_konso_kred = :mandant.n_IC_Kreditor\r\n" +
 								"WHERE i_firmno = :mandant.nMandant \r\n  " +
-								"AND i_firm_refid != " + C.gsFirmRefID + "  AND i_bereich_id =" + nBereich.ToString(0);
-				if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
+								"AND i_firm_refid != " + BasisVar.gsFirmRefID + "  AND i_bereich_id =" + nBereich.ToString(0);
+				if (!BasisVar.ghSqlGlobal.Prepare(BasisVar.gsSqlString))
 					return 0;
 				foreach (var tMandant_loopVar in Mandanten_ausgewählt)
 				{
 					tMandant = tMandant_loopVar;
 					_l.mandant.Übergabe(tMandant);
-					tMandant.sManipulator = C.gsFibuBenutzer;
+					tMandant.sManipulator = BasisVar.gsFibuBenutzer;
 					tMandant.dtManipulation = SalDateTime.Current;
-					if (!C.ghSqlGlobal.Execute())
+					if (!BasisVar.ghSqlGlobal.Execute())
 						return 0;
 				}
 
-				if (C.GlobalMandant.IsMaster() || (C.GlobalMandant.IsKonsolidierer() && C.GlobalMandant.HasMaster(C.GlobalMandant.nMandant)))
+				if (BasisVar.GlobalMandant.IsMaster() || (BasisVar.GlobalMandant.IsKonsolidierer() && BasisVar.GlobalMandant.HasMaster(BasisVar.GlobalMandant.nMandant)))
 				{
 					if (nBereich == 0)
 					{
@@ -114,9 +114,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						 */
 						SalString sMaster = "";
 						List<SalString> kUntermandanten = new List<SalString>();
-						if (C.GlobalMandant.IsMaster())
+						if (BasisVar.GlobalMandant.IsMaster())
 						{
-							sMaster = C.gsFirmRefID;
+							sMaster = BasisVar.gsFirmRefID;
 							foreach (var tMandant_loopVar in Mandanten_ausgewählt)
 							{
 								tMandant = tMandant_loopVar;
@@ -125,12 +125,12 @@ namespace Pelsaria.PelsaLin.Chefinfo
 						}
 						else
 						{
-							sMaster = C.GlobalMandant.nMaster.ToString(0);
-							C.gsSqlString = "SELECT DISTINCT i_firm_refid FROM fibu_firmenwerte WHERE i_masterid = " + sMaster + " AND i_firm_refid <> i_masterid \r\n" +
+							sMaster = BasisVar.GlobalMandant.nMaster.ToString(0);
+							BasisVar.gsSqlString = "SELECT DISTINCT i_firm_refid FROM fibu_firmenwerte WHERE i_masterid = " + sMaster + " AND i_firm_refid <> i_masterid \r\n" +
 											" INTO :nbereich_über ";
-							if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+							if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 								return 0;
-							while (C.ghSqlGlobal.FetchNext(ref C.gnSqlFetch))
+							while (BasisVar.ghSqlGlobal.FetchNext(ref BasisVar.gnSqlFetch))
 							{
 								kUntermandanten.Add((_l.nbereich_über).ToString(0));
 							}
@@ -149,117 +149,117 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							}
 						}
 
-						C.gsSqlString = "UPDATE fibu_firmenwerte\r\n" +
+						BasisVar.gsSqlString = "UPDATE fibu_firmenwerte\r\n" +
 										"SET i_masterid = NULL\r\n" +
 										"WHERE i_firm_refid != " + sMaster + "\r\n" +
 										"AND i_masterid = " + sMaster;
-						if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+						if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 						{
 							return 0;
 						}
 
-						C.gsSqlString = "UPDATE fibu_firmenwerte\r\n" +
+						BasisVar.gsSqlString = "UPDATE fibu_firmenwerte\r\n" +
 										"SET i_masterid = " + sMaster + "\r\n" +
 										"WHERE i_firm_refid = :untermandant";
-						if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
+						if (!BasisVar.ghSqlGlobal.Prepare(BasisVar.gsSqlString))
 						{
 							return 0;
 						}
 						foreach (var k in kUntermandanten)
 						{
-							_l.untermandant = k;					// Der Untermandant wird von C.GlobalMandant nicht beachtet, daher hier direkt "übergeben"
-							if (!C.ghSqlGlobal.Execute())
+							_l.untermandant = k;					// Der Untermandant wird von BasisVar.GlobalMandant nicht beachtet, daher hier direkt "übergeben"
+							if (!BasisVar.ghSqlGlobal.Execute())
 								return 0;
 						}
 
 						//Änderung im Bereich 0, dann evtl. neuen Jahresanfang an die anderen übergeben.
-						C.gsSqlString = "SELECT MIN(d_beginn)\r\n" +
+						BasisVar.gsSqlString = "SELECT MIN(d_beginn)\r\n" +
 										"FROM fibu_firmenwerte\r\n" +
-										"WHERE i_masterid = " + C.gsFirmRefID + "\r\n" +
+										"WHERE i_masterid = " + BasisVar.gsFirmRefID + "\r\n" +
 										"INTO :dtStart";
-						if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString) || !C.ghSqlGlobal.FetchNext(ref C.gnSqlFetch))
+						if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString) || !BasisVar.ghSqlGlobal.FetchNext(ref BasisVar.gnSqlFetch))
 						{
 							return 0;
 						}
 						if (_l.dtStart)
 						{
 							//Startdatum muss Monatserster sein
-							if (_l.dtStart.Month() != SalNumber.Max(1, C.gbFirmaAbweichGeschäftsjahr))
+							if (_l.dtStart.Month() != SalNumber.Max(1, BasisVar.gbFirmaAbweichGeschäftsjahr))
 							{
-								_l.dtStart = I.GlobalGetJahresbeginn(I.GlobalErmJahr(_l.dtStart));
+								_l.dtStart = BasisInt.GlobalGetJahresbeginn(BasisInt.GlobalErmJahr(_l.dtStart));
 							}
 
-							if (_l.dtStart < C.gdtFirmaStart)
+							if (_l.dtStart < BasisVar.gdtFirmaStart)
 							{
-								C.gsSqlString = "UPDATE fibu_firmenwerte\r\n" +
+								BasisVar.gsSqlString = "UPDATE fibu_firmenwerte\r\n" +
 												"SET d_beginn = " + SqlFormatDate(_l.dtStart) + "\r\n" +
-												"WHERE i_firm_refid = " + C.gsFirmRefID;
-								if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+												"WHERE i_firm_refid = " + BasisVar.gsFirmRefID;
+								if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 								{
 									return 0;
 								}
-								C.gdtFirmaStart = _l.dtStart;
+								BasisVar.gdtFirmaStart = _l.dtStart;
 							}
-							if (C.gbFirmaMitKore == 257 && _l.dtStart < C.gdtKore_Start)
+							if (BasisVar.gbFirmaMitKore == 257 && _l.dtStart < BasisVar.gdtKore_Start)
 							{
-								C.gsSqlString = "UPDATE kr_einstellung\r\n" +
+								BasisVar.gsSqlString = "UPDATE kr_einstellung\r\n" +
 												"SET d_beginn = " + SqlFormatDate(_l.dtStart) + Pelsaria.PelsaLin.General.Int.SqlManipulationStrX() + "\r\n" +
-												"WHERE i_firmid = " + C.gsFirmRefID;
-								if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+												"WHERE i_firmid = " + BasisVar.gsFirmRefID;
+								if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 								{
 									return 0;
 								}
-								C.gdtKore_Start = _l.dtStart;
+								BasisVar.gdtKore_Start = _l.dtStart;
 							}
 						}
 
 						/* Abfrage, ob die Mandanten parameter mit den Zentralmandanten abgeglichen werden sollen
 						 */
-						if (C.gbFirmaMitKore == 257 && nMandanten.ItemCount() && bMandAdded && MessageAsk(NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?" + "\r\n\r\n" + "Ein Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden." + "\r\n" + "Dabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt."), 4) == 6)
+						if (BasisVar.gbFirmaMitKore == 257 && nMandanten.ItemCount() && bMandAdded && MessageAsk(NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?" + "\r\n\r\n" + "Ein Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden." + "\r\n" + "Dabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt."), 4) == 6)
 						{
 							foreach (var tMandant_loopVar in Mandanten_ausgewählt)
 							{
 								tMandant = tMandant_loopVar;
-								C.gsSqlString = "INSERT INTO kr_kostenart\r\n" +
+								BasisVar.gsSqlString = "INSERT INTO kr_kostenart\r\n" +
 												"	(i_firmid, i_koart_refid, c_suche, c_name, si_art, i_gruppe_refid,\r\n" +
 												"	si_erloesart, si_fix, c_einheit, dec_kosatz, dec_plansatz, c_zusatz,\r\n" +
 												"	si_loeschbar, c_creator, dt_creation)\r\n" +
-												"SELECT " + C.gsFirmRefID + ", i_koart_refid, c_suche, c_name, si_art, i_gruppe_refid,\r\n" +
+												"SELECT " + BasisVar.gsFirmRefID + ", i_koart_refid, c_suche, c_name, si_art, i_gruppe_refid,\r\n" +
 												"	si_erloesart, si_fix, c_einheit, dec_kosatz, dec_plansatz, c_zusatz,\r\n" +
 												"	si_loeschbar, '" + SqlFormatString(Sql.User) + "', " + SqlFormatDateTime(SalDateTime.Current) + "\r\n" +
 												"FROM kr_kostenart\r\n" +
 												"WHERE i_firmid = " + ((fcGlobal_Mandant)tMandant).nMandant.ToString(0) + "\r\n" +
-												"AND i_koart_refid NOT IN (SELECT i_koart_refid FROM kr_kostenart WHERE i_firmid = " + C.gsFirmRefID + ")";
-								if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+												"AND i_koart_refid NOT IN (SELECT i_koart_refid FROM kr_kostenart WHERE i_firmid = " + BasisVar.gsFirmRefID + ")";
+								if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 									return 0;
 
-								C.gsSqlString = "INSERT INTO kr_kostenstelle\r\n" +
+								BasisVar.gsSqlString = "INSERT INTO kr_kostenstelle\r\n" +
 												"	(i_firmid, c_kost_refid, c_suche, c_name,\r\n" +
 												"	si_art, dec_saldo, si_saldoreset, c_leiter, c_zusatz,\r\n" +
 												"	si_loeschbar, c_creator, dt_creation)\r\n" +
-												"SELECT " + C.gsFirmRefID + ", c_kost_refid, c_suche, c_name,\r\n" +
+												"SELECT " + BasisVar.gsFirmRefID + ", c_kost_refid, c_suche, c_name,\r\n" +
 												"	si_art, 0.00, si_saldoreset, c_leiter, c_zusatz,\r\n" +
 												"	si_loeschbar, '" + SqlFormatString(Sql.User) + "', " + SqlFormatDateTime(SalDateTime.Current) + "\r\n" +
 												"FROM kr_kostenstelle\r\n" +
 												"WHERE i_firmid = " + ((fcGlobal_Mandant)tMandant).nMandant.ToString(0) + "\r\n" +
-												"AND c_kost_refid NOT IN (SELECT c_kost_refid FROM kr_kostenstelle WHERE i_firmid = " + C.gsFirmRefID + ")";
-								if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+												"AND c_kost_refid NOT IN (SELECT c_kost_refid FROM kr_kostenstelle WHERE i_firmid = " + BasisVar.gsFirmRefID + ")";
+								if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 									return 0;
 
 								//Wenn mit Kostenträger
 								if ((bool)Pelsaria.PelsaLin.General.Var.Statics.gbKore_KoTr)
 								{
-									C.gsSqlString = "INSERT INTO kr_kostentraeger\r\n" +
+									BasisVar.gsSqlString = "INSERT INTO kr_kostentraeger\r\n" +
 													"	(i_firmid, c_kotr_refid, c_suche, c_name,\r\n" +
 													"	dec_saldo, si_saldoreset, c_leiter, c_zusatz,\r\n" +
 													"	si_loeschbar, c_creator, dt_creation)\r\n" +
-													"SELECT " + C.gsFirmRefID + ", c_kotr_refid, c_suche, c_name,\r\n" +
+													"SELECT " + BasisVar.gsFirmRefID + ", c_kotr_refid, c_suche, c_name,\r\n" +
 													"	0.00, si_saldoreset, c_leiter, c_zusatz,\r\n" +
 													"	si_loeschbar, '" + SqlFormatString(Sql.User) + "', " + SqlFormatDateTime(SalDateTime.Current) + "\r\n" +
 													"FROM kr_kostentraeger\r\n" +
 													"WHERE i_firmid = " + ((fcGlobal_Mandant)tMandant).nMandant.ToString(0) + "\r\n" +
-													"AND c_kotr_refid NOT IN (SELECT c_kotr_refid FROM kr_kostentraeger WHERE i_firmid = " + C.gsFirmRefID + ")";
-									if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+													"AND c_kotr_refid NOT IN (SELECT c_kotr_refid FROM kr_kostentraeger WHERE i_firmid = " + BasisVar.gsFirmRefID + ")";
+									if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 										return 0;
 								}
 							}
@@ -269,11 +269,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				if (nBereich > 0)
 				{
 					//Übergeordnete Gruppe des Bereichs suchen
-					C.gsSqlString = "SELECT DISTINCT i_bereich_id FROM cif_bereich_mand WHERE i_firm_refid = " + C.gsFirmRefID + " AND i_bereichno = " + nBereich + " INTO :nbereich_über ";
-					if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+					BasisVar.gsSqlString = "SELECT DISTINCT i_bereich_id FROM cif_bereich_mand WHERE i_firm_refid = " + BasisVar.gsFirmRefID + " AND i_bereichno = " + nBereich + " INTO :nbereich_über ";
+					if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 						return 0;
 					List<SalNumber> nBereiche = new List<SalNumber>();
-					while (C.ghSqlGlobal.FetchNext(ref C.gnSqlFetch))
+					while (BasisVar.ghSqlGlobal.FetchNext(ref BasisVar.gnSqlFetch))
 					{
 						nBereiche.Add(_l.nbereich_über);
 					}
@@ -288,19 +288,19 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					foreach (var uebergeordnet in nBereiche)
 					{
 						//Zunächst wird in bereich_mand eine ggf. existierende Zeile mit Level > 0 gelöscht
-						C.gsSqlString = "DELETE FROM cif_bereich_mand WHERE i_firm_refid = " + C.gsFirmRefID + " AND i_bereich_id = " + uebergeordnet.ToString(0) + " AND i_bereichno = " + nBereich.ToString(0);
-						if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+						BasisVar.gsSqlString = "DELETE FROM cif_bereich_mand WHERE i_firm_refid = " + BasisVar.gsFirmRefID + " AND i_bereich_id = " + uebergeordnet.ToString(0) + " AND i_bereichno = " + nBereich.ToString(0);
+						if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 						{
 							return 0;
 						}
 						//Nun wird die Bereichszuordnung für die Mandanten geändert.
-						C.gsSqlString = "INSERT INTO cif_bereich_mand\r\n" +
+						BasisVar.gsSqlString = "INSERT INTO cif_bereich_mand\r\n" +
 										"	(i_firm_refid, i_bereich_id, i_firmno, i_bereichno, si_bmand, d_eintritt, d_austritt, " +
 										"    c_manipulator, dt_manipulation, c_creator, dt_creation)\r\n" +
-										"VALUES (" + C.gsFirmRefID + ", " + uebergeordnet.ToString(0) + ", \r\n " +
+										"VALUES (" + BasisVar.gsFirmRefID + ", " + uebergeordnet.ToString(0) + ", \r\n " +
 										"        :mandant.nMandant, :mandant.nBereichid, :bbereich, :mandant.dtEintritt, :mandant.dtAustritt, \r\n" +
 										"        :mandant.sManipulator, :mandant.dtManipulation, :mandant.sCreator, :mandant.dtCreation)";
-						if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
+						if (!BasisVar.ghSqlGlobal.Prepare(BasisVar.gsSqlString))
 						{
 							return 0;
 						}
@@ -312,7 +312,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								_l.mandant.Übergabe(tMandant);
 								_l.bbereich = 1;
 								_l.mandant.nBereichid = nBereich;
-								if (!C.ghSqlGlobal.Execute())
+								if (!BasisVar.ghSqlGlobal.Execute())
 									return 0;
 							}
 						}
@@ -320,11 +320,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				}
 
 				// Schritt 1 - Für 0-Struktur des aktuellen Mandanten - Ergänzung der Bereichs-0 Zuordnungen mit den Bereichs-2 Zuordnungen
-				// Wird nur beim Mandant per se durchgeführt (C.GlobalMandant.bZentralMandant = True) und nicht bei den Bereichen
-				if (nBereich == 0 && C.GlobalMandant.IsMaster() == true && C.GlobalMandant.bKonsolidierer == false)
+				// Wird nur beim Mandant per se durchgeführt (BasisVar.GlobalMandant.bZentralMandant = True) und nicht bei den Bereichen
+				if (nBereich == 0 && BasisVar.GlobalMandant.IsMaster() == true && BasisVar.GlobalMandant.bKonsolidierer == false)
 				{
-					C.gsSqlString = "SELECT i_firm_refid, i_bereich_id, si_bmand, i_bereichno FROM cif_bereich_mand WHERE i_firmno = " + C.gsFirmRefID + " AND  i_firm_refid <> " + C.gsFirmRefID + " INTO :nmand, :nbereichid, :nbmand, :nbereichno ";
-					if (!C.ghSqlGlobal.PrepareAndExecute(C.gsSqlString))
+					BasisVar.gsSqlString = "SELECT i_firm_refid, i_bereich_id, si_bmand, i_bereichno FROM cif_bereich_mand WHERE i_firmno = " + BasisVar.gsFirmRefID + " AND  i_firm_refid <> " + BasisVar.gsFirmRefID + " INTO :nmand, :nbereichid, :nbmand, :nbereichno ";
+					if (!BasisVar.ghSqlGlobal.PrepareAndExecute(BasisVar.gsSqlString))
 					{
 						return 0;
 					}
@@ -333,7 +333,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					List<fcFiCif_KopfMandant> kMandantenNeu = new List<fcFiCif_KopfMandant>();
 					List<SalNumber> kMandZuViel = new List<SalNumber>();
 
-					while (C.ghSqlGlobal.FetchNext(ref C.gnSqlFetch))
+					while (BasisVar.ghSqlGlobal.FetchNext(ref BasisVar.gnSqlFetch))
 					{
 						_l.mandant.Clear();
 
@@ -350,7 +350,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					// Sind irgendwelche Zuordnungen im Level 0 vorhanden, dann arbeite den Ablauf weiter.
 					if (kMandantenDetail.Count > 0)
 					{
-						if (MessageAsk(NLSTranslate("Die Änderung im Zentralmandanten ##1 zieht auch Änderungen in übergeordneten Strukturen mit sich.\r\nMöchten Sie fortfahren?", C.gsFirmRefID), 4) == 7)
+						if (MessageAsk(NLSTranslate("Die Änderung im Zentralmandanten ##1 zieht auch Änderungen in übergeordneten Strukturen mit sich.\r\nMöchten Sie fortfahren?", BasisVar.gsFirmRefID), 4) == 7)
 						{
 							return 0;
 						}
@@ -394,25 +394,25 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 
 					//Lösche alle Einträge aus cif_bereich_mand aus denen der aktuelle Mandanten noch übergeordnet ist (bereichno > 0)
-					C.gsSqlString = "Delete FROM cif_bereich_mand WHERE i_firmno = :nbereich_über AND i_firm_refid <> " + C.gsFirmRefID;
-					if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
+					BasisVar.gsSqlString = "Delete FROM cif_bereich_mand WHERE i_firmno = :nbereich_über AND i_firm_refid <> " + BasisVar.gsFirmRefID;
+					if (!BasisVar.ghSqlGlobal.Prepare(BasisVar.gsSqlString))
 						return 0;
 					foreach (var n in kMand)
 					{
 						_l.nbereich_über = n;
-						if (!C.ghSqlGlobal.Execute())
+						if (!BasisVar.ghSqlGlobal.Execute())
 							return 0;
 					}
 
 					// Einträge für die fehlenden Mandanten hinzufügen
-					C.gsSqlString = "INSERT INTO cif_bereich_mand\r\n" +
+					BasisVar.gsSqlString = "INSERT INTO cif_bereich_mand\r\n" +
 									"	    (i_firm_refid, i_bereich_id, i_firmno, i_bereichno, \r\n        " +
 									"si_bmand, d_eintritt, d_austritt, \r\n        " +
 									"c_manipulator, dt_manipulation, c_creator, dt_creation)\r\n" +
 									"VALUES (:mandant.nMandant, :mandant.nBereichid, :nbereich_über, :mandant.nBereich,\r\n        " +
 									":mandant.nTyp, :mandant.dtEintritt, :mandant.dtAustritt, \r\n        " +
 									":mandant.sManipulator, :mandant.dtManipulation, :mandant.sCreator, :mandant.dtCreation)";
-					if (!C.ghSqlGlobal.Prepare(C.gsSqlString))
+					if (!BasisVar.ghSqlGlobal.Prepare(BasisVar.gsSqlString))
 						return 0;
 					foreach (var im_mandant in kMandantenDetail)
 					{
@@ -425,7 +425,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							_l.nbereich_über = ((fcGlobal_Mandant)zu_mandant).nMandant;
 							((fcGlobal_Mandant)_l.mandant).nMandant = ((fcGlobal_Mandant)im_mandant).nMandant;
 							_l.mandant.nTyp = im_mandant.nTyp;
-							if (!C.ghSqlGlobal.Execute())
+							if (!BasisVar.ghSqlGlobal.Execute())
 								return 0;
 						}
 					}
@@ -435,8 +435,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				// Schritt 2 - Refresh IC Struktur
 				if (!IC_Struktur.save())
 					return 0;
-				C.gsSqlString = "COMMIT";
-				if (!GlobalSqlCommit(C.ghSqlGlobal))
+				BasisVar.gsSqlString = "COMMIT";
+				if (!GlobalSqlCommit(BasisVar.ghSqlGlobal))
 				{
 					return 0;
 				}

@@ -6,11 +6,11 @@ using Pelsaria.PPJ.Runtime.Windows;
 using Pelsaria.PPJ.Runtime.XSal;
 using Pelsaria.PelsaLin.Basis;
 using Pelsaria.PelsaLin.Basis.Var;
-using X = Pelsaria.PelsaLin.Basis.Int;
-using B = Pelsaria.PelsaLin.Basis.Var.Statics;
+using BasisInt = Pelsaria.PelsaLin.Basis.Int;
+using BasisVar = Pelsaria.PelsaLin.Basis.Var.Statics;
 using Pelsaria.PelsaLin.General;
 using Pelsaria.PelsaLin.General.Var;
-using C = Pelsaria.PelsaLin.General.Var.Statics;
+using GeneralVar = Pelsaria.PelsaLin.General.Var.Statics;
 #pragma warning disable
 #pragma warning restore
 
@@ -26,9 +26,9 @@ namespace Pelsaria.PelsaLin.Chefinfo
         private void tblPlanzahl_OnPM_Populate(System.Object sender, WindowActionsEventArgs e)
         {
             e.Handled = true;
-            if (X.StrPrepareButtonTextToCompare(X.GlobalWindowTextX(pbEsc)) == X.StrPrepareButtonTextToCompare(X.NLSTranslate((SalString)"abbr&echen")))
+            if (BasisInt.StrPrepareButtonTextToCompare(BasisInt.GlobalWindowTextX(pbEsc)) == BasisInt.StrPrepareButtonTextToCompare(BasisInt.NLSTranslate((SalString)"abbr&echen")))
             {
-                if (X.MessageAsk(X.NLSTranslate((SalString)"Möchten Sie die bearbeiteten Zeilen verwerfen?"), 4) == Sys.IDNO)
+                if (BasisInt.MessageAsk(BasisInt.NLSTranslate((SalString)"Möchten Sie die bearbeiteten Zeilen verwerfen?"), 4) == Sys.IDNO)
                 {
                     e.Return = false; return;
                 }
@@ -46,11 +46,11 @@ namespace Pelsaria.PelsaLin.Chefinfo
                 if (bPar_Planzahlen)
                 {
                     sSzenario = cmbsSzenario.Text;
-                    SetText(C.CiFenster.Name(10, 0) + (SalString)" '" + sSzenario + X.StringIFF(cmbsSzenario.isBeschreibung.Length, (SalString)" - " + cmbsSzenario.isBeschreibung, (SalString)"") + (SalString)"' " + X.NLSTranslate((SalString)"Geschäftsjahr") + (SalString)" " + nJahr.ToString(0));
+                    SetText(GeneralVar.CiFenster.Name(10, 0) + (SalString)" '" + sSzenario + BasisInt.StringIFF(cmbsSzenario.isBeschreibung.Length, (SalString)" - " + cmbsSzenario.isBeschreibung, (SalString)"") + (SalString)"' " + BasisInt.NLSTranslate((SalString)"Geschäftsjahr") + (SalString)" " + nJahr.ToString(0));
                     if (Sys.wParam == 4)
                     {
                         //Stat. RePla - Vorjahreswerte
-                        B.gsSqlString = (SalString)"SELECT dec_soll_1 - dec_haben_1, dec_soll_2 - dec_haben_2, dec_soll_3 - dec_haben_3,\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT dec_soll_1 - dec_haben_1, dec_soll_2 - dec_haben_2, dec_soll_3 - dec_haben_3,\r\n" +
                                               "\tdec_soll_4 - dec_haben_4, dec_soll_5 - dec_haben_5, dec_soll_6 - dec_haben_6,\r\n" +
                                               "\tdec_soll_7 - dec_haben_7, dec_soll_8 - dec_haben_8, dec_soll_9 - dec_haben_9,\r\n" +
                                               "\tdec_soll_10 - dec_haben_10, dec_soll_11 - dec_haben_11, dec_soll_12 - dec_haben_12,\r\n" +
@@ -63,16 +63,16 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                               "\t:cnEur1, :cnEur2, :cnEur3, :cnEur4, :cnEur5, :cnEur6,\r\n" +
                                               "\t:cnEur7, :cnEur8, :cnEur9, :cnEur10, :cnEur11, :cnEur12\r\n" +
                                               "FROM fibu_periodensaldo\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND si_jahr = " + (nJahr - 1).ToString(0) + "\r\n" +
-                                              "AND i_konto = " + X.SqlConvertToInteger((SalString)":cnKontoNr") + "\r\n" +
-                                              "AND i_buchungskreis = " + X.ListGetSelectedValue(cmbBuchkreis).ToString(0);
+                                              "AND i_konto = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr") + "\r\n" +
+                                              "AND i_buchungskreis = " + BasisInt.ListGetSelectedValue(cmbBuchkreis).ToString(0);
                         bAuffüllen = 1;
                     }
                     else if (Sys.wParam == 2)
                     {
                         //Stat. RePla - Jahr -1
-                        B.gsSqlString = (SalString)"SELECT dec_plan_1, dec_plan_2, dec_plan_3, dec_plan_4, dec_plan_5, dec_plan_6,\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT dec_plan_1, dec_plan_2, dec_plan_3, dec_plan_4, dec_plan_5, dec_plan_6,\r\n" +
                                               "\tdec_plan_7, dec_plan_8, dec_plan_9, dec_plan_10, dec_plan_11, dec_plan_12,\r\n" +
                                               "\teur_plan_1, eur_plan_2, eur_plan_3, eur_plan_4, eur_plan_5, eur_plan_6,\r\n" +
                                               "\teur_plan_7, eur_plan_8, eur_plan_9, eur_plan_10, eur_plan_11, eur_plan_12\r\n" +
@@ -81,45 +81,45 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                               "\t:cnEur1, :cnEur2, :cnEur3, :cnEur4, :cnEur5, :cnEur6,\r\n" +
                                               "\t:cnEur7, :cnEur8, :cnEur9, :cnEur10, :cnEur11, :cnEur12\r\n" +
                                               "FROM cif_planzahl\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND i_szenario_refid = " + cmbsSzenario.inRefID.ToString(0) + "\r\n" +
-                                              "AND i_buchungskreis = " + X.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
+                                              "AND i_buchungskreis = " + BasisInt.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
                                               "AND si_jahr = " + (nJahr - 1).ToString(0) + "\r\n" +
-                                              "AND i_konto = " + X.SqlConvertToInteger((SalString)":cnKontoNr");
+                                              "AND i_konto = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr");
                         bAuffüllen = 1;
                     }
                     else if (Sys.wParam == 5)
                     {
-                        if (!Pelsaria.PelsaLin.General.Int.GlobalZweitwährung() || nJahr < X.GlobalErmJahr(B.gdtFirmaInEuro))
+                        if (!Pelsaria.PelsaLin.General.Int.GlobalZweitwährung() || nJahr < BasisInt.GlobalErmJahr(BasisVar.gdtFirmaInEuro))
                         {
-                            B.gsSqlString = (SalString)"INTO :cnEig1, :cnEig2, :cnEig3,\r\n" +
+                            BasisVar.gsSqlString = (SalString)"INTO :cnEig1, :cnEig2, :cnEig3,\r\n" +
                                                       "\t:cnEig4, :cnEig5, :cnEig6,\r\n" +
                                                       "\t:cnEig7, :cnEig8, :cnEig9,\r\n" +
                                                       "\t:cnEig10, :cnEig11, :cnEig12";
                         }
                         else
                         {
-                            B.gsSqlString = (SalString)"INTO :cnEur1, :cnEur2, :cnEur3,\r\n" +
+                            BasisVar.gsSqlString = (SalString)"INTO :cnEur1, :cnEur2, :cnEur3,\r\n" +
                                                       "\t:cnEur4, :cnEur5, :cnEur6,\r\n" +
                                                       "\t:cnEur7, :cnEur8, :cnEur9,\r\n" +
                                                       "\t:cnEur10, :cnEur11, :cnEur12";
                         }
-                        B.gsSqlString = (SalString)"SELECT SUM(dec_fix1+dec_var1), SUM(dec_fix2+dec_var2), SUM(dec_fix3+dec_var3),\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT SUM(dec_fix1+dec_var1), SUM(dec_fix2+dec_var2), SUM(dec_fix3+dec_var3),\r\n" +
                                               "\tSUM(dec_fix4+dec_var4), SUM(dec_fix5+dec_var5), SUM(dec_fix6+dec_var6),\r\n" +
                                               "\tSUM(dec_fix7+dec_var7), SUM(dec_fix8+dec_var8), SUM(dec_fix9+dec_var9),\r\n" +
                                               "\tSUM(dec_fix10+dec_var10), SUM(dec_fix11+dec_var11), SUM(dec_fix12+dec_var12)\r\n" +
-                                              B.gsSqlString + "\r\n" +
+                                              BasisVar.gsSqlString + "\r\n" +
                                               "FROM kr_planwerte\r\n" +
-                                              "WHERE i_firmid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firmid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND si_art = 0\r\n" +
-                                              "AND si_jahr = " + X.SqlFormatNumber(nJahr, 0) + "\r\n" +
-                                              "AND i_koartid = " + X.SqlConvertToInteger((SalString)":cnKontoNr");
+                                              "AND si_jahr = " + BasisInt.SqlFormatNumber(nJahr, 0) + "\r\n" +
+                                              "AND i_koartid = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr");
                         bAuffüllen = 1;
                     }
                     else if (Sys.wParam == 3)
                     {
                         //Stat. RePla - Jahr kopieren
-                        B.gsSqlString = (SalString)"SELECT dec_plan_1, dec_plan_2, dec_plan_3, dec_plan_4, dec_plan_5, dec_plan_6,\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT dec_plan_1, dec_plan_2, dec_plan_3, dec_plan_4, dec_plan_5, dec_plan_6,\r\n" +
                                               "\tdec_plan_7, dec_plan_8, dec_plan_9, dec_plan_10, dec_plan_11, dec_plan_12,\r\n" +
                                               "\teur_plan_1, eur_plan_2, eur_plan_3, eur_plan_4, eur_plan_5, eur_plan_6,\r\n" +
                                               "\teur_plan_7, eur_plan_8, eur_plan_9, eur_plan_10, eur_plan_11, eur_plan_12\r\n" +
@@ -128,16 +128,16 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                               "\t:cnEur1, :cnEur2, :cnEur3, :cnEur4, :cnEur5, :cnEur6,\r\n" +
                                               "\t:cnEur7, :cnEur8, :cnEur9, :cnEur10, :cnEur11, :cnEur12\r\n" +
                                               "FROM cif_planzahl\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND i_szenario_refid = " + cmbsKopierSzenario.inRefID.ToString(0) + "\r\n" +
-                                              "AND i_buchungskreis = " + X.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
+                                              "AND i_buchungskreis = " + BasisInt.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
                                               "AND si_jahr = " + nJahr.ToString(0) + "\r\n" +
-                                              "AND i_konto = " + X.SqlConvertToInteger((SalString)":cnKontoNr");
+                                              "AND i_konto = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr");
                         bAuffüllen = 1;
                     }
                     else
                     {
-                        B.gsSqlString = (SalString)"SELECT dec_plan_1, dec_plan_2, dec_plan_3, dec_plan_4, dec_plan_5, dec_plan_6,\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT dec_plan_1, dec_plan_2, dec_plan_3, dec_plan_4, dec_plan_5, dec_plan_6,\r\n" +
                                               "\tdec_plan_7, dec_plan_8, dec_plan_9, dec_plan_10, dec_plan_11, dec_plan_12,\r\n" +
                                               "\teur_plan_1, eur_plan_2, eur_plan_3, eur_plan_4, eur_plan_5, eur_plan_6,\r\n" +
                                               "\teur_plan_7, eur_plan_8, eur_plan_9, eur_plan_10, eur_plan_11, eur_plan_12\r\n" +
@@ -146,19 +146,19 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                               "\t:cnEur1, :cnEur2, :cnEur3, :cnEur4, :cnEur5, :cnEur6,\r\n" +
                                               "\t:cnEur7, :cnEur8, :cnEur9, :cnEur10, :cnEur11, :cnEur12\r\n" +
                                               "FROM cif_planzahl\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND i_szenario_refid = " + cmbsSzenario.inRefID.ToString(0) + "\r\n" +
-                                              "AND i_buchungskreis = " + X.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
+                                              "AND i_buchungskreis = " + BasisInt.ListGetSelectedValue(cmbBuchkreis).ToString(0) + "\r\n" +
                                               "AND si_jahr = " + nJahr.ToString(0) + "\r\n" +
-                                              "AND i_konto = " + X.SqlConvertToInteger((SalString)":cnKontoNr");
+                                              "AND i_konto = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr");
                     }
                 }
                 else
                 {
-                    SetText(C.CiFenster.Name(11, 0) + (SalString)" " + X.NLSTranslate((SalString)"Geschäftsjahr") + (SalString)" " + nJahr.ToString(0));
+                    SetText(GeneralVar.CiFenster.Name(11, 0) + (SalString)" " + BasisInt.NLSTranslate((SalString)"Geschäftsjahr") + (SalString)" " + nJahr.ToString(0));
                     if (Sys.wParam == 4)
                     {
-                        B.gsSqlString = (SalString)"SELECT dec_soll_1 - dec_haben_1, dec_soll_2 - dec_haben_2, dec_soll_3 - dec_haben_3,\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT dec_soll_1 - dec_haben_1, dec_soll_2 - dec_haben_2, dec_soll_3 - dec_haben_3,\r\n" +
                                               "\tdec_soll_4 - dec_haben_4, dec_soll_5 - dec_haben_5, dec_soll_6 - dec_haben_6,\r\n" +
                                               "\tdec_soll_7 - dec_haben_7, dec_soll_8 - dec_haben_8, dec_soll_9 - dec_haben_9,\r\n" +
                                               "\tdec_soll_10 - dec_haben_10, dec_soll_11 - dec_haben_11, dec_soll_12 - dec_haben_12,\r\n" +
@@ -171,15 +171,15 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                               "\t:cnEur1, :cnEur2, :cnEur3, :cnEur4, :cnEur5, :cnEur6,\r\n" +
                                               "\t:cnEur7, :cnEur8, :cnEur9, :cnEur10, :cnEur11, :cnEur12\r\n" +
                                               "FROM fibu_periodensaldo\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND si_jahr = " + (nJahr - 1).ToString(0) + "\r\n" +
-                                              "AND i_konto = " + X.SqlConvertToInteger((SalString)":cnKontoNr") + "\r\n" +
-                                              "AND i_buchungskreis = " + X.ListGetSelectedValue(cmbBuchkreis).ToString(0);
+                                              "AND i_konto = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr") + "\r\n" +
+                                              "AND i_buchungskreis = " + BasisInt.ListGetSelectedValue(cmbBuchkreis).ToString(0);
                         bAuffüllen = 1;
                     }
                     else
                     {
-                        B.gsSqlString = (SalString)"SELECT dec_soll_1 - dec_haben_1, dec_soll_2 - dec_haben_2, dec_soll_3 - dec_haben_3,\r\n" +
+                        BasisVar.gsSqlString = (SalString)"SELECT dec_soll_1 - dec_haben_1, dec_soll_2 - dec_haben_2, dec_soll_3 - dec_haben_3,\r\n" +
                                               "\tdec_soll_4 - dec_haben_4, dec_soll_5 - dec_haben_5, dec_soll_6 - dec_haben_6,\r\n" +
                                               "\tdec_soll_7 - dec_haben_7, dec_soll_8 - dec_haben_8, dec_soll_9 - dec_haben_9,\r\n" +
                                               "\tdec_soll_10 - dec_haben_10, dec_soll_11 - dec_haben_11, dec_soll_12 - dec_haben_12,\r\n" +
@@ -192,54 +192,54 @@ namespace Pelsaria.PelsaLin.Chefinfo
                                               "\t:cnEur1, :cnEur2, :cnEur3, :cnEur4, :cnEur5, :cnEur6,\r\n" +
                                               "\t:cnEur7, :cnEur8, :cnEur9, :cnEur10, :cnEur11, :cnEur12\r\n" +
                                               "FROM fibu_periodensaldo\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND si_jahr = " + nJahr.ToString(0) + "\r\n" +
-                                              "AND i_konto = " + X.SqlConvertToInteger((SalString)":cnKontoNr") + "\r\n" +
-                                              "AND i_buchungskreis = " + X.ListGetSelectedValue(cmbBuchkreis).ToString(0);
+                                              "AND i_konto = " + BasisInt.SqlConvertToInteger((SalString)":cnKontoNr") + "\r\n" +
+                                              "AND i_buchungskreis = " + BasisInt.ListGetSelectedValue(cmbBuchkreis).ToString(0);
                     }
                 }
-                if (B.ghSqlFind.Prepare((string)B.gsSqlString))
+                if (BasisVar.ghSqlFind.Prepare((string)BasisVar.gsSqlString))
                 {
                     //Konto
                     nHilfe = (SalNumber)cmbKontoklasse.GetListSelectedIndex();
                     if (nHilfe == 3)
                     {
-                        B.gsSqlString = (SalString)"AND (si_klasse = " + (1).ToString() + " OR si_klasse = " + (2).ToString() + ")";
+                        BasisVar.gsSqlString = (SalString)"AND (si_klasse = " + (1).ToString() + " OR si_klasse = " + (2).ToString() + ")";
                     }
                     else if ((bool)nHilfe)
                     {
-                        B.gsSqlString = (SalString)"AND si_klasse = " + nHilfe.ToString(0);
+                        BasisVar.gsSqlString = (SalString)"AND si_klasse = " + nHilfe.ToString(0);
                     }
                     else
                     {
-                        B.gsSqlString = (SalString)"AND si_klasse > 0";
+                        BasisVar.gsSqlString = (SalString)"AND si_klasse > 0";
                     }
-                    nHilfe = C.FiKtoKennung.GetKennung(cmbKontokennung.Text);
+                    nHilfe = GeneralVar.FiKtoKennung.GetKennung(cmbKontokennung.Text);
                     if ((bool)nHilfe)
                     {
-                        B.gsSqlString += "\r\n" +
+                        BasisVar.gsSqlString += "\r\n" +
                                                   "AND i_kennung = " + nHilfe.ToString(0);
                     }
-                    B.gsSqlString = (SalString)"SELECT i_konto, c_name\r\n" +
+                    BasisVar.gsSqlString = (SalString)"SELECT i_konto, c_name\r\n" +
                                               "INTO :cnKontoNr, :csText\r\n" +
-                                              "FROM fibu_konto" + X.SqlTableHint() + "\r\n" +
-                                              "WHERE i_firm_refid = " + B.gsFirmRefID + "\r\n" +
+                                              "FROM fibu_konto" + BasisInt.SqlTableHint() + "\r\n" +
+                                              "WHERE i_firm_refid = " + BasisVar.gsFirmRefID + "\r\n" +
                                               "AND c_kontoart = '" + (SalString)"KO" + "'\r\n" +
-                                              B.gsSqlString + "\r\n" +
+                                              BasisVar.gsSqlString + "\r\n" +
                                               "ORDER BY i_firm_refid, i_konto";
-                    if (Populate(B.ghSqlGlobal, B.gsSqlString, 1))
+                    if (Populate(BasisVar.ghSqlGlobal, BasisVar.gsSqlString, 1))
                     {
-                        X.GlobalSqlCommit(B.ghSqlGlobal);
+                        BasisInt.GlobalSqlCommit(BasisVar.ghSqlGlobal);
                         pbOk.EnableWindow();
                         if ((bool)bAuffüllen)
                         {
-                            pbEsc.SetText(X.NLSTranslate((SalString)"abbr&echen"));
+                            pbEsc.SetText(BasisInt.NLSTranslate((SalString)"abbr&echen"));
                         }
                         else
                         {
                             pbDrucken.EnableWindow();
                             pbArchiv.EnableWindow();
-                            pbEsc.SetText(X.NLSTranslate((SalString)"schli&eßen"));
+                            pbEsc.SetText(BasisInt.NLSTranslate((SalString)"schli&eßen"));
                         }
                         pbSumme.SendMessage(Sys.SAM_Click, (SalNumber)0, (SalNumber)0);
                         Sal.WaitCursor(false);
@@ -248,13 +248,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
                     }
                 }
                 //Refresh der Tabelle fehlgeschlagen
-                e.Return = X.MessageStop(X.NLSTranslate((SalString)"Die Tabelle kann nicht gefüllt werden!"));
+                e.Return = BasisInt.MessageStop(BasisInt.NLSTranslate((SalString)"Die Tabelle kann nicht gefüllt werden!"));
             }
             else
             {
                 //nicht ausgewählt
                 cmbsSzenario.SetFocus();
-                e.Return = X.MessageCancel(X.NLSTranslate((SalString)"Bitte wählen Sie zuerst ein Szenario aus."));
+                e.Return = BasisInt.MessageCancel(BasisInt.NLSTranslate((SalString)"Bitte wählen Sie zuerst ein Szenario aus."));
             }
         }
 
