@@ -35,7 +35,8 @@ namespace Chefinfo.Tests {
 					+ "(1, 903, 30, 'Umsatz geplant', 2, 902, " + gültigkeit + ", '98500', 2, 1), (1, 904, 40, 'Summe', 3, NULL, NULL, NULL, NULL, 0)");
 		}
 
-		internal static void Laden(bool alle) {
+		// lädt und schließt das Protokoll, das das Laden zeigt; gibt dessen Zeilen zurück
+		internal static List<string> Laden(bool alle) {
 			Ui.Messages.Clear();
 			WennOffen<dlgCiLiquiLoadData>(d => {
 				d.lbElement.SetListSelectedItems(-1, alle);
@@ -44,6 +45,12 @@ namespace Chefinfo.Tests {
 					d.pbEsc.PerformClick();
 			});
 			Klick("rbDatenAktualisieren");
+			wndOpHinweisliste protokoll = Fenster<wndOpHinweisliste>();
+			if (protokoll == null)
+				return new List<string>();
+			List<string> zeilen = protokoll.lbHinweise.Items.Cast<string>().ToList();
+			Klick(protokoll.pbSchließen);
+			return zeilen;
 		}
 
 		[Fact]
@@ -101,12 +108,9 @@ namespace Chefinfo.Tests {
 		public void Laden_Korrigieren_Report_Tabelle_UndDrilldown() {
 			Ui.Run(() => {
 				Daten(3);
-				Laden(true);
-				Assert.Contains("Das Laden von Daten wurde erfolgreich beendet.", Ui.Messages);
 				// ohne "Kein Protokoll" zeigt das Laden seine Aktionen
-				wndOpHinweisliste protokoll = Fenster<wndOpHinweisliste>();
-				Assert.Contains("Zeile 30 'Umsatz geplant': 24 Zahlungen geladen.", protokoll.lbHinweise.Items.Cast<string>());
-				Klick(protokoll.pbSchließen);
+				Assert.Contains("Zeile 30 'Umsatz geplant': 24 Zahlungen geladen.", Laden(true));
+				Assert.Contains("Das Laden von Daten wurde erfolgreich beendet.", Ui.Messages);
 				DateTime heute = DateTime.Today;
 				Assert.Equal(5000m, Zahl("SELECT SUM(dec_eigen_brutto) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 902 AND d_netto_faellig = CURRENT_DATE"));
 				Assert.Equal(24m, Zahl("SELECT COUNT(*) FROM cif_li_zahlung WHERE i_firm_refid = 1 AND i_aufbauzeile_id = 903 AND EXTRACT(DAY FROM d_netto_faellig) = 15"));
