@@ -529,7 +529,7 @@ public class dlgCiLiquiLoadData : clsGlobalDialog
 
                 l_wHinweis.SetOptimalDialogWidth(  );
 
-                l_wHinweis.PostMessage( (SalNumber)16729, 0, 0 );
+                l_wHinweis.PostMessage( wndOpHinweisliste.PM_SetFocus, 0, 0 );
             }
 
             if( (Boolean)w_bChange )

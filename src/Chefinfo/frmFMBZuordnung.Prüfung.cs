@@ -142,7 +142,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					hSqlMaster.Disconnect();
 				}
 				General.Var.Statics.FiHinweis.Ende();
-				if (nFehler != 0 && Basis.Int.MessageAsk(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Bei der Überprüfung des Mandantenbereichs sind Fehler aufgetreten!\r\n" + "Fehlerbeschreibungen finden Sie in ##1.\r\n" + "Möchten Sie die Fehlerdatei jetzt gleich ansehen?"), sFehlerdatei), 0x00000004) == 6)
+				if (nFehler != 0 && Basis.Int.MessageAsk(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Bei der Überprüfung des Mandantenbereichs sind Fehler aufgetreten!\r\n" + "Fehlerbeschreibungen finden Sie in ##1.\r\n" + "Möchten Sie die Fehlerdatei jetzt gleich ansehen?"), sFehlerdatei), Sys.MB_YesNo) == Sys.IDYES)
 				{
 					General.Int.AnkoZeigeDatei(sFehlerdatei);
 				}

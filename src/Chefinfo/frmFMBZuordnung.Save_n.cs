@@ -215,7 +215,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 
 						/* Abfrage, ob die Mandanten parameter mit den Zentralmandanten abgeglichen werden sollen
 						 */
-						if (BasisVar.gbFirmaMitKore == 257 && nMandanten.ItemCount() && bMandAdded && MessageAsk(NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?" + "\r\n\r\n" + "Ein Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden." + "\r\n" + "Dabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt."), 4) == 6)
+						if (BasisVar.gbFirmaMitKore == 257 && nMandanten.ItemCount() && bMandAdded && MessageAsk(NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?" + "\r\n\r\n" + "Ein Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden." + "\r\n" + "Dabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt."), Sys.MB_YesNo) == Sys.IDYES)
 						{
 							foreach (var tMandant_loopVar in Mandanten_ausgewählt)
 							{
@@ -279,7 +279,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					}
 					if (nBereiche.Count > 0)
 					{
-						if (MessageAsk(NLSTranslate("Die Änderung im Bereich ##1 zieht auch Änderungen in übergeordneten Strukturen mit sich.\r\nMöchten Sie fortfahren?", nBereich), 4) == 7)
+						if (MessageAsk(NLSTranslate("Die Änderung im Bereich ##1 zieht auch Änderungen in übergeordneten Strukturen mit sich.\r\nMöchten Sie fortfahren?", nBereich), Sys.MB_YesNo) == Sys.IDNO)
 						{
 							return 0;
 						}
@@ -350,7 +350,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 					// Sind irgendwelche Zuordnungen im Level 0 vorhanden, dann arbeite den Ablauf weiter.
 					if (kMandantenDetail.Count > 0)
 					{
-						if (MessageAsk(NLSTranslate("Die Änderung im Zentralmandanten ##1 zieht auch Änderungen in übergeordneten Strukturen mit sich.\r\nMöchten Sie fortfahren?", BasisVar.gsFirmRefID), 4) == 7)
+						if (MessageAsk(NLSTranslate("Die Änderung im Zentralmandanten ##1 zieht auch Änderungen in übergeordneten Strukturen mit sich.\r\nMöchten Sie fortfahren?", BasisVar.gsFirmRefID), Sys.MB_YesNo) == Sys.IDNO)
 						{
 							return 0;
 						}

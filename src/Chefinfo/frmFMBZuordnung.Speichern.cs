@@ -382,7 +382,7 @@ SET d_beginn = "+Basis.Int.SqlFormatDate(l.dtStart)+@General.Int.SqlManipulation
 
 		  if (Var.Statics.gbFirmaMitKore==257 && nMandanten.ItemCount() && bMandAdded
               && Basis.Int.MessageAsk(Basis.Int.NLSTranslate("Sollen die Stammdaten der KORE Plus aller zugeordneten Mandanten jetzt mit denjenigen des Zentralmandanten abgeglichen werden?\r\n\r\nEin Abgleich bedeutet, dass diejenigen Kostenarten, Kostenstellen und ggf. Kostenträger der zugeordneten Mandanten, die beim Zentralmandanten noch nicht existieren, dort angelegt werden.\r\nDabei werden bei mehrmaligem Vorkommen eines Stammsatzes die Daten desjenigen Mandanten übernommen, der bei der Abarbeitung der Bereichsliste als erstes vorkommt.")
-					  ,4)==6)
+					  ,Sys.MB_YesNo)==Sys.IDYES)
 		  {
 			  foreach(fcFiCif_KopfMandant item2 in Mandanten_ausgewählt) {
 

@@ -205,7 +205,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			     e.Handled = true;
 			     nIndex = (SalNumber)frmFMBZuordnung.Mandanten_ausgewählt.IndexOf(frmFMBZuordnung.Mandanten_ausgewählt.Find(x => x.nMandant == this.cnMandant.Number));
 
-			 if (frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt<SalDateTime.Current && Basis.Int.MessageAsk(Basis.Int.NLSTranslate(@"Das Austrittsdatum liegt in der Vergangenheit. Möchten Sie es trotzdem ändern?"),(SalNumber)260)==7) {
+			 if (frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt<SalDateTime.Current && Basis.Int.MessageAsk(Basis.Int.NLSTranslate(@"Das Austrittsdatum liegt in der Vergangenheit. Möchten Sie es trotzdem ändern?"),(SalNumber)260)==Sys.IDNO) {
 			     this.dtAustrittsdatum.DateTime = frmFMBZuordnung.Mandanten_ausgewählt[nIndex].dtAustritt;
 			     return ;
 			 }

@@ -28,7 +28,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
             e.Handled = true;
             if (BasisInt.StrPrepareButtonTextToCompare(BasisInt.GlobalWindowTextX(pbEsc)) == BasisInt.StrPrepareButtonTextToCompare(BasisInt.NLSTranslate((SalString)"abbr&echen")))
             {
-                if (BasisInt.MessageAsk(BasisInt.NLSTranslate((SalString)"Möchten Sie die bearbeiteten Zeilen verwerfen?"), 4) == Sys.IDNO)
+                if (BasisInt.MessageAsk(BasisInt.NLSTranslate((SalString)"Möchten Sie die bearbeiteten Zeilen verwerfen?"), Sys.MB_YesNo) == Sys.IDNO)
                 {
                     e.Return = false; return;
                 }

@@ -547,7 +547,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				{
 					if (pbEsc.GetCancelState() == false)
 					{
-						if ((bool)(Var.Statics.gnKoreRechte & 16777216) && Basis.Int.MessageAsk(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Möchten Sie den ausgewählten Aufbau '##1' kopieren?"), csName.Text), (SalNumber) 260) == 6)
+						if ((bool)(Var.Statics.gnKoreRechte & 16777216) && Basis.Int.MessageAsk(Basis.Int.NLSStrReplaceX(Basis.Int.NLSTranslate("Möchten Sie den ausgewählten Aufbau '##1' kopieren?"), csName.Text), (SalNumber) 260) == Sys.IDYES)
 						{
 							Sal.WaitCursor((SalBoolean) true);
 							nCopyID = cnNr;
