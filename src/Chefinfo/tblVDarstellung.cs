@@ -15,13 +15,6 @@ namespace Pelsaria.PelsaLin.Chefinfo
 {
 	public class tblVDarstellung : clsGlobalTblVerwaltung, IContextmenu
 	{
-		private const int UMSG_Create = 16393;
-		private const int UMSG_Destroy = 16394;
-		private const int PM_Sql = 16584;
-		private const int PM_Populate = 16585;
-		private const int PM_Hallo = 16686;
-		private const int PM_Edit = 16709;
-		private const int PM_Enter = 16716;
 		public SalWindowHandle hWndAufrufer;
 
 
@@ -140,7 +133,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case UMSG_Create:
+				case UMSG.Create:
 					tblVDarstellung_OnUMSG_Create(sender, e);
 					break;
 				case Sys.SAM_CreateComplete:
@@ -149,10 +142,10 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				case Sys.SAM_Close:
 					tblVDarstellung_OnSAM_Close(sender, e);
 					break;
-				case UMSG_Destroy:
+				case UMSG.Destroy:
 					tblVDarstellung_OnUMSG_Destroy(sender, e);
 					break;
-				case PM_Populate:
+				case PM.Populate:
 					tblVDarstellung_OnPM_Populate(sender, e);
 					break;
 				case Sys.SAM_FetchRowDone:
@@ -164,7 +157,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				case Sys.SAM_DoubleClick:
 					tblVDarstellung_OnSAM_DoubleClick(sender, e);
 					break;
-				case PM_Edit:
+				case PM.Edit:
 					tblVDarstellung_OnPM_Edit(sender, e);
 					break;
 				case Sys.SAM_EndCellTab:
@@ -173,7 +166,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				case Sys.SAM_RowValidate:
 					tblVDarstellung_OnSAM_RowValidate(sender, e);
 					break;
-				case PM_Enter:
+				case PM.Enter:
 					tblVDarstellung_OnPM_Enter(sender, e);
 					break;
 			}
@@ -196,7 +189,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 			bOffset = (SalNumber) 0;
 			bSpaltenanzahl = (SalNumber) 0;
 			alsMRT = true;
-			Sal.SendClassMessage(UMSG_Create, Sys.wParam, Sys.lParam);
+			Sal.SendClassMessage(UMSG.Create, Sys.wParam, Sys.lParam);
 		}
 
 		private void tblVDarstellung_OnSAM_CreateComplete(object sender, WindowActionsEventArgs e)
@@ -224,13 +217,13 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			e.Handled = true;
 			Sal.SendClassMessage(Sys.SAM_Close, Sys.wParam, Sys.lParam);
-			hWndAufrufer.SendMessage(PM_Hallo, (SalNumber)0, Sys.lParam);
+			hWndAufrufer.SendMessage(PM.Hallo, (SalNumber)0, Sys.lParam);
 		}
 
 		private void tblVDarstellung_OnUMSG_Destroy(object sender, WindowActionsEventArgs e)
 		{
 			e.Handled = true;
-			Sal.SendClassMessage(UMSG_Destroy, Sys.wParam, Sys.lParam);
+			Sal.SendClassMessage(UMSG.Destroy, Sys.wParam, Sys.lParam);
 			General.Var.Statics.CiFenster.Destroy(4/*Spaltenaufbau*/);
 		}
 
@@ -438,7 +431,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 				case Sys.SAM_Create:
 					cnNr_OnSAM_Create(sender, e);
 					break;
-				case PM_Sql:
+				case PM.Sql:
 					cnNr_OnPM_Sql(sender, e);
 					break;
 			}
@@ -467,7 +460,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case PM_Sql:
+				case PM.Sql:
 					csName_OnPM_Sql(sender, e);
 					break;
 			}
@@ -483,7 +476,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case PM_Sql:
+				case PM.Sql:
 					cnZusatz_OnPM_Sql(sender, e);
 					break;
 			}
@@ -499,7 +492,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case PM_Sql:
+				case PM.Sql:
 					csBeschreibung_OnPM_Sql(sender, e);
 					break;
 			}
@@ -515,7 +508,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 		{
 			switch (e.ActionType)
 			{
-				case PM_Sql:
+				case PM.Sql:
 					cnFirmRefid_OnPM_Sql(sender, e);
 					break;
 			}
@@ -555,8 +548,8 @@ namespace Pelsaria.PelsaLin.Chefinfo
 							nCopySpalten = cnZusatz;
 							nCopyFirma = cnFirmRefid;
 							nCopyBeschreibung = (SalString) csBeschreibung.Text;
-							pbEsc.SendMessage(PM_Hallo, (SalNumber)0, (SalNumber)0);
-							SendMessage(PM_Edit, (SalNumber)0, (SalNumber)0);
+							pbEsc.SendMessage(PM.Hallo, (SalNumber)0, (SalNumber)0);
+							SendMessage(PM.Edit, (SalNumber)0, (SalNumber)0);
 							csName.Text = Sal.StrLeftX(Basis.Int.NLSTranslate("Kopie ") + sCopyName, (SalNumber) 30);
 							QueryFocusCell(ref inRow, ref ihWndCol);
 							if (cnSpalten < nCopySpalten)
@@ -571,7 +564,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 								}
 								csBeschreibung.Text = nCopyBeschreibung;
 								Basis.Int.SqlStart();
-								SendMessageToChildren(PM_Sql, (SalNumber)2, (SalNumber) 1);
+								SendMessageToChildren(PM.Sql, (SalNumber)2, (SalNumber) 1);
 								Var.Statics.gsSqlString = "INSERT INTO " + isTableName + "\r\n" + "	(" + Var.Statics.gsSqlColumns + ")\r\n" + "VALUES (" + Var.Statics.gsSqlIntoVars + ")";
 								Var.Statics.ghSqlGlobal.Prepare(Var.Statics.gsSqlString);
 								if ((SalBoolean) DoInserts(Var.Statics.ghSqlGlobal, false, (SalSqlHandle hSqlDel) => (SalBoolean)Basis.Int.SqlCheckError(ihSqlTbl, this, isSelect, 2)))
@@ -580,7 +573,7 @@ namespace Pelsaria.PelsaLin.Chefinfo
 									if ((SalBoolean) Var.Statics.ghSqlGlobal.PrepareAndExecute(Var.Statics.gsSqlString, (SalSqlHandle hSqlDel) => (SalBoolean)Basis.Int.SqlCheckError(Var.Statics.ghSqlGlobal, SalWindowHandle.Null, "", 0)))
 									{
 										Basis.Int.GlobalSqlCommit(Var.Statics.ghSqlGlobal);
-										SendMessage(PM_Populate, (SalNumber)0, (SalNumber)0);
+										SendMessage(PM.Populate, (SalNumber)0, (SalNumber)0);
 										Populate();
 									}
 									else
