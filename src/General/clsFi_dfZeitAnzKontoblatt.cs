@@ -39,8 +39,7 @@ namespace Pelsaria.PelsaLin.General
 			}
 			else
 			{
-				ZeitAus.SetzePerioden(Basis.Int.GlobalErmKalenderjahr(Var.Statics.gnFi_VariabelPerJahrVon, Var.Statics.gnFi_VariabelPerPeriodeVon), Int.FiPeriode_GetAbs(Var.Statics.gnFi_VariabelPerPeriodeVon),
-					Basis.Int.GlobalErmKalenderjahr(Var.Statics.gnFi_VariabelPerJahrBis, Var.Statics.gnFi_VariabelPerPeriodeBis), Int.FiPeriode_GetAbs(Var.Statics.gnFi_VariabelPerPeriodeBis));
+				ZeitAus.SetzeGeschäftsjahrPerioden(Var.Statics.gnFi_VariabelPerJahrVon, Var.Statics.gnFi_VariabelPerPeriodeVon, Var.Statics.gnFi_VariabelPerJahrBis, Var.Statics.gnFi_VariabelPerPeriodeBis);
 			}
 			ZeitAus.nDrilldownMandant = mandant;
 			string schlüssel = e.LParam.ToString() + "|" + (string)ZeitAus.Text() + "|" + mandant.ToString();

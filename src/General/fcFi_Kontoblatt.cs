@@ -9,7 +9,7 @@ namespace Pelsaria.PelsaLin.General
 			SalNumber auswertungskreis = zeitAus.i_nAuswertungskreis;
 			zeitAus.Clear();
 			zeitAus.i_nAuswertungskreis = auswertungskreis;
-			zeitAus.SetzePerioden(Basis.Int.GlobalErmKalenderjahr(jahrVon, periodeVon), Int.FiPeriode_GetAbs(periodeVon), Basis.Int.GlobalErmKalenderjahr(jahrBis, periodeBis), Int.FiPeriode_GetAbs(periodeBis));
+			zeitAus.SetzeGeschäftsjahrPerioden(jahrVon, periodeVon, jahrBis, periodeBis);
 			return true;
 		}
 	}

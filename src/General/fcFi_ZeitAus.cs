@@ -49,6 +49,13 @@ namespace Pelsaria.PelsaLin.General
 			dtBis = jahrBis.IsNull || periodeBis.IsNull ? SalDateTime.Null : Basis.Int.DateMonthEnd(new SalDateTime((int)jahrBis, Monat(periodeBis), 1));
 		}
 
+		// Geschäftsjahr und Periode (gnFi_VariabelPer*) als Kalenderjahr und Monat
+		public void SetzeGeschäftsjahrPerioden(SalNumber jahrVon, SalNumber periodeVon, SalNumber jahrBis, SalNumber periodeBis)
+		{
+			SetzePerioden(Basis.Int.GlobalErmKalenderjahr(jahrVon, periodeVon), Int.FiPeriode_GetAbs(periodeVon),
+				Basis.Int.GlobalErmKalenderjahr(jahrBis, periodeBis), Int.FiPeriode_GetAbs(periodeBis));
+		}
+
 		private static int Monat(SalNumber periode)
 		{
 			int p = (int)periode;
