@@ -242,7 +242,7 @@ namespace Chefinfo.Tests {
 			});
 		}
 
-		// die Kopie bekommt die Spaltenzahl des Aufbaus (in der neuen, leeren Zeile) und seine Spalten
+		// die Kopie bekommt die Spaltenzahl des Aufbaus (in der neuen, leeren Zeile) und seine Spalten; gelöscht gehen nur ihre Spalten mit ihr
 		[Fact]
 		public void Spaltenaufbauten_KopieMitIhrenSpalten() {
 			Ui.Run(() => {
@@ -254,6 +254,13 @@ namespace Chefinfo.Tests {
 					d.pbAuswahl.PerformClick();
 				});
 				Assert.Equal("4 4", Text("SELECT c.si_art || ' ' || COUNT(*) FROM cif_darstellung c JOIN fibu_spalte f ON f.i_darstellid = c.i_darstell_refid WHERE c.c_name = 'Kopie W Vier' GROUP BY c.si_art"));
+				ImDialog<tblVDarstellung>("rbSpaltenaufbauten", d => {
+					Wähle(d, Zeile(d, d.csName, "Kopie W Vier"));
+					d.pbLöschen.PerformClick();
+					Speichern(d);
+				});
+				Assert.Equal("W Vier 4", Text("SELECT c.c_name || ' ' || COUNT(f.si_spalte) FROM cif_darstellung c LEFT JOIN fibu_spalte f ON f.i_darstellid = c.i_darstell_refid GROUP BY c.c_name"));
+				Assert.Equal(4m, Zahl("SELECT COUNT(*) FROM fibu_spalte WHERE i_darstellid >= 10000"));
 			});
 		}
 
