@@ -21,16 +21,25 @@ namespace Chefinfo.Tests {
 			File.WriteAllText(ini, File.ReadAllText(ini).Replace("Name=chefinfo\n", "Name=chefinfo_test\n").Replace("Name=chefinfo\r\n", "Name=chefinfo_test\r\n"));
 			ManualResetEvent ready = new ManualResetEvent(false);
 			Form h = null;
+			Exception fehler = null;
 			Thread t = new Thread(() => {
-				h = new Form { ShowInTaskbar = false };
-				IntPtr unused = h.Handle;
+				try {
+					h = new Form { ShowInTaskbar = false };
+					IntPtr unused = h.Handle;
+				} catch (Exception e) {
+					// der Testhost beendet bei einer unbehandelten Ausnahme nur diesen Thread: ohne dies warteten alle Tests
+					fehler = e;
+				}
 				ready.Set();
-				Application.Run();
+				if (fehler == null)
+					Application.Run();
 			});
 			t.IsBackground = true;
 			t.SetApartmentState(ApartmentState.STA);
 			t.Start();
 			ready.WaitOne();
+			if (fehler != null)
+				throw new Exception("UI thread: " + fehler.Message, fehler);
 			host = h;
 		}
 
